@@ -1,0 +1,9 @@
+namespace RtGraphSettingsFrm.Units
+{ 
+    /// <summary>
+    /// Sealed type that declares no members.
+    /// </summary>
+    public sealed class RtGraphSettingsFrm
+    {
+    }
+}

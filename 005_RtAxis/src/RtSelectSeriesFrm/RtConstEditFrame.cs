@@ -1,0 +1,462 @@
+namespace RtSelectSeriesFrm {
+  using Borland.Delphi;
+  using Borland.Delphi.System;
+  using System;
+  using System.ComponentModel;
+  using System.Drawing;
+  using System.Runtime.CompilerServices;
+  using Borland.Vcl;
+  using Borland.Vcl.Units;
+  using RtSelectSeriesFrm.Units;
+  using RtSeries;
+  using RtGraph2D;
+  using RtRichLabel;
+  //--- Unit RtSelectSeriesFrm ---
+  
+  [TUnitNameAttribute("RtSelectSeriesFrm")]
+  public class TRtSelectSeriesFrame: TFrame {
+    public TCheckListBox SeriesCheckListBox;
+    internal TRtGraph2D FGraph;
+    internal bool FFromIncludeInLegend;
+    internal bool FSetting;
+    internal TRtFont FFont;
+    internal int FItemWidth;
+    public void SeriesCheckListBoxClickCheck(Object Sender)
+    {
+      TRtSeries ONeedSeries, OSeries;
+      OSeries = SeriesCheckListBox.Items.get_Objects(SeriesCheckListBox.ItemIndex) as TRtSeries;
+      OSeries.Visible = SeriesCheckListBox.get_Checked(SeriesCheckListBox.ItemIndex);
+      // In legend mode, series whose MergeLegendItemWith is the ticked series take on its
+      // visibility. Only direct merges follow; a series merged into one of those is left as it is.
+      if (FFromIncludeInLegend) {
+        for (int I = 0; I <= FGraph.FRelatedSeries.Count - 1; I ++) {
+          ONeedSeries = FGraph.FRelatedSeries.get_Items(I) as TRtSeries;
+          // The ticked series itself is skipped, since its Visible was already set above.
+          if (!object.Equals(ONeedSeries, OSeries))
+            if (object.Equals(ONeedSeries.MergeLegendItemWith, OSeries))
+              ONeedSeries.Visible = SeriesCheckListBox.get_Checked(SeriesCheckListBox.ItemIndex);
+        }
+      }
+    }
+    
+    public void SeriesCheckListBoxDrawItem(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State)
+    {
+      TRtSeries Series;
+      System.Drawing.Graphics DGr;
+      RtLegend.TRtLegendItemDrawArgs DrawArgs = new RtLegend.TRtLegendItemDrawArgs();
+      TRtRichCaptionRec RichCaption = new TRtRichCaptionRec();
+      // Rows without an attached series are left undrawn.
+      if (Index < SeriesCheckListBox.Count)
+        if (SeriesCheckListBox.Items.get_Objects(Index) != null) {
+          Series = ((TRtSeries)SeriesCheckListBox.Items.get_Objects(Index));
+          if (Series != null) {
+            // This Graphics wraps the canvas handle for GDI+ drawing. It is freed in finally so it
+            // is released even when drawing throws.
+            DGr = System.Drawing.Graphics.FromHdc((System.IntPtr)(SeriesCheckListBox.Canvas.Handle));
+            DGr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            try {
+              // The row is filled with the list colour first so earlier contents of the row do not
+              // show under the new symbol and caption.
+              SeriesCheckListBox.Canvas.Brush.Color = SeriesCheckListBox.Color;
+              SeriesCheckListBox.Canvas.FillRect(Rect);
+              DrawArgs.Graphics = DGr;
+              // The symbol gets a 2 px left inset and a width of FItemWidth - 4, and the caption
+              // starts at Left + FItemWidth. For example, Left 0, FItemWidth 40, Top 32, Bottom 48
+              // gives a symbol at x 2, width 36, y 33, height 13, and a caption at x 40.
+              DrawArgs.Rect.Y = Rect.Top + 1;
+              DrawArgs.Rect.X = Rect.Left + 2;
+              DrawArgs.Rect.Width = FItemWidth - 4;
+              DrawArgs.Rect.Height = Rect.Bottom - Rect.Top - 3;
+              DrawArgs.Index = Index;
+              if (FFromIncludeInLegend)
+                Series.DrawMergedItems(DrawArgs);
+              else Series.DrawListItem(DrawArgs);
+              RichCaption.Angle = 0f;
+              RichCaption.Align = TRtContentAlignment.MiddleLeft;
+              RichCaption.Font = FFont;
+              RichCaption.FColorOverride = 0;
+              RichCaption.Caption = Series.ToString();
+              RichCaption.X = Rect.Left + FItemWidth;
+              // The caption is anchored MiddleLeft at half the item height, one pixel up.
+              // ItemHeight 16 with Top 32 gives Y 39.
+              RichCaption.Y = (float)(Rect.Top + SeriesCheckListBox.ItemHeight * 0.5 - 1.0);
+              RichCaption.PaintGr(DGr);
+              // The focus rectangle is drawn last so it lies over the symbol and caption.
+              if ((State & TOwnerDrawState.odSelected) != 0)
+                SeriesCheckListBox.Canvas.DrawFocusRect(Rect);
+            }
+            finally {
+              TObjectHelper.Free(DGr);
+            }
+          }
+        }
+    }
+    
+    internal void SetGraph(TRtGraph2D Value)
+    {
+      if (!object.Equals(FGraph, Value)) {
+        FGraph = Value;
+        // Changing the graph rebuilds the list at once; assigning the same graph does nothing.
+        Modified();
+      }
+    }
+    
+    internal void SetFromIncludeInLegend(bool Value)
+    {
+      if (FFromIncludeInLegend != Value) {
+        FFromIncludeInLegend = Value;
+        // Switching the legend mode changes which series are listed and how they are checked, so
+        // the list is rebuilt.
+        Modified();
+      }
+    }
+    
+    internal bool GetStoreFont()
+    {
+      // The font is streamed only when it is not taken from the parent.
+      bool optResult = (base.ParentFont == false);
+      return optResult;
+    }
+    
+    internal void SetFont(TRtFont Value)
+    {
+      // The value is copied into the frame's own font, which the frame keeps and frees in Destroy.
+      // The caller keeps its own instance.
+      FFont.Assign(Value);
+    }
+    
+    internal void UpdateList()
+    {
+      TRtSeries Series;
+      // The list is rebuilt from scratch, and without a graph it stays empty. Each row keeps its
+      // series as the item object, which the click and draw handlers read back.
+      SeriesCheckListBox.Items.Clear();
+      if (FGraph != null) {
+        for (int i = 0; i <= FGraph.FRelatedSeries.Count - 1; i ++) {
+          Series = FGraph.FRelatedSeries.get_Items(i) as TRtSeries;
+          if (FFromIncludeInLegend) {
+            if (Series.IncludeInLegend) {
+              SeriesCheckListBox.Items.AddObject(Series.ToString(), Series);
+              // Uses Count - 1, not i. With the IncludeInLegend filter, row numbers and
+              // FRelatedSeries positions drift apart. For example, if series 0 is skipped, series
+              // 1 lands in row 0.
+              SeriesCheckListBox.set_Checked(SeriesCheckListBox.Count - 1, IsLegendItemChecked(ref Series, this, Series));
+            }
+          }
+          else {
+            SeriesCheckListBox.Items.AddObject(Series.ToString(), Series);
+            // Here every series gets a row, so row i holds series i and i is a valid row index.
+            SeriesCheckListBox.set_Checked(i, Series.Visible);
+          }
+        }
+      }
+    }
+    
+    internal void FontChanged(object Sender)
+    {
+      // A font change made outside streaming and outside the parent copy detaches the frame from
+      // the parent font. GetStoreFont then lets the font be stored.
+      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
+        if (FSetting == false) {
+          base.ParentFont = false;
+          base.DesktopFont = false;
+        }
+    }
+    
+    internal void ParentFontChanged(object Sender)
+    {
+      TFont ParentControlFont;
+      if (base.ParentFont) {
+        if (base.Parent != null) {
+          // FSetting marks this font copy as coming from the parent, so FontChanged leaves
+          // ParentFont switched on.
+          FSetting = true;
+          ParentControlFont = base.Parent.Font;
+          Font.Assign(ParentControlFont);
+          FSetting = false;
+        }
+      }
+    }
+    
+    internal void SetItemWidth(int Value)
+    {
+      if (FItemWidth != Value) {
+        FItemWidth = Value;
+        // Item width only affects painting, so a repaint is enough and the rows stay as they are.
+        SeriesCheckListBox.Invalidate();
+      }
+    }
+    
+    internal void SetItemHeight(int Value)
+    {
+      SeriesCheckListBox.ItemHeight = Value;
+    }
+    
+    internal int GetItemHeight()
+    {
+      int optResult = SeriesCheckListBox.ItemHeight;
+      return optResult;
+    }
+    
+    protected internal override void Loaded()
+    {
+      base.Loaded();
+      // After streaming, the list is built only if it is still empty, so a list already filled by
+      // the Graph or FromIncludeInLegend setters is not rebuilt.
+      if (FGraph != null)
+        if (SeriesCheckListBox.Count == 0)
+          UpdateList();
+    }
+    
+    public override void Destroy()
+    {
+      // Disposed_ makes the teardown run once. The font is freed before the base teardown.
+      if (!Disposed_) {
+        FFont.Free();
+        base.Destroy();
+        Disposed_ = true;
+      }
+    }
+    
+    public void Modified()
+    {
+      UpdateList();
+    }
+    
+    [BrowsableAttribute(true)]
+    public TRtGraph2D Graph {
+      get {
+        TRtGraph2D optResult = FGraph;
+        return optResult;
+      }
+      set {
+        SetGraph(value);
+      }
+    }
+    
+    [BrowsableAttribute(true)]
+    public bool FromIncludeInLegend {
+      get {
+        bool optResult = FFromIncludeInLegend;
+        return optResult;
+      }
+      set {
+        SetFromIncludeInLegend(value);
+      }
+    }
+    
+    public TRtFont get_Font()
+    {
+      TRtFont optResult = FFont;
+      return optResult;
+    }
+    
+    public void set_Font(TRtFont Value)
+    {
+      SetFont(Value);
+    }
+    
+    public bool stored_Font()
+    {
+      bool optResult = GetStoreFont();
+      return optResult;
+    }
+    
+    [BrowsableAttribute(true)]
+    public int ItemWidth {
+      get {
+        int optResult = FItemWidth;
+        return optResult;
+      }
+      set {
+        SetItemWidth(value);
+      }
+    }
+    
+    [BrowsableAttribute(true)]
+    public int ItemHeight {
+      get {
+        int optResult = GetItemHeight();
+        return optResult;
+      }
+      set {
+        SetItemHeight(value);
+      }
+    }
+    static TRtSelectSeriesFrame()
+    {
+      // Forces the unit's class constructor to run before the frame is first used.
+      RuntimeHelpers.RunClassConstructor(typeof(global::RtSelectSeriesFrm.Units.RtSelectSeriesFrm).TypeHandle);
+    }
+    
+    /// <summary>
+    /// When called from UpdateList, CurrentSeries and ToSeries are the same series. A visible
+    /// series is checked. A hidden one is still checked as soon as any other series merges its
+    /// legend entry into it.
+    /// </summary>
+    static bool IsLegendItemChecked(ref TRtSeries CurrentSeries, TRtSelectSeriesFrame Self, TRtSeries ToSeries)
+    {
+      TRtSeries ONeedSeries;
+      bool optResult = false;
+      optResult = ToSeries.Visible;
+      if (!optResult)
+        for (int I = 0; I <= Self.FGraph.FRelatedSeries.Count - 1; I ++) {
+          ONeedSeries = Self.FGraph.FRelatedSeries.get_Items(I) as TRtSeries;
+          if (!object.Equals(ONeedSeries, CurrentSeries))
+            if (object.Equals(ONeedSeries.MergeLegendItemWith, CurrentSeries)) {
+              optResult = true;
+              break;
+            }
+        }
+      return optResult;
+    }
+  }
+  //--- Unit RtSelectSeriesFrm ---
+} //--- end unit ---
+
+namespace Borland.Vcl.Units {
+  using Borland.Delphi;
+  using Borland.Delphi.System;
+  using System;
+  using System.ComponentModel;
+  using System.Drawing;
+  using System.Runtime.CompilerServices;
+  using System.Runtime.InteropServices;
+  using System.Security;
+  using Borland.Vcl;
+  //--- Unit CommCtrl ---
+  
+  internal sealed class CommCtrl {
+    static CommCtrl()
+    {
+      // Units this one depends on are initialised first, in this order, before this unit's own
+      // InitUnit.
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(ActiveX).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(WinUtils).TypeHandle);
+      InitUnit();
+    }
+    
+    internal static void InitUnit()
+    {
+    }
+  }
+  //--- Unit CommCtrl ---
+  
+  internal sealed class ActiveX {
+    static ActiveX()
+    {
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+      InitUnit();
+    }
+    
+    internal static void InitUnit()
+    {
+    }
+  }
+  //--- Unit ActiveX ---
+  
+  internal sealed class Windows {
+    sealed class NOTIFYICONDATA_2KXP {
+      LongBool BOOL;
+      IntPtr PSID;
+      IntPtr PSECURITY_DESCRIPTOR;
+      IntPtr FARPROC;
+      IntPtr TFarProc;
+      IntPtr PROC_22;
+      TRect TRect;
+      IntPtr ENUMRESTYPEPROC;
+      IntPtr ENUMRESNAMEPROC;
+      IntPtr ENUMRESLANGPROC;
+      IntPtr TWinTrustSubject;
+      tagDRAWITEMSTRUCT TDrawItemStruct;
+      tagDRAWITEMSTRUCT DRAWITEMSTRUCT;
+      IntPtr HDEVNOTIFY;
+    }
+    
+    /// <summary>
+    /// SetLastError lets callers read the Win32 error code after a failed call. Handles are passed
+    /// as plain integers.
+    /// </summary>
+    [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int GlobalAlloc(uint uFlags, uint dwBytes);
+    [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int GlobalFree(int hMem);
+    [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern IntPtr GlobalLock(int hMem);
+    [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool GlobalUnlock(int hMem);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool BitBlt([HDC()] uint DestDC, int X, int Y, int Width, int Height, [HDC()] uint SrcDC, int XSrc, int YSrc, uint Rop);
+    [DllImport("gdi32.dll", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    [return: HDC()]
+    
+    internal static extern uint CreateDC(string lpszDriver, IntPtr lpszDevice, IntPtr lpszOutput, IntPtr lpdvmInit);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    [return: HRGN()]
+    
+    internal static extern uint CreateRectRgn(int p1, int p2, int p3, int p4);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool DeleteDC([HDC()] uint DC);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool DeleteObject([HGDIOBJ()] uint p1);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int ExtSelectClipRgn([HDC()] uint DC, [HRGN()] uint Region, int Mode);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int SelectClipRgn([HDC()] uint DC, [HRGN()] uint Region);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern uint SetBkColor([HDC()] uint DC, uint Color);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool SetMiterLimit([HDC()] uint DC, float NewLimit, IntPtr OldLimit);
+    [DllImport("gdi32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern uint SetTextColor([HDC()] uint DC, uint Color);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool CloseClipboard();
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool DrawEdge([HDC()] uint hdc, ref TRect qrc, uint edge, uint grfFlags);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool DrawFrameControl([HDC()] uint DC, [In()] ref TRect Rect, uint uType, uint uState);
+    [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int DrawText([HDC()] uint hDC, string lpString, int nCount, ref TRect lpRect, uint uFormat);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int GetClipboardData(uint uFormat);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    [return: HDC()]
+    
+    internal static extern uint GetDC([HWND()] uint hWnd);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern uint GetSysColor(int nIndex);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool HideCaret([HWND()] uint hWnd);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool InflateRect(ref TRect lprc, int dx, int dy);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool OpenClipboard([HWND()] uint hWndNewOwner);
+    [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern uint RegisterClipboardFormat(string lpszFormat);
+    [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int SendMessage([HWND()] uint hWnd, uint Msg, int wParam, int lParam);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern int SetClipboardData(uint uFormat, int hMem);
+    [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern LongBool ShowCaret([HWND()] uint hWnd);
+    static Windows()
+    {
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+      InitUnit();
+    }
+    
+    internal static void InitUnit()
+    {
+    }
+  }
+  //--- Unit Windows ---
+  
+} //--- end unit ---
