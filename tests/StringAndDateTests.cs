@@ -1,0 +1,35 @@
+using Borland.Vcl;
+using Xunit;
+using RtDateTime.Units;
+using RtStringFunctions.Units;
+
+public class StringAndDateTests
+{
+    [Fact]
+    public void TimeSpanTextAndNegativeSpan()
+    {
+        Assert.Equal("1.12:00:00" + Borland.Vcl.Units.SysUtils.DecimalSeparator + "000", RtDateTime.Units.RtDateTime.DoubleToTimeSpanStr(1.5));
+        var e = Assert.Throws<EConvertError>(() => RtDateTime.Units.RtDateTime.DoubleToTimeSpanStr(-0.5));
+        Assert.Equal("RtLocalize:sNegTimeSpan", e.Message);
+    }
+
+    [Fact]
+    public void SecondsToStringKeepsTopFieldUnwrapped()
+    {
+        Assert.Equal("25:01:01", RtDateTime.Units.RtDateTime.SecondsToString(90061, RtDateTime.Units.RtDateTime.TRtSecondsFormatRange.fHours));
+    }
+
+    [Fact]
+    public void NumberExtraction()
+    {
+        string s = "x12,34";
+        Assert.Equal(12, RtStringFunctions.Units.RtStringFunctions.ExtractOneInt(ref s));
+        Assert.Equal("34", s);
+        s = "a 1.5e3; 2";
+        Assert.Equal(1500.0, RtStringFunctions.Units.RtStringFunctions.ExtractOneDouble(ref s));
+        Assert.Equal("2", s);
+        s = "no digits";
+        var e = Assert.Throws<EConvertError>(() => RtStringFunctions.Units.RtStringFunctions.ExtractOneInt(ref s));
+        Assert.Equal("RtLocalize:sExtrInt", e.Message);
+    }
+}
