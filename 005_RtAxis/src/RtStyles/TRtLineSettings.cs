@@ -19,6 +19,8 @@ namespace RtStyles
 	[TUnitName("RtStyles")]
 	public partial class TRtLineSettings : TRtSimpleLineSettings
 	{
+		internal bool FVisible;
+
 		static TRtLineSettings()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (RtStyles.Units.RtStyles).TypeHandle);
@@ -78,6 +80,8 @@ namespace RtStyles
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class MetaTRtLineSettings : TRtSimpleLineSettings.bq
 		{
+			public static TRtLineSettings.MetaTRtLineSettings ne;
+
 			public MetaTRtLineSettings()
 			{
 				FInstanceTypeHandle = typeof (TRtLineSettings).TypeHandle;
