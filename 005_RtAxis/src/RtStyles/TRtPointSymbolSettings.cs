@@ -14,6 +14,15 @@ namespace RtStyles
     [TUnitName("RtStyles")]
     public partial class TRtPointSymbolSettings : MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764
     {
+        internal RtUndoStack.TRtUndoStack FUndoStack;
+        internal ModifiedCallback mModifiedCallBack;
+        internal bool FVisible;
+        internal float FBorderLineWidth;
+        internal float FSize;
+        [RtGDI.TRtColor] internal int FBorderColor;
+        [RtGDI.TRtColor] internal int FFillColor;
+        internal TRtPointSymbol FPointSymbol;
+
         /// <summary>
         /// Notifies the owner after any setting changes. A null callback is allowed and simply
         /// skips the notification.

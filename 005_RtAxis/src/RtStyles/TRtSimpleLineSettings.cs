@@ -99,7 +99,7 @@ namespace RtStyles
 		/// </summary>
 		public Pen GetPen(RectangleF View, float Angle)
 		{
-			Pen Result = new Pen(Color.FromArgb(FColor), FWidth);
+			Pen Result = new Pen(System.Drawing.Color.FromArgb(FColor), FWidth);
 			Result.DashStyle = FDashStyle;
 			if (FGradient.Visible && View.Width > 0 && View.Height > 0)
 			{

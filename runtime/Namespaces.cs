@@ -1,0 +1,3 @@
+// Namespaces that the parts import with "using" but that hold no type: they stand here empty so
+// that those directives resolve.
+namespace RtUtils { }
