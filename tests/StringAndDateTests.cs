@@ -14,6 +14,18 @@ public class StringAndDateTests
     }
 
     [Fact]
+    public void DateFormatWithMillisecondsAndTimeSpanParsing()
+    {
+        var d = new System.DateTime(2024, 3, 5, 14, 7, 9, 45).ToOADate();
+        string s = "";
+        RtDateTime.Units.RtDateTime.MyDateTimeToString(ref s, "yyyy/mm/dd hh:nn:ss.fff", d);
+        Assert.Equal(new System.DateTime(2024, 3, 5, 14, 7, 9).ToString("yyyy/MM/dd HH:mm:ss") + ".045", s);
+        string span = "1" + "." + "02" + Borland.Vcl.Units.SysUtils.TimeSeparator + "03" + Borland.Vcl.Units.SysUtils.TimeSeparator + "04" + Borland.Vcl.Units.SysUtils.DecimalSeparator + "5";
+        Assert.Equal(1 + 2 / 24d + 3 / 1440d + 4.5 / 86400d, RtDateTime.Units.RtDateTime.DoubleFomTimeSpanStr(span), 9);
+        Assert.Equal(0.0, RtDateTime.Units.RtDateTime.DoubleFomTimeSpanStr(""));
+    }
+
+    [Fact]
     public void SecondsToStringKeepsTopFieldUnwrapped()
     {
         Assert.Equal("25:01:01", RtDateTime.Units.RtDateTime.SecondsToString(90061, RtDateTime.Units.RtDateTime.TRtSecondsFormatRange.fHours));
