@@ -28,6 +28,7 @@ namespace RtRichLabel
         /// Keeps the fractional point size that the integer base size loses. 0 means unset.
         /// </summary>
         internal float FSize;
+        internal RtStyles.TRtGradientSettings FGradient;
         protected internal bool Disposed_;
 
 

@@ -14,6 +14,14 @@ namespace RtRichLabel
 	public partial class TRtRichCaptionRecVector
 	{
 		/// <summary>
+		/// Class reference for TRtRichCaptionRecVector.
+		/// </summary>
+		public class bt : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public bt() { FInstanceTypeHandle = typeof(TRtRichCaptionRecVector).TypeHandle; }
+		}
+
+		/// <summary>
 		/// A growable list of TRtRichCaptionRec. The entries past FCount are spare slots up to
 		/// FCapacity.
 		/// </summary>

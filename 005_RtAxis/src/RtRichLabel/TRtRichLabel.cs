@@ -1020,6 +1020,18 @@ namespace RtRichLabel {
 		#endregion
 
     /// <summary>
+    /// The caption record gets a font of its own: changes to its metrics lay the label out anew
+    /// (Resize), other changes repaint it. The first layout waits for the first paint (FOnce).
+    /// </summary>
+    public TRtRichLabel(System.ComponentModel.Component AOwner) : base(AOwner) {
+      this.FCaptionRec.Font = new TRtFont(new RtStyles.ModifiedCallback(this.Invalidate));
+      this.FCaptionRec.Font.OnNeedsResize += new RtStyles.ModifiedCallback(this.Resize);
+      this.Font.OnChange = new Borland.Vcl.TNotifyEvent(this.FontChanged);
+      this.FOnce = true;
+      this.SetBounds(this.Left, this.Top, 65, 17);
+    }
+
+    /// <summary>
     /// Forces the class constructor of RtRichLabel.Units.RtRichLabel to run before this type is
     /// first used.
     /// </summary>

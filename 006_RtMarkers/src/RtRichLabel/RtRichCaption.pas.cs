@@ -7,6 +7,8 @@ using Borland.Delphi;
 using Borland.Vcl.Units;
 using RtGDI;
 using DelphiSystem = Borland.Delphi.Units.System;
+using Graphics = System.Drawing.Graphics;
+using Math = System.Math;
 
 namespace RtRichLabel {
 	/// <summary>

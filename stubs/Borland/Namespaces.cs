@@ -1,0 +1,37 @@
+// Stand-in for the Borland runtime: namespaces that the code imports but takes nothing from by
+// name; each holds a marker so that the import resolves.
+namespace Borland.Delphi.System { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Windows { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Forms { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Types { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Messages { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Graphics { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Dox { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Dialogs { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Dbtables { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Controls { public static class NamespaceMarker { } }
+namespace Borland.Delphi.Units.UITypes { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Controls { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Forms { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Windows { public static class NamespaceMarker { } }
+namespace Borland.Vcl.StdCtrls { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Stdctrls { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Menus { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Buttons { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Types { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Messages { public static class NamespaceMarker { } }
+namespace Borland.Vcl.ExtCtrls { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Extctrls { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Classes { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Grids { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Graphics { public static class NamespaceMarker { } }
+namespace Borland.Vcl.GraphicEx { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Dialogs { public static class NamespaceMarker { } }
+namespace Borland.Vcl.ComCtrls { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Tabnotbk { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Sysutils { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Samples.Spin { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Filectrl { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Drawing { public static class NamespaceMarker { } }
+namespace Borland.Vcl.Db { public static class NamespaceMarker { } }
+namespace Borland.Vcl.CheckLst { public static class NamespaceMarker { } }

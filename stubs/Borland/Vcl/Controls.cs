@@ -1,0 +1,355 @@
+// Stand-in for the Borland runtime (VCL.NET Controls unit): TControl on a WinForms Control.
+// VCL members whose names clash with WinForms ones are declared "new"; WinForms' On... overrides
+// sit in TControlBase, which hands painting, mouse and key events to the VCL virtuals.
+using global::System;
+using global::System.ComponentModel;
+using global::System.Drawing;
+using WF = global::System.Windows.Forms;
+using SDGraphics = global::System.Drawing.Graphics;
+
+namespace Borland.Vcl
+{
+    public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
+    [Flags] public enum TAnchors : byte { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+    public enum TCursor : short
+    {
+        crDefault = 0, crNone = -1, crArrow = -2, crCross = -3, crIBeam = -4, crSizeNESW = -6, crSizeNS = -7, crSizeNWSE = -8,
+        crSizeWE = -9, crUpArrow = -10, crHourGlass = -11, crDrag = -12, crNoDrop = -13, crHSplit = -14, crVSplit = -15,
+        crMultiDrag = -16, crSQLWait = -17, crNo = -18, crAppStart = -19, crHelp = -20, crHandPoint = -21, crSizeAll = -22
+    }
+    public enum TMouseButton { mbLeft, mbRight, mbMiddle }
+    public enum TDragMode { dmManual, dmAutomatic }
+    public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
+    [Flags] public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csDesignInteractive = 4, csClickEvents = 8, csFramed = 16, csSetCaption = 32, csOpaque = 64, csDoubleClicks = 128, csFixedWidth = 256, csFixedHeight = 512, csNoDesignVisible = 1024, csReplicatable = 2048, csNoStdEvents = 4096, csDisplayDragImage = 8192, csReflector = 16384, csActionClient = 32768, csMenuEvents = 65536, csParentBackground = 131072 }
+
+    public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
+    public delegate void TMouseMoveEvent(object Sender, TShiftState Shift, int X, int Y);
+    public delegate void TKeyEvent(object Sender, ref ushort Key, TShiftState Shift);
+    public delegate void TKeyPressEvent(object Sender, ref char Key);
+    public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, TDragState State, ref bool Accept);
+    public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
+    public delegate void TStartDragEvent(object Sender, ref object DragObject);
+    public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
+    public delegate void TContextPopupEvent(object Sender, TPoint MousePos, ref bool Handled);
+
+    [AttributeUsage(AttributeTargets.All)] public sealed class TComponentNameAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.All)] public sealed class TSetElementTypeAttribute : Attribute { public TSetElementTypeAttribute(Type T) { } }
+    [AttributeUsage(AttributeTargets.All)] public sealed class TCaptionAttribute : Attribute { }
+
+    /// <summary>WinForms' side of every VCL control: its On... overrides call the VCL virtuals.</summary>
+    public class TControlBase : WF.Control
+    {
+        internal virtual void VclPaint(SDGraphics G) { }
+        internal virtual void VclMouse(int Kind, WF.MouseEventArgs e) { }
+        internal virtual void VclClick(bool Double) { }
+        internal virtual void VclResize() { }
+        internal virtual bool VclKey(int Kind, ref ushort Key, ref char Ch) => false;
+        internal virtual void VclMouseEnterLeave(bool Enter) { }
+
+        protected override void OnPaint(WF.PaintEventArgs e) { base.OnPaint(e); VclPaint(e.Graphics); }
+        protected override void OnMouseDown(WF.MouseEventArgs e) { base.OnMouseDown(e); VclMouse(0, e); }
+        protected override void OnMouseMove(WF.MouseEventArgs e) { base.OnMouseMove(e); VclMouse(1, e); }
+        protected override void OnMouseUp(WF.MouseEventArgs e) { base.OnMouseUp(e); VclMouse(2, e); }
+        protected override void OnClick(EventArgs e) { base.OnClick(e); VclClick(false); }
+        protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); VclClick(true); }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); VclResize(); }
+        protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); VclMouseEnterLeave(true); }
+        protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); VclMouseEnterLeave(false); }
+        protected override void OnKeyDown(WF.KeyEventArgs e) { base.OnKeyDown(e); ushort k = (ushort)e.KeyCode; char c = '\0'; if (VclKey(0, ref k, ref c)) e.Handled = true; }
+        protected override void OnKeyUp(WF.KeyEventArgs e) { base.OnKeyUp(e); ushort k = (ushort)e.KeyCode; char c = '\0'; if (VclKey(2, ref k, ref c)) e.Handled = true; }
+        protected override void OnKeyPress(WF.KeyPressEventArgs e) { base.OnKeyPress(e); ushort k = 0; char c = e.KeyChar; VclKey(1, ref k, ref c); if (c == '\0') e.Handled = true; else e.KeyChar = c; }
+    }
+
+    public class TControl : TControlBase
+    {
+        protected internal bool Disposed_;
+        bool FVisible = true;
+        bool FAutoSize;
+        TFont FFont;
+        TCursor FCursor;
+        TAlign FAlign;
+        TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
+        string FHint = "";
+        bool FShowHint, FParentShowHint = true, FParentFont = true, FDesktopFont;
+        protected internal TControlStyle ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csDoubleClicks;
+        internal TCanvas FPaintCanvas;
+
+        public TNotifyEvent OnClick, OnDblClick;
+        public TMouseEvent OnMouseDown, OnMouseUp;
+        public TMouseMoveEvent OnMouseMove;
+        public TDragOverEvent OnDragOver;
+        public TDragDropEvent OnDragDrop;
+        public TStartDragEvent OnStartDrag;
+        public TEndDragEvent OnEndDrag;
+        public TContextPopupEvent OnContextPopup;
+        public TNotifyEvent OnResize;
+        public TPopupMenu PopupMenu;
+        public TDragMode DragMode;
+        public TCursor DragCursor = TCursor.crDrag;
+
+        public TControl(Component AOwner)
+        {
+            SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.SupportsTransparentBackColor, true);
+            TComponentHelper.Create(this, AOwner);
+            FFont = new TFont();
+            FFont.OnChange = FontChanged;
+        }
+
+        void FontChanged(object Sender) { base.Font = FFont; Invalidate(); }
+
+        public TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
+        public Component Owner => TComponentHelper.get_Owner(this);
+
+        public new TWinControl Parent { get => base.Parent as TWinControl; set { if (value != base.Parent) SetParent(value); } }
+        protected internal virtual void SetParent(TWinControl AParent)
+        {
+            base.Parent = AParent;
+            if (AParent != null && FParentFont) { FFont.Assign(AParent.Font); }
+        }
+
+        public new int Left { get => base.Left; set => SetBounds(value, Top, Width, Height); }
+        public new int Top { get => base.Top; set => SetBounds(Left, value, Width, Height); }
+        public new int Width { get => base.Width; set => SetBounds(Left, Top, value, Height); }
+        public new int Height { get => base.Height; set => SetBounds(Left, Top, Width, value); }
+        public new virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) => base.SetBounds(ALeft, ATop, AWidth, AHeight);
+        public TRect BoundsRect { get => new TRect(Left, Top, Left + Width, Top + Height); set => SetBounds(value.Left, value.Top, value.Width, value.Height); }
+        public new TRect ClientRect => new TRect(0, 0, ClientSize.Width, ClientSize.Height);
+        public int ClientWidth { get => ClientSize.Width; set => ClientSize = new Size(value, ClientSize.Height); }
+        public int ClientHeight { get => ClientSize.Height; set => ClientSize = new Size(ClientSize.Width, value); }
+
+        /// <summary>The control's own visibility flag, whatever its parents say.</summary>
+        public new bool Visible
+        {
+            get => FVisible;
+            set
+            {
+                if (FVisible == value) return;
+                VisibleChanging();
+                FVisible = value;
+                base.Visible = value;
+                object m = new TMessage(CM_VISIBLECHANGED);
+                Borland.Delphi.TObjectHelper.Dispatch(this, ref m);
+            }
+        }
+        public const int CM_VISIBLECHANGED = 45067;
+        protected internal virtual void VisibleChanging() { }
+        [Borland.Delphi.MessageMethod(CM_VISIBLECHANGED)]
+        public virtual void CMVisibleChanged(ref TMessage Message) { Parent?.Invalidate(); }
+
+        public new TFont Font { get => FFont; set => FFont.Assign(value); }
+        public bool ParentFont { get => FParentFont; set { FParentFont = value; if (value && Parent != null) FFont.Assign(Parent.Font); } }
+        public bool DesktopFont { get => FDesktopFont; set => FDesktopFont = value; }
+        public new TCursor Cursor { get => FCursor; set { FCursor = value; base.Cursor = CursorOf(value); } }
+        internal static WF.Cursor CursorOf(TCursor C)
+        {
+            switch (C)
+            {
+                case TCursor.crCross: return WF.Cursors.Cross;
+                case TCursor.crIBeam: return WF.Cursors.IBeam;
+                case TCursor.crSizeNESW: return WF.Cursors.SizeNESW;
+                case TCursor.crSizeNS: case TCursor.crVSplit: return WF.Cursors.SizeNS;
+                case TCursor.crSizeNWSE: return WF.Cursors.SizeNWSE;
+                case TCursor.crSizeWE: case TCursor.crHSplit: return WF.Cursors.SizeWE;
+                case TCursor.crHourGlass: case TCursor.crSQLWait: return WF.Cursors.WaitCursor;
+                case TCursor.crHandPoint: return WF.Cursors.Hand;
+                case TCursor.crSizeAll: case TCursor.crDrag: return WF.Cursors.SizeAll;
+                case TCursor.crNo: case TCursor.crNoDrop: return WF.Cursors.No;
+                case TCursor.crHelp: return WF.Cursors.Help;
+                case TCursor.crAppStart: return WF.Cursors.AppStarting;
+                default: return WF.Cursors.Default;
+            }
+        }
+        public string Hint { get => FHint; set => FHint = value ?? ""; }
+        public bool ShowHint { get => FShowHint; set { FShowHint = value; FParentShowHint = false; } }
+        public bool ParentShowHint { get => FParentShowHint; set => FParentShowHint = value; }
+        public new TAlign Align
+        {
+            get => FAlign;
+            set
+            {
+                FAlign = value;
+                base.Dock = value == TAlign.alTop ? WF.DockStyle.Top : value == TAlign.alBottom ? WF.DockStyle.Bottom : value == TAlign.alLeft ? WF.DockStyle.Left
+                    : value == TAlign.alRight ? WF.DockStyle.Right : value == TAlign.alClient ? WF.DockStyle.Fill : WF.DockStyle.None;
+            }
+        }
+        public new TAnchors Anchors
+        {
+            get => FAnchors;
+            set
+            {
+                FAnchors = value;
+                base.Anchor = (WF.AnchorStyles)(((value & TAnchors.akLeft) != 0 ? WF.AnchorStyles.Left : 0) | ((value & TAnchors.akTop) != 0 ? WF.AnchorStyles.Top : 0)
+                    | ((value & TAnchors.akRight) != 0 ? WF.AnchorStyles.Right : 0) | ((value & TAnchors.akBottom) != 0 ? WF.AnchorStyles.Bottom : 0));
+            }
+        }
+        public new bool AutoSize { get => FAutoSize; set => SetAutoSize(value); }
+        protected internal virtual void SetAutoSize(bool Value) { if (FAutoSize != Value) { FAutoSize = Value; if (Value) AdjustSize(); } }
+        protected internal virtual void AdjustSize() { }
+        public virtual string Caption { get => Text; set => Text = value; }
+
+        protected internal bool stored_Anchors() => true;
+        protected internal bool stored_Enabled() => true;
+        protected internal bool stored_OnClick() => true;
+        protected internal bool stored_ShowHint() => !FParentShowHint;
+        protected internal bool stored_Visible() => true;
+
+        protected internal virtual void Loaded() => TComponentHelper.Loaded(this);
+        protected internal virtual void Notification(Component AComponent, TOperation Operation) { }
+        protected internal virtual void SetName(string Value) { base.Name = Value ?? ""; TComponentHelper.SetName(this, Value); }
+        public new string Name { get => base.Name; set => SetName(value); }
+
+        protected internal new virtual void Click() => OnClick?.Invoke(this);
+        protected internal virtual void DblClick() => OnDblClick?.Invoke(this);
+        protected internal new virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseDown?.Invoke(this, Button, Shift, X, Y);
+        protected internal new virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
+        protected internal new virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
+        protected internal new virtual void Resize() => OnResize?.Invoke(this);
+
+        internal static TShiftState ShiftOf(WF.Keys Mods, WF.MouseButtons Buttons)
+        {
+            TShiftState s = 0;
+            if ((Mods & WF.Keys.Shift) != 0) s |= TShiftState.ssShift;
+            if ((Mods & WF.Keys.Control) != 0) s |= TShiftState.ssCtrl;
+            if ((Mods & WF.Keys.Alt) != 0) s |= TShiftState.ssAlt;
+            if ((Buttons & WF.MouseButtons.Left) != 0) s |= TShiftState.ssLeft;
+            if ((Buttons & WF.MouseButtons.Right) != 0) s |= TShiftState.ssRight;
+            if ((Buttons & WF.MouseButtons.Middle) != 0) s |= TShiftState.ssMiddle;
+            return s;
+        }
+        internal override void VclMouse(int Kind, WF.MouseEventArgs e)
+        {
+            var btn = e.Button == WF.MouseButtons.Right ? TMouseButton.mbRight : e.Button == WF.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
+            var shift = ShiftOf(ModifierKeys, Kind == 2 ? e.Button : MouseButtons | e.Button);
+            if (Kind == 0) MouseDown(btn, shift, e.X, e.Y);
+            else if (Kind == 1) MouseMove(shift, e.X, e.Y);
+            else MouseUp(btn, shift, e.X, e.Y);
+        }
+        internal override void VclClick(bool Double) { if (Double) DblClick(); else Click(); }
+        internal override void VclResize() => Resize();
+
+        public void BringToFront0() => base.BringToFront();
+        public new void Invalidate() => base.Invalidate();
+        public void Repaint() { base.Invalidate(); base.Update(); }
+
+        public TPoint ClientToScreen(TPoint P) => PointToScreen(P);
+        public TPoint ScreenToClient(TPoint P) => PointToClient(P);
+
+        /// <summary>Frees the control: Destroy runs once, then WinForms lets the control go.</summary>
+        public virtual void Destroy()
+        {
+            TComponentHelper.Destroying(this);
+            if (base.Parent != null) base.Parent.Controls.Remove(this);
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !Disposed_) Destroy();
+            base.Dispose(disposing);
+        }
+        public void Free() => Dispose();
+    }
+
+    public class TWinControl : TControl
+    {
+        public TWinControl(Component AOwner) : base(AOwner) { }
+        public int ControlCount => Controls.Count;
+        public TControl get_Controls(int Index) => Controls[Index] as TControl;
+        public bool Focused0() => base.Focused;
+        public void SetFocus() => base.Focus();
+        public bool HandleAllocated() => IsHandleCreated;
+        protected internal virtual void CreateWnd() { }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); CreateWnd(); }
+        public bool TabStop0 { get => TabStop; set => TabStop = value; }
+    }
+
+    public static class TWinControlHelper
+    {
+        public static int get_ControlCount(TWinControl Self) => Self.ControlCount;
+        public static TControl get_Controls(TWinControl Self, int Index) => Self.get_Controls(Index);
+    }
+
+    /// <summary>A control without a window of its own in VCL; here a control that paints itself through Canvas.</summary>
+    public class TGraphicControl : TControl
+    {
+        readonly TCanvas FCanvas = new TCanvas();
+        public TGraphicControl(Component AOwner) : base(AOwner) { FCanvas.Owner = this; }
+        public TCanvas Canvas => FCanvas;
+        protected internal new virtual void Paint() { }
+        internal override void VclPaint(SDGraphics G)
+        {
+            FCanvas.Graphics = G;
+            FCanvas.Font.Assign(Font);
+            try { Paint(); } finally { FCanvas.Graphics = null; }
+        }
+        /// <summary>Paints the control onto G, as it would paint on screen.</summary>
+        public void PaintTo(SDGraphics G) => VclPaint(G);
+    }
+
+    public class TCustomControl : TWinControl
+    {
+        readonly TCanvas FCanvas = new TCanvas();
+        public TCustomControl(Component AOwner) : base(AOwner) { FCanvas.Owner = this; }
+        public TCanvas Canvas => FCanvas;
+        protected internal new virtual void Paint() { }
+        internal override void VclPaint(SDGraphics G)
+        {
+            FCanvas.Graphics = G;
+            FCanvas.Font.Assign(Font);
+            try { Paint(); } finally { FCanvas.Graphics = null; }
+        }
+        public void PaintTo(SDGraphics G) => VclPaint(G);
+    }
+
+    public class TCustomLabel : TGraphicControl
+    {
+        public TWinControl FocusControl;
+        bool FTransparent;
+        public TCustomLabel(Component AOwner) : base(AOwner) { base.SetAutoSize(true); }
+        public bool Transparent { get => FTransparent; set { FTransparent = value; Invalidate(); } }
+        public virtual void AdjustBounds() { }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); AdjustBounds(); Invalidate(); }
+        protected internal override void Paint()
+        {
+            using (var f = (Font)Font) using (var b = new SolidBrush(TColorHelper.ToColor(Font.Color))) Canvas.Graphics.DrawString(Caption, f, b, 0, 0);
+        }
+    }
+
+    public class TLabel : TCustomLabel
+    {
+        public TLabel(Component AOwner) : base(AOwner) { }
+    }
+
+    public class TPopupMenu : Component
+    {
+        public TPopupMenu(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+    }
+}
+
+namespace Borland.Vcl.Units
+{
+    /// <summary>Stand-in for the WinUtils unit: the module handle stands for the calling assembly.</summary>
+    public sealed class WinUtils
+    {
+        static readonly global::System.Collections.Generic.Dictionary<IntPtr, global::System.Reflection.Assembly> Modules = new global::System.Collections.Generic.Dictionary<IntPtr, global::System.Reflection.Assembly>();
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static IntPtr HInstance()
+        {
+            var asm = global::System.Reflection.Assembly.GetCallingAssembly();
+            var h = (IntPtr)asm.GetHashCode();
+            lock (Modules) Modules[h] = asm;
+            return h;
+        }
+        internal static global::System.Reflection.Assembly AssemblyOf(IntPtr H) { lock (Modules) return Modules.TryGetValue(H, out var a) ? a : null; }
+        /// <summary>A manifest resource whose name ends with ResName (any extension), case ignored.</summary>
+        internal static global::System.IO.Stream FindResource(global::System.Reflection.Assembly Asm, string ResName)
+        {
+            if (Asm == null) return null;
+            foreach (var n in Asm.GetManifestResourceNames())
+            {
+                var bare = global::System.IO.Path.GetFileNameWithoutExtension(n);
+                int dot = bare.LastIndexOf('.');
+                if (string.Equals(dot >= 0 ? bare.Substring(dot + 1) : bare, ResName, StringComparison.OrdinalIgnoreCase)) return Asm.GetManifestResourceStream(n);
+            }
+            return null;
+        }
+    }
+}
