@@ -420,7 +420,7 @@ namespace RtPropertyLink
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class cl : TClass
+    public partial class cl : TClass
     {
       public cl()
       {

@@ -17,14 +17,17 @@ namespace Borland.Delphi
         /// <summary>The virtual constructor: makes an instance of the referenced class.</summary>
         public virtual object __n44d8890f883820620ec58307() => Activator.CreateInstance(InstanceType, true);
 
-        public static __na21253d601aa31a4612b438b FromType(Type T)
+        public static TClass FromType(Type T)
         {
-            var m = new __na21253d601aa31a4612b438b();
+            var m = new TClass();
             m.FInstanceTypeHandle = T.TypeHandle;
             if (T.BaseType != null && T.BaseType != typeof(object)) m.FClassParent = FromType(T.BaseType);
             return m;
         }
     }
+
+    /// <summary>TClass under its declared name: the class reference the helpers hand out.</summary>
+    public class TClass : __na21253d601aa31a4612b438b { }
 
     public delegate void _FinalizeHandler();
 
@@ -37,12 +40,12 @@ namespace Borland.Delphi
 
         static Type TypeOf(object o) => o is __na21253d601aa31a4612b438b c ? c.InstanceType : o?.GetType();
 
-        public static __na21253d601aa31a4612b438b ClassType(object Self) => __na21253d601aa31a4612b438b.FromType(Self.GetType());
+        public static TClass ClassType(object Self) => __na21253d601aa31a4612b438b.FromType(Self.GetType());
         public static string ClassName(object Self) => TypeOf(Self).Name;
         public static bool ClassNameIs(object Self, string Name) => string.Equals(TypeOf(Self).Name, Name, StringComparison.OrdinalIgnoreCase);
-        public static __na21253d601aa31a4612b438b ClassParent(object Self)
+        public static TClass ClassParent(object Self)
         {
-            if (Self is __na21253d601aa31a4612b438b c && c.ClassParent != null) return c.ClassParent;
+            if (Self is __na21253d601aa31a4612b438b c && c.ClassParent != null) return c.ClassParent as TClass ?? __na21253d601aa31a4612b438b.FromType(c.ClassParent.InstanceType);
             var b = TypeOf(Self).BaseType;
             return b == null ? null : __na21253d601aa31a4612b438b.FromType(b);
         }

@@ -242,6 +242,8 @@ namespace Borland.Vcl.Units
             if (string.IsNullOrEmpty(SubStr) || S == null || Offset < 1 || Offset > S.Length) return 0;
             return S.IndexOf(SubStr, Offset - 1, StringComparison.Ordinal) + 1;
         }
+        public static AnsiString AnsiReplaceStr(AnsiString Text, AnsiString From, AnsiString To) =>
+            new AnsiString { Data = Borland.Delphi.Units.System.AnsiEncoding.GetBytes(AnsiReplaceStr(Text.ToString(), From.ToString(), To.ToString())) };
         public static string AnsiReplaceStr(string Text, string From, string To) => string.IsNullOrEmpty(From) ? Text ?? "" : (Text ?? "").Replace(From, To ?? "");
     }
 

@@ -91,14 +91,15 @@ namespace Borland.Delphi.Units
         /// <summary>Extracts bit fields: (Value shr Shift) and mask of Width bits.</summary>
         public static ulong __n6ffda8d2dab056e496fa4ef9(ulong Value, int A, int B, int C, int D) => Value;
 
-        public static Encoding AnsiEncoding => Encoding.Default;
-        public static byte[] BytesOf(string S) => Encoding.Default.GetBytes(S ?? "");
+        /// <summary>The 8-bit code page of AnsiStrings: one byte per character, as Delphi's ANSI strings.</summary>
+        public static Encoding AnsiEncoding => Encoding.GetEncoding(28591);
+        public static byte[] BytesOf(string S) => AnsiEncoding.GetBytes(S ?? "");
         public static AnsiString UTF8Encode(string S) => new AnsiString { Data = Encoding.UTF8.GetBytes(S ?? "") };
         public static string UTF8Decode(AnsiString S) => S.Data == null ? "" : Encoding.UTF8.GetString(S.Data);
         /// <summary>Makes an AnsiString's bytes from a string.</summary>
-        public static byte[] __nb13b4484d67b9c3774c37499(string S) => Encoding.Default.GetBytes(S ?? "");
+        public static byte[] __nb13b4484d67b9c3774c37499(string S) => AnsiEncoding.GetBytes(S ?? "");
         /// <summary>Makes a string from an AnsiString's bytes.</summary>
-        public static string __n295aa26e710f203661a48328(byte[] Data) => Data == null ? "" : Encoding.Default.GetString(Data);
+        public static string __n295aa26e710f203661a48328(byte[] Data) => Data == null ? "" : AnsiEncoding.GetString(Data);
         public static string __n52585a4b315c98648166f32b(char C) => C.ToString();
 
         public static void AddFinalization(_FinalizeHandler Handler) { global::System.AppDomain.CurrentDomain.ProcessExit += (s, e) => Handler(); }
@@ -108,5 +109,5 @@ namespace Borland.Delphi.Units
 namespace Borland.Delphi
 {
     /// <summary>An 8-bit string: its bytes.</summary>
-    public struct AnsiString { public byte[] Data; public override string ToString() => Data == null ? "" : global::System.Text.Encoding.Default.GetString(Data); }
+    public struct AnsiString { public byte[] Data; public override string ToString() => Data == null ? "" : Units.System.AnsiEncoding.GetString(Data); }
 }

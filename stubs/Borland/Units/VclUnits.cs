@@ -1,12 +1,18 @@
 // Stand-in for the Borland runtime (VCL.NET): the unit classes that the code names, most of them
 // only to run their class constructors first; members are added where the code calls them.
+using Borland.Vcl;
+
 namespace Borland.Vcl.Units
 {
     public sealed class Classes { }
     public sealed class Controls { }
     public sealed class Graphics { }
     public sealed class Dialogs { }
-    public sealed class Forms { }
+    public sealed class Forms
+    {
+        public static readonly TApplication Application = new TApplication();
+        public static readonly TScreen Screen = new TScreen();
+    }
     public sealed class StdCtrls { }
     public sealed class ExtCtrls { }
     public sealed class ComCtrls { }
@@ -19,7 +25,7 @@ namespace Borland.Vcl.Units
     public sealed class XmlDoc { }
     public sealed class Themes { }
     public sealed class GraphUtil { }
-    public sealed class TypInfo { }
+    public sealed partial class TypInfo { }
     public sealed class Db { }
     public sealed class DBCtrls { }
     public sealed class Clipbrd { }
