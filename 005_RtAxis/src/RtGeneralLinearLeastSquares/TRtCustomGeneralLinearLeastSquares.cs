@@ -4,7 +4,6 @@ namespace RtGeneralLinearLeastSquares {
     using RtStringFunctions.Units;
     using System;
     using Borland.Delphi;
-    using Borland.Delphi.Units;
     using Borland.Vcl;
     using RtFunctionSeries;
     using System.ComponentModel;

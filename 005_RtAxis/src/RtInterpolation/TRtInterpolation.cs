@@ -5,7 +5,6 @@ namespace RtInterpolation {
     using RtStringFunctions.Units;
     using System;
     using Borland.Delphi;
-    using Borland.Delphi.Units;
     using Borland.Vcl;
     using RtFunctionSeries;
     using System.ComponentModel;
