@@ -35,3 +35,7 @@ namespace Borland.Vcl.Filectrl { public static class NamespaceMarker { } }
 namespace Borland.Vcl.Drawing { public static class NamespaceMarker { } }
 namespace Borland.Vcl.Db { public static class NamespaceMarker { } }
 namespace Borland.Vcl.CheckLst { public static class NamespaceMarker { } }
+namespace Borland.Vcl.DesignEditors { public static class NamespaceMarker { } }
+namespace Borland.Vcl.DesignIntf { public static class NamespaceMarker { } }
+namespace Borland.Vcl.DsnConst { public static class NamespaceMarker { } }
+namespace Borland.Vcl.SysUtils { public static class NamespaceMarker { } }

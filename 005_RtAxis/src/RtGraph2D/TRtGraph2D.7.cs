@@ -637,7 +637,7 @@ namespace RtGraph2D
       }
     }
     // Save image. //
-    public override void SaveImage(TStream Stream, TRtImageFileFormat Format, [DefaultParameterValue(false)] bool RemoveTransparency, [DefaultParameterValue(16777215)] TColor TransparentExchangeColor)
+    public override void SaveImage(TStream Stream, TRtImageFileFormat Format, [DefaultParameterValue(false)] bool RemoveTransparency, [DefaultParameterValue((TColor)16777215)] TColor TransparentExchangeColor)
     {
       Image Image;
       Graphics G;

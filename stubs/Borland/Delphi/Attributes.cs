@@ -13,7 +13,7 @@ namespace Borland.Delphi
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)] public sealed class TIdentifierAttribute : Attribute { public TIdentifierAttribute(string Name) { } }
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)] public sealed class IInterfaceAttribute : Attribute { }
 
-    public enum TMethodKind { Static, Constructor, Destructor, Procedure, Function, ClassProcedure, ClassFunction, ClassConstructor, ClassDestructor, SafeProcedure, SafeFunction }
+    public enum TMethodKind { Static, Constructor, Destructor, Procedure, Function, ClassProcedure, ClassFunction, ClassConstructor, ClassDestructor, SafeProcedure, SafeFunction, mkClassProcedure = ClassProcedure }
 
     /// <summary>Base of the alias marker classes the compiler makes for distinct type aliases.</summary>
     public class TUniqueTypeModifier : Attribute { }

@@ -5,7 +5,7 @@ using Borland.Vcl;
 namespace Borland.Vcl.Units
 {
     public sealed class Classes { }
-    public sealed class Controls { }
+    public sealed class Controls { public const int CM_VISIBLECHANGED = MessageConst.CM_VISIBLECHANGED; }
     public sealed class Graphics { }
     public sealed class Dialogs { }
     public sealed class Forms
@@ -31,7 +31,7 @@ namespace Borland.Vcl.Units
     public sealed class Clipbrd { }
     public sealed class ToolWin { }
     public sealed class Registry { }
-    public sealed class Printers { }
+    public sealed partial class Printers { }
     public sealed class ImgList { }
     public sealed class Contnrs { }
     public sealed class AppEvnts { }
