@@ -8,15 +8,6 @@ using Borland.Delphi;
     [TUnitName("RtPieDonut")]
     public partial class TRtPieChart : RtGraph2D.TRtCustomGraph
     {
-        /// <summary>Sum of the angles of all segments in the pie or donut. If one of the segment is exploded, is less than 360.</summary>
-        internal float FTotalAngle;
-        /// <summary>Height of the border in 3D pies.</summary>
-        internal float F3DPieHeight;
-        /// <summary>Sets the current appearance of the pie: pie, donut or semidonut (in 2D and 3D.</summary>
-        internal RtGraph2D.TRtPieChartType FPieChartType;
-        /// <summary>Indicates if any segment is exploded. If so, the pie is asymmetric.</summary>
-        internal bool FAnyExploded;
-
         /// <summary>Draws a flat pie segment.</summary>
         /// <param name="Graphics">Represents the graphics object created by tachart.</param>
         /// <param name="Pen">Represents the pen used to draw the segment border.</param>

@@ -10,9 +10,6 @@ using Borland.Delphi.Units.UITypes;
 
 
 namespace RtPieLegend {
-public enum
-  TRtPieLegendPosition:byte{ LeftTop, CenterTop, RightTop, LeftBottom, 
-                             CenterBottom, RightBottom, RightCenter, LeftCenter};
 
 [TUnitNameAttribute("RtPieLegend")]
 public class TRtPieLegend:RtLegend.TRtCustomLegend{
