@@ -18,7 +18,7 @@ namespace RtMovingAverage
   /// Moving-average series. Settings live in FAvg, and every public setting is routed through
   /// setters that record undo and clear FLastCount.
   /// </summary>
-  public class TRtMovingAverage : RtFunctionSeries.TRtFunctionSeries
+  public partial class TRtMovingAverage : RtFunctionSeries.TRtFunctionSeries
   {
 
     private static string Localized(string Id)

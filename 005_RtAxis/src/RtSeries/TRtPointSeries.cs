@@ -10,7 +10,7 @@ namespace RtSeries
     /// Point series built on the line series; its point symbols are visible from construction on.
     /// </summary>
     [TUnitName("RtSeries")]
-    public class TRtPointSeries : TRtLineSeries //Define TPointSeries class.
+    public partial class TRtPointSeries : TRtLineSeries //Define TPointSeries class.
     {
         public TRtPointSeries(Component AOwner) :
             base(AOwner)

@@ -20,7 +20,7 @@ namespace RtArrows
  * point that is offset by its delta values.
  */
 [Borland.Delphi.TUnitNameAttribute("RtArrows")]
-public class TRtArrows : RtSeries.TRtSeries
+public partial class TRtArrows : RtSeries.TRtSeries
 {
 	/// <summary>
 	/// Arrow settings; the constructor also installs this object as the inherited FLineSettings, so

@@ -16,7 +16,7 @@ namespace RtOHLC {
     /// with the inherited Y transformation, while open, high and low have their own vectors and
     /// transformations. All five vectors must be assigned before the series attaches to a graph.
     /// </summary>
-    public class TRtCustomOHLC : TRtSeries {
+    public partial class TRtCustomOHLC : TRtSeries {
         /// <summary>
         /// These are bit flags tested against ComponentState with bitwise AND.
         /// </summary>
