@@ -25,7 +25,7 @@ namespace RtAxis
     {
         public TRtDtRegion Rgn;
         public System.Int32 Exponent;
-        public RtDateTime.TRtSecondsFormatRange Format;
+        public RtDateTime.Units.RtDateTime.TRtSecondsFormatRange Format;
         static TRtSecParameters()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtAxis.Units.RtAxis).TypeHandle);

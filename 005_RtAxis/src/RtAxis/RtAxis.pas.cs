@@ -219,7 +219,7 @@ namespace RtAxis
 					{
 						Result = _Result;
 					}
-					if (Ax.FRelatedSeries.get_Items(Index) is TRtBars && ((TRtBars)Ax.FRelatedSeries.get_Items(Index)).BarStyle != TRtBarStyle.Simple)
+					if (Ax.FRelatedSeries.get_Items(Index) is TRtBars && ((TRtBars)Ax.FRelatedSeries.get_Items(Index)).BarStyle != TRtBarStyle.Flat)
 					{
 						// Bar depth only reserves space when something else is painted in the
 						// plotting area: a back color that differs from the data area, or a
@@ -439,7 +439,7 @@ namespace RtAxis
 					{
 						Result = _Result;
 					}
-					if (Ax.FRelatedSeries.get_Items(Index) is TRtBars && ((TRtBars)Ax.FRelatedSeries.get_Items(Index)).BarStyle != TRtBarStyle.Simple)
+					if (Ax.FRelatedSeries.get_Items(Index) is TRtBars && ((TRtBars)Ax.FRelatedSeries.get_Items(Index)).BarStyle != TRtBarStyle.Flat)
 					{
 						if (Params.dGraph.BackColor != Params.dGraph.DataAreaColor || Params.dGraph.MajorGridHorizontal.Visible ||
 							Params.dGraph.MajorGridVertical.Visible || Params.dGraph.MinorGridHorizontal.Visible ||

@@ -539,21 +539,21 @@ namespace RtAxis
 					// The format follows the larger end, not the span. Example: 5400 s is 90 min
 					// and 1.5 h, but 0.0625 days, so Hour is used.
 					double TotalSeconds = Borland.Vcl.Units.Math.Max(AStart, AStop);
-					FSecParameters.Format = RtDateTime.TRtSecondsFormatRange.Second;
+					FSecParameters.Format = RtDateTime.Units.RtDateTime.TRtSecondsFormatRange.fSeconds;
 					double TempVariable = TotalSeconds * 0.016666666666666666;
 					if (TempVariable >= 1f)
 					{
-						FSecParameters.Format = RtDateTime.TRtSecondsFormatRange.Minute;
+						FSecParameters.Format = RtDateTime.Units.RtDateTime.TRtSecondsFormatRange.fMinutes;
 					}
 					double TempVariable2 = TotalSeconds * 0.0002777777777777778;
 					if (TempVariable2 >= 1f)
 					{
-						FSecParameters.Format = RtDateTime.TRtSecondsFormatRange.Hour;
+						FSecParameters.Format = RtDateTime.Units.RtDateTime.TRtSecondsFormatRange.fHours;
 					}
 					double TempVariable3 = TotalSeconds * 0.000011574074074074074;
 					if (TempVariable3 >= 1f)
 					{
-						FSecParameters.Format = RtDateTime.TRtSecondsFormatRange.Day;
+						FSecParameters.Format = RtDateTime.Units.RtDateTime.TRtSecondsFormatRange.fDays;
 					}
 				}
 				else

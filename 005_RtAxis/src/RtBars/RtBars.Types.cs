@@ -20,11 +20,10 @@ namespace RtBars
 	/// How bars are drawn.
 	/// Order: the drawing switches (DrawListItem, the bar painting) list Flat, Cuboid, Cylinder in
 	/// that order, and the series settings frame treats ordinal 0 as the flat style (gradient and
-	/// the full area panel only for "BarStyle == 0"; gradients only for Flat elsewhere). Simple,
-	/// RtAxis' name for the style without 3D depth ("BarStyle != Simple" reserves depth space), is
-	/// the flat style. Stored as a byte in streams, XML and INI.
+	/// the full area panel only for "BarStyle == 0"; gradients only for Flat elsewhere). RtAxis
+	/// reserves depth space for any other style. Stored as a byte in streams, XML and INI.
 	/// </summary>
-	public enum TRtBarStyle : byte { Flat, Cuboid, Cylinder, Simple = Flat };
+	public enum TRtBarStyle : byte { Flat, Cuboid, Cylinder };
 
 	/// <summary>
 	/// How several bar series share a category.

@@ -374,8 +374,8 @@ namespace RtLegend
 				int XDiff = X - this.FDragStart.X;
 				int YDiff = Y - this.FDragStart.Y;
 				this.SetBounds( this.Left + XDiff, this.Top + YDiff, this.Width, this.Height );
-				// The parent is repainted only when its smoothing mode is sm_None.
-				if( this.Parent is RtGraph2D.TRtGraph2D && (this.Parent as RtGraph2D.TRtGraph2D).SmoothingMode == TRtSmoothingMode.sm_None )
+				// The parent is repainted only when its smoothing mode is None.
+				if( this.Parent is RtGraph2D.TRtGraph2D && (this.Parent as RtGraph2D.TRtGraph2D).SmoothingMode == RtGraph2D.TRtSmoothingMode.None )
 					this.Parent.Invalidate(  );
 			}
 		} // TRtLegend.MouseMove

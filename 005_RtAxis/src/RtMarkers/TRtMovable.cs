@@ -534,7 +534,7 @@ remove
 		/// </summary>
 		internal void UpdateBkOnMove()
 		{
-			if (Parent is RtGraph2D.TRtGraph2D && (Parent as RtGraph2D.TRtGraph2D).SmoothingMode == RtGraph2D.TRtSmoothingMode.smNone)
+			if (Parent is RtGraph2D.TRtGraph2D && (Parent as RtGraph2D.TRtGraph2D).SmoothingMode == RtGraph2D.TRtSmoothingMode.None)
 			{
 				Parent.Invalidate();
 			}

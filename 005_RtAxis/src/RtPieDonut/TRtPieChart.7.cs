@@ -148,7 +148,7 @@ namespace RtPieDonut {
         /// factor of 0.5, atan2(0.707, 0.354) is about 63.4 degrees, giving cos 0.447 and sin
         /// 0.894.
         /// </summary>
-        private static void GetProjectedDirection([In] ref am layout, ref float aCos, ref float aSin, [In] float Angle) {
+        private static void GetProjectedDirection([In] ref PieBoundsFrame layout, ref float aCos, ref float aSin, [In] float Angle) {
             float projected, radians;
             radians = EnsureFinite((float)VclMath.DegToRad(Angle));
             projected = EnsureFinite((float)VclMath.ArcTan2(DelphiSystem.Sin(radians), EnsureFinite(DelphiSystem.Cos(radians) * layout.dElevationYFactor)));
@@ -160,7 +160,7 @@ namespace RtPieDonut {
         /// The extents track how far exploded slices pass the unit circle on each side, so the
         /// margins can grow.
         /// </summary>
-        private static void CalcExplosionShifts([In] ref am layout, [In] TRtPieChart Self) {
+        private static void CalcExplosionShifts([In] ref PieBoundsFrame layout, [In] TRtPieChart Self) {
             int index;
             double explodeFactor;
             float angle, extent;

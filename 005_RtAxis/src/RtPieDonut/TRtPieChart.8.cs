@@ -28,7 +28,7 @@ namespace RtPieDonut
 {
 public partial class TRtPieChart : RtGraph2D.TRtCustomGraph
 {
-static void PrepareLabels(ref am frame, TRtPieChart Self)
+static void PrepareLabels(ref PieBoundsFrame frame, TRtPieChart Self)
 {
   float y = 0f, x = 0f;
   RtRichLabel.TRtRichCaptionRec caption = default;
@@ -279,7 +279,7 @@ static void PrepareLabels(ref am frame, TRtPieChart Self)
 /// by its size plus DistanceToPie, so later legends on that side sit further in. PreparePaint runs
 /// for every visible legend, including ones parented elsewhere, which are not moved.
 /// </summary>
-static void PlaceLegends(ref am frame, TRtPieChart Self)
+static void PlaceLegends(ref PieBoundsFrame frame, TRtPieChart Self)
 {
   RtPieLegend.TRtPieLegend legend;
   int last = Self.FRelatedLegends.Count - 1;
@@ -348,7 +348,7 @@ static void PlaceLegends(ref am frame, TRtPieChart Self)
 /// down by F3DPieHeight, runs back, closing into a band. The band is filled, bordered, then
 /// overlaid with a five-stop horizontal gradient.
 /// </summary>
-static void DrawRoundSide(TRtPieChart Self, ref ae a)
+static void DrawRoundSide(TRtPieChart Self, ref SliceSideFrame a)
 {
   // GDI+ angles run clockwise with y pointing down. Only the part up to 180°, or from 360° for
   // segments that wrap, is kept.
