@@ -32,6 +32,59 @@ namespace RtSeries
         private const ushort FileModeCreate = 0xFFFF;
         private const ushort FileModeReadDenyWrite = 0x20;
 
+        // Fields; protected internal, since the series classes of the other units use them too.
+        protected internal RtGraph2D.TRtGraph2D FGraph;
+        protected internal RtAxis.TRtAxis FXAxis;
+        protected internal RtAxis.TRtAxis FYAxis;
+        protected internal RtVectors.TRtCustomDoubleVector FXData;
+        protected internal RtVectors.TRtCustomDoubleVector FYData;
+        protected internal RtVectors.TRtIndexer FIndexer;
+        protected internal RtVectors.TRtPointVector FPoints;
+        protected internal RtVectors.TRtIntegerVector FPointIndex;
+        protected internal int FCount;
+        protected internal int FPointCount;
+        protected internal int FAreaPointCount;
+        protected internal int FLastCount;
+        protected internal int FLastPointsCount;
+        protected internal int FMinCount;
+        protected internal bool FRecalculatePoints;
+        protected internal double FXStart;
+        protected internal double FXStop;
+        protected internal double FYStart;
+        protected internal double FYStop;
+        protected internal RtUndoStack.TRtUndoStack FUndoStack;
+        protected internal RtStyles.TRtLineSettings FLineSettings;
+        protected internal RtStyles.TRtAreaSettings FAreaSettings;
+        protected internal RtStyles.TRtPointSymbolSettings FPointSymbolSettings;
+        protected internal bool FDoPointSettingsStorage;
+        protected internal float FLastSymbolSize;
+        protected internal System.Drawing.Pen FPen;
+        protected internal System.Drawing.Brush FBrush;
+        protected internal bool FOwnsPen;
+        protected internal bool FOwnsBrush;
+        protected internal System.Drawing.Pen FSymbolPen;
+        protected internal System.Drawing.Brush FSymbolBrush;
+        protected internal bool FOwnsSymbolPen;
+        protected internal bool FOwnsSymbolBrush;
+        protected internal System.Drawing.Region FOriginalClip;
+        protected internal RtSeries.TRtLineSeries FDrawBandTo;
+        protected internal RtSeries.TRtSeries FMergeLegendItemWith;
+        protected internal int FLayer;
+        protected internal bool FVisible;
+        protected internal bool FLastVisible;
+        protected internal bool FOutliersVisible;
+        protected internal bool FAutoUpdate;
+        protected internal bool FIncludeInLegend;
+        protected internal string FCaption;
+        protected internal bool FCaptionSet;
+        protected internal Borland.Vcl.TList FObjectsToUpdate;
+        protected internal RtSeries.TRtValueTransformation mXValueTransformation;
+        protected internal RtSeries.TRtValueTransformation mYValueTransformation;
+        protected internal RtSeries.TRtPenEventHandler mGetPen;
+        protected internal RtSeries.TRtBrushEventHandler mGetBrush;
+        protected internal RtSeries.PointSymbolEventHandler mPointSymbol;
+        protected internal bool Disposed_;
+
         internal void SetPointSymbolSettings(RtStyles.TRtPointSymbolSettings Value)
         {
             this.FPointSymbolSettings.Assign(Value);
