@@ -174,7 +174,7 @@ base.Area = value;
 			}
 			set
 			{
-base.DrawBandTo = (TRtSeries) value;
+base.DrawBandTo = value;
 			}
 		}
 
@@ -313,6 +313,8 @@ base.OnGetBrush -= value;
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class MetaTRtLineSeries : TRtSeries.ay
 		{
+			public static TRtLineSeries.MetaTRtLineSeries nb;
+
 			public MetaTRtLineSeries()
 			{
 				// Records the TRtLineSeries type handle and sets FClassParent from the base

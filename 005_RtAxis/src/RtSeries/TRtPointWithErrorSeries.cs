@@ -14,6 +14,22 @@ namespace RtSeries
     [Borland.Delphi.TUnitNameAttribute("RtSeries")]
     public partial class TRtPointWithErrorSeries : TRtPointSeries
     {
+        internal RtVectors.TRtCustomDoubleVector FdXPlus;
+        internal RtVectors.TRtCustomDoubleVector FdXMinus;
+        internal RtVectors.TRtCustomDoubleVector FdYPlus;
+        internal RtVectors.TRtCustomDoubleVector FdYMinus;
+        internal RtVectors.TRtSingleVector FWdXPlus;
+        internal RtVectors.TRtSingleVector FWdXMinus;
+        internal RtVectors.TRtSingleVector FWdYPlus;
+        internal RtVectors.TRtSingleVector FWdYMinus;
+        internal RtStyles.TRtLineSettings FErrorIndicator;
+        internal System.Drawing.Pen FErrorIndicatorsPen;
+        internal bool FLastIndicatorsVisible;
+        internal TRtValueTransformation mGetDxPlusTransformation;
+        internal TRtValueTransformation mGetDxMinusTransformation;
+        internal TRtValueTransformation mGetDyPlusTransformation;
+        internal TRtValueTransformation mGetDyMinusTransformation;
+        internal TRtPenEventHandler mOnGetIndicatorsPen;
         /// <summary>
         /// Assigns the incoming settings into the existing FErrorIndicator instead of swapping the
         /// reference, so the object created in the constructor stays in place. TestVisbleChanged
@@ -1207,6 +1223,8 @@ namespace RtSeries
         [System.Runtime.InteropServices.ComVisible(false)]
         public class MetaClass : TRtPointSeries.dd
         {
+            public static TRtPointWithErrorSeries.MetaClass of;
+
             public MetaClass() : base()
             {
                 FInstanceTypeHandle = typeof(TRtPointWithErrorSeries).TypeHandle;

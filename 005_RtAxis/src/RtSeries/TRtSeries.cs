@@ -136,6 +136,30 @@ namespace RtSeries
             string Result = FCaption;
             return Result;
         }
+        /// <summary>
+        /// The component name, read and written through the component helper; writing goes
+        /// through SetName, which also updates an unset caption.
+        /// </summary>
+        [Browsable(false)]
+        public string Name
+        {
+            get
+            {
+                return Borland.Vcl.TComponentHelper.GetName(this);
+            }
+            set
+            {
+                this.SetName(value);
+            }
+        }
+        /// <summary>
+        /// Name of the class of Self, which may be a series or a series class reference.
+        /// </summary>
+        [Borland.Delphi.TMethod(TMethodKind.mkClassProcedure)]
+        public static string ClassName(object Self)
+        {
+            return TObjectHelper.ClassName(Self);
+        }
         [return: RtRichLabel.TRtRichCaption]
         internal string MyName()
         {

@@ -11,6 +11,8 @@ namespace RtVectors
     {
         public partial class TRtCustomDoubleVectorEnum
         {
+            internal int FIndex;
+            internal TRtCustomDoubleVector FVector;
             /// <summary>
             /// Starts before the first value. MoveNext must be called before Current is read.
             /// </summary>
@@ -119,6 +121,27 @@ namespace RtVectors
                 }
             }
         }
+        // Fields; protected internal, since the series, the axes and the derived vectors use them.
+        protected internal double[] FArray;
+        protected internal int FCount;
+        protected internal int FCapacity;
+        protected internal int FIncrement;
+        protected internal int FLastCount;
+        protected internal bool FOnlyAscending;
+        protected internal global::Borland.Vcl.TList FRelatedSeries;
+        protected internal TRtIntegerVector FOutliers;
+        protected internal bool FAnyOutliers;
+        protected internal double FSum;
+        protected internal double FSumIncludingOutliers;
+        protected internal double FMinimum;
+        protected internal double FMaximum;
+        protected internal int FMinimumIdx;
+        protected internal int FMaximumIdx;
+        protected internal double FMinimumIncludingOutliers;
+        protected internal double FMaximumIncludingOutliers;
+        protected internal int FMinimumIncludingOutliersIdx;
+        protected internal int FMaximumIncludingOutliersIdx;
+        protected internal bool Disposed_;
         /// <summary>
         /// Guards the running sums: a NaN or infinite result throws OverflowException instead of
         /// being stored. Example: MaxDouble + MaxDouble is positive infinity and throws.
@@ -830,12 +853,20 @@ namespace RtVectors
         {
             return TComponentHelper.GetName(this);
         }
-        [return: TComponentName]
-        public string get_Name()
+        public string Name
         {
-            string Result;
-            Result = GetName();
-            return Result;
+            [return: TComponentName]
+            get
+            {
+                string Result;
+                Result = GetName();
+                return Result;
+            }
+            [param: TComponentName]
+            set
+            {
+                SetName(value);
+            }
         }
         protected internal virtual void SetName([In, TComponentName]string NewName)
         {
@@ -844,10 +875,6 @@ namespace RtVectors
         void Borland.Vcl.IComponent.SetName(string NewName)
         {
             this.SetName(NewName);
-        }
-        public void set_Name([In, TComponentName] string NewName)
-        {
-            SetName(NewName);
         }
         public bool stored_Name()
         {

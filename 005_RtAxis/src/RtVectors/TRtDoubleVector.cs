@@ -15,6 +15,11 @@ namespace RtVectors
   [TUnitName("RtVectors")]
   public class TRtDoubleVector : TRtCustomDoubleVector
   {
+    protected internal TRtListLink FDataLink;
+    protected internal bool FDBData;
+    protected internal bool FUpdateDB;
+    protected internal bool FSetting;
+    protected internal bool FPersistentValues;
     // ----------------------
     //  DataField
     // ----------------------
@@ -51,7 +56,7 @@ namespace RtVectors
       try {
         if (FDataLink != null)
         {
-          if (! ((TDataLink)FDataLink).DataSourceFixed || ! ((TComponent)this).ComponentState.Contains(TComponentState.csLoading))
+          if (! ((TDataLink)FDataLink).DataSourceFixed || (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
           {
             ((TDataLink)FDataLink).DataSource = Value;
           }
@@ -77,7 +82,7 @@ namespace RtVectors
     
     internal void DBChanged(object Sender)
     {
-      if (! (((TComponent)this).ComponentState.Contains(TComponentState.csDestroying))
+      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0
           && this.FDBData && ! this.FUpdateDB && ! (FSetting) && ((TDataLink)this.FDataLink).DataSet != null)
       {
         // This only marks the values stale. They are reloaded later by UpdateDB, and never while

@@ -15,6 +15,7 @@ namespace RtVectors
     [TUnitName("RtVectors")]
     public class TRtIndexer : TRtCustomDoubleVector                                     //Define a indexer vector class.
     {
+        protected internal TRtCustomDoubleVector FRefVector;
         public TRtIndexer(System.ComponentModel.Component AOwner) :
             base(AOwner)
         {

@@ -148,6 +148,10 @@ namespace RtVectors
 				SetCount(value);
 			}
 		}
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
 		static TRtIntegerVector()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(RtVectors.Units.RtVectors).TypeHandle);

@@ -189,6 +189,11 @@ namespace RtVectors
             return Result;
         }
         
+        public void Free()
+        {
+            TObjectHelper.Free(this);
+        }
+        
         public void Clear()
         {
             // Capacity and stored points remain in the array.
