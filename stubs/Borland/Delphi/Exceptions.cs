@@ -15,6 +15,7 @@ namespace Borland.Delphi
             public __n05be4d7d19d6522e3c655bc3() { FInstanceTypeHandle = typeof(ERangeError).TypeHandle; }
         }
         public static __na21253d601aa31a4612b438b Instance => __n05be4d7d19d6522e3c655bc3.__nb235c1e93c71e7796b98d39c;
+        public static class InternalType { public static __na21253d601aa31a4612b438b Get() => Instance; }
     }
 }
 

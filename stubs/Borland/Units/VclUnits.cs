@@ -4,9 +4,29 @@ using Borland.Vcl;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class Classes { }
-    public sealed class Controls { public const int CM_VISIBLECHANGED = MessageConst.CM_VISIBLECHANGED; }
-    public sealed class Graphics { }
+    public sealed class Classes
+    {
+        public const ushort fmCreate = 0xFFFF;
+    }
+    /// <summary>The Controls unit: cursors, modal results, the mouse. Not sealed: controls reach it through their nested Controls.</summary>
+    public class Controls
+    {
+        public const int CM_VISIBLECHANGED = MessageConst.CM_VISIBLECHANGED;
+        public const TCursor crDefault = TCursor.crDefault, crArrow = TCursor.crArrow, crCross = TCursor.crCross, crIBeam = TCursor.crIBeam, crSizeNESW = TCursor.crSizeNESW,
+            crSizeNS = TCursor.crSizeNS, crSizeNWSE = TCursor.crSizeNWSE, crSizeWE = TCursor.crSizeWE, crHourGlass = TCursor.crHourGlass, crDrag = TCursor.crDrag,
+            crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit, crHandPoint = TCursor.crHandPoint, crSizeAll = TCursor.crSizeAll, crNo = TCursor.crNo;
+        public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrYes = 6, mrNo = 7;
+        public static readonly TMouse Mouse = new TMouse();
+        /// <summary>Paints the parent's background where the control stands (the parent paints itself beneath here).</summary>
+        public static void PerformEraseBackground(TControl Control, global::System.IntPtr DC) { }
+    }
+    public sealed class Graphics
+    {
+        public const TColor clBlack = TColor.clBlack, clWhite = TColor.clWhite, clGray = TColor.clGray, clBtnFace = TColor.clBtnFace, clBtnShadow = TColor.clBtnShadow,
+            clBtnHighlight = TColor.clBtnHighlight, clHighlight = TColor.clHighlight, clHighlightText = TColor.clHighlightText, clGrayText = TColor.clGrayText, clWindow = TColor.clWindow, clWindowText = TColor.clWindowText;
+        /// <summary>The RGB value of a colour, system colours resolved.</summary>
+        public static int ColorToRGB(TColor Color) => (int)TColorHelper.FromColor(TColorHelper.ToColor(Color));
+    }
     public sealed class Dialogs { }
     public sealed class Forms
     {

@@ -87,6 +87,16 @@ namespace Borland.Vcl
         public TDragMode DragMode;
         public TCursor DragCursor = TCursor.crDrag;
 
+        /// <summary>
+        /// In VCL a control has no Controls list of its own (only TWinControl's indexed one, reached
+        /// through get_Controls), so "Controls" in a control's code names the Controls unit.
+        /// </summary>
+        public new class Controls : Borland.Vcl.Units.Controls { }
+
+        public string ClassName() => GetType().Name;
+        public void FreeNotification(Component AComponent) => TComponentHelper.FreeNotification(this, AComponent);
+        public int Perform(int Msg, int WParam, int LParam) { object m = new TMessage(Msg) { WParam = (IntPtr)WParam, LParam = (IntPtr)LParam }; Borland.Delphi.TObjectHelper.Dispatch(this, ref m); return ((TMessage)m).Result; }
+
         public TControl(Component AOwner)
         {
             SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.SupportsTransparentBackColor, true);
@@ -238,7 +248,7 @@ namespace Borland.Vcl
         public virtual void Destroy()
         {
             TComponentHelper.Destroying(this);
-            if (base.Parent != null) base.Parent.Controls.Remove(this);
+            if (base.Parent != null) ((WF.Control)base.Parent).Controls.Remove(this);
         }
         protected override void Dispose(bool disposing)
         {
@@ -251,8 +261,8 @@ namespace Borland.Vcl
     public class TWinControl : TControl
     {
         public TWinControl(Component AOwner) : base(AOwner) { }
-        public int ControlCount => Controls.Count;
-        public TControl get_Controls(int Index) => Controls[Index] as TControl;
+        public int ControlCount => ((WF.Control)this).Controls.Count;
+        public TControl get_Controls(int Index) => ((WF.Control)this).Controls[Index] as TControl;
         public bool Focused0() => base.Focused;
         public void SetFocus() => base.Focus();
         public bool HandleAllocated() => IsHandleCreated;
@@ -351,5 +361,14 @@ namespace Borland.Vcl.Units
             }
             return null;
         }
+    }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>The mouse: where the cursor is, in screen coordinates.</summary>
+    public class TMouse
+    {
+        public TPoint CursorPos { get => global::System.Windows.Forms.Cursor.Position; set => global::System.Windows.Forms.Cursor.Position = value; }
     }
 }

@@ -58,7 +58,7 @@ namespace Borland.Vcl
             set
             {
                 FKind = value;
-                if (FBar != null) { Controls.Remove(FBar); FBar.Dispose(); }
+                if (FBar != null) { ((WF.Control)this).Controls.Remove(FBar); FBar.Dispose(); }
                 FBar = value == TScrollBarKind.sbHorizontal ? (WF.ScrollBar)new WF.HScrollBar() : new WF.VScrollBar();
                 FBar.Dock = WF.DockStyle.Fill;
                 FBar.Scroll += (s, e) =>
@@ -72,7 +72,7 @@ namespace Borland.Vcl
                     e.NewValue = Math.Max(FBar.Minimum, Math.Min(pos, FBar.Maximum));
                 };
                 FBar.ValueChanged += (s, e) => OnChange?.Invoke(this);
-                Controls.Add(FBar);
+                ((WF.Control)this).Controls.Add(FBar);
             }
         }
         public int Min { get => FBar.Minimum; set => FBar.Minimum = value; }

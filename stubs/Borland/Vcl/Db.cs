@@ -105,6 +105,7 @@ namespace Borland.Vcl
         internal readonly List<TDataLink> Links = new List<TDataLink>();
         public TDataSource(Component AOwner) { TComponentHelper.Create(this, AOwner); }
         public string Name { get => TComponentHelper.get_Name(this); set => TComponentHelper.SetName(this, value); }
+        public void FreeNotification(Component AComponent) => TComponentHelper.FreeNotification(this, AComponent);
         public TDataSet DataSet
         {
             get => FDataSet;

@@ -179,6 +179,7 @@ namespace Borland.Vcl
 
         public TCanvas() { }
         public TCanvas(SDGraphics G) { FGraphics = G; }
+        public void Free() => ReleaseHandle();
 
         /// <summary>The Graphics the canvas draws on; set by the control or bitmap that owns it.</summary>
         public SDGraphics Graphics { get => FGraphics; set => FGraphics = value; }

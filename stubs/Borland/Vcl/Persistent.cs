@@ -156,5 +156,33 @@ namespace Borland.Vcl
         public static string GetNamePath(Component Self) => get_Name(Self);
         public static Component GetParentComponent(Component Self) => null;
         public static bool HasParent(Component Self) => false;
+        // The rest of TComponent's virtual methods, which the code's components re-publish.
+        public static void GetChildren(Component Self, TGetChildProc Proc, Component Root) { }
+        public static Component GetChildOwner(Component Self) => null;
+        public static Component GetChildParent(Component Self) => Self;
+        public static void PaletteCreated(Component Self) { }
+        public static void ReadState(Component Self, TReader Reader) { }
+        public static void WriteState(Component Self, TWriter Writer) { }
+        public static void SetChildOrder(Component Self, Component Child, int Order) { }
+        public static void SetAncestor(Component Self, bool Value) { if (Value) Of(Self).ComponentState |= TComponentState.csAncestor; else Of(Self).ComponentState &= ~TComponentState.csAncestor; }
+        public static void SetInline(Component Self, bool Value) { if (Value) Of(Self).ComponentState |= TComponentState.csInline; else Of(Self).ComponentState &= ~TComponentState.csInline; }
+        public static void SetDesignInstance(Component Self, bool Value) { if (Value) Of(Self).ComponentState |= TComponentState.csDesignInstance; else Of(Self).ComponentState &= ~TComponentState.csDesignInstance; }
+        public static void SetSubComponent(Component Self, bool Value) { }
+        public static void SetParentComponent(Component Self, Component Value) { }
+        public static void SetComponentParent(Component Self, Component Value) { }
+        public static void ValidateRename(Component Self, Component AComponent, string CurName, string NewName)
+        {
+            if (AComponent != null && !string.Equals(CurName, NewName, StringComparison.OrdinalIgnoreCase) && FindComponent(Self, NewName) != null)
+                throw new Exception("A component named " + NewName + " already exists");
+        }
+        public static void ValidateContainer(Component Self, Component AComponent) { }
+        public static void ValidateInsert(Component Self, Component AComponent) { }
+        public static bool ExecuteAction(Component Self, TBasicAction Action) => false;
+        public static bool UpdateAction(Component Self, TBasicAction Action) => false;
+        public static bool IsImplementorOf(Component Self, object I) => I == Self;
+        public static bool ReferenceInterface(Component Self, object I, TOperation Operation) => I != null;
+        public static TComponentSite GetSiteObject(Component Self) => null;
+        public static void HandleDisposed(Component Self, object Sender, EventArgs e) => Destroying(Self);
+        public static void UpdateRegistry(object Self, bool Register, string ClassID, string ProgID) { }
     }
 }

@@ -74,6 +74,7 @@ namespace Borland.Vcl
 
         /// <summary>The System.IO stream behind this one.</summary>
         public Stream AsStream => FStream;
+        public static implicit operator Stream(TStream S) => S?.FStream;
 
         public virtual void Dispose() => FStream?.Dispose();
         public void Free() => Dispose();

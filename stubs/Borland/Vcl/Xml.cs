@@ -29,11 +29,36 @@ namespace Borland.Vcl
         string GetNodeName();
     }
 
-    /// <summary>Conversions between variants and strings.</summary>
+    /// <summary>Conversions between variants and the values the code stores in them.</summary>
     public static class OleVariantHelper
     {
         public static object op_Implicit(string Value) => Value;
-        public static string op_Implicit(object Value) => Value == null ? "" : Convert.ToString(Value, global::System.Globalization.CultureInfo.InvariantCulture);
+        public static OleVariant op_Implicit(object Value) => new OleVariant(Value);
+    }
+
+    /// <summary>A variant read back: it converts to the type the code assigns it to, as Delphi's do.</summary>
+    public struct OleVariant
+    {
+        readonly object V;
+        public OleVariant(object Value) { V = Value; }
+        static global::System.Globalization.CultureInfo Inv => global::System.Globalization.CultureInfo.InvariantCulture;
+        public override string ToString() => V == null ? "" : Convert.ToString(V, Inv);
+        public static implicit operator string(OleVariant O) => O.ToString();
+        public static implicit operator bool(OleVariant O)
+        {
+            if (O.V is bool b) return b;
+            var s = O.ToString().Trim();
+            if (string.Equals(s, "true", StringComparison.OrdinalIgnoreCase)) return true;
+            if (string.Equals(s, "false", StringComparison.OrdinalIgnoreCase) || s.Length == 0) return false;
+            return double.Parse(s, Inv) != 0;
+        }
+        public static implicit operator double(OleVariant O) => O.V is IConvertible c && !(O.V is string) ? c.ToDouble(Inv) : double.Parse(O.ToString(), Inv);
+        public static implicit operator float(OleVariant O) => (float)(double)O;
+        public static implicit operator int(OleVariant O) => (int)Math.Round((double)O);
+        public static implicit operator long(OleVariant O) => (long)Math.Round((double)O);
+        public static implicit operator short(OleVariant O) => (short)(int)O;
+        public static implicit operator byte(OleVariant O) => (byte)(int)O;
+        public static implicit operator uint(OleVariant O) => (uint)(long)O;
     }
 
     public static class VariantHelper
