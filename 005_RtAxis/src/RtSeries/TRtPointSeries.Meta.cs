@@ -19,8 +19,7 @@ namespace RtSeries
 			public dd()
 			{
 				FInstanceTypeHandle = typeof(TRtPointSeries).TypeHandle;
-				// FClassParent stays as the base constructor sets it (TRtSeries.ay.mc) until
-				// TRtLineSeries.MetaTRtLineSeries declares its singleton nb, the right parent.
+				FClassParent = TRtLineSeries.MetaTRtLineSeries.nb;
 			}
 
 			static dd()
