@@ -332,6 +332,11 @@ namespace RtStyles
             return GetOwner();
         }
 
+        public void Free()
+        {
+            Borland.Delphi.TObjectHelper.Free(this);
+        }
+
         virtual public string GetNamePath()                                                 //Internal design-time function.
         {
             return TPersistentHelper.GetNamePath(this);

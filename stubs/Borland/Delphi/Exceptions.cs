@@ -21,6 +21,9 @@ namespace Borland.Delphi
 
 namespace Borland.Vcl
 {
+    /// <summary>An error the processor reported (access violation, arithmetic fault).</summary>
+    public class EExternal : Exception { public EExternal(string Msg) : base(Msg) { } }
+
     public static class ExceptionHelper
     {
         /// <summary>An exception of the referenced class with the formatted message.</summary>

@@ -27,7 +27,10 @@ namespace Borland.Delphi
     }
 
     /// <summary>TClass under its declared name: the class reference the helpers hand out.</summary>
-    public class TClass : __na21253d601aa31a4612b438b { }
+    public class TClass : __na21253d601aa31a4612b438b
+    {
+        public static explicit operator TClass(Type T) => FromType(T);
+    }
 
     public delegate void _FinalizeHandler();
 

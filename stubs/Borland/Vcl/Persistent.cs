@@ -45,6 +45,13 @@ namespace Borland.Vcl
     [Flags]
     public enum TComponentState { csLoading = 1, csReading = 2, csWriting = 4, csDestroying = 8, csDesigning = 16, csAncestor = 32, csUpdating = 64, csFixups = 128, csFreeNotification = 256, csInline = 512, csDesignInstance = 1024 }
 
+    /// <summary>The component states under the set's name.</summary>
+    public static class TComponentStates
+    {
+        public const TComponentState csLoading = TComponentState.csLoading, csReading = TComponentState.csReading, csWriting = TComponentState.csWriting,
+            csDestroying = TComponentState.csDestroying, csDesigning = TComponentState.csDesigning, csUpdating = TComponentState.csUpdating;
+    }
+
     public delegate void TGetChildProc(Component Child);
 
     public static class TComponentHelper
