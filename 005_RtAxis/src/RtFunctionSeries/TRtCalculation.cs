@@ -14,6 +14,9 @@ namespace RtFunctionSeries
 		public double Start;
 		public double Stop;
 		public bool OutliersVisible;
+		public RtVectors.TRtCustomDoubleVector XData;
+		public RtVectors.TRtCustomDoubleVector YData;
+		public RtVectors.TRtCustomDoubleVector Weight;
 		public RtSeries.TRtValueTransformation mXValueTransformation;
 		public RtSeries.TRtValueTransformation mYValueTransformation;
 		public RtSeries.TRtValueTransformation mWeightValueTransformation;

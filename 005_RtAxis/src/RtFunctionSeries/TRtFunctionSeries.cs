@@ -16,6 +16,24 @@ public partial class TRtFunctionSeries : RtSeries.TRtLineSeries {
 /// CalculateFunction skips copying the value transformations.
 /// </summary>
 private const int csDesigningFlag = 16;
+internal double FDisplayStart;
+internal double FDisplayStop;
+internal double FCalcStart;
+internal double FCalcStop;
+internal bool FDisplayAutoStart;
+internal bool FDisplayAutoStop;
+internal bool FAutoStart;
+internal bool FAutoStop;
+internal bool FClipYValues;
+internal bool FCoupleCalculationAndDisplay;
+internal RtVectors.TRtCustomDoubleVector FWeight;
+/// <summary>
+/// The calculation object of the concrete series (fit, regression, interpolation, ...), created by
+/// the subclass' constructor; CalculateFunction hands it the data and the calculation range.
+/// </summary>
+internal TRtCalculation FCalculation;
+internal Borland.Vcl.TNotifyEvent mCalculated;
+internal TRtCalculationErrorHandler mCalculationError;
 /// <summary>
 /// Turns a NaN or infinite intermediate into an OverflowException. Inside Calculate's try block,
 /// that exception reaches OnCalculationError or is rethrown. A zero axis width, for example, makes
