@@ -126,6 +126,11 @@ public partial class TRtDifferential : TRtInterpolation {
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
   [System.CLSCompliantAttribute(false)]
   public partial class MetaTRtDifferential : RtInterpolation.TRtInterpolation.MetaTRtInterpolation {
+    /// <summary>
+    /// The TRtDifferential class reference; its own field, so that it does not overwrite
+    /// MetaTRtInterpolation.Instance, its class parent.
+    /// </summary>
+    public static new RtDifferential.TRtDifferential.MetaTRtDifferential Instance;
     public MetaTRtDifferential() : base() {
       FInstanceTypeHandle = typeof(RtDifferential.TRtDifferential).TypeHandle;
       FClassParent = RtInterpolation.TRtInterpolation.MetaTRtInterpolation.Instance;

@@ -118,6 +118,7 @@ namespace RtFFT
     [ComVisible(false), CLSCompliant(false)]
     public class ChildSeriesMeta : RtSeries.TRtSeries.ay
     {
+      public static TRtChildSeries.ChildSeriesMeta oy;
       /// <summary>
       /// Creates the shared instance and forces the TRtChildSeries class constructor to run.
       /// </summary>
@@ -147,6 +148,14 @@ namespace RtFFT
   [Borland.Delphi.TUnitNameAttribute("RtFFT")]
   public partial class TRtDiscreteFourier : RtFunctionSeries.TRtFunctionSeries
   {
+    /// <summary>
+    /// The transform; the constructor also makes it the series' FCalculation.
+    /// </summary>
+    internal TRtDiscreteFourierCalculation FCalc;
+    /// <summary>
+    /// The phase spectrum, a sub-component series published as Phase.
+    /// </summary>
+    internal TRtChildSeries FPhaseSeries;
     internal double GetFrequency(object Sender, TRtTransformEventArgs e)
     {
       double Result = 0;
@@ -236,7 +245,7 @@ namespace RtFFT
 
       FPhaseSeries = new TRtChildSeries(this);
       FPhaseSeries.Name = "Phase";
-      FPhaseSeries.SetSubComponent(true);
+      Borland.Vcl.TComponentHelper.SetSubComponent(FPhaseSeries, true);
       // The phase series reads its Y values directly from the calculation's phase list.
       // GetFrequency turns each point index into its frequency.
       FPhaseSeries.YData = FCalc.FPhase;
@@ -255,7 +264,7 @@ namespace RtFFT
       // The flag keeps the calculation from being freed twice on repeated Dispose calls.
       if (!Disposed_)
       {
-        FCalc.Free();
+        Borland.Delphi.TObjectHelper.Free(FCalc);
         base.Dispose();
         Disposed_ = true;
       }
@@ -363,6 +372,7 @@ namespace RtFFT
     [ComVisible(false), CLSCompliant(false)]
     public class DiscreteFourierMeta : RtFunctionSeries.TRtFunctionSeries.bw
     {
+      public static TRtDiscreteFourier.DiscreteFourierMeta oz;
       static DiscreteFourierMeta()
       {
         oz = new TRtDiscreteFourier.DiscreteFourierMeta();

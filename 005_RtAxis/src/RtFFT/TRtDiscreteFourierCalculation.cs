@@ -26,6 +26,12 @@ namespace RtFFT
 		internal double Delta;
 		internal int FPointsN;
 		protected internal bool Disposed_;
+		/// <summary>
+		/// Phase and amplitude of each reported bin, refilled by Calculate (see the Phase and
+		/// Amplitude properties).
+		/// </summary>
+		internal RtVectors.TRtDoubleVector FPhase;
+		internal RtVectors.TRtDoubleVector FAmplitude;
 		
 		/// <summary>
 		/// Returns the frequency of bin i as Delta times i, where Delta is set by Calculate. Before
@@ -179,7 +185,7 @@ namespace RtFFT
 					}
 				}
 				
-				CalculationI.Free();
+				Borland.Delphi.TObjectHelper.Free(CalculationI);
 			}
 			else {
 				{

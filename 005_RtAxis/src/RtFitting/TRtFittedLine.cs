@@ -6,6 +6,11 @@ namespace RtFitting
 	[Borland.Delphi.TUnitNameAttribute("RtFitting")]
 	public partial class TRtFittedLine : RtFunctionSeries.TRtFunctionSeries
 	{
+		/// <summary>
+		/// The simplex fitter; the constructor also makes it the series' FCalculation.
+		/// </summary>
+		internal TRtSimplexFit FFit;
+
 		internal void SetOrder(int Value)
 		{
 			// Order changes are recorded for undo under the Coefficients caption and name.
@@ -136,7 +141,7 @@ namespace RtFitting
 			// instead, so formulas using Coefficients still evaluate there.
 			if (Index > FFit.Order)
 			{
-				if ((ComponentState & Borland.Vcl.TComponentState.ssDesigning) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) != 0)
 				{
 					Result = 0;
 				}
@@ -243,14 +248,14 @@ namespace RtFitting
 				FFit.FSender = this;
 
 				// No fit runs at design time, and GetY draws a placeholder curve instead.
-				if ((ComponentState & Borland.Vcl.TComponentState.ssDesigning) == 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) == 0)
 				{
 					// An expression-driven fit cannot run on an empty expression, so this raises
 					// before Calculate is reached.
 					if (FFit.FromExpression() && string.IsNullOrEmpty(Expression))
 						throw new System.ArithmeticException(RtLocalize.Units.RtLocalize.sNoFittingFktDefined);
-					FCalculation.mXValueTransformation = XValueTransformation;
-					FCalculation.mYValueTransformation = YValueTransformation;
+					FCalculation.mXValueTransformation = get_XValueTransformation();
+					FCalculation.mYValueTransformation = get_YValueTransformation();
 					FCalculation.Calculate();
 				}
 
@@ -342,7 +347,7 @@ namespace RtFitting
 			// class is disposed.
 			if (!Disposed_)
 			{
-				FFit.Free();
+				Borland.Delphi.TObjectHelper.Free(FFit);
 				base.Dispose();
 				Disposed_ = true;
 			}
@@ -362,7 +367,7 @@ namespace RtFitting
 		public override double GetY(double AtX)
 		{
 			double Result;
-			if ((ComponentState & Borland.Vcl.TComponentState.ssDesigning) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) != 0)
 			{
 				// This placeholder wave spans the y axis because (sin + 1) lies in 0..2, times
 				// half the axis range, plus Start. For an axis of 0..10 with AtX = 0 and no
@@ -783,6 +788,8 @@ namespace RtFitting
 		[System.CLSCompliant(false)]
 		public class MetaClass : RtFunctionSeries.TRtFunctionSeries.bw
 		{
+			public static TRtFittedLine.MetaClass pl;
+
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TRtFittedLine).TypeHandle;

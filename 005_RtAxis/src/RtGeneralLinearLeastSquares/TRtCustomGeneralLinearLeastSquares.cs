@@ -1,7 +1,7 @@
+using RtLocalize.Units;
+using RtParseFkt.Units;
+using RtStringFunctions.Units;
 namespace RtGeneralLinearLeastSquares {
-    using RtLocalize.Units;
-    using RtParseFkt.Units;
-    using RtStringFunctions.Units;
     using System;
     using Borland.Delphi;
     using Borland.Vcl;
@@ -12,6 +12,11 @@ namespace RtGeneralLinearLeastSquares {
     // Unit RtGeneralLinearLeastSquares
     [Borland.Delphi.TUnitNameAttribute("RtGeneralLinearLeastSquares")]
     public partial class TRtCustomGeneralLinearLeastSquares : RtFunctionSeries.TRtFunctionSeries {
+        
+        /// <summary>
+        /// The least-squares calculation; the constructor also makes it the series' FCalculation.
+        /// </summary>
+        internal TRtGeneralLinearLeastSquaresCalculation FPoly;
         
         /// <summary>
         /// Changing Order records undo, sets the order, zeroes FLastCount and raises FMinCount to
@@ -212,7 +217,7 @@ namespace RtGeneralLinearLeastSquares {
         /// </summary>
         public override void Dispose() {
             if (!(Disposed_)) {
-                FPoly.Free();
+                Borland.Delphi.TObjectHelper.Free(FPoly);
                 base.Dispose();
                 Disposed_ = true;
             }
@@ -300,6 +305,8 @@ namespace RtGeneralLinearLeastSquares {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class ed : RtFunctionSeries.TRtFunctionSeries.bw {
+            
+            public static TRtCustomGeneralLinearLeastSquares.ed pf;
             
             public ed() {
                 FInstanceTypeHandle = typeof(TRtCustomGeneralLinearLeastSquares).TypeHandle;

@@ -78,6 +78,11 @@ public partial class TRtIntegral : RtDifferential.TRtDifferential {
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
   [System.CLSCompliantAttribute(false)]
   public partial class MetaTRtIntegral : RtDifferential.TRtDifferential.MetaTRtDifferential {
+    /// <summary>
+    /// The TRtIntegral class reference; its own field, so that it does not overwrite
+    /// MetaTRtDifferential.Instance, its class parent.
+    /// </summary>
+    public static new RtIntegral.TRtIntegral.MetaTRtIntegral Instance;
     public MetaTRtIntegral() : base() {
       FInstanceTypeHandle = typeof(RtIntegral.TRtIntegral).TypeHandle;
       FClassParent = RtDifferential.TRtDifferential.MetaTRtDifferential.Instance;

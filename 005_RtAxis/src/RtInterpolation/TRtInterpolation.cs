@@ -1,8 +1,8 @@
+using RtLocalize.Units;
+using RtParseFkt.Units;
+using RtStringFunctions.Units;
 namespace RtInterpolation {
     using RtInterpolationCalculations;
-    using RtLocalize.Units;
-    using RtParseFkt.Units;
-    using RtStringFunctions.Units;
     using System;
     using Borland.Delphi;
     using Borland.Vcl;
@@ -13,6 +13,11 @@ namespace RtInterpolation {
     // Unit RtInterpolation
     [Borland.Delphi.TUnitNameAttribute("RtInterpolation")]
     public partial class TRtInterpolation : RtFunctionSeries.TRtFunctionSeries {
+        
+        /// <summary>
+        /// The interpolation; the constructor also makes it the series' FCalculation.
+        /// </summary>
+        internal RtInterpolationCalculations.TRtInterpolationCalculation FInterpolation;
         
         /// <summary>
         /// Idx must lie within Minima. Outside it, the array access raises
@@ -209,7 +214,7 @@ namespace RtInterpolation {
         /// </summary>
         public override void Dispose() {
             if (!(Disposed_)) {
-                FInterpolation.Free();
+                Borland.Delphi.TObjectHelper.Free(FInterpolation);
                 base.Dispose();
                 Disposed_ = true;
             }
@@ -311,6 +316,8 @@ namespace RtInterpolation {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class eg : RtFunctionSeries.TRtFunctionSeries.bw {
+            
+            public static TRtInterpolation.eg pi;
             
             public eg() {
                 FInstanceTypeHandle = typeof(TRtInterpolation).TypeHandle;

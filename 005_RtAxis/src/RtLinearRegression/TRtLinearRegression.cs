@@ -27,6 +27,10 @@ public class TRtLinearRegression : TRtFunctionSeries
 	/// </summary>
 	private const int ComponentStateLoading = 1;
 	private const int ComponentStateDesigning = 16;
+	/// <summary>
+	/// The regression calculation; the constructor also makes it the series' FCalculation.
+	/// </summary>
+	internal TRtLinearRegressionCalculation FRegr;
 
 	/// <summary>
 	/// FRegr and FCalculation hold the same object, so the base series drives the same calculation
@@ -42,7 +46,7 @@ public class TRtLinearRegression : TRtFunctionSeries
 	/// </summary>
 	public override void Dispose() {
 		if ( ! ((bool)Disposed_) ) {
-			FRegr.Free();
+			Borland.Delphi.TObjectHelper.Free(FRegr);
 			base.Dispose();
 			Disposed_ = true;
 		}
@@ -168,14 +172,14 @@ public class TRtLinearRegression : TRtFunctionSeries
 			{RtAxis.TRtAxisScaling _d = XAxis.Scaling;
 				// NormToLog scaling levels above zero are reset to 0; for X this is silent, for Y
 				// the user is told first.
-				if ( _d == RtAxis.TRtAxisScaling.rtlNormToLogA || _d == RtAxis.TRtAxisScaling.rtlNormToLogB ) {
+				if ( _d == RtAxis.TRtAxisScaling.Log || _d == RtAxis.TRtAxisScaling.LogEE ) {
 					if ( XAxis.LogToNormalScalingLevel > 0.0 ) {
 						XAxis.LogToNormalScalingLevel = 0.0;
 					}
 				}
 			}
 			{RtAxis.TRtAxisScaling _d = YAxis.Scaling;
-				if ( _d == RtAxis.TRtAxisScaling.rtlNormToLogA || _d == RtAxis.TRtAxisScaling.rtlNormToLogB ) {
+				if ( _d == RtAxis.TRtAxisScaling.Log || _d == RtAxis.TRtAxisScaling.LogEE ) {
 					if ( YAxis.LogToNormalScalingLevel > 0.0 ) {
 						Dialogs.ShowMessage(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize),"RtLocalize:sLogYandRegr"));
 						YAxis.LogToNormalScalingLevel = 0.0;
@@ -196,9 +200,9 @@ public class TRtLinearRegression : TRtFunctionSeries
 			// calculation keeps its own.
 			if ( ((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) == 0 ) {
 				// Overwrite the calculation values.
-				FRegr.mXValueTransformation = XValueTransformation;
-				FRegr.mYValueTransformation = YValueTransformation;
-				FRegr.mWeightValueTransformation = WeightValueTransformation;
+				FRegr.mXValueTransformation = get_XValueTransformation();
+				FRegr.mYValueTransformation = get_YValueTransformation();
+				FRegr.mWeightValueTransformation = get_WeightValueTransformation();
 			}
 			FRegr.Calculate();
 			// The line is evaluated at both display ends. Min and Max handle a negative slope:

@@ -33,20 +33,4 @@ namespace RtMovingAverage
 			}
 		}
 	}
-
-	/// <summary>
-	/// The locals of TRtMovingAverageCalculation.Calculate that its helper AddIdxToStuff works on
-	/// (passed by ref): the sorted x values dX of the aCount valid points, the window FirstI..LastI
-	/// around the current point, its x span dN and the exponential weighting factor dF.
-	/// </summary>
-	[StructLayout(LayoutKind.Auto)]
-	internal struct MovingAverageLocalstuff
-	{
-		public double[] dX;
-		public int aCount;
-		public int FirstI;
-		public int LastI;
-		public double dN;
-		public double dF;
-	}
 }

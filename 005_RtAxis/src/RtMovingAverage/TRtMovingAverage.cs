@@ -20,6 +20,10 @@ namespace RtMovingAverage
   /// </summary>
   public partial class TRtMovingAverage : RtFunctionSeries.TRtFunctionSeries
   {
+    /// <summary>
+    /// The averaging calculation; the constructor also makes it the series' FCalculation.
+    /// </summary>
+    internal TRtMovingAverageCalculation FAvg;
 
     private static string Localized(string Id)
     {
@@ -225,7 +229,7 @@ namespace RtMovingAverage
     {
       if (Disposed_ == false)
       {
-        FAvg.Free();
+        Borland.Delphi.TObjectHelper.Free(FAvg);
         base.Dispose();
         Disposed_ = true;
       }

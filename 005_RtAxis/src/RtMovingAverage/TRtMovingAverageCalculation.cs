@@ -12,6 +12,11 @@ namespace RtMovingAverage
     {
         internal bool FRecalculate;
         internal TRtInterpolationCalculation FInterpolation;
+        /// <summary>
+        /// The averaged curve, x values and averages, that FInterpolation interpolates.
+        /// </summary>
+        internal TRtCustomDoubleVector IntX;
+        internal TRtCustomDoubleVector IntA;
         public double N;
         public double ExponentialFactorForN;
         public TRtAveragingMethod AveragingMethod;
@@ -36,7 +41,7 @@ namespace RtMovingAverage
         public override void Calculate()
         {
             // stuff of this procedure
-            var local = new MovingAverageLocalstuff();
+            var local = new AveragingRangeFrame();
             int CalcIndex;
             int AvgIndex;
             double f;
@@ -222,7 +227,7 @@ namespace RtMovingAverage
             Values = NewValues;
         }
 
-        private static void AddIdxToStuff([In] ref MovingAverageLocalstuff local, [In] TRtMovingAverageCalculation Self, int Idx)
+        private static void AddIdxToStuff([In] ref AveragingRangeFrame local, [In] TRtMovingAverageCalculation Self, int Idx)
         {
             if (Self.AveragingRangeMethod == TRtAveragingRangeMethod.NasCount)
             {

@@ -13,6 +13,11 @@ namespace RtFFT.Units
  public sealed class RtFFT
  {
      /// <summary>
+     /// double.IsFinite, which .NET Framework 4.8 lacks: false for NaN and the infinities.
+     /// </summary>
+     private static bool IsFinite(double x) => !double.IsNaN(x) && !double.IsInfinity(x);
+
+     /// <summary>
      /// Adds component-wise; a NaN or infinite component throws OverflowException instead of
      /// spreading through the transform.
      /// </summary>
@@ -20,9 +25,9 @@ namespace RtFFT.Units
      {
          TComplex result = default;
          var tempVar = a.Re + b.Re;
-         result.Re = (double.IsFinite(tempVar) ? tempVar : throw new OverflowException());
+         result.Re = (IsFinite(tempVar) ? tempVar : throw new OverflowException());
          var tempVar2 = a.Im + b.Im;
-         result.Im = (double.IsFinite(tempVar2) ? tempVar2 : throw new OverflowException());
+         result.Im = (IsFinite(tempVar2) ? tempVar2 : throw new OverflowException());
          return result;
      }
 
@@ -30,9 +35,9 @@ namespace RtFFT.Units
      {
          TComplex result = default;
          var tempVar = a.Re - b.Re;
-         result.Re = (double.IsFinite(tempVar) ? tempVar : throw new OverflowException());
+         result.Re = (IsFinite(tempVar) ? tempVar : throw new OverflowException());
          var tempVar2 = a.Im - b.Im;
-         result.Im = (double.IsFinite(tempVar2) ? tempVar2 : throw new OverflowException());
+         result.Im = (IsFinite(tempVar2) ? tempVar2 : throw new OverflowException());
          return result;
      }
 
@@ -43,9 +48,9 @@ namespace RtFFT.Units
      {
          TComplex result = default;
          var tempVar = a.Re * b.Re - a.Im * b.Im;
-         result.Re = (double.IsFinite(tempVar) ? tempVar : throw new OverflowException());
+         result.Re = (IsFinite(tempVar) ? tempVar : throw new OverflowException());
          var tempVar2 = a.Re * b.Im + a.Im * b.Re;
-         result.Im = (double.IsFinite(tempVar2) ? tempVar2 : throw new OverflowException());
+         result.Im = (IsFinite(tempVar2) ? tempVar2 : throw new OverflowException());
          return result;
      }
 
@@ -234,7 +239,7 @@ namespace RtFFT.Units
          var length = (a == null ? 0 : a.Length);
          // An empty or null array gives 2π/0, which is infinite and throws OverflowException.
          var tempVar = 2 * PI / length;
-         var angle = (double.IsFinite(tempVar) ? tempVar : throw new OverflowException());
+         var angle = (IsFinite(tempVar) ? tempVar : throw new OverflowException());
          // The root is e^(+2πi/n). The result is Σ a[j]·e^(+2πijk/n) with no 1/n scaling, written
          // back into the same array.
          var w = _Make(
