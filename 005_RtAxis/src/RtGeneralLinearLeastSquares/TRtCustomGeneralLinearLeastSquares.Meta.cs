@@ -18,15 +18,14 @@ namespace RtGeneralLinearLeastSquares
 		public partial class MetaTRtCustomGeneralLinearLeastSquares : TRtCustomGeneralLinearLeastSquares.ed
 		{
 			/// <summary>
-			/// The TRtCustomGeneralLinearLeastSquares class reference, an instance of the declared
-			/// ed. MetaTRtGeneralLinearLeastSquares assigns an Instance of its own, not declared
-			/// yet; until it is, that assignment overwrites this one.
+			/// The TRtCustomGeneralLinearLeastSquares class reference: the declared ed's singleton
+			/// pf. MetaTRtGeneralLinearLeastSquares keeps its own Instance.
 			/// </summary>
 			public static TRtCustomGeneralLinearLeastSquares.ed Instance;
 
 			static MetaTRtCustomGeneralLinearLeastSquares()
 			{
-				Instance = new TRtCustomGeneralLinearLeastSquares.ed();
+				Instance = TRtCustomGeneralLinearLeastSquares.ed.pf;
 			}
 
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

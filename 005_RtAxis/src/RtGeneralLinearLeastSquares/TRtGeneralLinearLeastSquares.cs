@@ -72,6 +72,11 @@ public partial class TRtGeneralLinearLeastSquares : TRtCustomGeneralLinearLeastS
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class MetaTRtGeneralLinearLeastSquares : RtGeneralLinearLeastSquares.TRtCustomGeneralLinearLeastSquares.MetaTRtCustomGeneralLinearLeastSquares {
+    /// <summary>
+    /// The TRtGeneralLinearLeastSquares class reference; its own field, so that it does not
+    /// overwrite MetaTRtCustomGeneralLinearLeastSquares.Instance, its class parent.
+    /// </summary>
+    public static new RtGeneralLinearLeastSquares.TRtGeneralLinearLeastSquares.MetaTRtGeneralLinearLeastSquares Instance;
     public MetaTRtGeneralLinearLeastSquares() : base() {
       FInstanceTypeHandle = typeof(RtGeneralLinearLeastSquares.TRtGeneralLinearLeastSquares).TypeHandle;
       FClassParent = RtGeneralLinearLeastSquares.TRtCustomGeneralLinearLeastSquares.MetaTRtCustomGeneralLinearLeastSquares.Instance;

@@ -17,15 +17,14 @@ namespace RtInterpolation
 		public partial class MetaTRtInterpolation : TRtInterpolation.eg
 		{
 			/// <summary>
-			/// The TRtInterpolation class reference, an instance of the declared eg. A subclass
-			/// that assigns its own Instance needs its own field (MetaTRtDifferential and
-			/// MetaTRtIntegral assign one, not declared yet), or it overwrites this one.
+			/// The TRtInterpolation class reference: the declared eg's singleton pi.
+			/// MetaTRtDifferential and MetaTRtIntegral keep their own Instance.
 			/// </summary>
 			public static TRtInterpolation.eg Instance;
 
 			static MetaTRtInterpolation()
 			{
-				Instance = new TRtInterpolation.eg();
+				Instance = TRtInterpolation.eg.pi;
 			}
 
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

@@ -388,6 +388,17 @@ public class TRtLinearRegression : TRtFunctionSeries
 	[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 	public class TRtLinearRegressionMeta : TRtFunctionSeries.bw
 	{
+		/// <summary>
+		/// The TRtLinearRegression class reference, which the graph unit reads to match stored
+		/// series types.
+		/// </summary>
+		public static TRtLinearRegressionMeta pc;
+		
+		static TRtLinearRegressionMeta() {
+			pc = new TRtLinearRegressionMeta();
+			RuntimeHelpers.RunClassConstructor(typeof(TRtLinearRegression).TypeHandle);
+		}
+		
 		public TRtLinearRegressionMeta() : base() {
 			FInstanceTypeHandle = typeof(TRtLinearRegression).TypeHandle;
 			FClassParent = TRtFunctionSeries.bw.na;

@@ -46,6 +46,17 @@ public class TRtPolynomial : TRtCustomGeneralLinearLeastSquares
 	[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 	public class TRtPolynomialMeta : TRtCustomGeneralLinearLeastSquares.ed
 	{
+		/// <summary>
+		/// The TRtPolynomial class reference, which the graph unit reads to match stored series
+		/// types.
+		/// </summary>
+		public static TRtPolynomialMeta pe;
+		
+		static TRtPolynomialMeta() {
+			pe = new TRtPolynomialMeta();
+			RuntimeHelpers.RunClassConstructor(typeof(TRtPolynomial).TypeHandle);
+		}
+		
 		public TRtPolynomialMeta() : base() {
 			FInstanceTypeHandle = typeof(TRtPolynomial).TypeHandle;
 			FClassParent = TRtCustomGeneralLinearLeastSquares.ed.pf;
