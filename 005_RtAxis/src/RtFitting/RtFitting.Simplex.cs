@@ -400,7 +400,7 @@ namespace RtFitting
 		internal void CheckExpression()
 		{
 			System.String S = Borland.Vcl.Units.SysUtils.UpperCase(FExpression);
-			Borland.Vcl.Units.StrUtils.AnsiReplaceStr(S, " ", "");
+			S = Borland.Vcl.Units.StrUtils.AnsiReplaceStr(S, " ", "");
 			System.Int32 i;
 			System.Int32 l = -(1);
 			if (!HasVariable(S, this, 'X'))

@@ -1026,7 +1026,7 @@ public class TRtInterpolationCalculation : TRtCalculation
         
         // Stops at the last point not beyond X, bounded by both the array length and FIntCount
         // because FX can hold more slots than points.
-        while (FLastIntK + 1 < FX.Length && FLastIntK <= FIntCount && FX[FLastIntK + 1] <= X)
+        while (FLastIntK + 1 < FX.Length && FLastIntK + 1 < FIntCount && FX[FLastIntK + 1] <= X)
             FLastIntK = FLastIntK + 1;
         
         FLastIntKX = FX[FLastIntK];
