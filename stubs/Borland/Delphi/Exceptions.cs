@@ -23,6 +23,7 @@ namespace Borland.Vcl
 {
     /// <summary>An error the processor reported (access violation, arithmetic fault).</summary>
     public class EExternal : Exception { public EExternal(string Msg) : base(Msg) { } }
+    public class EMethodNotFound : Exception { public EMethodNotFound(string Msg) : base(Msg) { } }
 
     public static class ExceptionHelper
     {
