@@ -1,0 +1,76 @@
+using System.Drawing;
+using Borland.Vcl;
+using RtAxis;
+using RtGraph2D;
+using RtSeries;
+using RtVectors;
+using Xunit;
+
+public class GraphTests
+{
+    internal class Chart
+    {
+        public TForm Form;
+        public TRtGraph2D Graph;
+        public TRtAxis X, Y;
+        public TRtDoubleVector XData, YData;
+        public Chart()
+        {
+            Form = new TForm(null) { Width = 420, Height = 320 };
+            Graph = new TRtGraph2D(Form) { Parent = Form, Left = 0, Top = 0, Width = 400, Height = 300 };
+            X = new TRtAxis(Form) { Parent = Graph, Position = TRtAxisPosition.Bottom };
+            Y = new TRtAxis(Form) { Parent = Graph, Position = TRtAxisPosition.Left };
+            XData = new TRtDoubleVector(Form);
+            YData = new TRtDoubleVector(Form);
+        }
+        public Bitmap Draw()
+        {
+            var b = new Bitmap(Graph.Width, Graph.Height);
+            using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); Graph.PaintGr(g); }
+            return b;
+        }
+    }
+
+    static int Count(Bitmap B, Color C)
+    {
+        int n = 0;
+        for (int x = 0; x < B.Width; x++) for (int y = 0; y < B.Height; y++) { var p = B.GetPixel(x, y); if (p.R == C.R && p.G == C.G && p.B == C.B) n++; }
+        return n;
+    }
+
+    [Fact]
+    public void LineAndPointSeriesDrawAndAreFound()
+    {
+        var c = new Chart();
+        c.Graph.BeginUpdate();
+        c.XData.AddRange(0, 1, 2, 3, 4);
+        c.YData.AddRange(10, 30, 20, 40, 25);
+        var line = new TRtLineSeries(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        line.Line.Color = unchecked((int)0xFFFF0000);
+        var points = new TRtPointSeries(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        c.Graph.EndUpdate();
+        c.Graph.Calculate();
+        Assert.True(c.X.Start <= 0 && c.X.Stop >= 4);
+        Assert.True(c.Y.Start <= 10 && c.Y.Stop >= 40);
+        using (var b = c.Draw()) Assert.True(Count(b, Color.Red) > 50);
+        var hit = c.Graph.FindSeriesPoint((int)c.X.NumberToWorld(3), (int)c.Y.NumberToWorld(40));
+        Assert.True(hit.Found);
+        Assert.Equal(3, hit.Index);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void SeriesMissingAnAxisOrDataDrawsNothing()
+    {
+        var c = new Chart();
+        c.XData.AddRange(0, 1, 2);
+        c.YData.AddRange(1, 2, 3);
+        var line = new TRtLineSeries(c.Form) { Parent = c.Graph, XAxis = c.X, XData = c.XData, YData = c.YData };
+        line.Line.Color = unchecked((int)0xFFFF0000);
+        var noData = new TRtLineSeries(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, XData = c.XData };
+        noData.Line.Color = unchecked((int)0xFFFF0000);
+        c.Graph.Calculate();
+        using (var b = c.Draw()) Assert.Equal(0, Count(b, Color.Red));
+        c.Form.Free();
+    }
+}
