@@ -3,3 +3,4 @@
 namespace RtUtils { }
 namespace RtUtil { }
 namespace RtErrors { }
+namespace RtMenus { }

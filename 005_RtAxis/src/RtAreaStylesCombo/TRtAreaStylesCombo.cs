@@ -22,6 +22,7 @@ namespace RtAreaStylesCombo {
         /// Requested drop-down count, kept even while the pick list forces the native count to 1.
         /// </summary>
         internal int FDropDownCount;
+        internal RtPropertyLink.TRtPropertyLinks FLink;
         internal void SetAreaStyle(RtGDI.TRtAreaStyle Value) {
             if (Value != FAreaStyle) {
                 FAreaStyle = Value;
@@ -75,7 +76,7 @@ namespace RtAreaStylesCombo {
         /// <summary>
         /// Paints the pattern of the style whose ordinal is Index; item text is never drawn.
         /// </summary>
-        protected override void DrawItem(int Index, TRect Rect, TOwnerDrawState State) {
+        protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State) {
             // When FDrawingEdit is set, both the background fill and the selection frame are left
             // out.
             if ( ! FDrawingEdit) {
@@ -113,7 +114,7 @@ namespace RtAreaStylesCombo {
         /// With the pick list on, the native list is held at 1 row and the shared popup form is
         /// shown below the control instead.
         /// </summary>
-        protected override void DropDown() {
+        protected internal override void DropDown() {
             if (FDropPickList) {
                 base.SetDropDownCount(1);
                 int h;
@@ -162,7 +163,7 @@ namespace RtAreaStylesCombo {
         /// Always stores Value so DropDownCount reads back what was asked for, whatever the pick
         /// list state.
         /// </summary>
-        protected override void SetDropDownCount([In()] int Value) {
+        protected internal override void SetDropDownCount([In()] int Value) {
             FDropDownCount = Value;
             if (FDropPickList) {
                 base.SetDropDownCount(1);
@@ -171,7 +172,7 @@ namespace RtAreaStylesCombo {
                 base.SetDropDownCount(Value);
             }
         }
-        protected override void CreateWnd() {
+        protected internal override void CreateWnd() {
             base.CreateWnd();
             // Only fills an empty list, so a recreated window does not get a second set of 54
             // items; the item text is ignored by DrawItem.
@@ -191,7 +192,7 @@ namespace RtAreaStylesCombo {
         /// Runs once streamed properties are read, so the links act on the loaded AreaStyle;
         /// Modified comes before CheckLink.
         /// </summary>
-        protected override void Loaded() {
+        protected internal override void Loaded() {
             base.Loaded();
             FLink.Modified();
             FLink.CheckLink();

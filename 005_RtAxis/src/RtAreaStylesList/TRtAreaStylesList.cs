@@ -26,6 +26,7 @@ namespace RtAreaStylesList
 		/// of chaining.
 		/// </summary>
 		internal TNotifyEvent mValueChanged;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
 		/// <summary>
 		/// Colour ints produced by RtGDI.ColorToARGB in the constructor and handed unchanged to
 		/// GetAreaBrush on every paint.
@@ -419,12 +420,12 @@ namespace RtAreaStylesList
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			return base.get_OnClick();
+			return base.OnClick;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClick(TNotifyEvent Value)
 		{
-			base.set_OnClick(Value);
+			base.OnClick = Value;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -436,122 +437,122 @@ namespace RtAreaStylesList
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			return base.get_OnDblClick();
+			return base.OnDblClick;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDblClick(TNotifyEvent Value)
 		{
-			base.set_OnDblClick(Value);
+			base.OnDblClick = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragDropEvent get_OnDragDrop()
 		{
-			return base.get_OnDragDrop();
+			return base.OnDragDrop;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDragDrop(TDragDropEvent Value)
 		{
-			base.set_OnDragDrop(Value);
+			base.OnDragDrop = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragOverEvent get_OnDragOver()
 		{
-			return base.get_OnDragOver();
+			return base.OnDragOver;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDragOver(TDragOverEvent Value)
 		{
-			base.set_OnDragOver(Value);
+			base.OnDragOver = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDrag()
 		{
-			return base.get_OnEndDrag();
+			return base.OnEndDrag;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEndDrag(TEndDragEvent Value)
 		{
-			base.set_OnEndDrag(Value);
+			base.OnEndDrag = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnEnter()
 		{
-			return base.get_OnEnter();
+			return base.OnEnter;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEnter(TNotifyEvent Value)
 		{
-			base.set_OnEnter(Value);
+			base.OnEnter = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnExit()
 		{
-			return base.get_OnExit();
+			return base.OnExit;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnExit(TNotifyEvent Value)
 		{
-			base.set_OnExit(Value);
+			base.OnExit = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyDown()
 		{
-			return base.get_OnKeyDown();
+			return base.OnKeyDown;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyDown(TKeyEvent Value)
 		{
-			base.set_OnKeyDown(Value);
+			base.OnKeyDown = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyPressEvent get_OnKeyPress()
 		{
-			return base.get_OnKeyPress();
+			return base.OnKeyPress;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyPress(TKeyPressEvent Value)
 		{
-			base.set_OnKeyPress(Value);
+			base.OnKeyPress = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyUp()
 		{
-			return base.get_OnKeyUp();
+			return base.OnKeyUp;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyUp(TKeyEvent Value)
 		{
-			base.set_OnKeyUp(Value);
+			base.OnKeyUp = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			return base.get_OnMouseDown();
+			return base.OnMouseDown;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseDown(TMouseEvent Value)
 		{
-			base.set_OnMouseDown(Value);
+			base.OnMouseDown = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			return base.get_OnMouseMove();
+			return base.OnMouseMove;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseMove(TMouseMoveEvent Value)
 		{
-			base.set_OnMouseMove(Value);
+			base.OnMouseMove = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			return base.get_OnMouseUp();
+			return base.OnMouseUp;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseUp(TMouseEvent Value)
 		{
-			base.set_OnMouseUp(Value);
+			base.OnMouseUp = Value;
 		}
 	}
 }

@@ -14,6 +14,7 @@ namespace RtColorPicker
 		#region Form Designer variables
 		
 		public Borland.Vcl.TShape Shape1;
+		public RtTuneColorsDialog.TRtTuneColorsDialog RtTuneColorsDialog1;
 		#endregion Form Designer variables
 		
 		
@@ -41,7 +42,7 @@ namespace RtColorPicker
 				_lcol = new TRtColorBtn(this);
 				_lcol.Parent = this;
 				_lcol.Flat = true;
-				_lcol.SqareColor = RtColorPicker.Units.RtColorPicker.GradientColors[i];
+				_lcol.SqareColor = unchecked((int)RtColorPicker.Units.RtColorPicker.GradientColors[i]);
 				_lcol.Anchors = Borland.Vcl.TAnchors.akBottom;
 				_lcol.GroupIndex = 1;
 				_lcol.OnClick = new Borland.Vcl.TNotifyEvent(this.BtnClick);

@@ -30,6 +30,8 @@ namespace RtDashStylesCombo
 		/// </summary>
 		internal int FLineColor;
 		internal float FLineWidth;
+		internal RtStyles.TRtSimpleLineSettings FUseLineSettings;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
 		/// <summary>
 		/// Set by CNDrawItem just before the base draw dispatch, so DrawItem can tell the closed
 		/// edit part from a list entry.

@@ -37,6 +37,8 @@ namespace RtDashStylesList
 		/// starts it at 1.
 		/// </summary>
 		internal float FLineWidth;
+		internal RtStyles.TRtSimpleLineSettings FUseLineSettings;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
 
 		/// <summary>
 		/// Repaints only when the colour actually changes, so assigning the same value costs
@@ -101,7 +103,7 @@ namespace RtDashStylesList
 		/// <summary>
 		/// Called by the list for every visible row because the style is lbOwnerDrawFixed.
 		/// </summary>
-		protected override void DrawItem(System.Int32 Index, Borland.Vcl.TRect Rect, Borland.Vcl.TOwnerDrawState State)
+		protected internal override void DrawItem(System.Int32 Index, Borland.Vcl.TRect Rect, Borland.Vcl.TOwnerDrawState State)
 		{
 			// Clears the row with the list background so an earlier sample or selection frame does
 			// not stay behind.
@@ -154,13 +156,13 @@ namespace RtDashStylesList
 		/// <summary>
 		/// Each sample line depends on the row width, so a resize repaints every row.
 		/// </summary>
-		protected override void Resize()
+		protected internal override void Resize()
 		{
 			base.Resize();
 			this.Invalidate();
 		}
 
-		protected override void CreateWnd()
+		protected internal override void CreateWnd()
 		{
 			base.CreateWnd();
 			// Rows are added only while the list is empty, so a window created again keeps a
@@ -182,7 +184,7 @@ namespace RtDashStylesList
 		/// Runs after all streamed properties are read, so the link sees the loaded DashStyle;
 		/// Modified is called before CheckLink.
 		/// </summary>
-		protected override void Loaded()
+		protected internal override void Loaded()
 		{
 			base.Loaded();
 			FLink.Modified();

@@ -51,6 +51,7 @@ public partial class TRtCustomDoubleEdit : Borland.Vcl.TCustomEdit {
   /// Created on first use to measure text width against WinWidth, and freed in Destroy.
   /// </summary>
   internal Borland.Vcl.TCanvas FCanvas ;
+  internal RtPropertyLink.TRtPropertyLinks FLink ;
   /// <summary>
   /// A non-empty FFormat goes to FormatFloat. Otherwise a negative FDigits gives FloatToStr, and
   /// any other value gives fixed-point with FDigits decimals at precision 18, e.g. FDigits 2 and

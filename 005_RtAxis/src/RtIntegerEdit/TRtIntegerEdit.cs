@@ -184,6 +184,7 @@ namespace RtIntegerEdit
 		/// Measuring canvas that DisplayOrHash creates on first need and Destroy frees.
 		/// </summary>
 		internal TCanvas FCanvas;
+		internal TRtPropertyLinks FLink;
 
 		///
 		/// <summary>

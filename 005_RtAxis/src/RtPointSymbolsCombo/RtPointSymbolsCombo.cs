@@ -53,6 +53,7 @@ namespace RtPointSymbolsCombo
 		/// native count to 1, so turning the pick list off brings it back.
 		/// </summary>
 		internal int FDropDownCount;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
 		/// <summary>
 		/// The current choice; its byte ordinal equals the combo's ItemIndex.
 		/// </summary>
@@ -150,7 +151,7 @@ namespace RtPointSymbolsCombo
 		/// The index is cast to a byte and then to TRtPointSymbol, so the items must stay in symbol
 		/// order.
 		/// </summary>
-		protected override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
+		protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
 		{
 			int W;
 			int H;
@@ -205,7 +206,7 @@ namespace RtPointSymbolsCombo
 		/// screen coordinates. It is given this control's colours, line width and current symbol,
 		/// then shown on top. With the pick list off, this does nothing.
 		/// </summary>
-		protected override void DropDown()
+		protected internal override void DropDown()
 		{
 			int H;
 			TPoint P;
@@ -243,7 +244,7 @@ namespace RtPointSymbolsCombo
 				RtPointStylesPick.Units.RtPointStylesPick.RtPointSymbolsForm.Top = P.Y;
 				// The shared list is re-hooked on every drop-down, so the combo that opened it
 				// last receives the pick.
-				RtPointStylesPick.Units.RtPointStylesPick.RtPointSymbolsForm.PointSymbolsList.set_OnValueChanged(this.PickChanged);
+				RtPointStylesPick.Units.RtPointStylesPick.RtPointSymbolsForm.PointSymbolsList.OnValueChanged = this.PickChanged;
 				RtPointStylesPick.Units.RtPointStylesPick.RtPointSymbolsForm.Show();
 				// FormStyle is set after Show, so the visible form stays above other windows.
 				RtPointStylesPick.Units.RtPointStylesPick.RtPointSymbolsForm.FormStyle = TFormStyle.fsStayOnTop;
@@ -254,7 +255,7 @@ namespace RtPointSymbolsCombo
 		/// Always records the requested count. The native list receives 1 while the pick list is
 		/// on: a request of 8 takes effect only after ShowPickList is set to false.
 		/// </summary>
-		protected override void SetDropDownCount([In] int Value)
+		protected internal override void SetDropDownCount([In] int Value)
 		{
 			this.FDropDownCount = Value;
 			if (this.FDropPickList) {
@@ -269,7 +270,7 @@ namespace RtPointSymbolsCombo
 		/// symbol; their text is never shown because the items are owner-drawn. Recreating the
 		/// window with items already present adds nothing. A negative ItemIndex then becomes 5.
 		/// </summary>
-		protected override void CreateWnd()
+		protected internal override void CreateWnd()
 		{
 			int i;
 			base.CreateWnd();
@@ -289,7 +290,7 @@ namespace RtPointSymbolsCombo
 		/// After streaming finishes, the property links are marked modified and checked, so linked
 		/// properties see the loaded Symbol.
 		/// </summary>
-		protected override void Loaded()
+		protected internal override void Loaded()
 		{
 			base.Loaded();
 			this.FLink.Modified();

@@ -16,7 +16,7 @@ namespace RtStdLinked
 	[Borland.Delphi.TUnitName("RtStdLinked")]
 	public partial class TRtCheckBox : Borland.Vcl.TCheckBox
 	{
-		protected override void Loaded()
+		protected internal override void Loaded()
 		{
 			base.Loaded();
 			FLink.Modified();
@@ -68,7 +68,7 @@ namespace RtStdLinked
 	[Borland.Delphi.TUnitName("RtStdLinked")]
 	public partial class TRtRadioGroup : Borland.Vcl.TRadioGroup
 	{
-		protected override void Loaded()
+		protected internal override void Loaded()
 		{
 			base.Loaded();
 			FLink.Modified();

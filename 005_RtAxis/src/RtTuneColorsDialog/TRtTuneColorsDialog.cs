@@ -24,6 +24,11 @@ namespace RtTuneColorsDialog
 	[TUnitName("RtTuneColorsDialog")]
 	public partial class TRtTuneColorsDialog : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764
 	{
+		internal int FActiveColor;
+		internal bool FEnableAlpha;
+		internal string FTitle;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
+		internal bool Disposed_;
 		/// <summary>
 		/// Runs the RtTuneColorsDialog unit initializer before the class is first used.
 		/// </summary>
@@ -680,6 +685,7 @@ namespace RtTuneColorsDialog
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class MetaTRtTuneColorsDialog : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static MetaTRtTuneColorsDialog nm;
 			public MetaTRtTuneColorsDialog()
 			{
 				FInstanceTypeHandle = typeof (TRtTuneColorsDialog).TypeHandle;

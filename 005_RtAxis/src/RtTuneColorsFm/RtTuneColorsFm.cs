@@ -367,7 +367,7 @@ namespace RtTuneColorsFm {
 				Bmp.Canvas.Rectangle(1, 1, 7, 7);
 				Bmp.Canvas.Rectangle(7, 7, 13, 13);
 				Gr = Graphics.FromHdc((IntPtr)Bmp.Canvas.Handle);
-				Fill = new SolidBrush(Color.FromArgb(FPreviousColors[I]));
+				Fill = new SolidBrush(System.Drawing.Color.FromArgb(FPreviousColors[I]));
 				Gr.FillRectangle(Fill, 1, 1, 12, 12);
 				{
 					Object Obj = Fill;
@@ -478,7 +478,7 @@ namespace RtTuneColorsFm {
 				// There are ten evenly spaced stops from hue 0 to 1, spread over 200 pixels. This
 				// matches the Y-to-degree mapping in ColorCircleMouseDown.
 				Pos[I] = (float)(((double)I) / ((double)9));
-				Colors[I] = Color.FromArgb(RtGDI.Units.RtGDI.HSLToColor((float)(((double)I) / ((double)9)), 1, 
+				Colors[I] = System.Drawing.Color.FromArgb(RtGDI.Units.RtGDI.HSLToColor((float)(((double)I) / ((double)9)), 1, 
 				(float)0.5));
 				} while (++I != 10);
 			}
@@ -516,11 +516,11 @@ namespace RtTuneColorsFm {
 			// The centre sits at the top-right corner in full-saturation hue. GDI+ applies the
 			// last surround colour to the remaining points, so (0,0) is white and the other three
 			// corners black.
-			Path.CenterColor = Color.FromArgb(RtGDI.Units.RtGDI.HSLToColor((float)(FCurrentHue / 360d), 
+			Path.CenterColor = System.Drawing.Color.FromArgb(RtGDI.Units.RtGDI.HSLToColor((float)(FCurrentHue / 360d), 
 			1, (float)0.5));
 			Path.CenterPoint = (PointF)(new Point(200, 0));
-			Surround[0] = Color.White;
-			Surround[1] = Color.Black;
+			Surround[0] = System.Drawing.Color.White;
+			Surround[1] = System.Drawing.Color.Black;
 			Path.SurroundColors = Surround;
 			Gr = Graphics.FromHdc((IntPtr)SBGradient.Canvas.Handle);
 			Gr.FillRectangle(Path, 0, 0, 200, 200);
@@ -617,7 +617,7 @@ namespace RtTuneColorsFm {
 			LinearGradientBrush Fill;
 			Graphics Gr = Graphics.FromHdc((IntPtr)AlphaSample.Canvas.Handle);
 			Fill = new LinearGradientBrush(new Point(0, 0), new Point(0, 200), 
-			Color.FromArgb(255, FCurrentR, FCurrentG, FCurrentB), Color.FromArgb(0, 
+			System.Drawing.Color.FromArgb(255, FCurrentR, FCurrentG, FCurrentB), System.Drawing.Color.FromArgb(0, 
 			FCurrentR, FCurrentG, FCurrentB));
 			Gr.FillRectangle(Fill, 0, 0, 15, 200);
 			{
@@ -654,9 +654,9 @@ namespace RtTuneColorsFm {
 			SolidBrush Fill;
 			Graphics Gr = Graphics.FromHdc((IntPtr)ColorSample.Canvas.Handle);
 			// The left half shows the colour on entry, the right half the colour being edited.
-			Fill = new SolidBrush(Color.FromArgb(FActiveColor));
+			Fill = new SolidBrush(System.Drawing.Color.FromArgb(FActiveColor));
 			Gr.FillRectangle(Fill, 0, 0, 48, 48);
-			Fill.Color = Color.FromArgb(CurrentColor());
+			Fill.Color = System.Drawing.Color.FromArgb(CurrentColor());
 			Gr.FillRectangle(Fill, 48, 0, 48, 96);
 			{
 				Object Obj = (Object)Fill;

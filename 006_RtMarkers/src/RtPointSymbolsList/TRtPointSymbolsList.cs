@@ -27,6 +27,7 @@ namespace RtPointSymbolsList
         /// replace it.
         /// </summary>
         internal TNotifyEvent mValueChanged;
+        internal RtPropertyLink.TRtPropertyLinks FLink;
 
         /// <summary>
         /// Border colour as a packed ARGB integer, turned into a System.Drawing colour with

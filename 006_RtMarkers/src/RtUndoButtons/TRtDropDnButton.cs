@@ -117,6 +117,7 @@ namespace RtUndoButtons
         internal TButtonLayout FLayout;
         internal TNumGlyphs FNumGlyphs;
         internal TApplicationEvents FIdle;
+        internal RtUndoStack.TRtUndoStack FUndoStack;
         #endregion
 
         #region Methods

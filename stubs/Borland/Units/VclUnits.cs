@@ -5,38 +5,38 @@ using Borland.Vcl;
 namespace Borland.Vcl.Units
 {
     public sealed class Classes { }
-    public sealed class Controls { }
-    public sealed class Graphics { }
-    public sealed class Dialogs { }
-    public sealed class Forms
+    public sealed partial class Controls { }
+    public sealed partial class Graphics { }
+    public sealed partial class Dialogs { }
+    public sealed partial class Forms
     {
         public static readonly TApplication Application = new TApplication();
         public static readonly TScreen Screen = new TScreen();
     }
-    public sealed class StdCtrls { }
-    public sealed class ExtCtrls { }
-    public sealed class ComCtrls { }
-    public sealed class Buttons { }
+    public sealed partial class StdCtrls { }
+    public sealed partial class ExtCtrls { }
+    public sealed partial class ComCtrls { }
+    public sealed partial class Buttons { }
     public sealed class Menus { }
     public sealed class Messages { }
     public sealed class Variants { }
     public sealed class IniFiles { }
     public sealed class XmlIntf { }
     public sealed class XmlDoc { }
-    public sealed class Themes { }
-    public sealed class GraphUtil { }
+    public sealed partial class Themes { }
+    public sealed partial class GraphUtil { }
     public sealed partial class TypInfo { }
     public sealed class Db { }
     public sealed class DBCtrls { }
     public sealed class Clipbrd { }
     public sealed class ToolWin { }
-    public sealed class Registry { }
+    public sealed partial class Registry { }
     public sealed class Printers { }
     public sealed class ImgList { }
     public sealed class Contnrs { }
     public sealed class AppEvnts { }
     public sealed class CommCtrl { }
-    public sealed class UxTheme { }
-    public sealed class DwmApi { }
+    public sealed partial class UxTheme { }
+    public sealed partial class DwmApi { }
     public sealed partial class Windows { }
 }

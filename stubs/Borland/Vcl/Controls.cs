@@ -45,6 +45,7 @@ namespace Borland.Vcl
         internal virtual void VclResize() { }
         internal virtual bool VclKey(int Kind, ref ushort Key, ref char Ch) => false;
         internal virtual void VclMouseEnterLeave(bool Enter) { }
+        internal virtual void VclFocus(bool Enter) { }
 
         protected override void OnPaint(WF.PaintEventArgs e) { base.OnPaint(e); VclPaint(e.Graphics); }
         protected override void OnMouseDown(WF.MouseEventArgs e) { base.OnMouseDown(e); VclMouse(0, e); }
@@ -55,12 +56,14 @@ namespace Borland.Vcl
         protected override void OnResize(EventArgs e) { base.OnResize(e); VclResize(); }
         protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); VclMouseEnterLeave(true); }
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); VclMouseEnterLeave(false); }
+        protected override void OnEnter(EventArgs e) { base.OnEnter(e); VclFocus(true); }
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); VclFocus(false); }
         protected override void OnKeyDown(WF.KeyEventArgs e) { base.OnKeyDown(e); ushort k = (ushort)e.KeyCode; char c = '\0'; if (VclKey(0, ref k, ref c)) e.Handled = true; }
         protected override void OnKeyUp(WF.KeyEventArgs e) { base.OnKeyUp(e); ushort k = (ushort)e.KeyCode; char c = '\0'; if (VclKey(2, ref k, ref c)) e.Handled = true; }
         protected override void OnKeyPress(WF.KeyPressEventArgs e) { base.OnKeyPress(e); ushort k = 0; char c = e.KeyChar; VclKey(1, ref k, ref c); if (c == '\0') e.Handled = true; else e.KeyChar = c; }
     }
 
-    public class TControl : TControlBase
+    public partial class TControl : TControlBase
     {
         protected internal bool Disposed_;
         bool FVisible = true;
@@ -248,7 +251,7 @@ namespace Borland.Vcl
         public void Free() => Dispose();
     }
 
-    public class TWinControl : TControl
+    public partial class TWinControl : TControl
     {
         public TWinControl(Component AOwner) : base(AOwner) { }
         public int ControlCount => Controls.Count;
@@ -257,7 +260,7 @@ namespace Borland.Vcl
         public void SetFocus() => base.Focus();
         public bool HandleAllocated() => IsHandleCreated;
         protected internal virtual void CreateWnd() { }
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); CreateWnd(); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (!WndDone) { WndDone = true; CreateWnd(); } }
         public bool TabStop0 { get => TabStop; set => TabStop = value; }
     }
 

@@ -22,7 +22,7 @@ namespace Borland.Vcl
         public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8;
     }
 
-    public class TCustomForm : TWinControl
+    public partial class TCustomForm : TWinControl
     {
         internal WF.Form Host;
         int FModalResult;

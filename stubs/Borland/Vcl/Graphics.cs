@@ -317,6 +317,7 @@ namespace Borland.Vcl
         public TColor TransparentColor = TColor.clDefault;
         public TBitmapHandleType HandleType;
         public bool Monochrome;
+        public TTransparentMode TransparentMode;
         public IntPtr Palette;
 
         public TBitmap() { }

@@ -47,7 +47,7 @@ namespace Borland.Vcl
 
     public delegate void TGetChildProc(Component Child);
 
-    public static class TComponentHelper
+    public static partial class TComponentHelper
     {
         internal class State
         {
@@ -83,7 +83,7 @@ namespace Borland.Vcl
         public static void SetComponentState(Component Self, TComponentState Value) => Of(Self).ComponentState = Value;
         public static int get_ComponentCount(Component Self) => Self == null ? 0 : Of(Self).Components.Count;
         public static Component get_Components(Component Self, int Index) => Of(Self).Components[Index];
-        public static IEnumerator<Component> GetEnumerator(Component Self) => Of(Self).Components.GetEnumerator();
+        public static TComponentEnumerator GetEnumerator(Component Self) => new TComponentEnumerator(Self);
         public static Component FindComponent(Component Self, string AName)
         {
             if (Self == null || string.IsNullOrEmpty(AName)) return null;
