@@ -107,6 +107,7 @@ namespace Borland.Vcl
         protected internal virtual void SetParent(TWinControl AParent)
         {
             base.Parent = AParent;
+            if (AParent != null) base.BringToFront(); // as in VCL, a control placed later lies above the earlier ones
             if (AParent != null && FParentFont) { FFont.Assign(AParent.Font); }
         }
 

@@ -92,6 +92,7 @@ namespace Borland.Vcl
                     if (!can) { e.Cancel = true; return; }
                     var action = FModal ? TCloseAction.caHide : TCloseAction.caHide; OnClose?.Invoke(this, ref action);
                     if (action == TCloseAction.caNone) e.Cancel = true;
+                    else if (!FModal && action == TCloseAction.caHide && e.CloseReason != WF.CloseReason.ApplicationExitCall) { e.Cancel = true; Host.Hide(); OnHide?.Invoke(this); }
                 };
                 Host.KeyDown += (s, e) => { if (KeyPreview && OnKeyDown != null) { ushort k = (ushort)e.KeyCode; OnKeyDown(this, ref k, ShiftOf(e.Modifiers, 0)); if (k == 0) e.Handled = true; } };
                 Host.KeyPress += (s, e) => { if (KeyPreview && OnKeyPress != null) { char c = e.KeyChar; OnKeyPress(this, ref c); if (c == '\0') e.Handled = true; } };
@@ -104,6 +105,7 @@ namespace Borland.Vcl
         {
             AfterConstruction();
             FModal = true; FModalResult = 0;
+            PrepareShow();
             var h = HostForm;
             base.Visible = true;
             OnShow?.Invoke(this);
@@ -118,6 +120,7 @@ namespace Borland.Vcl
         {
             AfterConstruction();
             base.Visible = true;
+            PrepareShow();
             HostForm.Show();
             OnShow?.Invoke(this);
         }

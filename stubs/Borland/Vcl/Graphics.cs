@@ -174,7 +174,9 @@ namespace Borland.Vcl
         Point FPenPos;
         public readonly TPen Pen = new TPen();
         public readonly TBrush Brush = new TBrush();
-        public TFont Font = new TFont();
+        readonly TFont FFont = new TFont();
+        /// <summary>The canvas font; setting it copies the given font, as in VCL.</summary>
+        public TFont Font { get => FFont; set { if (value != FFont) FFont.Assign(value); } }
         public int CopyMode;
 
         public TCanvas() { }
@@ -321,11 +323,13 @@ namespace Borland.Vcl
         public IntPtr Palette;
 
         public TBitmap() { }
-        public override int Width { get => Image?.Width ?? 0; set => Resize(value, Height); }
-        public override int Height { get => Image?.Height ?? 0; set => Resize(Width, value); }
+        int FWidth, FHeight; // kept apart, as in VCL: a width set while the height is 0 stays
+        public override int Width { get => Image?.Width ?? FWidth; set => Resize(value, Height); }
+        public override int Height { get => Image?.Height ?? FHeight; set => Resize(Width, value); }
         void Resize(int W, int H)
         {
             if (W == Width && H == Height) return;
+            FWidth = W; FHeight = H;
             var old = Image;
             Image = W > 0 && H > 0 ? new Bitmap(W, H) : null;
             if (Image != null)

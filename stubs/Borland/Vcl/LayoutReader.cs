@@ -154,8 +154,21 @@ namespace Borland.Vcl
                 return;
             }
             var mem = FindMember(o.GetType(), name);
-            if (mem == null) return;
+            if (mem == null)
+            {
+                // An event declared as such (add/remove) takes the handler too.
+                var ev = o.GetType().GetEvent(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                if (ev != null && Value is Ident eh) { var d = Delegate.CreateDelegate(ev.EventHandlerType, Root, eh.Name, true, false); if (d != null) ev.GetAddMethod(true).Invoke(o, new object[] { d }); }
+                return;
+            }
             var type = TypeOf(mem);
+            if (Value is Ident cref && !type.IsValueType && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type))
+            {
+                // A reference to another component of the layout, by name.
+                var c = TComponentHelper.FindComponent(Root, cref.Name) ?? FindDeep(Root, cref.Name);
+                if (c != null && type.IsInstanceOfType(c)) Set(mem, o, c);
+                return;
+            }
             if (typeof(Delegate).IsAssignableFrom(type) && Value is Ident h)
             {
                 var d = Delegate.CreateDelegate(type, Root, h.Name, true, false);
