@@ -82,6 +82,8 @@ namespace Borland.Vcl
 
         /// <summary>The edit's text, held by the hosted text box.</summary>
         public override string Text { get => FEdit.Text; set { if (FEdit.Text != (value ?? "")) FEdit.Text = value ?? ""; } }
+        /// <summary>The window of the edit: the hosted text box's.</summary>
+        public new IntPtr Handle => FEdit.Handle;
         public bool Modified;
         public int SelStart { get => FEdit.SelectionStart; set => FEdit.SelectionStart = Math.Max(0, value); }
         public int SelLength { get => FEdit.SelectionLength; set => FEdit.SelectionLength = Math.Max(0, value); }
@@ -130,6 +132,7 @@ namespace Borland.Vcl
             FList.DrawItem += ListDrawItem;
             FList.MeasureItem += (s, e) => { int h = FItemHeight; MeasureItem(e.Index, ref h); e.ItemHeight = h; };
             FList.SelectedIndexChanged += (s, e) => { if (!FSetting) Click(); };
+            FList.Resize += (s, e) => FitColumns();
             base.Color = TColor.clWindow;
             TabStop = true;
             SetBounds(Left, Top, 121, 97);
@@ -161,6 +164,8 @@ namespace Borland.Vcl
         protected internal virtual void MeasureItem(int Index, ref int Height) => OnMeasureItem?.Invoke(this, Index, ref Height);
 
         public TCanvas Canvas => FCanvas;
+        /// <summary>The window of the list: the hosted list box's.</summary>
+        public new IntPtr Handle => FList.Handle;
         public TStrings Items { get { HandleNeeded(); return FItems; } set => Items.Assign(value); }
         public int Count => Items.Count;
         public int ItemIndex
@@ -175,7 +180,9 @@ namespace Borland.Vcl
         public int SelCount => FList.SelectedIndices.Count;
         public bool Sorted { get => FList.Sorted; set => FList.Sorted = value; }
         public bool IntegralHeight { get => FList.IntegralHeight; set => FList.IntegralHeight = value; }
-        public int Columns { get => FColumns; set { FColumns = value; FList.MultiColumn = value > 0; if (value > 0) FList.ColumnWidth = Math.Max(1, Width / value); } }
+        public int Columns { get => FColumns; set { FColumns = value; FList.MultiColumn = value > 0; FitColumns(); } }
+        /// <summary>The columns share the list's width.</summary>
+        void FitColumns() { if (FColumns > 0) FList.ColumnWidth = Math.Max(1, FList.ClientSize.Width / FColumns); }
         public TListBoxStyle Style
         {
             get => FStyle;
