@@ -119,7 +119,11 @@ namespace RtTuneColorsDialog
 			// rather than by this dialog, so every dialog reuses the same form and Dispose leaves
 			// it alone.
 			if (RtTuneColorsFm.Units.RtTuneColorsFm.RtTuneColorsForm == null)
+			{
 				RtTuneColorsFm.Units.RtTuneColorsFm.RtTuneColorsForm = new RtTuneColorsFm.TRtTuneColorsForm(Borland.Vcl.Units.Forms.Application);
+				// As Delphi does right after a constructor: OnCreate runs now, before Execute sets the colour.
+				RtTuneColorsFm.Units.RtTuneColorsFm.RtTuneColorsForm.AfterConstruction();
+			}
 		}
 
 		/// <summary>

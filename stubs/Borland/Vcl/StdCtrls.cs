@@ -358,7 +358,7 @@ namespace Borland.Vcl
         {
             FCheck = new WF.CheckBox { AutoCheck = true };
             THosting.Host(this, FCheck);
-            FCheck.CheckStateChanged += (s, e) => { if (!FSetting) Click(); };
+            FCheck.CheckedChanged += (s, e) => { if (!FSetting) Click(); };
             TabStop = true;
             SetBounds(Left, Top, 97, 17);
         }
