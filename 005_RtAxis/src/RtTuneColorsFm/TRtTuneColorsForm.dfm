@@ -86,11 +86,11 @@ object RtTuneColorsForm: TRtTuneColorsForm
     Caption = 'Click the square, the hue bar or the alpha bar to pick.'
   end
   object PreviousColorsBar: TToolBar
+    Align = alNone
     Left = 8
     Top = 234
     Width = 290
     Height = 26
-    Align = alNone
     Images = FrameColors
     object ToolButton1: TToolButton
       Left = 0
@@ -204,12 +204,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label1: TLabel
     Left = 312
     Top = 77
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Hue'
   end
   object HEdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 74
     Width = 72
     Height = 21
@@ -221,12 +221,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label2: TLabel
     Left = 312
     Top = 101
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Saturation %'
   end
   object SEdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 98
     Width = 72
     Height = 21
@@ -238,12 +238,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label3: TLabel
     Left = 312
     Top = 125
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Luminance %'
   end
   object LEdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 122
     Width = 72
     Height = 21
@@ -255,12 +255,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label4: TLabel
     Left = 312
     Top = 149
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Red'
   end
   object REdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 146
     Width = 72
     Height = 21
@@ -272,12 +272,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label5: TLabel
     Left = 312
     Top = 173
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Green'
   end
   object GEdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 170
     Width = 72
     Height = 21
@@ -289,12 +289,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label6: TLabel
     Left = 312
     Top = 197
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Blue'
   end
   object BEdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 194
     Width = 72
     Height = 21
@@ -306,12 +306,12 @@ object RtTuneColorsForm: TRtTuneColorsForm
   object Label7: TLabel
     Left = 312
     Top = 221
-    Width = 56
+    Width = 78
     Height = 13
     Caption = 'Alpha'
   end
   object AlphaEdit: TRtNumericUpDn
-    Left = 384
+    Left = 392
     Top = 218
     Width = 72
     Height = 21
@@ -330,7 +330,7 @@ object RtTuneColorsForm: TRtTuneColorsForm
     OnClick = OKBtnClick
   end
   object CancelBtn: TBitBtn
-    Left = 384
+    Left = 392
     Top = 260
     Width = 75
     Height = 25
