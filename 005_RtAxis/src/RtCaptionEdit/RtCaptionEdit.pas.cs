@@ -40,6 +40,8 @@ namespace RtCaptionEdit
 		internal TColor FOldFontColor;
 		internal string FCaption;
 		internal TRtCaptionVariableRecVector FVariables;
+		internal RtUndoStack.TRtUndoStack FUndoStack;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
 		
 		public bool FNeedParse;
 		
@@ -583,7 +585,7 @@ namespace RtCaptionEdit
 			string CaptData;
 			try {
 				if ((DataPointer != 0)) {
-					CaptData = Marshal.PtrToStringUni(Windows.GlobalLock(DataPointer));
+					CaptData = Marshal.PtrToStringAnsi(Windows.GlobalLock(DataPointer));
 				} else {
 					CaptData = "";
 				}

@@ -18,7 +18,7 @@ namespace Borland.Vcl.Units
     public sealed partial class ComCtrls { }
     public sealed partial class Buttons { }
     public sealed class Menus { }
-    public sealed class Messages { }
+    public sealed partial class Messages { }
     public sealed class Variants { }
     public sealed class IniFiles { }
     public sealed class XmlIntf { }
@@ -28,7 +28,7 @@ namespace Borland.Vcl.Units
     public sealed partial class TypInfo { }
     public sealed class Db { }
     public sealed class DBCtrls { }
-    public sealed class Clipbrd { }
+    public sealed partial class Clipbrd { }
     public sealed class ToolWin { }
     public sealed partial class Registry { }
     public sealed class Printers { }

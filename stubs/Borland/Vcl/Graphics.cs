@@ -25,7 +25,7 @@ namespace Borland.Vcl
     }
 
     [Flags] public enum TFontStyles : byte { fsBold = 1, fsItalic = 2, fsUnderline = 4, fsStrikeOut = 8 }
-    public enum TFontCharset : byte { DEFAULT_CHARSET = 1 }
+    public enum TFontCharset : byte { ANSI_CHARSET = 0, DEFAULT_CHARSET = 1, SYMBOL_CHARSET = 2 }
     public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame }
     public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
     public enum TPenMode { pmCopy, pmNot, pmXor }
@@ -194,6 +194,7 @@ namespace Borland.Vcl
         /// </summary>
         public IntPtr Handle
         {
+            set => FGraphics = FromHandle(value)?.FGraphics; // a device context from GetDC: draw where it draws
             get
             {
                 var g = FGraphics;
