@@ -35,24 +35,13 @@ namespace Borland.Vcl
 
     /// <summary>Marks an event property that takes several handlers.</summary>
     [AttributeUsage(AttributeTargets.All)] public sealed class MultiCastAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public sealed class VariantAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public sealed class HDCAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public sealed class HWNDAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public sealed class HRGNAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public sealed class HGDIOBJAttribute : Attribute { }
 
-    public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
-    public enum TBorderStyle { bsNone, bsSingle }
-    public enum TBevelCut { bvNone, bvLowered, bvRaised, bvSpace }
 
-    public class TBasicAction : Component { }
-    public class TComponentSite { }
 
-    /// <summary>Size limits of a control; 0 means none.</summary>
-    public class TSizeConstraints : MarshalByRefObject
-    {
-        public int MinWidth, MinHeight, MaxWidth, MaxHeight;
-    }
 
     /// <summary>A timer over the WinForms timer: OnTimer every Interval ms while Enabled.</summary>
     public class TTimer : Component

@@ -6,40 +6,6 @@ using WF = global::System.Windows.Forms;
 
 namespace Borland.Vcl
 {
-    /// <summary>A panel that paints itself through Canvas (TCustomControl) and holds child controls.</summary>
-    public class TCustomPanel : TCustomControl
-    {
-        TBorderStyle FBorderStyle;
-        public TBevelCut BevelOuter = TBevelCut.bvRaised, BevelInner = TBevelCut.bvNone;
-        public bool Ctl3D = true, ParentCtl3D = true;
-        public readonly TSizeConstraints Constraints = new TSizeConstraints();
-        public TCustomPanel(Component AOwner) : base(AOwner) { ControlStyle |= TControlStyle.csAcceptsControls; }
-        public TBorderStyle BorderStyle { get => FBorderStyle; set { FBorderStyle = value; Invalidate(); } }
-        protected internal bool stored_Ctl3D() => !ParentCtl3D;
-
-        // The graph built on the panel overrides these as public, so the panel declares them anew
-        // and routes the WinForms events to them.
-        public new virtual void Click() => OnClick?.Invoke(this);
-        public new virtual void DblClick() => OnDblClick?.Invoke(this);
-        public new virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseDown?.Invoke(this, Button, Shift, X, Y);
-        public new virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
-        public new virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
-        internal override void VclClick(bool Double) { if (Double) DblClick(); else Click(); }
-        internal override void VclMouse(int Kind, WF.MouseEventArgs e)
-        {
-            var btn = e.Button == WF.MouseButtons.Right ? TMouseButton.mbRight : e.Button == WF.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
-            var shift = ShiftOf(ModifierKeys, Kind == 2 ? e.Button : MouseButtons | e.Button);
-            if (Kind == 0) MouseDown(btn, shift, e.X, e.Y);
-            else if (Kind == 1) MouseMove(shift, e.X, e.Y);
-            else MouseUp(btn, shift, e.X, e.Y);
-        }
-    }
-
-    public class TPanel : TCustomPanel
-    {
-        public TPanel(Component AOwner) : base(AOwner) { }
-    }
-
     public enum TScrollCode { scLineUp, scLineDown, scPageUp, scPageDown, scPosition, scTrack, scTop, scBottom, scEndScroll }
     public enum TScrollBarKind { sbHorizontal, sbVertical }
     public delegate void TScrollEvent(object Sender, TScrollCode ScrollCode, ref int ScrollPos);

@@ -25,7 +25,7 @@ namespace Borland.Vcl
     }
 
     [Flags] public enum TFontStyles : byte { fsBold = 1, fsItalic = 2, fsUnderline = 4, fsStrikeOut = 8 }
-    public enum TFontCharset : byte { DEFAULT_CHARSET = 1 }
+    public enum TFontCharset : byte { ANSI_CHARSET = 0, DEFAULT_CHARSET = 1, SYMBOL_CHARSET = 2 }
     public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame }
     public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
     public enum TPenMode { pmCopy, pmNot, pmXor }
@@ -174,7 +174,9 @@ namespace Borland.Vcl
         Point FPenPos;
         public readonly TPen Pen = new TPen();
         public readonly TBrush Brush = new TBrush();
-        public TFont Font = new TFont();
+        readonly TFont FFont = new TFont();
+        /// <summary>The canvas font; setting it copies the given font, as in VCL.</summary>
+        public TFont Font { get => FFont; set { if (value != FFont) FFont.Assign(value); } }
         public int CopyMode;
 
         public TCanvas() { }
@@ -193,6 +195,7 @@ namespace Borland.Vcl
         /// </summary>
         public IntPtr Handle
         {
+            set => FGraphics = FromHandle(value)?.FGraphics; // a device context from GetDC: draw where it draws
             get
             {
                 var g = FGraphics;
@@ -318,14 +321,17 @@ namespace Borland.Vcl
         public TColor TransparentColor = TColor.clDefault;
         public TBitmapHandleType HandleType;
         public bool Monochrome;
+        public TTransparentMode TransparentMode;
         public IntPtr Palette;
 
         public TBitmap() { }
-        public override int Width { get => Image?.Width ?? 0; set => Resize(value, Height); }
-        public override int Height { get => Image?.Height ?? 0; set => Resize(Width, value); }
+        int FWidth, FHeight; // kept apart, as in VCL: a width set while the height is 0 stays
+        public override int Width { get => Image?.Width ?? FWidth; set => Resize(value, Height); }
+        public override int Height { get => Image?.Height ?? FHeight; set => Resize(Width, value); }
         void Resize(int W, int H)
         {
             if (W == Width && H == Height) return;
+            FWidth = W; FHeight = H;
             var old = Image;
             Image = W > 0 && H > 0 ? new Bitmap(W, H) : null;
             if (Image != null)

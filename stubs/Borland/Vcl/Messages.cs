@@ -15,7 +15,6 @@ namespace Borland.Vcl
 
 namespace Borland.Vcl
 {
-    public class TWMNoParams : TMessage { public TWMNoParams() { } public TWMNoParams(int Msg) : base(Msg) { } }
 
     /// <summary>WM_ERASEBKGND: the device context to erase.</summary>
     public class TWMEraseBkgnd : TMessage { public IntPtr DC; public TWMEraseBkgnd() : base(20) { } }
