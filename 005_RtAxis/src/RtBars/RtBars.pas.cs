@@ -29,6 +29,59 @@ namespace RtBars
 		private const int ComponentStateLoading = 1;
 		private const int ComponentStateDestroying = 8;
 
+		/// <summary>
+		/// Shared bar settings: each setter writes them into every bar series of the graph.
+		/// </summary>
+		internal TRtBarStyle FBarStyle;
+		internal bool FBarsHorizontal;
+		internal double F3DDepth;
+		internal double FClassesDistance;
+		internal TRtBarsOverlayStyle FOverlayStyle;
+		/// <summary>
+		/// Bottom-right corners of the bars, parallel to the inherited FPoints (top-left corners).
+		/// </summary>
+		internal TRtPointVector FBottomRight;
+		/// <summary>
+		/// 3D depth offsets and cylinder shift in world units, set by CalculatePoints.
+		/// </summary>
+		internal float FDepthX;
+		internal float FDepthY;
+		internal float FZylShift;
+		/// <summary>
+		/// Stacked bar series listed before this one on the same category axis (see GetCount);
+		/// FTopMost is true when no bar series after it shares that axis.
+		/// </summary>
+		internal TList FOtherBars;
+		internal bool FTopMost;
+		/// <summary>
+		/// Captions list, owned unless adopted through the Captions setter; the list's own change
+		/// handlers are kept and called after ours.
+		/// </summary>
+		internal TStrings FCaptions;
+		internal bool FOwnsCaptions;
+		internal TNotifyEvent mOldCaptionsChanged;
+		internal TNotifyEvent mOldCaptionsChanging;
+		/// <summary>
+		/// Label settings and the labels laid out by CalculatePoints.
+		/// </summary>
+		internal TRtFont FFont;
+		internal float FOldFontSize;
+		internal float FLabelSize;
+		internal bool FLabelVertical;
+		internal string FLabelFormat;
+		internal TRtLabelStyle FLabelFrom;
+		internal TRtBarLabelPosition FLabelPosition;
+		internal TRtRichCaptionRecVector FLabels;
+		internal TRtGetLabelEventHandler mGetLabel;
+		/// <summary>
+		/// Database captions: the link to the captions field, whether it is in use and whether
+		/// the captions must be reloaded; FSetting mutes the change notifications while setting.
+		/// </summary>
+		internal TRtListLink FDataLink;
+		internal bool FDBData;
+		internal bool FDBModified;
+		internal bool FSetting;
+
 		internal void DBModified()
 		{
 			FDBModified = true;
@@ -1889,7 +1942,7 @@ namespace RtBars
 										e_.Visible = orb.Area.Visible;
 										if (e_.Visible == false)
 										{
-											color = ColorTranslator.ToArgb(Color.Transparent);
+											color = Color.Transparent.ToArgb();
 										};
 										e.Pen = pen;
 										e.Visible = orb.Line.Visible;
@@ -1909,7 +1962,7 @@ namespace RtBars
 											orb.mGetBrush(overlayTest[i] as TRtBars, ref e_);
 											if (e_.Visible == false)
 											{
-												color = ColorTranslator.ToArgb(Color.Transparent);
+												color = Color.Transparent.ToArgb();
 											};
 										};
 										if (orb.mGetPen != null)

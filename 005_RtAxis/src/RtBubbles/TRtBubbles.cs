@@ -27,6 +27,26 @@ namespace RtBubbles {
     public partial class TRtBubbles : TRtSeries {
         
         /// <summary>
+        /// Radius vector, paired index by index with XData and YData.
+        /// </summary>
+        protected TRtCustomDoubleVector FRadius;
+        
+        /// <summary>
+        /// Set non-nil if transforming radius values.
+        /// </summary>
+        protected TRtValueTransformation mRadiusTransformation;
+        
+        /// <summary>
+        /// When false, Calculate scales the X extent so the bubbles show as circles.
+        /// </summary>
+        protected bool FElliptical;
+        
+        /// <summary>
+        /// Width and height of each calculated bubble, parallel to FPoints.
+        /// </summary>
+        protected TRtPointVector FSize;
+        
+        /// <summary>
         /// Acts only when the vector actually changes. It first leaves the old vector's
         /// FRelatedSeries unless bit 16 of that vector's ComponentState is set. It pushes an undo
         /// entry named "RadiusData" while FRadius still holds the old vector, then joins the new
@@ -746,7 +766,7 @@ namespace RtBubbles {
         /// Uses the default legend item style.
         /// </summary>
         public override void DrawListItem(TRtLegendItemDrawArgs e) {
-            this.DrawListItem(e, LegendItemStyle.LegendItemStyleDefault);
+            this.DrawListItem(e, LegendItemStyle.Filled);
         }
         
         /// <summary>
@@ -885,6 +905,8 @@ namespace RtBubbles {
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
         public partial class dt : TRtSeries.ay {
+            
+            public static TRtBubbles.dt ox;
             
             /// <summary>
             /// Records TRtBubbles as the instance type and TRtSeries.ay.mc as FClassParent.

@@ -24,6 +24,11 @@ namespace RtOHLC
     [Borland.Delphi.TUnitNameAttribute("RtOHLC")]
     public class TRtOHLC : TRtCustomOHLC
     {
+        /// <summary>
+        /// Length in pixels of the open and close ticks; the base class' hit test reads it too.
+        /// </summary>
+        internal float FIndicatorLength;
+
         internal void SetIndicatorLength(System.Single Value)
         {
             // Equal values return early, so no undo entry, repaint or legend refresh happens.
@@ -176,7 +181,7 @@ namespace RtOHLC
         /// <param name="e"></param>
         public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e)
         {
-            DrawListItem(e, LegendItemStyle.NormalLine);
+            DrawListItem(e, LegendItemStyle.Filled);
         }
         public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e, LegendItemStyle Style)
         {
@@ -364,6 +369,8 @@ namespace RtOHLC
         [CLSCompliantAttribute(false)]
         public class dr : TRtCustomOHLC.dq
         {
+            public static TRtOHLC.dr ov;
+
             public dr()
                 : base()
             {
@@ -391,6 +398,16 @@ namespace RtOHLC
     [Borland.Delphi.TUnitNameAttribute("RtOHLC")]
     public class TRtCandleSticks : TRtCustomOHLC
     {
+        /// <summary>
+        /// Fill colours (ARGB) of rising and falling candles, and whether wicks and outline take
+        /// the fill colour.
+        /// </summary>
+        [TRtColor]
+        internal int FBullColor;
+        [TRtColor]
+        internal int FBearColor;
+        internal bool FShadowsSameColorAsFill;
+
         internal void SetBullColor([TRtColor] System.Int32 Value)
         {
             // Equal values return early, so no undo entry or repaint happens.
@@ -594,7 +611,7 @@ namespace RtOHLC
         /// <param name="e"></param>
         public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e)
         {
-            DrawListItem(e, LegendItemStyle.NormalLine);
+            DrawListItem(e, LegendItemStyle.Filled);
         }
         public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e, RtSeries.LegendItemStyle Style)
         {
@@ -779,6 +796,8 @@ namespace RtOHLC
         [CLSCompliantAttribute(false)]
         public class ds : TRtCustomOHLC.dq
         {
+            public static TRtCandleSticks.ds ow;
+
             public ds()
                 : base()
             {

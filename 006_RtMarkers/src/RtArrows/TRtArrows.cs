@@ -729,7 +729,7 @@ public partial class TRtArrows : RtSeries.TRtSeries
 						}
 					}
 				}
-				else if ((Line.Gradient.Visible) && (Line.Gradient.Style == global::RtDrawing.TRtFillStyle.fsNormal)) 
+				else if ((Line.Gradient.Visible) && (Line.Gradient.Style == global::RtStyles.TRtGradientStyle.Linear)) 
 				{
 					float q = 0;
 					System.Drawing.RectangleF rect = default;

@@ -1,7 +1,8 @@
 /*
  * TRtCustomOHLC.dq: part 005's name (RtOHLC.cs: TRtOHLC.dr and TRtCandleSticks.ds derive from it)
  * for the class reference of TRtCustomOHLC that part 006 declares as TRtCustomOHLC.dw. dw is the
- * one; dq derives from it, adding only the singleton ou that the subclasses read.
+ * one; dq derives from it, adding only the singleton ou that the subclasses read, which holds dw's
+ * singleton pc.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -15,14 +16,13 @@ namespace RtOHLC
 		public class dq : TRtCustomOHLC.dw
 		{
 			/// <summary>
-			/// The TRtCustomOHLC class reference, an instance of the declared dw (dw's own
-			/// singleton field pc is not declared yet).
+			/// The TRtCustomOHLC class reference: dw's singleton pc.
 			/// </summary>
 			public static TRtCustomOHLC.dw ou;
 
 			static dq()
 			{
-				ou = new TRtCustomOHLC.dw();
+				ou = TRtCustomOHLC.dw.pc;
 			}
 		}
 	}

@@ -28,6 +28,16 @@ namespace RtOHLC {
         protected TRtValueTransformation mHighValueTransformation;
         protected TRtValueTransformation mOpenValueTransformation;
         public TRtSingleVector FLowPoint, FOpenPoint, FHighPoint;
+        /// <summary>
+        /// Low, high and open vectors; close is the inherited YData.
+        /// </summary>
+        protected internal TRtCustomDoubleVector FLowData;
+        protected internal TRtCustomDoubleVector FHighData;
+        protected internal TRtCustomDoubleVector FOpenData;
+        /// <summary>
+        /// Bar width in pixels, at least 1 once set through BarWidth.
+        /// </summary>
+        protected internal float FBarWidth;
 
         private static string LocalizedString(string Name) {
             return Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:" + Name);
@@ -1042,6 +1052,8 @@ namespace RtOHLC {
 
         [System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
         public class dw : TRtSeries.bg {
+            public static TRtCustomOHLC.dw pc;
+
             public dw() {
                 FInstanceTypeHandle = typeof(TRtCustomOHLC).TypeHandle;
                 FClassParent = TRtSeries.bg.mm;
