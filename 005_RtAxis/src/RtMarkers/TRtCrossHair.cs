@@ -29,6 +29,15 @@ namespace RtMarkers
         internal TRtXHairCaptionPosition FCaptionQadrant;
         
         /// <summary>
+        /// PaintGr's typed constant FOnce: true until the first paint has placed both lines on the
+        /// crosshair's X and Y.
+        /// </summary>
+        internal static class v
+        {
+            internal static bool FOnce = true;
+        }
+        
+        /// <summary>
         /// Called when only the horizontal line is dragged. The crosshair takes its Y, then calls
         /// the line's earlier handler, then its own MarkerMoving event.
         /// </summary>

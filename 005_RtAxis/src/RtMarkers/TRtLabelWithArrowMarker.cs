@@ -43,6 +43,11 @@ namespace RtMarkers
 		internal TRtArrowMarkerDraggingOptions FDraggingOptions;
 		internal Borland.Vcl.TNotifyEvent mArrowEndMoving;
 		internal Borland.Vcl.TNotifyEvent mArrowEndMoved;
+		/// <summary>
+		/// The arrow's settings; the constructor also installs this object as the inherited
+		/// FLineSettings.
+		/// </summary>
+		internal RtStyles.TRtArrowSettings FArrowSettings;
 		
 		/// <summary>
 		/// Keeps the bend grip's cursor matched to the bend's direction. Cursor -14 becomes -15 and

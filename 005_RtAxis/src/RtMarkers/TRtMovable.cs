@@ -34,6 +34,49 @@ namespace RtMarkers
 		private const int ComponentStateLoading = 1;
 		private const int ComponentStateDesigning = 16;
 
+		/// <summary>
+		/// The marker's line; TRtLabelWithArrowMarker replaces it with its arrow settings.
+		/// </summary>
+		internal TRtSimpleLineSettings FLineSettings;
+		internal TRtUndoStack FUndoStack;
+		/// <summary>
+		/// The series snapped to: the only one searched while FSnapToSingleSeries is on, else the
+		/// one the last search found.
+		/// </summary>
+		internal TRtSeries FSnappedSeries;
+		/// <summary>
+		/// Fill gradient and frame of the caption's background.
+		/// </summary>
+		internal TRtGradientSettings FCaptionBackGradient;
+		internal TRtLineSettings FCaptionBackFrame;
+
+		/// <summary>
+		/// The line and the caption font are owned (Destroy frees them); line changes lay the marker
+		/// out anew, and so do caption font changes that alter the text size. The caption
+		/// background starts transparent without frame or gradient, so ParseCaption draws none
+		/// until one is set. A drag starts with the left button alone, and the marker snaps to no
+		/// point until a search finds one.
+		/// </summary>
+		public TRtMovable(global::System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+			FLineSettings = new TRtSimpleLineSettings(LineChanged);
+			FCaptionRec.Font = new TRtFont(Invalidate);
+			FCaptionRec.Font.set_OnNeedsResize(Modified);
+			FCaptionRec.Font.OnChange = FontChanged;
+			FCaptionRec.Align = TRtContentAlignment.TopLeft;
+			FCaptionBackColor = RtGDI.Units.RtGDI.ColorToARGB("Transparent");
+			FCaptionBackGradient = new TRtGradientSettings(Invalidate);
+			FCaptionBackFrame = new TRtLineSettings(Invalidate);
+			FCaptionBackFrame.Visible = false;
+			FCaptionBackSpaceToBorder = 10f;
+			FCaptionBackRounding = 10f;
+			FMouseDrag = true;
+			FStartMoveKeys = TShiftState.ssLeft;
+			FSnappedIdx = -1;
+			FRecalculate = true;
+			AutoSize = true;
+		}
+
 		internal void SetLineSettings(TRtSimpleLineSettings Value)
 		{
 			FLineSettings.Assign(Value);
@@ -286,6 +329,8 @@ remove
 				Borland.Vcl.Units.SysUtils.FreeAndNil(ref LineSettings);
 				FLineSettings = LineSettings as TRtSimpleLineSettings;
 				FCaptionRec.Font.Free();
+				FCaptionBackGradient.Free();
+				FCaptionBackFrame.Free();
 				base.Destroy();
 				Disposed_ = true;
 			}
