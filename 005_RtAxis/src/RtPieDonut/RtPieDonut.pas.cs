@@ -10,6 +10,15 @@ namespace RtPieDonut {
 
     [TUnitName("RtPieDonut")]
     public partial class TRtFillPalette : Component {
+        /// <summary>
+        /// The palette's entries (owned, freed by Clear) and the controls redrawn when it changes
+        /// (not owned); neither list owns its objects.
+        /// </summary>
+        internal TObjectList FIntenalList;
+        internal TObjectList FRelatedControls;
+        internal RtUndoStack.TRtUndoStack FUndoStack;
+        internal bool Disposed_;
+
         internal void SetUndoStack(RtUndoStack.TRtUndoStack Value) {
             FUndoStack = Value;
             // Each entry keeps its own reference to the stack, so a new stack must be pushed to

@@ -14,6 +14,17 @@ using RtLegend;
 [TUnitNameAttribute("RtPieDonut")]
 public partial class TRtFillSettings : System.MarshalByRefObject, IPersistent {
 
+  internal TRtAreaStyle FAreaStyle;
+  [TRtColor]
+  internal int FForeColor;
+  [TRtColor]
+  internal int FBackColor;
+  /// <summary>
+  /// Set by UndoStack and by the owning palette; null records no undo entries.
+  /// </summary>
+  internal TRtUndoStack FUndoStack;
+  internal RtStyles.ModifiedCallback mModifiedCallBack;
+
   /// <summary>
   /// The undo entry is pushed while the field still holds the old value. Setting an equal value
   /// does nothing: it adds no undo entry and makes no Modified call. The two colour setters below
@@ -292,6 +303,7 @@ public partial class TRtFillSettings : System.MarshalByRefObject, IPersistent {
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class MetaTRtFillSettings : Borland.Delphi.TClass {
+    public static RtPieDonut.TRtFillSettings.MetaTRtFillSettings Instance;
     public MetaTRtFillSettings() : base() {
       FInstanceTypeHandle = typeof(RtPieDonut.TRtFillSettings).TypeHandle;
     }

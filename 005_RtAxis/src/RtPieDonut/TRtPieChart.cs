@@ -69,6 +69,23 @@ namespace RtPieDonut
         internal bool FDBData;
         internal bool FDBModified;
         internal RtVectors.TRtListLink FDataLink;
+        /// <summary>
+        /// The segment values and, index by index, how far each segment is pulled out of the pie
+        /// (percent of the radius).
+        /// </summary>
+        internal RtVectors.TRtCustomDoubleVector FValues;
+        internal RtVectors.TRtCustomDoubleVector FExplodePercent;
+        /// <summary>
+        /// Fills of the segments, taken in turn from the palette.
+        /// </summary>
+        internal TRtFillPalette FSegmentSettingsPalette;
+        internal RtStyles.TRtLineSettings FSegmentBorder;
+        /// <summary>
+        /// Arrow, frame and background gradient of the callout labels.
+        /// </summary>
+        internal RtStyles.TRtArrowSettings FCalloutArrow;
+        internal RtStyles.TRtLineSettings FCalloutFrame;
+        internal RtStyles.TRtGradientSettings FCalloutGradient;
 
         internal void DBModified()
         {
