@@ -338,8 +338,8 @@ namespace RtMarkers
             this.FHHelper.Name = "HorizontalMarker";
             this.FVHelper = new TRtVerticalMarker(this);
             this.FVHelper.Name = "VertikalMarker";
-            this.FHHelper.SetSubComponent(true);
-            this.FVHelper.SetSubComponent(true);
+            TComponentHelper.SetSubComponent(this.FHHelper, true);
+            TComponentHelper.SetSubComponent(this.FVHelper, true);
             this.Cursor = Borland.Vcl.Units.Controls.crSizeAll;
             // BottomLeft is the alignment SetHotDelta gives the default RightTop quadrant for a
             // horizontal caption.

@@ -291,6 +291,16 @@ namespace RtPieDonut {
         }
 
 
+        public string Name {
+            get {
+                return TComponentHelper.get_Name(this);
+            }
+            set {
+                TComponentHelper.SetName(this, value);
+            }
+        }
+
+
         [Browsable(false)]
         public Int32 Count {
             get {

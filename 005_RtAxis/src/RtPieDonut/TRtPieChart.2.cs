@@ -25,7 +25,7 @@ using Borland.Delphi;
             // Shading consists of two overlays on the already filled segment: a linear gradient at
             // 120 degrees, then an elliptical one with centre parameter (0.3, 0.8). The base brush
             // must be filled first.
-            if (FPieChartType == RtGraph2D.TRtPieChartType.Shaded || FPieChartType == RtGraph2D.TRtPieChartType.ShadedBright)
+            if (FPieChartType == TRtPieChartType.ThreeDPie || FPieChartType == TRtPieChartType.ThreeDDonut)
             {
                 Brush aux;
                 PointF ctr = new PointF();
@@ -66,7 +66,7 @@ using Borland.Delphi;
             {
                 Graphics.DrawPath(Pen, path);
             }
-            if (FPieChartType == RtGraph2D.TRtPieChartType.Shaded || FPieChartType == RtGraph2D.TRtPieChartType.ShadedBright)
+            if (FPieChartType == TRtPieChartType.ThreeDPie || FPieChartType == TRtPieChartType.ThreeDDonut)
             {
                 Brush aux;
                 PointF ctr = new PointF();
@@ -133,7 +133,7 @@ using Borland.Delphi;
         /// <param name="Rect">Bounding rectangle of the pie.</param>
         internal void Draw3DPieRoundSide(Graphics Graphics, Pen Pen, Brush Brush, float Start, float Sweep, RectangleF Rect)
         {
-            TPieRoundSideProps PathProps = new TPieRoundSideProps();
+            SliceSideFrame PathProps = new SliceSideFrame();
 
             PathProps.Rect = Rect;
             PathProps.Brush = Brush;
@@ -149,8 +149,8 @@ using Borland.Delphi;
             if (PathProps.dStart < 180 || PathProps.dStop > 360)
             {
                 PathProps.dPath = RtPieDonut.Units.RtPieDonut.CreatePath();
-                DrawPieRoundSidePart(this, ref PathProps);
-                // DrawPieRoundSidePart takes the props by ref, so start and stop are rebuilt from
+                DrawRoundSide(this, ref PathProps);
+                // DrawRoundSide takes the props by ref, so start and stop are rebuilt from
                 // the arguments before the second part. A segment over 180 degrees can meet the
                 // front half twice, for example 150 to 420 meets it at 150..180 and at 360..420.
                 // This second part is capped at 180.
@@ -168,7 +168,7 @@ using Borland.Delphi;
                         {
                             PathProps.dStop = (float)(PathProps.dStop - 180);
                         }
-                        DrawPieRoundSidePart(this, ref PathProps);
+                        DrawRoundSide(this, ref PathProps);
                     }
                 }
                 // dPath exists only inside this branch and is freed here.
@@ -485,7 +485,7 @@ using Borland.Delphi;
         /// <param name="InnerRect">Bounding rectangle of the inner donut.</param>
         internal void Draw3DDonutInnerSide(Graphics Graphics, Pen Pen, Brush Brush, float Start, float Sweep, RectangleF OuterRect, RectangleF InnerRect)
         {
-            TDonutInnerSideProps PathProps = new TDonutInnerSideProps();
+            InnerSideFrame PathProps = new InnerSideFrame();
 
             PathProps.InnerRect = InnerRect;
             PathProps.Brush = Brush;
@@ -544,7 +544,7 @@ using Borland.Delphi;
         /// <param name="InnerRect">Bounding rectangle of the inner donut.</param>
         internal void Draw3DDonutOuterSide(Graphics Graphics, Pen Pen, Brush Brush, float Start, float Sweep, RectangleF OuterRect, RectangleF InnerRect)
         {
-            TDonutOuterSideProps PathProps = new TDonutOuterSideProps();
+            OuterSideFrame PathProps = new OuterSideFrame();
 
             PathProps.OuterRect = OuterRect;
             PathProps.Brush = Brush;

@@ -313,7 +313,7 @@ public partial class TRtPieChart : TRtCustomGraph {
     /// below has been turned into pixels.
     /// </summary>
     public override void Calculate() {
-      Margins AMargins = default;
+      PieBoundsFrame AMargins = default;
       RtVectors.TRtDoubleVector ADataSource;
       float ARealWidth;
       float ARealHeight;
@@ -379,7 +379,7 @@ public partial class TRtPieChart : TRtCustomGraph {
       }
       AMargins.dTop = AMargins.dTop + FDistanceAtTop;
       AMargins.dElevationYFactor = 1.0d;
-      if (FPieChartType == TRtPieChartType.Donut3D || FPieChartType == TRtPieChartType.Pie3D) {
+      if (FPieChartType == TRtPieChartType.ThreeDDonut || FPieChartType == TRtPieChartType.ThreeDPie) {
         // The pie's height is its width times ThreeDElevation percent. The wall thickness is a
         // percent of the width, so dividing by the factor turns it into a fraction of the height.
         // Elevation 50 and thickness 10 give a factor of 0.5 and a dBottomAdd of 0.2.
@@ -392,23 +392,23 @@ public partial class TRtPieChart : TRtCustomGraph {
       }
       if (FValues != null) {
         if (FValues.Count > 0) {
-          FillArrayesByValues(this);
-          CalculateSweeps(this);
+          CalcTotalSum(this);
+          CalcOriginalDataSweeps(this);
           if (FOriginalDataSweeps.Count > 0) {
-            // Sorting must come before CalculateStarts, because the starts follow the order of the
+            // Sorting must come before CalcStarts, because the starts follow the order of the
             // sweeps.
             if (FOrderAscending) {
               RtPieDonut.Units.RtPieDonut.QuickSortSegment(0, FOriginalDataSweeps.Count - 1, ref FOriginalDataSweeps, ref FOriginalDataIndex);
             }
-            CalculateStarts(this);
-            CalculateExplosionShifts(this);
-            AddExplodedRadii(ref AMargins, this);
-            AddCalloutRadii(ref AMargins, this);
+            CalcStarts(this);
+            CalcSegmentIndex(this);
+            CalcExplosionShifts(ref AMargins, this);
+            PrepareLabels(ref AMargins, this);
           }
         }
       }
       // Title X is set only after this call, because the margins may still change here.
-      InitialAdjustments(ref AMargins, this);
+      PlaceLegends(ref AMargins, this);
       if (CaptionVisible) {
         if (!String.IsNullOrEmpty(Caption)) {
           switch (CaptionAlignment) {
@@ -447,7 +447,7 @@ public partial class TRtPieChart : TRtCustomGraph {
       // left and top additions.
       FPieRect.X = (Single) ((ARealWidth - (1.0d + AMargins.dRightAdd + AMargins.dLeftAdd) * FPieRect.Width) * 0.5d + AMargins.dLeft + AMargins.dLeftAdd * FPieRect.Width);
       FPieRect.Y = (Single) ((ARealHeight - (1.0d + AMargins.dTopAdd + AMargins.dBottomAdd) * FPieRect.Height) * 0.5d + AMargins.dTop + AMargins.dTopAdd * FPieRect.Height);
-      if (FPieChartType == TRtPieChartType.Donut3D || FPieChartType == TRtPieChartType.Pie3D) {
+      if (FPieChartType == TRtPieChartType.ThreeDDonut || FPieChartType == TRtPieChartType.ThreeDPie) {
         // Set only after the pie is sized. Get3DDonutPath reads it.
         F3DPieHeight = (float) (((double) F3DPieHeightPercent) * FPieRect.Width * 0.01d);
       } else {
@@ -465,7 +465,7 @@ public partial class TRtPieChart : TRtCustomGraph {
           FExplosionShifts.Values[I].Y = (float) (((double) FExplosionShifts.Values[I].Y) * FPieRect.Height * 0.5d);
         }
       }
-      if (FLabelPosition != TRtPieLabelPosition.NoLabels) {
+      if (FLabelPosition != TRtPieLabelPosition.Invisible) {
         for (int I = 0, stop = FCalloutStarts.Count - 1; I <= stop; I++) {
           // Unit coordinates: -1 maps to the left or top edge of FPieRect, and +1 to the right or
           // bottom edge.

@@ -59,7 +59,8 @@ namespace RtPieDonut
 				// gives 0.4, so a value of 50 reads as 20. A zero total gives Infinity here, which
 				// raises OverflowException. It is computed only while FRecalculate is set, so it
 				// otherwise keeps the last total.
-				FPercentFactor = (dFactor = 1.0 / FPercentFactor * 100.0, Double.IsInfinity(dFactor) || Double.IsNaN(dFactor) ? throw new OverflowException() : dFactor);
+				dFactor = 1.0 / FPercentFactor * 100.0;
+				FPercentFactor = Double.IsInfinity(dFactor) || Double.IsNaN(dFactor) ? throw new OverflowException() : dFactor;
 			}
 
 			double dValue;
@@ -87,7 +88,8 @@ namespace RtPieDonut
 
 				case RtBars.TRtLabelStyle.Percent:
 					{
-						dValue = (dPercent = dValue * FPercentFactor, Double.IsInfinity(dPercent) || Double.IsNaN(dPercent) ? throw new OverflowException() : dPercent);
+						dPercent = dValue * FPercentFactor;
+						dValue = Double.IsInfinity(dPercent) || Double.IsNaN(dPercent) ? throw new OverflowException() : dPercent;
 						// An empty Format falls back to "##0.##%". A Format without "%" gets one
 						// appended. A Format that already has "%" is used unchanged.
 						if (String.CompareOrdinal(Format, "") == 0)
@@ -124,7 +126,8 @@ namespace RtPieDonut
 							dCaption = (dCaption + " ");
 						}
 						double dCapPercent;
-						dValue = (dCapPercent = dValue * FPercentFactor, Double.IsInfinity(dCapPercent) || Double.IsNaN(dCapPercent) ? throw new OverflowException() : dCapPercent);
+						dCapPercent = dValue * FPercentFactor;
+						dValue = Double.IsInfinity(dCapPercent) || Double.IsNaN(dCapPercent) ? throw new OverflowException() : dCapPercent;
 						if (String.CompareOrdinal(Format, "") == 0)
 						{
 							dCaption = dCaption + (lh("##0.##%", dValue));
@@ -271,7 +274,7 @@ namespace RtPieDonut
 		{
 			// Holds the pen, brush, rectangles and per-segment state that lw fills in for each
 			// segment.
-			al A1 = new al();
+			SliceDrawFrame A1 = new SliceDrawFrame();
 			int dSegment;
 			var InnerRect = new System.Drawing.RectangleF();
 			float Delta;
@@ -501,7 +504,7 @@ namespace RtPieDonut
 					}
 
 					#region callouts
-					if (FLabelPosition != TRtPieLabelPosition.None)
+					if (FLabelPosition != TRtPieLabelPosition.Invisible)
 					{
 						// A hidden arrow style switches the arrow mode off in the field itself,
 						// not only for this paint.

@@ -119,7 +119,7 @@ namespace RtPieDonut {
             Hint = (string)curNode.GetAttribute("Hint");
             ParentShowHint = Convert.ToBoolean(curNode.GetAttribute("ParentShowHint"));
             ShowHint = Convert.ToBoolean(curNode.GetAttribute("ShowHint"));
-            BackColor = GDI.ColorToARGB(curNode.GetAttribute("BackColor"));
+            BackColor = GDI.ColorToARGB(Convert.ToString(curNode.GetAttribute("BackColor")));
             RtIO.Units.RtIO.FromNode(curNode, BackgroundGradient, "Gradient");
             curNode = curNode.GetChildNodes().GetNode("BorderDistances");
             FDistanceAtTop = (float)DoubleFromStr((string)curNode.GetAttribute("Top"));
@@ -133,7 +133,7 @@ namespace RtPieDonut {
             curNode = curNode.GetChildNodes().GetNode("Properties");
             CaptionVisible = Convert.ToBoolean(curNode.GetAttribute("Visible"));
             CaptionAlignment = (TAlignment)curNode.GetAttribute("Alignment");
-            CaptionColor = GDI.ColorToARGB(curNode.GetAttribute("Color"));
+            CaptionColor = GDI.ColorToARGB(Convert.ToString(curNode.GetAttribute("Color")));
             CaptionDistanceBefore = (float)DoubleFromStr((string)curNode.GetAttribute("DistanceBefore"));
             CaptionDistanceAfter = (float)DoubleFromStr((string)curNode.GetAttribute("DistanceAfter"));
             // The caption font is read from the Caption element, not from its Properties child.
@@ -166,7 +166,7 @@ namespace RtPieDonut {
             FCalloutDistanceToPie = (float)DoubleFromStr((string)curNode.GetAttribute("DistanceToPie"));
             FCalloutSpaceToBorder = (float)DoubleFromStr((string)curNode.GetAttribute("SpaceToBorder"));
             FCalloutArrowVisibleMode = (TRtCalloutArrowVisibleMode)curNode.GetAttribute("ArrowVisibleMode");
-            FCalloutBackColor = GDI.ColorToARGB(curNode.GetAttribute("BackColor"));
+            FCalloutBackColor = GDI.ColorToARGB(Convert.ToString(curNode.GetAttribute("BackColor")));
             FCalloutRaised = Convert.ToBoolean(curNode.GetAttribute("Raised"));
             FCalloutLowered = Convert.ToBoolean(curNode.GetAttribute("Lowered"));
             FCalloutShadow = Convert.ToBoolean(curNode.GetAttribute("Shadow"));
@@ -197,10 +197,10 @@ namespace RtPieDonut {
                     gradNode = curNode.GetChildNodes().GetNode(i);
                     // Each entry gets the palette's InvalidateControls as its change callback.
                     sett = new TRtFillSettings(FSegmentSettingsPalette.InvalidateControls);
-                    sett.FForeColor = GDI.ColorToARGB(gradNode.GetAttribute("ForeColor"));
-                    sett.FBackColor = GDI.ColorToARGB(gradNode.GetAttribute("BackColor"));
+                    sett.FForeColor = GDI.ColorToARGB(Convert.ToString(gradNode.GetAttribute("ForeColor")));
+                    sett.FBackColor = GDI.ColorToARGB(Convert.ToString(gradNode.GetAttribute("BackColor")));
                     sett.FAreaStyle = (TRtAreaStyle)gradNode.GetAttribute("AreaStyle");
-                    FSegmentSettingsPalette.Add((object)sett);
+                    FSegmentSettingsPalette.Add(sett);
                 }
             }
             // EndUpdate, FCanSet and Modified close what the start of the method opened, so the

@@ -36,7 +36,7 @@ static void PrepareLabels(ref PieBoundsFrame frame, TRtPieChart Self)
   System.Drawing.RectangleF[] labelRects = null;
   float[] labelWidths = null;
   float[] labelHeights = null;
-  if (Self.FLabelPosition > TRtPieLabelPosition.Off)
+  if (Self.FLabelPosition > TRtPieLabelPosition.Invisible)
   {
     // Font size is FLabelSize percent of the client width: 5 on a 400-pixel chart gives 20.
     Self.FFont.Size = (float)(Self.FLabelSize * 0.01 * Self.ClientWidth);
@@ -57,7 +57,7 @@ static void PrepareLabels(ref PieBoundsFrame frame, TRtPieChart Self)
       string text = Self.GetSegmentCaption(Self.FOriginalDataIndex[index], Self.FLabelFrom, Self.FLabelFormat);
       double midAngle = Self.FStarts[index] + Self.FOriginalDataSweeps[index] / 2d;
       caption.Caption = text;
-      lm(ref frame, ref x, ref y, (float)midAngle);
+      GetProjectedDirection(ref frame, ref x, ref y, (float)midAngle);
       switch (Self.FLabelPosition)
       {
         case TRtPieLabelPosition.InsideHorizontal:
@@ -220,10 +220,10 @@ static void PrepareLabels(ref PieBoundsFrame frame, TRtPieChart Self)
     }
     if (Self.FLabelPosition == TRtPieLabelPosition.Callouts)
     {
-      lp(Self, ref labelRects);
-      lp(Self, ref labelRects);
-      lq(Self, ref labelRects);
-      lq(Self, ref labelRects);
+      SpreadPositiveCallouts(Self, ref labelRects);
+      SpreadPositiveCallouts(Self, ref labelRects);
+      SpreadNegativeCallouts(Self, ref labelRects);
+      SpreadNegativeCallouts(Self, ref labelRects);
       last = Self.FStarts.Count - 1;
       for (int index = 0; index <= last; index++)
       {
@@ -402,6 +402,151 @@ static void DrawRoundSide(TRtPieChart Self, ref SliceSideFrame a)
   Borland.Delphi.TObjectHelper.Free((object)((a).dBlend));
   Borland.Delphi.TObjectHelper.Free((object)((a).dRoundSideBrush));
   (a).dPath.Reset();
+}
+
+
+/// <summary>
+/// The five-stop shading laid over the curved walls (a typed constant): colours (ARGB) and their
+/// positions across the wall's width, from the left edge to the right. The wall darkens toward both
+/// edges, where it turns away from the viewer, and carries a soft highlight left of the middle.
+/// </summary>
+internal static class af
+{
+  internal static readonly int[] dCols = { 0x50000000, 0x10000000, 0x30FFFFFF, 0x18000000, 0x60000000 };
+  internal static readonly float[] dPos = { 0f, 0.2f, 0.42f, 0.7f, 1f };
+}
+
+
+/// <summary>
+/// Paints the visible part of a 3D donut's outer wall: the band and shading of a pie's curved side
+/// (DrawRoundSide) on OuterRect. As Draw3DPieRoundSide tests for the pie, only an arc that reaches
+/// the front half (below 180 degrees, or wrapping past 360) shows; start, stop and sweep come back
+/// as DrawRoundSide leaves them.
+/// </summary>
+static void DrawDonutOuterSidePart(TRtPieChart Self, ref OuterSideFrame a)
+{
+  if (a.dStart < 180f || a.dStop > 360f)
+  {
+    SliceSideFrame side = default;
+    side.Rect = a.OuterRect;
+    side.Graphics = a.Graphics;
+    side.Brush = a.Brush;
+    side.Pen = a.Pen;
+    side.dColors = a.dColors;
+    side.dPath = a.dPath;
+    side.dStart = a.dStart;
+    side.dStop = a.dStop;
+    DrawRoundSide(Self, ref side);
+    a.dStart = side.dStart;
+    a.dStop = side.dStop;
+    a.dSweep = side.dSweep;
+    a.dRect2 = side.dRect2;
+  }
+}
+
+
+/// <summary>
+/// Paints the visible part of a 3D donut's inner wall. Looking into the hole only the far wall
+/// shows, the arc of the hole's rim between 180 and 360 degrees (the upper half on screen), so the
+/// arc is cut to that range; nothing is drawn when none of it is left. The band runs from that arc
+/// to the same arc moved down by F3DPieHeight and is filled and bordered like the outer wall. The
+/// inside of the ring faces the other way, so it gets the outer wall's shading mirrored
+/// (dInnerCols, dInnerPos).
+/// </summary>
+static void DrawDonutInnerSidePart(TRtPieChart Self, ref InnerSideFrame a)
+{
+  if (a.dStart < 180f)
+  {
+    a.dStart = 180f;
+  }
+  if (a.dStop > 360f)
+  {
+    a.dStop = 360f;
+  }
+  a.dSweep = a.dStop - a.dStart;
+  if (a.dSweep <= 0f)
+  {
+    return;
+  }
+  a.dPath.AddArc(a.InnerRect, a.dStart, a.dSweep);
+  a.dPath.AddArc(a.InnerRect.X, a.InnerRect.Y + Self.F3DPieHeight, a.InnerRect.Width, a.InnerRect.Height, a.dStart + a.dSweep, -a.dSweep);
+  a.dPath.CloseFigure();
+  a.Graphics.FillPath(a.Brush, a.dPath);
+  if (Self.FSegmentBorder.Visible)
+  {
+    a.Graphics.DrawPath(a.Pen, a.dPath);
+  }
+  a.dRect2 = a.InnerRect;
+  a.dRect2.Width = (float)(a.dRect2.Width + 1d);
+  a.dRoundSideBrush = new System.Drawing.Drawing2D.LinearGradientBrush(a.dRect2, System.Drawing.Color.White, System.Drawing.Color.White, LinearGradientMode.Horizontal);
+  a.dInnerCols = new int[5];
+  a.dInnerPos = new float[5];
+  for (int b = 0; b < 5; b++)
+  {
+    a.dInnerCols[b] = af.dCols[4 - b];
+    a.dInnerPos[b] = 1f - af.dPos[4 - b];
+    a.dColors[b] = Color.FromArgb(a.dInnerCols[b]);
+  }
+  a.dBlend = new System.Drawing.Drawing2D.ColorBlend();
+  a.dBlend.Colors = a.dColors;
+  a.dBlend.Positions = a.dInnerPos;
+  a.dRoundSideBrush.InterpolationColors = a.dBlend;
+  a.Graphics.FillPath(a.dRoundSideBrush, a.dPath);
+  Borland.Delphi.TObjectHelper.Free(a.dBlend);
+  Borland.Delphi.TObjectHelper.Free(a.dRoundSideBrush);
+  a.dPath.Reset();
+}
+
+
+/// <summary>
+/// Makes A1 ready for painting the segment at painting position j, which is segment dSegment
+/// (FStarts, FOriginalDataSweeps and FExplosionShifts are indexed by the segment): the pie and
+/// donut-hole rectangles moved by the segment's explosion shift, a new fill brush from the
+/// segment's palette entry in A1.dBrush (the caller frees it after drawing), and the brush and pen
+/// event args, which carry the segment's data index, its transformed value in X and its sweep in
+/// degrees in Y, the sweep the callers draw with. The OnGetBrush and OnGetPen handlers may then
+/// change them; a segment they make invisible is filled or outlined transparently.
+/// </summary>
+static void lw(ref SliceDrawFrame A1, TRtPieChart Self, int j, int dSegment)
+{
+  int dataIndex = Self.FOriginalDataIndex[dSegment];
+  A1.dRect = Self.FPieRect;
+  A1.dRect.X = A1.dRect.X + Self.FExplosionShifts[dSegment].X;
+  A1.dRect.Y = A1.dRect.Y + Self.FExplosionShifts[dSegment].Y;
+  if (Self.FPieChartType == TRtPieChartType.FlatDonut || Self.FPieChartType == TRtPieChartType.ThreeDDonut)
+  {
+    A1.dDonutRect.X = (float)(A1.dRect.X + A1.dRect.Width / 2 - A1.dRect.Width * Self.FDonutHoleSize * 0.005);
+    A1.dDonutRect.Y = (float)(A1.dRect.Y + A1.dRect.Height / 2 - A1.dRect.Height * Self.FDonutHoleSize * 0.005);
+    A1.dDonutRect.Width = (float)(A1.dRect.Width * Self.FDonutHoleSize * 0.01);
+    A1.dDonutRect.Height = (float)(A1.dRect.Height * Self.FDonutHoleSize * 0.01);
+  }
+  A1.dBrush = Self.PaletteItem(dSegment).GetBrush();
+  A1.eB.Brush = A1.dBrush;
+  A1.eB.Index = dataIndex;
+  A1.eB.X = Self.TransformValue(Self.FValues[dataIndex], dataIndex);
+  A1.eB.Y = Self.FOriginalDataSweeps[dSegment];
+  A1.eB.Visible = true;
+  A1.eP.Pen = A1.dPen;
+  A1.eP.Index = dataIndex;
+  A1.eP.X = A1.eB.X;
+  A1.eP.Y = A1.eB.Y;
+  A1.eP.Visible = true;
+  if (Self.mGetBrush != null)
+  {
+    Self.mGetBrush(Self, ref A1.eB);
+    if (!A1.eB.Visible)
+    {
+      A1.eB.Brush = System.Drawing.Brushes.Transparent;
+    }
+  }
+  if (Self.mGetPen != null)
+  {
+    Self.mGetPen(Self, ref A1.eP);
+    if (!A1.eP.Visible)
+    {
+      A1.eP.Pen = System.Drawing.Pens.Transparent;
+    }
+  }
 }
 
 }

@@ -290,7 +290,7 @@ namespace RtPieDonut
                 FLabelSize = (float) Math.Abs((double) ((FFont.Size / FOldFontSize) * FLabelSize));
                 FOldFontSize = (float) Math.Abs((double) FFont.Size);
                 // A relayout is needed only when labels are actually drawn.
-                if (FLabelPosition != TRtPieLabelPosition.trlpNone)
+                if (FLabelPosition != TRtPieLabelPosition.Invisible)
                 {
                     Modified();
                 }
@@ -356,7 +356,7 @@ namespace RtPieDonut
                 }
                 
                 FFont.FillColor = Value;
-                if (FLabelPosition != TRtPieLabelPosition.trlpNone)
+                if (FLabelPosition != TRtPieLabelPosition.Invisible)
                 {
                     Invalidate();
                 }
@@ -706,9 +706,10 @@ namespace RtPieDonut
                 }
                 
                 FCalloutArrowVisibleMode = Value;
-                // Every mode except trcavmAll needs the arrow itself to be visible for the mode to
-                // have any effect, so the arrow is switched on here.
-                if (FCalloutArrowVisibleMode != TRtCalloutArrowVisibleMode.trcavmAll && FCalloutArrow.Visible == false)
+                // Every mode except None needs the arrow itself to be visible for the mode to have
+                // any effect (PaintGr turns the mode to None while the arrow is hidden), so the
+                // arrow is switched on here.
+                if (FCalloutArrowVisibleMode != TRtCalloutArrowVisibleMode.None && FCalloutArrow.Visible == false)
                 {
                     FCalloutArrow.Visible = true;
                 }
