@@ -87,6 +87,68 @@ namespace RtPieDonut
         internal RtStyles.TRtLineSettings FCalloutFrame;
         internal RtStyles.TRtGradientSettings FCalloutGradient;
 
+        /// <summary>
+        /// Creates the chart's own objects: the per-segment lists Calculate rebuilds, the label
+        /// font (Arial, its size set from LabelSize at every layout, so a size change only rescales
+        /// LabelSize), the owned captions list with our change handlers, the database link, and the
+        /// segment border and callout settings. Defaults: a flat pie over the full circle starting
+        /// at 0 degrees, values shown as percents inside the segments, a 50% donut hole, 50%
+        /// elevation and a wall of 10% of the width for the 3D types, borders of 10 pixels. The
+        /// segments take their fills from SegmentSettingsPalette, which stays unassigned here (the
+        /// designer creates one on naming; without one every segment gets the default fill).
+        /// </summary>
+        public TRtPieChart(System.ComponentModel.Component AOwner) : base(AOwner)
+        {
+            FOriginalDataSweeps = new RtVectors.TRtSingleVector();
+            FStarts = new RtVectors.TRtSingleVector();
+            FExplosionShifts = new RtVectors.TRtPointVector();
+            FCalloutStarts = new RtVectors.TRtPointVector();
+            FCalloutBents = new RtVectors.TRtPointVector();
+            FCalloutOverlayed = new RtVectors.TRtBooleanVector();
+            FSegmentIndex = new RtVectors.TRtIntegerVector();
+            FOriginalDataIndex = new RtVectors.TRtIntegerVector();
+            FLabels = new RtRichLabel.TRtRichCaptionRecVector();
+            FFont = new RtRichLabel.TRtFont(Invalidate);
+            FFont.Name = "Arial";
+            FFont.Size = 10f;
+            FOldFontSize = FFont.Size;
+            FFont.set_OnNeedsResize(FontModified);
+            FFont.OnChange = FontChanged;
+            FLabelSize = 5f;
+            FLabelFrom = RtBars.TRtLabelStyle.Percent;
+            FLabelPosition = TRtPieLabelPosition.InsideHorizontal;
+            FCaptions = new TStringList();
+            FOwnsCaptions = true;
+            (FCaptions as TStringList).OnChange = CaptionsChanged;
+            (FCaptions as TStringList).OnChanging = CaptionsChanging;
+            FDataLink = new RtVectors.TRtListLink();
+            FDataLink.OnUpdateData = DBChanged;
+            FSegmentBorder = new RtStyles.TRtLineSettings(Invalidate);
+            FSegmentBorder.Color = RtGDI.Units.RtGDI.ColorToARGB("Black");
+            FCalloutArrow = new RtStyles.TRtArrowSettings(Modified);
+            FCalloutFrame = new RtStyles.TRtLineSettings(Modified);
+            FCalloutGradient = new RtStyles.TRtGradientSettings(Modified);
+            FCalloutArrowVisibleMode = TRtCalloutArrowVisibleMode.AllVisible;
+            FCalloutBackColor = RtGDI.Units.RtGDI.ColorToARGB("Transparent");
+            FCalloutDistanceToPie = 50f;
+            FCalloutSpaceToBorder = 50f;
+            FCalloutRounding = 10f;
+            FPieChartType = TRtPieChartType.FlatPie;
+            FStartAngle = 0f;
+            FTotalAngle = 360f;
+            F3DElevation = 50f;
+            F3DPieHeightPercent = 10f;
+            FDonutHoleSize = 50f;
+            FDistanceAtTop = 10f;
+            FDistanceAtBottom = 10f;
+            FDistanceAtLeft = 10f;
+            FDistanceAtRight = 10f;
+            FAutoUpdate = true;
+            FOutliersVisible = true;
+            FRecalculate = true;
+            FCanSet = true;
+        }
+
         internal void DBModified()
         {
             FDBModified = true;
