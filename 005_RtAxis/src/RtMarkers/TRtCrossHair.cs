@@ -782,7 +782,7 @@ namespace RtMarkers
             Borland.Vcl.IXMLNode Sub = default(Borland.Vcl.IXMLNode);
             base.ReadFrom(Node);
             Sub = Node.GetChildNodes().GetNode((System.Object)Borland.Vcl.OleVariantHelper.op_Implicit("Caption"));
-            this.CaptionPosition = (TRtXHairCaptionPosition)(System.Object)Sub.GetAttribute("Position");
+            this.CaptionPosition = (TRtXHairCaptionPosition)System.Convert.ToByte(Sub.GetAttribute("Position"));
             Sub = Node.GetChildNodes().GetNode((System.Object)Borland.Vcl.OleVariantHelper.op_Implicit("Location"));
             this.XAxis = RtIO.Units.RtIO.GetComponentFromRef(Borland.Vcl.OleVariantHelper.op_Implicit((System.Object)Sub.GetAttribute("XAxis"))) as RtAxis.TRtAxis;
             this.X = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((System.Object)Sub.GetAttribute("X")));

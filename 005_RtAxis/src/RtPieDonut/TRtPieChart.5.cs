@@ -110,12 +110,12 @@ namespace RtPieDonut {
             Visible = Convert.ToBoolean(curNode.GetAttribute("Visible"));
             // The cast through byte keeps only the low eight bits of the stored integer.
             Anchors = (TAnchors)(byte)Convert.ToInt32(curNode.GetAttribute("Anchors"));
-            Align = (TAlign)curNode.GetAttribute("Align");
+            Align = (TAlign)Convert.ToByte(curNode.GetAttribute("Align"));
             Top = Convert.ToInt32(curNode.GetAttribute("Top"));
             Left = Convert.ToInt32(curNode.GetAttribute("Left"));
             Width = Convert.ToInt32(curNode.GetAttribute("Width"));
             Height = Convert.ToInt32(curNode.GetAttribute("Height"));
-            BorderStyle = (TBorderStyle)curNode.GetAttribute("BorderStyle");
+            BorderStyle = (TBorderStyle)Convert.ToByte(curNode.GetAttribute("BorderStyle"));
             Hint = (string)curNode.GetAttribute("Hint");
             ParentShowHint = Convert.ToBoolean(curNode.GetAttribute("ParentShowHint"));
             ShowHint = Convert.ToBoolean(curNode.GetAttribute("ShowHint"));
@@ -132,7 +132,7 @@ namespace RtPieDonut {
             Caption = (string)curNode.GetAttribute("Text");
             curNode = curNode.GetChildNodes().GetNode("Properties");
             CaptionVisible = Convert.ToBoolean(curNode.GetAttribute("Visible"));
-            CaptionAlignment = (TAlignment)curNode.GetAttribute("Alignment");
+            CaptionAlignment = (TAlignment)Convert.ToByte(curNode.GetAttribute("Alignment"));
             CaptionColor = GDI.ColorToARGB(Convert.ToString(curNode.GetAttribute("Color")));
             CaptionDistanceBefore = (float)DoubleFromStr((string)curNode.GetAttribute("DistanceBefore"));
             CaptionDistanceAfter = (float)DoubleFromStr((string)curNode.GetAttribute("DistanceAfter"));
@@ -144,7 +144,7 @@ namespace RtPieDonut {
             curNode = curNode.GetChildNodes().GetNode("PieDonut");
             // From here on, fields are assigned directly instead of through their properties. The
             // single Modified call at the end follows all of them.
-            FPieChartType = (TRtPieChartType)curNode.GetAttribute("ChartType");
+            FPieChartType = (TRtPieChartType)Convert.ToByte(curNode.GetAttribute("ChartType"));
             FAutoUpdate = Convert.ToBoolean(curNode.GetAttribute("AutoUpdate"));
             FOutliersVisible = Convert.ToBoolean(curNode.GetAttribute("OutliersVisible"));
             FOrderAscending = Convert.ToBoolean(curNode.GetAttribute("OrderAscending"));
@@ -156,8 +156,8 @@ namespace RtPieDonut {
             FDropShadow = Convert.ToBoolean(curNode.GetAttribute("DropShadow"));
             RtIO.Units.RtIO.FromNode(curNode, FSegmentBorder, "SegmentBorder");
             curNode = curNode.GetChildNodes().GetNode("Labels");
-            FLabelFrom = (TRtLabelStyle)curNode.GetAttribute("From");
-            FLabelPosition = (TRtPieLabelPosition)curNode.GetAttribute("Position");
+            FLabelFrom = (TRtLabelStyle)Convert.ToByte(curNode.GetAttribute("From"));
+            FLabelPosition = (TRtPieLabelPosition)Convert.ToByte(curNode.GetAttribute("Position"));
             FLabelFormat = (string)curNode.GetAttribute("Format");
             FLabelSize = (float)DoubleFromStr((string)curNode.GetAttribute("Size"));
             RtIO.Units.RtIO.FromNode(curNode, FFont);
@@ -165,7 +165,7 @@ namespace RtPieDonut {
             FCalloutRounding = (float)DoubleFromStr((string)curNode.GetAttribute("Rounding"));
             FCalloutDistanceToPie = (float)DoubleFromStr((string)curNode.GetAttribute("DistanceToPie"));
             FCalloutSpaceToBorder = (float)DoubleFromStr((string)curNode.GetAttribute("SpaceToBorder"));
-            FCalloutArrowVisibleMode = (TRtCalloutArrowVisibleMode)curNode.GetAttribute("ArrowVisibleMode");
+            FCalloutArrowVisibleMode = (TRtCalloutArrowVisibleMode)Convert.ToByte(curNode.GetAttribute("ArrowVisibleMode"));
             FCalloutBackColor = GDI.ColorToARGB(Convert.ToString(curNode.GetAttribute("BackColor")));
             FCalloutRaised = Convert.ToBoolean(curNode.GetAttribute("Raised"));
             FCalloutLowered = Convert.ToBoolean(curNode.GetAttribute("Lowered"));
@@ -199,7 +199,7 @@ namespace RtPieDonut {
                     sett = new TRtFillSettings(FSegmentSettingsPalette.InvalidateControls);
                     sett.FForeColor = GDI.ColorToARGB(Convert.ToString(gradNode.GetAttribute("ForeColor")));
                     sett.FBackColor = GDI.ColorToARGB(Convert.ToString(gradNode.GetAttribute("BackColor")));
-                    sett.FAreaStyle = (TRtAreaStyle)gradNode.GetAttribute("AreaStyle");
+                    sett.FAreaStyle = (TRtAreaStyle)Convert.ToByte(gradNode.GetAttribute("AreaStyle"));
                     FSegmentSettingsPalette.Add(sett);
                 }
             }
