@@ -29,6 +29,15 @@ namespace RtMarkers
         internal TRtXHairCaptionPosition FCaptionQadrant;
         
         /// <summary>
+        /// PaintGr's typed constant FOnce: true until the first paint has placed both lines on the
+        /// crosshair's X and Y.
+        /// </summary>
+        internal static class v
+        {
+            internal static bool FOnce = true;
+        }
+        
+        /// <summary>
         /// Called when only the horizontal line is dragged. The crosshair takes its Y, then calls
         /// the line's earlier handler, then its own MarkerMoving event.
         /// </summary>
@@ -329,8 +338,8 @@ namespace RtMarkers
             this.FHHelper.Name = "HorizontalMarker";
             this.FVHelper = new TRtVerticalMarker(this);
             this.FVHelper.Name = "VertikalMarker";
-            this.FHHelper.SetSubComponent(true);
-            this.FVHelper.SetSubComponent(true);
+            TComponentHelper.SetSubComponent(this.FHHelper, true);
+            TComponentHelper.SetSubComponent(this.FVHelper, true);
             this.Cursor = Borland.Vcl.Units.Controls.crSizeAll;
             // BottomLeft is the alignment SetHotDelta gives the default RightTop quadrant for a
             // horizontal caption.
@@ -773,7 +782,7 @@ namespace RtMarkers
             Borland.Vcl.IXMLNode Sub = default(Borland.Vcl.IXMLNode);
             base.ReadFrom(Node);
             Sub = Node.GetChildNodes().GetNode((System.Object)Borland.Vcl.OleVariantHelper.op_Implicit("Caption"));
-            this.CaptionPosition = (TRtXHairCaptionPosition)(System.Object)Sub.GetAttribute("Position");
+            this.CaptionPosition = (TRtXHairCaptionPosition)System.Convert.ToByte(Sub.GetAttribute("Position"));
             Sub = Node.GetChildNodes().GetNode((System.Object)Borland.Vcl.OleVariantHelper.op_Implicit("Location"));
             this.XAxis = RtIO.Units.RtIO.GetComponentFromRef(Borland.Vcl.OleVariantHelper.op_Implicit((System.Object)Sub.GetAttribute("XAxis"))) as RtAxis.TRtAxis;
             this.X = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((System.Object)Sub.GetAttribute("X")));

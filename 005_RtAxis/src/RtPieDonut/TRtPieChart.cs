@@ -69,6 +69,85 @@ namespace RtPieDonut
         internal bool FDBData;
         internal bool FDBModified;
         internal RtVectors.TRtListLink FDataLink;
+        /// <summary>
+        /// The segment values and, index by index, how far each segment is pulled out of the pie
+        /// (percent of the radius).
+        /// </summary>
+        internal RtVectors.TRtCustomDoubleVector FValues;
+        internal RtVectors.TRtCustomDoubleVector FExplodePercent;
+        /// <summary>
+        /// Fills of the segments, taken in turn from the palette.
+        /// </summary>
+        internal TRtFillPalette FSegmentSettingsPalette;
+        internal RtStyles.TRtLineSettings FSegmentBorder;
+        /// <summary>
+        /// Arrow, frame and background gradient of the callout labels.
+        /// </summary>
+        internal RtStyles.TRtArrowSettings FCalloutArrow;
+        internal RtStyles.TRtLineSettings FCalloutFrame;
+        internal RtStyles.TRtGradientSettings FCalloutGradient;
+
+        /// <summary>
+        /// Creates the chart's own objects: the per-segment lists Calculate rebuilds, the label
+        /// font (Arial, its size set from LabelSize at every layout, so a size change only rescales
+        /// LabelSize), the owned captions list with our change handlers, the database link, and the
+        /// segment border and callout settings. Defaults: a flat pie over the full circle starting
+        /// at 0 degrees, values shown as percents inside the segments, a 50% donut hole, 50%
+        /// elevation and a wall of 10% of the width for the 3D types, borders of 10 pixels. The
+        /// segments take their fills from SegmentSettingsPalette, which stays unassigned here (the
+        /// designer creates one on naming; without one every segment gets the default fill).
+        /// </summary>
+        public TRtPieChart(System.ComponentModel.Component AOwner) : base(AOwner)
+        {
+            FOriginalDataSweeps = new RtVectors.TRtSingleVector();
+            FStarts = new RtVectors.TRtSingleVector();
+            FExplosionShifts = new RtVectors.TRtPointVector();
+            FCalloutStarts = new RtVectors.TRtPointVector();
+            FCalloutBents = new RtVectors.TRtPointVector();
+            FCalloutOverlayed = new RtVectors.TRtBooleanVector();
+            FSegmentIndex = new RtVectors.TRtIntegerVector();
+            FOriginalDataIndex = new RtVectors.TRtIntegerVector();
+            FLabels = new RtRichLabel.TRtRichCaptionRecVector();
+            FFont = new RtRichLabel.TRtFont(Invalidate);
+            FFont.Name = "Arial";
+            FFont.Size = 10f;
+            FOldFontSize = FFont.Size;
+            FFont.set_OnNeedsResize(FontModified);
+            FFont.OnChange = FontChanged;
+            FLabelSize = 5f;
+            FLabelFrom = RtBars.TRtLabelStyle.Percent;
+            FLabelPosition = TRtPieLabelPosition.InsideHorizontal;
+            FCaptions = new TStringList();
+            FOwnsCaptions = true;
+            (FCaptions as TStringList).OnChange = CaptionsChanged;
+            (FCaptions as TStringList).OnChanging = CaptionsChanging;
+            FDataLink = new RtVectors.TRtListLink();
+            FDataLink.OnUpdateData = DBChanged;
+            FSegmentBorder = new RtStyles.TRtLineSettings(Invalidate);
+            FSegmentBorder.Color = RtGDI.Units.RtGDI.ColorToARGB("Black");
+            FCalloutArrow = new RtStyles.TRtArrowSettings(Modified);
+            FCalloutFrame = new RtStyles.TRtLineSettings(Modified);
+            FCalloutGradient = new RtStyles.TRtGradientSettings(Modified);
+            FCalloutArrowVisibleMode = TRtCalloutArrowVisibleMode.AllVisible;
+            FCalloutBackColor = RtGDI.Units.RtGDI.ColorToARGB("Transparent");
+            FCalloutDistanceToPie = 50f;
+            FCalloutSpaceToBorder = 50f;
+            FCalloutRounding = 10f;
+            FPieChartType = TRtPieChartType.FlatPie;
+            FStartAngle = 0f;
+            FTotalAngle = 360f;
+            F3DElevation = 50f;
+            F3DPieHeightPercent = 10f;
+            FDonutHoleSize = 50f;
+            FDistanceAtTop = 10f;
+            FDistanceAtBottom = 10f;
+            FDistanceAtLeft = 10f;
+            FDistanceAtRight = 10f;
+            FAutoUpdate = true;
+            FOutliersVisible = true;
+            FRecalculate = true;
+            FCanSet = true;
+        }
 
         internal void DBModified()
         {
@@ -273,7 +352,7 @@ namespace RtPieDonut
                 FLabelSize = (float) Math.Abs((double) ((FFont.Size / FOldFontSize) * FLabelSize));
                 FOldFontSize = (float) Math.Abs((double) FFont.Size);
                 // A relayout is needed only when labels are actually drawn.
-                if (FLabelPosition != TRtPieLabelPosition.trlpNone)
+                if (FLabelPosition != TRtPieLabelPosition.Invisible)
                 {
                     Modified();
                 }
@@ -339,7 +418,7 @@ namespace RtPieDonut
                 }
                 
                 FFont.FillColor = Value;
-                if (FLabelPosition != TRtPieLabelPosition.trlpNone)
+                if (FLabelPosition != TRtPieLabelPosition.Invisible)
                 {
                     Invalidate();
                 }
@@ -689,9 +768,10 @@ namespace RtPieDonut
                 }
                 
                 FCalloutArrowVisibleMode = Value;
-                // Every mode except trcavmAll needs the arrow itself to be visible for the mode to
-                // have any effect, so the arrow is switched on here.
-                if (FCalloutArrowVisibleMode != TRtCalloutArrowVisibleMode.trcavmAll && FCalloutArrow.Visible == false)
+                // Every mode except None needs the arrow itself to be visible for the mode to have
+                // any effect (PaintGr turns the mode to None while the arrow is hidden), so the
+                // arrow is switched on here.
+                if (FCalloutArrowVisibleMode != TRtCalloutArrowVisibleMode.None && FCalloutArrow.Visible == false)
                 {
                     FCalloutArrow.Visible = true;
                 }
