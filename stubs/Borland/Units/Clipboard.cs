@@ -84,6 +84,8 @@ namespace Borland.Vcl.Units
         public void Close() { }
         public void Clear() { Windows.EmptyClipboard(); try { WF.Clipboard.Clear(); } catch (Exception) { } }
         public bool HasFormat(uint Format) => Format == 1 ? AsText.Length > 0 : Windows.HasClipboardData(Format);
+        /// <summary>Puts a handle's data on the clipboard under Format.</summary>
+        public void SetAsHandle(uint Format, int Handle) => Windows.SetClipboardData(Format, Handle);
         public string AsText
         {
             get { try { return WF.Clipboard.ContainsText() ? WF.Clipboard.GetText() : ""; } catch (Exception) { return ""; } }

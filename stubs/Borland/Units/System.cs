@@ -109,5 +109,10 @@ namespace Borland.Delphi.Units
 namespace Borland.Delphi
 {
     /// <summary>An 8-bit string: its bytes.</summary>
-    public struct AnsiString { public byte[] Data; public override string ToString() => Data == null ? "" : Units.System.AnsiEncoding.GetString(Data); }
+    public struct AnsiString
+    {
+        public byte[] Data;
+        public override string ToString() => Data == null ? "" : Units.System.AnsiEncoding.GetString(Data);
+        public static implicit operator AnsiString(string S) => new AnsiString { Data = Units.System.AnsiEncoding.GetBytes(S ?? "") };
+    }
 }

@@ -41,8 +41,8 @@ namespace Borland.Vcl.Units
         public static int SelectClipRgn(IntPtr DC, uint Region) => ExtSelectClipRgn(DC, Region, RGN_COPY);
         public static LongBool SetMiterLimit(IntPtr DC, float NewLimit, IntPtr OldLimit) => true;
         /// <summary>A device context for the screen: a canvas over a 1×1 surface, good for measuring.</summary>
-        public static uint CreateDC(string Driver, IntPtr Device, IntPtr Output, IntPtr InitData) => (uint)new TCanvas().Handle.ToInt64();
-        public static uint GetDC(uint hWnd) => (uint)new TCanvas().Handle.ToInt64();
+        public static uint CreateDC(string Driver, IntPtr Device, IntPtr Output, IntPtr InitData) => new TCanvas().Handle;
+        public static uint GetDC(uint hWnd) => new TCanvas().Handle;
         public static LongBool DeleteDC(uint DC) => true;
     }
 }

@@ -163,6 +163,21 @@ namespace Borland.Vcl
     }
 
     /// <summary>
+    /// A device context handle: VCL.NET hands it out as a 32-bit number (uint) and as an IntPtr, and
+    /// the code uses both.
+    /// </summary>
+    public struct TCanvasHandle
+    {
+        public readonly IntPtr Value;
+        public TCanvasHandle(IntPtr Value) { this.Value = Value; }
+        public static implicit operator IntPtr(TCanvasHandle H) => H.Value;
+        public static implicit operator uint(TCanvasHandle H) => (uint)H.Value.ToInt64();
+        public static explicit operator int(TCanvasHandle H) => (int)H.Value.ToInt64();
+        public static implicit operator TCanvasHandle(IntPtr V) => new TCanvasHandle(V);
+        public static implicit operator TCanvasHandle(uint V) => new TCanvasHandle((IntPtr)V);
+    }
+
+    /// <summary>
     /// Draws onto a System.Drawing.Graphics. Handle is a key that the stand-in's Windows functions
     /// turn back into this canvas (there is no device context here).
     /// </summary>
@@ -193,7 +208,7 @@ namespace Borland.Vcl
         /// the same surface) is mirrored into a slot of a block mapped below 2 GB, which
         /// Graphics.FromHdc reads as it reads the context itself.
         /// </summary>
-        public IntPtr Handle
+        public TCanvasHandle Handle
         {
             set => FGraphics = FromHandle(value)?.FGraphics; // a device context from GetDC: draw where it draws
             get

@@ -4,8 +4,9 @@ using global::System.Collections.Generic;
 
 namespace Borland.Vcl
 {
-    public class TList
+    public class TList : global::System.Collections.IEnumerable
     {
+        public global::System.Collections.IEnumerator GetEnumerator() => FItems.GetEnumerator();
         readonly List<object> FItems = new List<object>();
 
         public int Count { get => FItems.Count; set { while (FItems.Count > value) FItems.RemoveAt(FItems.Count - 1); while (FItems.Count < value) FItems.Add(null); } }
@@ -21,5 +22,18 @@ namespace Borland.Vcl
         public int Remove(object Item) { int i = FItems.IndexOf(Item); if (i >= 0) FItems.RemoveAt(i); return i; }
         public void Clear() => FItems.Clear();
         public void Free() => FItems.Clear();
+    }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>A list of objects that frees them when it owns them (Contnrs unit).</summary>
+    public class TObjectList : TList
+    {
+        public bool OwnsObjects;
+        public TObjectList() : this(true) { }
+        public TObjectList(bool AOwnsObjects) { OwnsObjects = AOwnsObjects; }
+        public void Move(int CurIndex, int NewIndex) { var o = this[CurIndex]; Delete(CurIndex); Insert(NewIndex, o); }
+        public new void Free() { if (OwnsObjects) for (int i = 0; i < Count; i++) Borland.Delphi.TObjectHelper.Free(this[i]); Clear(); }
     }
 }

@@ -21,7 +21,7 @@ namespace Borland.Vcl
 
         public TCanvas Canvas { get { if (FCanvas == null) NewPage(); return FCanvas; } }
         /// <summary>The device context of the current page, usable with Graphics.FromHdc.</summary>
-        public uint Handle => (uint)Canvas.Handle.ToInt64();
+        public uint Handle => Canvas.Handle;
         public void BeginDoc() { FPages.Clear(); FCanvas = null; Printing = true; NewPage(); }
         public void NewPage()
         {
