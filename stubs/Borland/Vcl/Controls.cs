@@ -97,6 +97,16 @@ namespace Borland.Vcl
         public new class Controls : Borland.Vcl.Units.Controls { }
 
         public string ClassName() => GetType().Name;
+
+        /// <summary>Class reference for TControl and the controls' metaclasses: the virtual constructor takes the owner.</summary>
+        public class __n4ca8c4fc9c8d6b046098b255 : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public __n4ca8c4fc9c8d6b046098b255() { FInstanceTypeHandle = typeof(TControl).TypeHandle; }
+            public virtual object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, AOwner);
+        }
+        public static string ClassName(__n4ca8c4fc9c8d6b046098b255 Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
+        /// <summary>The client area's top left corner on the screen.</summary>
+        public TPoint ClientOrigin => PointToScreen(global::System.Drawing.Point.Empty);
         public void FreeNotification(Component AComponent) => TComponentHelper.FreeNotification(this, AComponent);
 
         public TControl(Component AOwner)
@@ -269,6 +279,7 @@ namespace Borland.Vcl
         public bool Focused0() => base.Focused;
         public void SetFocus() => base.Focus();
         public bool HandleAllocated() => IsHandleCreated;
+        public new bool DoubleBuffered { get => base.DoubleBuffered; set => base.DoubleBuffered = value; }
         protected internal virtual void CreateWnd() { }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (!WndDone) { WndDone = true; CreateWnd(); } }
         public bool TabStop0 { get => TabStop; set => TabStop = value; }

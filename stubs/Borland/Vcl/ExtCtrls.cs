@@ -19,7 +19,7 @@ namespace Borland.Vcl
         public TAlignment Alignment = TAlignment.taCenter;
         public TCustomPanel(Component AOwner) : base(AOwner) { SetBounds(Left, Top, 185, 41); }
         public bool Ctl3D = true, ParentCtl3D = true;
-        public TSizeConstraints Constraints => FConstraints ?? (FConstraints = new TSizeConstraints(this));
+        public TSizeConstraints Constraints { get => FConstraints ?? (FConstraints = new TSizeConstraints(this)); set => Constraints.Assign(value); }
         TSizeConstraints FConstraints;
         protected internal bool stored_Ctl3D() => !ParentCtl3D;
 

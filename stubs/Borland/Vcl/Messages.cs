@@ -17,7 +17,7 @@ namespace Borland.Vcl
 {
 
     /// <summary>WM_ERASEBKGND: the device context to erase.</summary>
-    public class TWMEraseBkgnd : TMessage { public IntPtr DC; public TWMEraseBkgnd() : base(20) { } }
+    public class TWMEraseBkgnd : TMessage { public IntPtr DC; public new IntPtr Result; public TWMEraseBkgnd() : base(20) { } }
 
     /// <summary>A message that carries a point (CM_HITTEST and the mouse messages).</summary>
     public class TWMPosition : TMessage
