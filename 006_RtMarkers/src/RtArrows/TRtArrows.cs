@@ -20,7 +20,7 @@ namespace RtArrows
  * point that is offset by its delta values.
  */
 [Borland.Delphi.TUnitNameAttribute("RtArrows")]
-public class TRtArrows : RtSeries.TRtSeries
+public partial class TRtArrows : RtSeries.TRtSeries
 {
 	/// <summary>
 	/// Arrow settings; the constructor also installs this object as the inherited FLineSettings, so
@@ -729,7 +729,7 @@ public class TRtArrows : RtSeries.TRtSeries
 						}
 					}
 				}
-				else if ((Line.Gradient.Visible) && (Line.Gradient.Style == global::RtDrawing.TRtFillStyle.fsNormal)) 
+				else if ((Line.Gradient.Visible) && (Line.Gradient.Style == global::RtStyles.TRtGradientStyle.Linear)) 
 				{
 					float q = 0;
 					System.Drawing.RectangleF rect = default;

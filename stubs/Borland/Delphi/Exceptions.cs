@@ -15,11 +15,16 @@ namespace Borland.Delphi
             public __n05be4d7d19d6522e3c655bc3() { FInstanceTypeHandle = typeof(ERangeError).TypeHandle; }
         }
         public static __na21253d601aa31a4612b438b Instance => __n05be4d7d19d6522e3c655bc3.__nb235c1e93c71e7796b98d39c;
+        public static class InternalType { public static __na21253d601aa31a4612b438b Get() => Instance; }
     }
 }
 
 namespace Borland.Vcl
 {
+    /// <summary>An error the processor reported (access violation, arithmetic fault).</summary>
+    public class EExternal : Exception { public EExternal(string Msg) : base(Msg) { } }
+    public class EMethodNotFound : Exception { public EMethodNotFound(string Msg) : base(Msg) { } }
+
     public static class ExceptionHelper
     {
         /// <summary>An exception of the referenced class with the formatted message.</summary>

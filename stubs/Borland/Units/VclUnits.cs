@@ -4,8 +4,20 @@ using Borland.Vcl;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class Classes { }
-    public sealed partial class Controls { }
+    public sealed class Classes
+    {
+        public const ushort fmCreate = 0xFFFF;
+    }
+    /// <summary>The Controls unit: cursors, modal results, the mouse. Not sealed: controls reach it through their nested Controls.</summary>
+    public partial class Controls
+    {
+        public const int CM_VISIBLECHANGED = MessageConst.CM_VISIBLECHANGED;
+        public const TCursor crDefault = TCursor.crDefault, crArrow = TCursor.crArrow, crCross = TCursor.crCross, crIBeam = TCursor.crIBeam, crSizeNESW = TCursor.crSizeNESW,
+            crSizeNS = TCursor.crSizeNS, crSizeNWSE = TCursor.crSizeNWSE, crSizeWE = TCursor.crSizeWE, crHourGlass = TCursor.crHourGlass, crDrag = TCursor.crDrag,
+            crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit, crHandPoint = TCursor.crHandPoint, crSizeAll = TCursor.crSizeAll, crNo = TCursor.crNo;
+        public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrYes = 6, mrNo = 7;
+        public static readonly TMouse Mouse = new TMouse();
+    }
     public sealed partial class Graphics { }
     public sealed partial class Dialogs { }
     public sealed partial class Forms
@@ -31,7 +43,7 @@ namespace Borland.Vcl.Units
     public sealed partial class Clipbrd { }
     public sealed class ToolWin { }
     public sealed partial class Registry { }
-    public sealed class Printers { }
+    public sealed partial class Printers { }
     public sealed class ImgList { }
     public sealed class Contnrs { }
     public sealed class AppEvnts { }

@@ -68,7 +68,7 @@ namespace Borland.Vcl
         void UpdateGroup()
         {
             if (FGroupIndex == 0 || Parent == null) return;
-            foreach (WF.Control c in Parent.Controls)
+            foreach (WF.Control c in ((WF.Control)Parent).Controls)
                 if (c is TSpeedButton b && b != this && b.FGroupIndex == FGroupIndex && b.FDown) { b.FDown = false; b.Invalidate(); }
         }
         internal override void VclMouseEnterLeave(bool Enter) { FMouseIn = Enter; Invalidate(); base.VclMouseEnterLeave(Enter); }

@@ -191,7 +191,7 @@ namespace Borland.Vcl
                 if (FDown == value) return;
                 FDown = value;
                 if (value && Grouping && Parent != null)
-                    foreach (WF.Control c in Parent.Controls) if (c is TToolButton t && t != this && t.Grouping && t.FDown) { t.FDown = false; t.Invalidate(); }
+                    foreach (WF.Control c in ((WF.Control)Parent).Controls) if (c is TToolButton t && t != this && t.Grouping && t.FDown) { t.FDown = false; t.Invalidate(); }
                 Invalidate();
             }
         }

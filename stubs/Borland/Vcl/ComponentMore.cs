@@ -32,9 +32,9 @@ namespace Borland.Vcl
     public class TBasicAction : Component { }
     public class TComponentSite : ISite
     {
-        readonly IComponent FComponent;
-        public TComponentSite(IComponent C) { FComponent = C; }
-        public IComponent Component => FComponent;
+        readonly global::System.ComponentModel.IComponent FComponent;
+        public TComponentSite(global::System.ComponentModel.IComponent C) { FComponent = C; }
+        public global::System.ComponentModel.IComponent Component => FComponent;
         public IContainer Container => null;
         public bool DesignMode => false;
         public string Name { get => FComponent is Component c ? TComponentHelper.get_Name(c) : ""; set { if (FComponent is Component c) TComponentHelper.SetName(c, value); } }

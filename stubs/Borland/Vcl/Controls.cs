@@ -90,6 +90,25 @@ namespace Borland.Vcl
         public TDragMode DragMode;
         public TCursor DragCursor = TCursor.crDrag;
 
+        /// <summary>
+        /// In VCL a control has no Controls list of its own (only TWinControl's indexed one, reached
+        /// through get_Controls), so "Controls" in a control's code names the Controls unit.
+        /// </summary>
+        public new class Controls : Borland.Vcl.Units.Controls { }
+
+        public string ClassName() => GetType().Name;
+
+        /// <summary>Class reference for TControl and the controls' metaclasses: the virtual constructor takes the owner.</summary>
+        public class __n4ca8c4fc9c8d6b046098b255 : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public __n4ca8c4fc9c8d6b046098b255() { FInstanceTypeHandle = typeof(TControl).TypeHandle; }
+            public virtual object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, AOwner);
+        }
+        public static string ClassName(__n4ca8c4fc9c8d6b046098b255 Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
+        /// <summary>The client area's top left corner on the screen.</summary>
+        public TPoint ClientOrigin => PointToScreen(global::System.Drawing.Point.Empty);
+        public void FreeNotification(Component AComponent) => TComponentHelper.FreeNotification(this, AComponent);
+
         public TControl(Component AOwner)
         {
             SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.SupportsTransparentBackColor, true);
@@ -242,7 +261,7 @@ namespace Borland.Vcl
         public virtual void Destroy()
         {
             TComponentHelper.Destroying(this);
-            if (base.Parent != null) base.Parent.Controls.Remove(this);
+            if (base.Parent != null) ((WF.Control)base.Parent).Controls.Remove(this);
         }
         protected override void Dispose(bool disposing)
         {
@@ -255,11 +274,12 @@ namespace Borland.Vcl
     public partial class TWinControl : TControl
     {
         public TWinControl(Component AOwner) : base(AOwner) { }
-        public int ControlCount => Controls.Count;
-        public TControl get_Controls(int Index) => Controls[Index] as TControl;
+        public int ControlCount => ((WF.Control)this).Controls.Count;
+        public TControl get_Controls(int Index) => ((WF.Control)this).Controls[Index] as TControl;
         public bool Focused0() => base.Focused;
         public void SetFocus() => base.Focus();
         public bool HandleAllocated() => IsHandleCreated;
+        public new bool DoubleBuffered { get => base.DoubleBuffered; set => base.DoubleBuffered = value; }
         protected internal virtual void CreateWnd() { }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (!WndDone) { WndDone = true; CreateWnd(); } }
         public bool TabStop0 { get => TabStop; set => TabStop = value; }
@@ -355,5 +375,14 @@ namespace Borland.Vcl.Units
             }
             return null;
         }
+    }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>The mouse: where the cursor is, in screen coordinates.</summary>
+    public class TMouse
+    {
+        public TPoint CursorPos { get => global::System.Windows.Forms.Cursor.Position; set => global::System.Windows.Forms.Cursor.Position = value; }
     }
 }

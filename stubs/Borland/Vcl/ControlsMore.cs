@@ -241,7 +241,7 @@ namespace Borland.Vcl
 
 namespace Borland.Vcl.Units
 {
-    public sealed partial class Controls
+    public partial class Controls
     {
         public const int CM_FONTCHANGED = Borland.Vcl.VclMessages.CM_FONTCHANGED, CM_TEXTCHANGED = Borland.Vcl.VclMessages.CM_TEXTCHANGED, CM_SYSCOLORCHANGE = Borland.Vcl.VclMessages.CM_SYSCOLORCHANGE,
             CM_MOUSEENTER = Borland.Vcl.VclMessages.CM_MOUSEENTER, CM_MOUSELEAVE = Borland.Vcl.VclMessages.CM_MOUSELEAVE, CM_ENTER = Borland.Vcl.VclMessages.CM_ENTER, CM_EXIT = Borland.Vcl.VclMessages.CM_EXIT;

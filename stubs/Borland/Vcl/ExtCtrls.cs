@@ -18,6 +18,27 @@ namespace Borland.Vcl
         int FBevelWidth = 1;
         public TAlignment Alignment = TAlignment.taCenter;
         public TCustomPanel(Component AOwner) : base(AOwner) { SetBounds(Left, Top, 185, 41); }
+        public bool Ctl3D = true, ParentCtl3D = true;
+        public TSizeConstraints Constraints { get => FConstraints ?? (FConstraints = new TSizeConstraints(this)); set => Constraints.Assign(value); }
+        TSizeConstraints FConstraints;
+        protected internal bool stored_Ctl3D() => !ParentCtl3D;
+
+        // The graph built on the panel overrides these as public, so the panel declares them anew
+        // and routes the WinForms events to them.
+        public new virtual void Click() => OnClick?.Invoke(this);
+        public new virtual void DblClick() => OnDblClick?.Invoke(this);
+        public new virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseDown?.Invoke(this, Button, Shift, X, Y);
+        public new virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
+        public new virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
+        internal override void VclClick(bool Double) { if (Double) DblClick(); else Click(); }
+        internal override void VclMouse(int Kind, WF.MouseEventArgs e)
+        {
+            var btn = e.Button == WF.MouseButtons.Right ? TMouseButton.mbRight : e.Button == WF.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
+            var shift = ShiftOf(ModifierKeys, Kind == 2 ? e.Button : MouseButtons | e.Button);
+            if (Kind == 0) MouseDown(btn, shift, e.X, e.Y);
+            else if (Kind == 1) MouseMove(shift, e.X, e.Y);
+            else MouseUp(btn, shift, e.X, e.Y);
+        }
         public new TBevelCut BevelInner { get => FBevelInner; set { FBevelInner = value; Invalidate(); } }
         public new TBevelCut BevelOuter { get => FBevelOuter; set { FBevelOuter = value; Invalidate(); } }
         public new int BevelWidth { get => FBevelWidth; set { FBevelWidth = value; Invalidate(); } }
@@ -153,14 +174,14 @@ namespace Borland.Vcl
         }
         void ArrangeButtons()
         {
-            while (FButtons.Count > FItems.Count) { var b = FButtons[FButtons.Count - 1]; FButtons.RemoveAt(FButtons.Count - 1); Controls.Remove(b); b.Dispose(); }
+            while (FButtons.Count > FItems.Count) { var b = FButtons[FButtons.Count - 1]; FButtons.RemoveAt(FButtons.Count - 1); ((WF.Control)this).Controls.Remove(b); b.Dispose(); }
             while (FButtons.Count < FItems.Count)
             {
                 var b = new WF.RadioButton { AutoCheck = false };
                 int index = FButtons.Count;
                 b.Click += (s, e) => { if (!FSetting) ItemIndex = index; };
                 HookKeys(b);
-                FButtons.Add(b); Controls.Add(b);
+                FButtons.Add(b); ((WF.Control)this).Controls.Add(b);
             }
             if (FItemIndex >= FItems.Count) FItemIndex = -1;
             for (int i = 0; i < FButtons.Count; i++) { FButtons[i].Text = FItems[i].Replace("&", ""); FButtons[i].Checked = i == FItemIndex; }

@@ -25,7 +25,7 @@ namespace Borland.Vcl
         {
             if (!AutoSize) return;
             int w = 0, h = 0;
-            foreach (WF.Control c in Controls) if (c is TControl t && t.Visible) { w = Math.Max(w, c.Right); h = Math.Max(h, c.Bottom); }
+            foreach (WF.Control c in ((WF.Control)this).Controls) if (c is TControl t && t.Visible) { w = Math.Max(w, c.Right); h = Math.Max(h, c.Bottom); }
             if (w > 0 && h > 0) { ClientWidth = w; ClientHeight = h; if (Host != null) Host.ClientSize = new global::System.Drawing.Size(w, h); }
         }
     }

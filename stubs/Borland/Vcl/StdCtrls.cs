@@ -54,7 +54,7 @@ namespace Borland.Vcl
         public static void Host(TWinControl Host, WF.Control Inner)
         {
             Inner.Dock = WF.DockStyle.Fill;
-            Host.Controls.Add(Inner);
+            ((WF.Control)Host).Controls.Add(Inner);
             Host.HookKeys(Inner);
             Inner.Click += (s, e) => { if (!(Inner is WF.ListBox || Inner is WF.ComboBox || Inner is WF.CheckBox || Inner is WF.RadioButton || Inner is WF.ButtonBase)) Host.Click(); };
             Inner.DoubleClick += (s, e) => Host.DblClick();
@@ -392,7 +392,7 @@ namespace Borland.Vcl
                 if (FRadio.Checked == value) return;
                 FRadio.Checked = value;
                 if (!value) return;
-                if (Parent != null) foreach (WF.Control c in Parent.Controls) if (c is TRadioButton r && r != this) r.Checked = false;
+                if (Parent != null) foreach (WF.Control c in ((WF.Control)Parent).Controls) if (c is TRadioButton r && r != this) r.Checked = false;
                 Click();
             }
         }
