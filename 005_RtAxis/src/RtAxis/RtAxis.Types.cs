@@ -43,8 +43,7 @@ namespace RtAxis
 	internal enum TRtDeltaMode : byte { Ten, HourMinute, DayHour, DayQarter, Sixty, Thirty, TwentyFour };
 
 	/// <summary>
-	/// Layout frame of the border helpers in RtAxis.pas.cs (FSetAxisBorders, FSetLegendPosition,
-	/// FMake*Space). Borders are whole pixels.
+	/// The frame of Calculate seen from the border helpers in RtAxis.pas.cs; they take it as ab.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TMetaFileSetParams
@@ -66,8 +65,10 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Layout frame of the axis placing helpers in TRtAxis.10.cs and of PrepareAxes. Borders are
-	/// whole pixels (they take Math.Ceil results).
+	/// Frame of Calculate (TRtAxis.4.cs), handed through its steps: PrepareAxes, the border helpers
+	/// in RtAxis.pas.cs, the axis placing helpers in TRtAxis.10.cs, ArrangeGraphLayout and
+	/// AlignChildGraphs. TMetaFileSetParams, TRtGraphInfos and TCalcData name the same frame; the
+	/// code uses this one. Borders are whole pixels (they take Math.Ceil results).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ab
@@ -82,6 +83,8 @@ namespace RtAxis
 		public int dBottomBorder;
 		public bool dHClipped;
 		public bool dVClipped;
+		public bool dHScrollbar;
+		public bool dVScrollBar;
 		public TRtAxis MostInnerLeftAxis;
 		public TRtAxis MostInnerRightAxis;
 		public TRtAxis MostInnerTopAxis;
@@ -89,7 +92,8 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Layout frame of ArrangeGraphLayout and AlignChildGraphs (TRtAxis.11.cs).
+	/// The frame of Calculate seen from ArrangeGraphLayout and AlignChildGraphs (TRtAxis.11.cs); they
+	/// take it as ab.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TRtGraphInfos
@@ -118,7 +122,7 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Frame of Calculate (TRtAxis.4.cs), handed to its calculation steps.
+	/// The frame of Calculate (TRtAxis.4.cs); Calculate and its steps use it as ab.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TCalcData
@@ -128,8 +132,8 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Frame of CalculateTicks (TRtAxis.4.cs): label line position and the label shift of a
-	/// rotated rubric.
+	/// Label line position and the label shift of a rotated rubric: the tick frame, which the code
+	/// names ac (CalculateTicks hands an ac to its helpers).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TTickData
@@ -142,7 +146,8 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Tick frame of the Calculate*Ticks helpers, PlaceCaption and AddScaleLabel (TRtAxis.8/.9.cs).
+	/// Tick frame of CalculateTicks (TRtAxis.4.cs), handed to the Calculate*Ticks helpers,
+	/// PlaceCaption and AddScaleLabel (TRtAxis.8/.9.cs).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ac
@@ -166,7 +171,7 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Label length and axis size for LabelsFitSize (TRtAxis.8.cs).
+	/// Label length and axis size; LabelsFitSize takes the same frame as TRtCanvasParameters.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct t
@@ -176,7 +181,8 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Label length and axis size for the seconds label test in GetSecParameters (TRtAxis.2.cs).
+	/// Label length and axis size for the seconds label test in GetSecParameters (TRtAxis.2.cs),
+	/// handed to LabelsFitSize (TRtAxis.8.cs).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TRtCanvasParameters

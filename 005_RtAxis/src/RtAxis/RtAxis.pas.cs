@@ -19,7 +19,7 @@ namespace RtAxis
 {
     public partial class TRtAxis: TGraphicControl
     {
-		static void FSetAxisBorders([In] TRtAxis Self, [In] ref TMetaFileSetParams Params)
+		static void FSetAxisBorders([In] TRtAxis Self, [In] ref ab Params)
 		{
 			Params.MostInnerLeftAxis = null;
 			Params.MostInnerRightAxis = null;
@@ -78,7 +78,7 @@ namespace RtAxis
 		/// Must run after FSetAxisBorders, because legends are placed against the borders computed
 		/// there and then widen them.
 		/// </summary>
-		static void FSetLegendPosition([In] ref TMetaFileSetParams Params, [In] TRtAxis Self)
+		static void FSetLegendPosition([In] ref ab Params, [In] TRtAxis Self)
 		{
 			TRtLegend Legend;
 			int Index;
@@ -163,7 +163,7 @@ namespace RtAxis
 		/// label overhang, each series' extra space, 3D bar depth and the arrow head. It is never
 		/// negative.
 		/// </summary>
-		static float FMakeSpace([In] ref TMetaFileSetParams Params, TRtAxis Ax)
+		static float FMakeSpace([In] ref ab Params, TRtAxis Ax)
 		{
 			int Index;
 			float Result, HalfExtent, ArrowSpace;
@@ -261,7 +261,7 @@ namespace RtAxis
 		/// <summary>
 		/// Mirror of FMakeSpace for the bottom edge. No bar depth is added here.
 		/// </summary>
-		static float FMakeBottomSpace([In] ref TMetaFileSetParams Params, TRtAxis Ax)
+		static float FMakeBottomSpace([In] ref ab Params, TRtAxis Ax)
 		{
 			int Index;
 			float Result=0, HalfExtent, ArrowSpace;
@@ -325,7 +325,7 @@ namespace RtAxis
 			return Result;
 		}
 
-		static float FMakeLeftSpace([In] ref TMetaFileSetParams Params, TRtAxis Ax)
+		static float FMakeLeftSpace([In] ref ab Params, TRtAxis Ax)
 		{
 			int Index;
 			float Result, HalfExtent, ArrowSpace;
@@ -390,7 +390,7 @@ namespace RtAxis
 			return Result;
 		}
 
-		static float FMakeRightSpace([In] ref TMetaFileSetParams Params, TRtAxis Ax)
+		static float FMakeRightSpace([In] ref ab Params, TRtAxis Ax)
 		{
 			int Index;
 			float Result, HalfExtent, ArrowSpace;

@@ -592,18 +592,17 @@ namespace RtAxis
 		}
 		
 		/// <summary>
-		/// Font is exposed through explicit accessor methods marked SpecialName rather than a C#
-		/// property block.
+		/// The axis font, a TRtFont that hides the inherited TFont (which only follows the parent,
+		/// see ParentFontChanged).
 		/// </summary>
-		[System.Runtime.CompilerServices.SpecialName]
-		public TRtFont get_Font() {
+		public new TRtFont Font {
+			get {
 			TRtFont result = GetFont();
 			return result;
-		}
-		
-		[System.Runtime.CompilerServices.SpecialName]
-		public void set_Font(TRtFont Value) {
-			SetFont(Value);
+			}
+			set {
+			SetFont(value);
+			}
 		}
 		
 		/// <summary>

@@ -95,8 +95,8 @@ namespace RtAxis
                   layout.MostInnerBottomAxis = axis;
                 }
               }
-              axis.FAxLeft = jy(ref layout, axis);
-              axis.FAxLength = (float) ((double) axis.Width - (double) jz(ref layout, axis) - (double) jy(ref layout, axis));
+              axis.FAxLeft = FMakeLeftSpace(ref layout, axis);
+              axis.FAxLength = (float) ((double) axis.Width - (double) FMakeRightSpace(ref layout, axis) - (double) FMakeLeftSpace(ref layout, axis));
               if(axis.FTicksPointToData)
               {
                 axis.FAxTop = axis.FMajorTickLength;
@@ -155,8 +155,8 @@ namespace RtAxis
                   layout.MostInnerLeftAxis = axis;
                 }
               }
-              axis.FAxLength = (float) ((double) axis.Height - (double) jx(ref layout, axis) - (double) jw(ref layout, axis));
-              axis.FAxTop = jw(ref layout, axis);
+              axis.FAxLength = (float) ((double) axis.Height - (double) FMakeBottomSpace(ref layout, axis) - (double) FMakeSpace(ref layout, axis));
+              axis.FAxTop = FMakeSpace(ref layout, axis);
               if(axis.FTicksPointToData)
               {
                 axis.FAxLeft = (float) ((double) axis.Width - (double) axis.FMajorTickLength);
@@ -208,8 +208,8 @@ namespace RtAxis
                   }
                 }
               }
-              axis.FAxLeft = jy(ref layout, axis);
-              axis.FAxLength = (float) ((double) axis.Width - (double) jz(ref layout, axis) - (double) jy(ref layout, axis));
+              axis.FAxLeft = FMakeLeftSpace(ref layout, axis);
+              axis.FAxLength = (float) ((double) axis.Width - (double) FMakeRightSpace(ref layout, axis) - (double) FMakeLeftSpace(ref layout, axis));
               if(axis.FTicksPointToData)
               {
                 axis.FAxTop = (float) ((double) axis.Height - (double) axis.FMajorTickLength);
@@ -259,8 +259,8 @@ namespace RtAxis
                   axis.Height = layout.dParentH;
                 }
               }
-              axis.FAxTop = jw(ref layout, axis);
-              axis.FAxLength = (float) ((double) axis.Height - (double) jx(ref layout, axis) - (double) jw(ref layout, axis));
+              axis.FAxTop = FMakeSpace(ref layout, axis);
+              axis.FAxLength = (float) ((double) axis.Height - (double) FMakeBottomSpace(ref layout, axis) - (double) FMakeSpace(ref layout, axis));
               if(axis.FTicksPointToData)
               {
                 axis.FAxLeft = axis.FMajorTickLength;
@@ -286,7 +286,7 @@ namespace RtAxis
     }
     
     /// <summary>
-    /// Widens the plot borders so the largest jy/jz (horizontal) or jw/jx (vertical) value among
+    /// Widens the plot borders so the largest left/right (horizontal) or top/bottom (vertical) space among
     /// auto-sized axes fits. The innermost axis on each edge is shifted to match.
     /// </summary>
     private static void kb([System.Runtime.InteropServices.In] ref ab layout, [System.Runtime.InteropServices.In] TRtAxis Self)
@@ -307,12 +307,12 @@ namespace RtAxis
           {
             if(axis.Horizontal)
             {
-              value = jy(ref layout, axis);
+              value = FMakeLeftSpace(ref layout, axis);
               if((double) value > (double) maxLeft)
               {
                 maxLeft = Math.Ceil((double) value);
               }
-              value = jz(ref layout, axis);
+              value = FMakeRightSpace(ref layout, axis);
               if((double) value > (double) maxRight)
               {
                 maxRight = Math.Ceil((double) value);
@@ -320,12 +320,12 @@ namespace RtAxis
             }
             else
             {
-              value = jw(ref layout, axis);
+              value = FMakeSpace(ref layout, axis);
               if((double) value > (double) maxTop)
               {
                 maxTop = Math.Ceil((double) value);
               }
-              value = jx(ref layout, axis);
+              value = FMakeBottomSpace(ref layout, axis);
               if((double) value > (double) maxBottom)
               {
                 maxBottom = Math.Ceil((double) value);

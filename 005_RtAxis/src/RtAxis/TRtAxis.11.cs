@@ -19,7 +19,7 @@ namespace RtAxis
 		/// </summary>
 		private static void ArrangeGraphLayout(
 			[In] TRtAxis Self, 
-			[In] ref TRtGraphInfos GraphInfos
+			[In] ref ab GraphInfos
 		)
 		{
 			float rightTitleX;
@@ -173,7 +173,7 @@ namespace RtAxis
 		/// from the largest left edge to the smallest right edge found among them.
 		/// </summary>
 		private static void AlignChildGraphs(
-			[In] ref TRtGraphInfos GraphInfos
+			[In] ref ab GraphInfos
 		)
 		{
 			TRtAxisWidths widths;

@@ -248,7 +248,7 @@ namespace RtAxis
 			// CoeffFactor is divided by 10. This makes the step tried grow. For Ten mode the
 			// divisors go 10, 5, 2, 1, 0.5, 0.2, and so on; with DeltaVal 5 that tries steps 0.5,
 			// 1, 2.5, 5, 10.
-			while (TestDelta(this, ref CanvP, DeltaVal / (DeltaFactor * CoeffFactor)))
+			while (LabelsFitSize(this, ref CanvP, DeltaVal / (DeltaFactor * CoeffFactor)))
 			{
 				switch(DeltaMode)
 				{
@@ -646,7 +646,7 @@ namespace RtAxis
 			// them.
 			FRangeExponent = Convert.ToInt32(Math.Round(Borland.Vcl.Units.Math.Log10(AStop) - Borland.Vcl.Units.Math.Log10(AStart)));
 			FLabelPart = 1;
-			double RubricsLen = Borland.Vcl.Units.Math.Max(LogApproxLen(this, AStart), LogApproxLen(this, AStop)) * 0.51;
+			double RubricsLen = Borland.Vcl.Units.Math.Max(ApproxNumberLen(this, AStart), ApproxNumberLen(this, AStop)) * 0.51;
 			// Decades per label grow until the labels plus 30 px gaps fit. Example: RubricsLen 20,
 			// factor 1, size 150, 4 decades. Part 1 gives 5 labels and 100 + 120 = 220 > 150. Part
 			// 2 gives 3 labels and 60 + 60 = 120, which fits.

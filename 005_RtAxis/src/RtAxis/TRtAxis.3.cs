@@ -198,11 +198,11 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                             // hold. Values near the upper end are returned without year alignment.
                             if (Year < 9999 - Step)
                             {
-                            DateValue = Borland.Vcl.Units.DateUtils.IncYear(DateValue, RoundUpDelta(Step, Year));
+                            DateValue = Borland.Vcl.Units.DateUtils.IncYear(DateValue, DistanceToMultiple(Step, Year));
                             }
                             break;
                         case TRtDtRegion.Month:
-                            DateValue = Borland.Vcl.Units.SysUtils.IncMonth(DateValue, RoundUpDelta(Step, Month - 1));
+                            DateValue = Borland.Vcl.Units.SysUtils.IncMonth(DateValue, DistanceToMultiple(Step, Month - 1));
                             break;
                         case TRtDtRegion.Day:
                             // A 7-day step aligns to weeks. SysUtils.DayOfWeek returns 1 for
@@ -219,14 +219,14 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                             }
                             else
                             {
-                                DateValue = Borland.Vcl.Units.DateUtils.IncDay(DateValue, RoundUpDelta(Step, Day - 1));
+                                DateValue = Borland.Vcl.Units.DateUtils.IncDay(DateValue, DistanceToMultiple(Step, Day - 1));
                             }
                             break;
                         case TRtDtRegion.Hour:
-                            DateValue = RtDateTime.Units.RtDateTime.MyIncHours(DateValue, RoundUpDelta(Step, Hour));
+                            DateValue = RtDateTime.Units.RtDateTime.MyIncHours(DateValue, DistanceToMultiple(Step, Hour));
                             break;
                         case TRtDtRegion.Minute:
-                            DateValue = RtDateTime.Units.RtDateTime.MyIncMinutes(DateValue, RoundUpDelta(Step, Minute));
+                            DateValue = RtDateTime.Units.RtDateTime.MyIncMinutes(DateValue, DistanceToMultiple(Step, Minute));
                             break;
                         case TRtDtRegion.Second:
                             {
@@ -245,7 +245,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                                 break;
                             }
                         case TRtDtRegion.MilliSecond:
-                            DateValue = RtDateTime.Units.RtDateTime.MyIncMilliSeconds(DateValue, RoundUpDelta(Step, MilliSecond));
+                            DateValue = RtDateTime.Units.RtDateTime.MyIncMilliSeconds(DateValue, DistanceToMultiple(Step, MilliSecond));
                             break;
                     }
                 }
@@ -326,19 +326,19 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                     double checkedValue = default;
                     // The constants are 1/60, 1/3600 and 1/86400, which convert seconds into
                     // minutes, hours and days.
-                    Scaled = double.IsFinite(checkedValue = Value * 0.016666666666666666) ? checkedValue : throw new System.OverflowException();
+                    Scaled = IsFinite(checkedValue = Value * 0.016666666666666666) ? checkedValue : throw new System.OverflowException();
                     break;
                 }
             case TRtDtRegion.Hour:
                 {
                     double checkedValue = default;
-                    Scaled = double.IsFinite(checkedValue = Value * 0.0002777777777777778) ? checkedValue : throw new System.OverflowException();
+                    Scaled = IsFinite(checkedValue = Value * 0.0002777777777777778) ? checkedValue : throw new System.OverflowException();
                     break;
                 }
             case TRtDtRegion.Day:
                 {
                     double checkedValue = default;
-                    Scaled = double.IsFinite(checkedValue = Value * 1.1574074074074073E-05) ? checkedValue : throw new System.OverflowException();
+                    Scaled = IsFinite(checkedValue = Value * 1.1574074074074073E-05) ? checkedValue : throw new System.OverflowException();
                     break;
                 }
             case TRtDtRegion.Second:
@@ -358,19 +358,19 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
             case TRtDtRegion.Day:
                 {
                     double checkedValue = default;
-                    Seconds = double.IsFinite(checkedValue = Scaled * 86400d) ? checkedValue : throw new System.OverflowException();
+                    Seconds = IsFinite(checkedValue = Scaled * 86400d) ? checkedValue : throw new System.OverflowException();
                     break;
                 }
             case TRtDtRegion.Hour:
                 {
                     double checkedValue = default;
-                    Seconds = double.IsFinite(checkedValue = Scaled * 3600d) ? checkedValue : throw new System.OverflowException();
+                    Seconds = IsFinite(checkedValue = Scaled * 3600d) ? checkedValue : throw new System.OverflowException();
                     break;
                 }
             case TRtDtRegion.Minute:
                 {
                     double checkedValue = default;
-                    Seconds = double.IsFinite(checkedValue = Scaled * 60d) ? checkedValue : throw new System.OverflowException();
+                    Seconds = IsFinite(checkedValue = Scaled * 60d) ? checkedValue : throw new System.OverflowException();
                     break;
                 }
             case TRtDtRegion.Second:
@@ -421,11 +421,11 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
         {
             {
                 double checkedValue = default;
-                FullRange = double.IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(ScrollStop) - Borland.Vcl.Units.Math.Log10(ScrollStart)) ? checkedValue : throw new System.OverflowException();
+                FullRange = IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(ScrollStop) - Borland.Vcl.Units.Math.Log10(ScrollStart)) ? checkedValue : throw new System.OverflowException();
             }
             {
                 double checkedValue = default;
-                PartRange = double.IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(dStop) - Borland.Vcl.Units.Math.Log10(dStart)) ? checkedValue : throw new System.OverflowException();
+                PartRange = IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(dStop) - Borland.Vcl.Units.Math.Log10(dStart)) ? checkedValue : throw new System.OverflowException();
             }
             // When the scroll extent is empty or reversed, FStart..FStop is used as the full
             // range. If that range is also zero, the division is not finite and the checked cast
@@ -434,7 +434,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
             {
                 {
                     double checkedValue = default;
-                    FullRange = double.IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(FStop) - Borland.Vcl.Units.Math.Log10(FStart)) ? checkedValue : throw new System.OverflowException();
+                    FullRange = IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(FStop) - Borland.Vcl.Units.Math.Log10(FStart)) ? checkedValue : throw new System.OverflowException();
                 }
             }
         }
@@ -442,17 +442,17 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
         {
             {
                 double checkedValue = default;
-                FullRange = double.IsFinite(checkedValue = ScrollStop - ScrollStart) ? checkedValue : throw new System.OverflowException();
+                FullRange = IsFinite(checkedValue = ScrollStop - ScrollStart) ? checkedValue : throw new System.OverflowException();
             }
             {
                 double checkedValue = default;
-                PartRange = double.IsFinite(checkedValue = dStop - dStart) ? checkedValue : throw new System.OverflowException();
+                PartRange = IsFinite(checkedValue = dStop - dStart) ? checkedValue : throw new System.OverflowException();
             }
             if (FullRange <= 0)
             {
                 {
                     double checkedValue = default;
-                    FullRange = double.IsFinite(checkedValue = FStop - FStart) ? checkedValue : throw new System.OverflowException();
+                    FullRange = IsFinite(checkedValue = FStop - FStart) ? checkedValue : throw new System.OverflowException();
                 }
             }
         }
@@ -480,13 +480,13 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
         {
             {
                 double checkedValue = default;
-                FullRange = double.IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(ScrollStop) - Borland.Vcl.Units.Math.Log10(ScrollStart)) ? checkedValue : throw new System.OverflowException();
+                FullRange = IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(ScrollStop) - Borland.Vcl.Units.Math.Log10(ScrollStart)) ? checkedValue : throw new System.OverflowException();
             }
             if (FullRange <= 0)
             {
                 {
                     double checkedValue = default;
-                    FullRange = double.IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(FStop) - Borland.Vcl.Units.Math.Log10(FStart)) ? checkedValue : throw new System.OverflowException();
+                    FullRange = IsFinite(checkedValue = Borland.Vcl.Units.Math.Log10(FStop) - Borland.Vcl.Units.Math.Log10(FStart)) ? checkedValue : throw new System.OverflowException();
                 }
             }
             // Example: with a log extent of 1..1000, Value 10 lies one decade out of three, giving
@@ -497,13 +497,13 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
         {
             {
                 double checkedValue = default;
-                FullRange = double.IsFinite(checkedValue = ScrollStop - ScrollStart) ? checkedValue : throw new System.OverflowException();
+                FullRange = IsFinite(checkedValue = ScrollStop - ScrollStart) ? checkedValue : throw new System.OverflowException();
             }
             if (FullRange <= 0)
             {
                 {
                     double checkedValue = default;
-                    FullRange = double.IsFinite(checkedValue = FStop - FStart) ? checkedValue : throw new System.OverflowException();
+                    FullRange = IsFinite(checkedValue = FStop - FStart) ? checkedValue : throw new System.OverflowException();
                 }
             }
             Result = (int) checked((long) System.Math.Round((Value - ScrollStart) * 10000d / FullRange));
@@ -630,17 +630,17 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                     }
                 }
                 double checkedValue = default;
-                double RangeSize = double.IsFinite(checkedValue = FStop - FStart) ? checkedValue : throw new System.OverflowException();
-                double ValuesSize = double.IsFinite(checkedValue = FValuesStop - FValuesStart) ? checkedValue : throw new System.OverflowException();
+                double RangeSize = IsFinite(checkedValue = FStop - FStart) ? checkedValue : throw new System.OverflowException();
+                double ValuesSize = IsFinite(checkedValue = FValuesStop - FValuesStart) ? checkedValue : throw new System.OverflowException();
                 // When ValuesSize is zero, Ratio is not finite and OverflowException is thrown
                 // before any vector is touched.
-                double Ratio = double.IsFinite(checkedValue = RangeSize / ValuesSize) ? checkedValue : throw new System.OverflowException();
+                double Ratio = IsFinite(checkedValue = RangeSize / ValuesSize) ? checkedValue : throw new System.OverflowException();
                 for (int Index = 0; Index < Source.Count; Index++)
                 {
                     RtVectors.TRtDoubleVector Vector = Source[Index] as RtVectors.TRtDoubleVector;
                     for (int Item = 0; Item < Vector.Count; Item++)
                     {
-                        Vector[Item] = double.IsFinite(checkedValue = (Vector[Item] - FValuesStart) * Ratio + FStart) ? checkedValue : throw new System.OverflowException();
+                        Vector[Item] = IsFinite(checkedValue = (Vector[Item] - FValuesStart) * Ratio + FStart) ? checkedValue : throw new System.OverflowException();
                     }
                 }
                 for (int Index = 0; Index < Deltas.Count; Index++)
@@ -648,7 +648,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                     RtVectors.TRtDoubleVector Vector = Deltas[Index] as RtVectors.TRtDoubleVector;
                     for (int Item = 0; Item < Vector.Count; Item++)
                     {
-                        Vector[Item] = double.IsFinite(checkedValue = Vector[Item] * Ratio) ? checkedValue : throw new System.OverflowException();
+                        Vector[Item] = IsFinite(checkedValue = Vector[Item] * Ratio) ? checkedValue : throw new System.OverflowException();
                     }
                 }
             }
@@ -782,10 +782,10 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                         double Ratio = default, checkedValue = default;
                         VarLeft = base.Left;
                         VarTop = base.Top;
-                        Ratio = double.IsFinite(checkedValue = (double)((Borland.Vcl.TControl)base.Parent).Height / (double)((Borland.Vcl.TControl)base.Parent).Width) ? checkedValue : throw new System.OverflowException();
-                        if ((double.IsFinite(checkedValue = VarLeft * Ratio) ? checkedValue : throw new System.OverflowException()) < VarTop)
+                        Ratio = IsFinite(checkedValue = (double)((Borland.Vcl.TControl)base.Parent).Height / (double)((Borland.Vcl.TControl)base.Parent).Width) ? checkedValue : throw new System.OverflowException();
+                        if ((IsFinite(checkedValue = VarLeft * Ratio) ? checkedValue : throw new System.OverflowException()) < VarTop)
                         {
-                            if ((double.IsFinite(checkedValue = (((Borland.Vcl.TControl)base.Parent).Width - VarLeft) * Ratio) ? checkedValue : throw new System.OverflowException()) < VarTop)
+                            if ((IsFinite(checkedValue = (((Borland.Vcl.TControl)base.Parent).Width - VarLeft) * Ratio) ? checkedValue : throw new System.OverflowException()) < VarTop)
                             {
                                 FPosition = TRtAxisPosition.Bottom;
                             }
@@ -794,7 +794,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                                 FPosition = TRtAxisPosition.Left;
                             }
                         }
-                        else if ((double.IsFinite(checkedValue = (((Borland.Vcl.TControl)base.Parent).Width - VarLeft) * Ratio) ? checkedValue : throw new System.OverflowException()) < VarTop)
+                        else if ((IsFinite(checkedValue = (((Borland.Vcl.TControl)base.Parent).Width - VarLeft) * Ratio) ? checkedValue : throw new System.OverflowException()) < VarTop)
                         {
                             FPosition = TRtAxisPosition.Right;
                         }

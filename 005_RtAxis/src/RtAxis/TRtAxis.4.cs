@@ -27,21 +27,21 @@ namespace RtAxis
           }
   
         FCaptionRec.Font = new RtRichLabel.TRtFont(DoInvalidate);
-        FCaptionRec.Font.OnNeedsResize = Modified;
+        FCaptionRec.Font.set_OnNeedsResize(Modified);
         FCaptionRec.Font.Name = "Times New Roman";
         FCaptionRec.Font.Size = 14F;
-        FCaptionRec.Font.Style = new TFontStyles(TFontStyle.fsBold);
+        FCaptionRec.Font.Style = TFontStyles.fsBold;
         FCaptionRec.Font.FillColor = RtGDI.Units.RtGDI.ColorToARGB("DarkRed");
         FCaptionVisible = true;
         FCaptionAlignment = TAlignment.taCenter;
         FExtraExponentRec.Font = new RtRichLabel.TRtFont( DoInvalidate);
-        FExtraExponentRec.Font.OnNeedsResize = Modified;
+        FExtraExponentRec.Font.set_OnNeedsResize(Modified);
         FExtraExponentRec.Font.FillColor = RtGDI.Units.RtGDI.ColorToARGB("DarkBlue");
         FExtraExponentRec.Font.Name = "Arial";
         FExtraExponentRec.Font.Size = 12F;
-        FExtraExponentRec.Font.Style = new TFontStyles(TFontStyle.fsBold);
+        FExtraExponentRec.Font.Style = TFontStyles.fsBold;
           FExtraExponentRec.Font.OnChange = new TNotifyEvent(FontChanged);
-        Font.OnChange = new TNotifyEvent(ParentFontChanged);
+        base.Font.OnChange = new TNotifyEvent(ParentFontChanged);
         ParentFont = false;
   
         FAutoSize = true;
@@ -303,9 +303,9 @@ namespace RtAxis
           {
             FFontSize = Font.Size;
             // FCalculating stays set through the calculation steps. It is cleared before
-            // parent_change and Calculate_9, so resizes raised from those are handled.
+            // UpdateMovables and NotifyCalculated, so resizes raised from those are handled.
             RtAxis.Units.RtAxis.FCalculating = true;
-            TCalcData calc = new TCalcData();
+            ab calc = new ab();
             calc.dIn2DGraph = (Parent is RtGraph2D.TRtGraph2D);
             if ( calc.dIn2DGraph )
               {
@@ -331,19 +331,19 @@ namespace RtAxis
   
               UpdateDB();
               ParseCaption();
-              Calculate_1(this, ref calc);
-              Calculate_2(this, ref calc);
-              Calculate_3(ref calc, this);
-              Calculate_4(this, ref calc);
-              Calculate_5(ref calc, this);
-              Calculate_6(this, ref calc);
-              Calculate_7(this, ref calc);
-              Calculate_8(ref calc);
+              PrepareAxes(this, ref calc);
+              FSetAxisBorders(this, ref calc);
+              FSetLegendPosition(ref calc, this);
+              ka(this, ref calc);
+              kb(ref calc, this);
+              kc(this, ref calc);
+              ArrangeGraphLayout(this, ref calc);
+              AlignChildGraphs(ref calc);
               if ( calc.dIn2DGraph)
                   calc.dGraph.SeriesModified();
               RtAxis.Units.RtAxis.FCalculating = false;
-              parent_change(this);
-              Calculate_9(this);
+              UpdateMovables(this);
+              NotifyCalculated(this);
               }
           }
       }
@@ -602,7 +602,7 @@ namespace RtAxis
 		
 		public void  CalculateTicks( )
       {
-        TTickData r = new TTickData();
+        ac r = new ac();
         // The event runs before the tick vectors are cleared below.
         if ( mGetTicks != null)
             mGetTicks(this);
@@ -722,7 +722,7 @@ namespace RtAxis
             case TRtAxisScaling.Normal:
             case TRtAxisScaling.Log:
             case TRtAxisScaling.LogEE:
-                    CalculateNormalTicks(ref r, this);
+                    CalculateLinearTicks(ref r, this);
                 break;
             case TRtAxisScaling.Seconds:
                     CalculateSecondsTicks(ref r, this);
@@ -731,12 +731,12 @@ namespace RtAxis
                     CalculateDateTimeTicks(ref r, this);
                 break;
             case TRtAxisScaling.Rubrics:
-                    CalculateRubricsTicks(ref r, this);
+                    CalculateRubricTicks(ref r, this);
                 break;
             }
           }
         // Runs for every scaling, not only log axes.
-        CheckLogLabels(ref r, this);
+        PlaceCaption(ref r, this);
       }
 		
 		/// <summary>

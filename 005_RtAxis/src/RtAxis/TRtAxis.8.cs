@@ -484,7 +484,7 @@ namespace RtAxis
         /// Unlike LabelsExceedSize, there is no upper guard and no extra label. A Value too large
         /// for int, or NaN, makes the checked cast throw OverflowException.
         /// </summary>
-        private static bool LabelsFitSize([In] TRtAxis Self, [In] ref t a, double Value)
+        private static bool LabelsFitSize([In] TRtAxis Self, [In] ref TRtCanvasParameters a, double Value)
         {
             var Result = false;
             int i;
@@ -769,7 +769,7 @@ namespace RtAxis
             n.Angle = Self.FRubricsAngle;
             // A Graphics for the canvas handle is created only to measure the parsed caption, and
             // it is freed right after.
-            g = Graphics.FromHdc(new IntPtr(Self.Canvas.Handle));
+            g = Graphics.FromHdc((IntPtr)Self.Canvas.Handle);
             n.ParseForSize(g, null);
             Borland.Delphi.TObjectHelper.Free(g);
             // These are the extents of the label's bounding box rotated by FRubricsAngle. b runs

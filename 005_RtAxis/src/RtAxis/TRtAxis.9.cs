@@ -56,7 +56,7 @@ namespace RtAxis
                 axis.FMajorGridTick[index] = false;
                 if (axis.FNumbersVisible && Math.Abs(value - nextLabel) < tolerance)
                 {
-                    jn(ref frame, axis, axis.NormalCaption(value), value, position);
+                    AddScaleLabel(ref frame, axis, axis.NormalCaption(value), value, position);
                     nextLabel = RtMath.Units.RtMath.RoundUp(value + tolerance, axis.FLabelPart, axis.FRangeExponent);
                     if (axis.FMajorGridMode == TRtMajorGridMode.AtLabel)
                     {
@@ -196,7 +196,7 @@ namespace RtAxis
                             int rubric = (int)checked((long)Math.Round(value));
                             if (value < axis.Stop && rubric >= 0 && rubric < axis.FRubrics.Count)
                             {
-                                jn(ref frame, axis, axis.FRubrics.get_Strings(rubric), value, position + labelOffset);
+                                AddScaleLabel(ref frame, axis, axis.FRubrics.get_Strings(rubric), value, position + labelOffset);
                             }
                             nextLabel = RtMath.Units.RtMath.RoundUp(value + step, axis.FLabelPart, 0);
                         }
@@ -284,11 +284,11 @@ namespace RtAxis
                     {
                         if (axis.FScaling == TRtAxisScaling.Log)
                         {
-                            jn(ref frame, axis, Borland.Vcl.Units.SysUtils.FloatToStr(value), value, position);
+                            AddScaleLabel(ref frame, axis, Borland.Vcl.Units.SysUtils.FloatToStr(value), value, position);
                         }
                         else
                         {
-                            jn(ref frame, axis, "10\\+" + Borland.Vcl.Units.SysUtils.IntToStr(RtMath.Units.RtMath.Real10thExponent(value)), value, position);
+                            AddScaleLabel(ref frame, axis, "10\\+" + Borland.Vcl.Units.SysUtils.IntToStr(RtMath.Units.RtMath.Real10thExponent(value)), value, position);
                         }
                         if (axis.FMajorGridMode == TRtMajorGridMode.AtLabel)
                         {
@@ -347,11 +347,11 @@ namespace RtAxis
                         {
                             if (axis.FScaling == TRtAxisScaling.Log)
                             {
-                                jn(ref frame, axis, Borland.Vcl.Units.SysUtils.FloatToStr(value), value, position);
+                                AddScaleLabel(ref frame, axis, Borland.Vcl.Units.SysUtils.FloatToStr(value), value, position);
                             }
                             else
                             {
-                                jn(ref frame, axis, "10\\+" + Borland.Vcl.Units.SysUtils.IntToStr(RtMath.Units.RtMath.Real10thExponent(value)), value, position);
+                                AddScaleLabel(ref frame, axis, "10\\+" + Borland.Vcl.Units.SysUtils.IntToStr(RtMath.Units.RtMath.Real10thExponent(value)), value, position);
                             }
                             if (axis.FMajorGridMode == TRtMajorGridMode.AtLabel)
                             {
@@ -416,7 +416,7 @@ namespace RtAxis
                 {
                     // The caption shows the rounded target rather than the summed value, so drift
                     // from adding steps never shows in the text.
-                    jn(ref frame, axis, RtDateTime.Units.RtDateTime.SecondsToString(nextLabel, axis.FSecParameters.Format), value, position);
+                    AddScaleLabel(ref frame, axis, RtDateTime.Units.RtDateTime.SecondsToString(nextLabel, axis.FSecParameters.Format), value, position);
                     nextLabel = axis.SecondsRound(value + tolerance, axis.FLabelPart, axis.FSecParameters.Exponent, true);
                     if (axis.FMajorGridMode == TRtMajorGridMode.AtLabel)
                     {
@@ -553,7 +553,7 @@ namespace RtAxis
                             label = label.Remove(label.Length - 1);
                         }
                     }
-                    jn(ref frame, axis, label, value, position);
+                    AddScaleLabel(ref frame, axis, label, value, position);
                     if (axis.FMajorGridMode == TRtMajorGridMode.AtLabel)
                     {
                         axis.FMajorGridTick[axis.FMajorGridTick.Count - 1] = true;

@@ -119,6 +119,10 @@ internal bool FDBData;
 internal bool FSetting;
 internal bool FDBModified;
 internal TRtListLink FDataLink;
+internal RtStyles.TRtAxisArrowPoint FArrowPoint;
+internal RtUndoStack.TRtUndoStack FUndoStack;
+internal TRtDoubleVector FLastZoomStart;
+internal TRtDoubleVector FLastZoomStop;
 public double[] FLabelParts;
 public double[] FMajorParts;
 public double[] FMinorParts;
@@ -248,7 +252,7 @@ return Result;
 
 void SetCaption( [RtRichLabel.TRtRichCaption] string Value) {
 // The old caption is pushed before it changes, so undo restores the previous text.
-if(FUndoStack!=null)FUndoStack.PushProperty( this, RtLocalize.Units.SRtLocalize.sAxisCaption, "Caption");
+if(FUndoStack!=null)FUndoStack.PushProperty( this, RtLocalize.Units.RtLocalize.sAxisCaption, "Caption");
 FCaptionRec.Caption=SysUtils.TrimRight(Value);
 FCaptionSet=true;
 ParseCaption();
@@ -321,24 +325,24 @@ RtDateTime.Units.RtDateTime.MyDateTimeToString( ref dS, Result.Format, AStop);
 s0.dLen=ApproxLen( AStop, dS);
 t=RtDateTime.Units.RtDateTime.TotalMilliSeconds( d);
  Itv=t/5;
-// Each finer-to-coarser step below runs only while ji returns true for the previous interval.
+// Each finer-to-coarser step below runs only while LabelsExceedSize returns true for the previous interval.
 // Region, format and mods therefore keep the values set just before the first false return.
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=10;
  Itv=t/10;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=20;
 Result.MajorMod=10;
 Result.Increment=2;
  Itv=t/20;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 // Tries divisors 50, 100, 200, 500: i cycles 50→10→20→50, and i0 grows tenfold on each return to
 // 10. Ending with i0 at 100 means none of them stopped the loop.
 i=50;
 int i0=1;
 while(i0<100) {
  Itv=t/(i*i0);
-if(!ji( this, ref s0, Itv)) break; 
+if(!LabelsExceedSize( this, ref s0, Itv)) break; 
 switch(i) {
 case 10: 
 i=20;
@@ -381,35 +385,35 @@ Result.MajorMod=500;
 Result.Increment=100;
  t=RtDateTime.Units.RtDateTime.TotalSeconds( d);
 RtDateTime.Units.RtDateTime.MyDateTimeToString( ref dS, Result.Format, AStop);
-// The label length is measured again whenever Format changes, because ji is given the new s0.dLen.
+// The label length is measured again whenever Format changes, because LabelsExceedSize is given the new s0.dLen.
 s0.dLen=ApproxLen( AStop, dS);
  Itv=t;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=2000;
 Result.MajorMod=1000;
 Result.Increment=100;
 Itv=t/2;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=5000;
 Result.MajorMod=2500;
 Result.Increment=500;
  Itv=t/5;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MinorRgn=TRtDtRegion.Second;
 Result.LabelMod=10;
 Result.MajorMod=5;
 Result.Increment=1;
 Itv=t/10;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=20;
 Result.MajorMod=10;
  Itv=t/20;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=30;
 Result.MajorMod=10;
 Result.Increment=2;
  Itv=t/30;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MajorRgn=TRtDtRegion.Minute;
 // A span of one day or less needs only the time of day; anything longer also shows the day.
 if(d<=1) Result.Format=FMinuteFormat; else Result.Format=FDayAndHourFormat;
@@ -419,44 +423,44 @@ Result.LabelMod=60;
 Result.MajorMod=30;
 Result.Increment=5;
  Itv=t/60;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=120;
 Result.MajorMod=60;
 Result.Increment=10;
  Itv=t/120;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=300;
 Result.MajorMod=300;
 Result.Increment=30;
 Itv=t/300;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MinorRgn=TRtDtRegion.Minute;
  t=RtDateTime.Units.RtDateTime.TotalMinutes( d);
 Result.LabelMod=10;
 Result.MajorMod=5;
 Result.Increment=1;
 Itv=t/10;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=15;
 Result.MajorMod=5;
 Result.Increment=1;
 Itv=t/15;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=30;
 Result.MajorMod=15;
 Result.Increment=5;
 Itv=t/30;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=60;
 Result.MajorMod=15;
 Result.Increment=5;
 Itv=t/60;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=180;
 Result.MajorMod=60;
 Result.Increment=15;
  Itv=t/180;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MajorRgn=TRtDtRegion.Hour;
 Result.MinorRgn=TRtDtRegion.Hour;
  t=RtDateTime.Units.RtDateTime.TotalHours( d);
@@ -464,14 +468,14 @@ Result.LabelMod=6;
 Result.MajorMod=3;
 Result.Increment=1;
 Itv=t/6;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.Format=FDayAndHourFormat;
 RtDateTime.Units.RtDateTime.MyDateTimeToString( ref dS, Result.Format, AStop);
 s0.dLen=ApproxLen( AStop, dS);
 Result.LabelMod=12;
 Result.MajorMod=6;
 Itv=t/12;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.Format=FDayFormat;
 RtDateTime.Units.RtDateTime.MyDateTimeToString( ref dS, Result.Format, AStop);
 s0.dLen=ApproxLen( AStop, dS);
@@ -479,12 +483,12 @@ Result.LabelMod=24;
 Result.MajorMod=12;
 Result.Increment=3;
 Itv=t/24;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=48;
 Result.MajorMod=24;
 Result.Increment=6;
 Itv=t/48;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MajorRgn=TRtDtRegion.Day;
 Result.MinorRgn=TRtDtRegion.Day;
 t=d;
@@ -492,11 +496,11 @@ Result.LabelMod=1;
 Result.MajorMod=7;
 Result.Increment=1;
 Itv=t/7;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=2;
 Result.MajorMod=7;
  Itv=t/14;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MajorRgn=TRtDtRegion.Month;
 Result.Format=FLongMonthFormat;
 t=d/30.5;
@@ -507,21 +511,21 @@ Result.LabelMod=1;
 Result.MajorMod=1;
 Result.Increment=1;
 // Here the whole month count t goes in, not a fraction of it.
-if(ji( this, ref s0, t)) {
+if(LabelsExceedSize( this, ref s0, t)) {
 Result.Format=FShortMonthFormat;
 RtDateTime.Units.RtDateTime.MyDateTimeToString( ref dS, Result.Format, AStop);
 s0.dLen=ApproxLen( AStop, dS);
-if(ji( this, ref s0, t)) {
+if(LabelsExceedSize( this, ref s0, t)) {
 RtDateTime.Units.RtDateTime.MyDateTimeToString( ref dS, Result.Format, AStop);
 s0.dLen=ApproxLen( AStop, dS);
 Result.MinorRgn=TRtDtRegion.Month;
 Result.LabelMod=3;
 Result.MajorMod=3;
 Itv=t/3;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=6;
 Itv=t/6;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 // Year labels are measured on the four-digit year of AStop.
 s0.dLen=ApproxLen( AStop, SysUtils.IntToStr((int)DateUtils.YearOf(AStop)));
 Result.MajorRgn=TRtDtRegion.Year;
@@ -529,60 +533,60 @@ Result.LabelMod=1;
 Result.MajorMod=12;
 Result.Increment=1;
 Itv=t/12;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=2;
 Result.MajorMod=12;
 Result.Increment=3;
 Itv=t/24;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.MinorRgn=TRtDtRegion.Year;
 t=d/365;
 Result.LabelMod=5;
 Result.MajorMod=5;
 Result.Increment=1;
 Itv=t/5;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=10;
 Result.MajorMod=5;
 Itv=t/10;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=20;
 Result.MajorMod=10;
 Result.Increment=2;
 Itv=t/20;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=25;
 Result.MajorMod=25;
 Result.Increment=5;
 Itv=t/25;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=50;
 Result.MajorMod=25;
 Result.Increment=5;
 Itv=t/50;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=100;
 Result.MajorMod=50;
 Result.Increment=10;
 Itv=t/100;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=200;
 Result.MajorMod=100;
 Result.Increment=25;
 Itv=t/200;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=500;
 Result.MajorMod=250;
 Result.Increment=50;
 Itv=t/500;
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=1000;
 Result.MajorMod=500;
 Result.Increment=100;
 Itv=t/1000;
 // This is the coarsest setting. A true result here still leaves LabelMod at 2000 with no further
 // fallback.
-if(ji( this, ref s0, Itv)) {
+if(LabelsExceedSize( this, ref s0, Itv)) {
 Result.LabelMod=2000;
 Result.MajorMod=1000;
 }
