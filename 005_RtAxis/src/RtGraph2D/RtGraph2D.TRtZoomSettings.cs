@@ -17,6 +17,23 @@ namespace RtGraph2D {
     
     [Borland.Delphi.TUnitNameAttribute("RtGraph2D")]
     public class TRtZoomSettings : System.MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764 {
+        internal TRtGraph2D FParentGraph;
+        internal RtUndoStack.TRtUndoStack FUndoStack;
+        internal bool FAuto;
+        internal bool FOptimizeSeries;
+        internal bool FBackOnClickBeside;
+        internal bool FBackOnRightBottomLeftTopFrame;
+        internal bool FResetOnDoubleClickBeside;
+        internal bool FResetOnRightBottomLeftTopFrame;
+        internal bool FHScrollbarVisible;
+        internal bool FVScrollbarVisible;
+        internal TRtScrollIncrement FScrollSmallIncrement;
+        internal TRtScrollIncrement FScrollLargeIncrement;
+        internal Borland.Vcl.TShiftState FZoomShift;
+        internal Borland.Vcl.TShiftState FPanningShift;
+        internal Borland.Vcl.TCursor FPanningCursor;
+        internal TRtZoomBufferType FBufferType;
+
         // TRtZoomSettings
         internal void SetAuto(bool Value) {
             // Assigning the current value does nothing: no undo record and no assignment. For
@@ -745,6 +762,8 @@ namespace RtGraph2D {
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
         public class en : Borland.Delphi.__na21253d601aa31a4612b438b {
+            public static TRtZoomSettings.en pp;
+
             /// <summary>
             /// Each en instance records the type handle of TRtZoomSettings, tying this class
             /// reference to that type.

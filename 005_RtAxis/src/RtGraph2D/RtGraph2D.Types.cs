@@ -25,7 +25,8 @@ namespace RtGraph2D
 	public enum TRtSmoothingMode : byte { None, HighSpeed, HighQuality, AntiAlias };
 
 	/// <summary>
-	/// Frame of PaintGr (TRtGraph2D.6.cs): the Graphics everything is painted on.
+	/// Frame of PaintGr (TRtGraph2D.6.cs): the Graphics everything is painted on; PaintGr hands it
+	/// to ir, which clips it to the data area.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TGrInfo
@@ -34,7 +35,8 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Frame of ImageGraphLeft (TRtGraph2D.4.cs): the widest visible vertical scrollbar found.
+	/// Frame of ImageGraphLeft (TRtGraph2D.4.cs): the widest visible vertical scrollbar found,
+	/// then lowered by ScanLeftAxes (TRtGraph2D.9.cs) to the smallest Left of the left axes.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ImageGraphLeftFrame
@@ -54,7 +56,8 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Clip frame of ir (TRtGraph2D.8.cs): the Graphics clipped to the data area.
+	/// Clip frame of ir (TRtGraph2D.8.cs): the Graphics clipped to the data area; ir takes PaintGr's
+	/// TGrInfo, which names the same frame.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ao
@@ -72,7 +75,8 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Frame of ScanLeftAxes (TRtGraph2D.9.cs): the smallest Left of the left axes found.
+	/// Frame of ScanLeftAxes (TRtGraph2D.9.cs): the smallest Left of the left axes found; ScanLeftAxes
+	/// takes ImageGraphLeft's ImageGraphLeftFrame, which names the same frame.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct GetLeftAxisLeftRec

@@ -593,11 +593,11 @@ namespace RtGraph2D
 					 while (index != last);
 				}
 			}
-			// ApplyImageGraphLeft gets the frame by reference for the graph and then for each
+			// ScanLeftAxes gets the frame by reference for the graph and then for each
 			// child, and only when a scrollbar width was found and there are child graphs.
 			if (frame.Result > 0 && graph.FHasChildGraphs)
 			{
-				this.ApplyImageGraphLeft(ref frame, graph);
+				ScanLeftAxes(ref frame, graph);
 				int last = graph.FChildGraphs.Count - 1;
 				index = 0;
 				if (last >= index)
@@ -605,7 +605,7 @@ namespace RtGraph2D
 					last++;
 					do
 					{
-						this.ApplyImageGraphLeft(ref frame, graph.FChildGraphs.get_Items(index) as TRtGraph2D);
+						ScanLeftAxes(ref frame, graph.FChildGraphs.get_Items(index) as TRtGraph2D);
 						index++;
 					}
 					 while (index != last);

@@ -19,7 +19,7 @@ namespace RtGraph2D {
 			public void  CheckCoupled()
 			{
 				// Skipped while loading, so the lists keep their previous contents.
-				if (!Extended.Contains((int)(Borland.Vcl.TComponentHelper.get_ComponentState(this)), (int)(TComponentState.csLoading))) {
+				if (((int)(Borland.Vcl.TComponentHelper.get_ComponentState(this)) & (int)(TComponentState.csLoading)) == 0) {
 					// Cleared first so repeated calls do not add duplicates.
 					FAxes.Clear();
 					FChildGraphs.Clear();
@@ -49,6 +49,74 @@ namespace RtGraph2D {
 				}
 			}
 			
+			/// <summary>
+			/// Graph Constructor
+			/// </summary>
+			/// <remarks>
+			/// Creates the lists of axes, child graphs and related series, the grids, the data
+			/// area frame and gradient, the zoom settings and the two scrollbars, and hooks the
+			/// series polling on the timer. The primary axes are made later, by TestPrimaryAxis.
+			/// </remarks>
+			public TRtGraph2D(System.ComponentModel.Component AOwner) : base(AOwner)
+			{
+				FAxes = new TList();
+				FChildGraphs = new TList();
+				FRelatedSeries = new TList();
+				FMajorGridHorizontal = new RtStyles.TRtLineSettings(Invalidate);
+				FMinorGridHorizontal = new RtStyles.TRtLineSettings(Invalidate);
+				FMajorGridVertical = new RtStyles.TRtLineSettings(Invalidate);
+				FMinorGridVertical = new RtStyles.TRtLineSettings(Invalidate);
+				// Major grids show in light gray, minor grids are off until switched on.
+				FMajorGridHorizontal.Color = RtGDI.Units.RtGDI.ColorToARGB("LightGray");
+				FMajorGridVertical.Color = RtGDI.Units.RtGDI.ColorToARGB("LightGray");
+				FMinorGridHorizontal.Color = RtGDI.Units.RtGDI.ColorToARGB("Gainsboro");
+				FMinorGridVertical.Color = RtGDI.Units.RtGDI.ColorToARGB("Gainsboro");
+				FMajorGridHorizontal.Visible = true;
+				FMajorGridVertical.Visible = true;
+				FDataAreaFrame = new RtStyles.TRtLineSettings(Invalidate);
+				FDataAreaFrame.Visible = true;
+				FDataAreaGradient = new RtStyles.TRtGradientSettings(Invalidate);
+				FDataAreaColor = RtGDI.Units.RtGDI.ColorToARGB("Window");
+				FDistanceBorderAxisTop = 8;
+				FDistanceBorderAxisBottom = 4;
+				FDistanceBorderAxisLeft = 4;
+				FDistanceBorderAxisRight = 12;
+				FZoom = new TRtZoomSettings();
+				FZoom.FParentGraph = this;
+				FZoom.FAuto = true;
+				FZoom.FOptimizeSeries = true;
+				FZoom.FBackOnClickBeside = true;
+				FZoom.FBackOnRightBottomLeftTopFrame = true;
+				FZoom.FResetOnDoubleClickBeside = true;
+				FZoom.FHScrollbarVisible = true;
+				FZoom.FVScrollbarVisible = true;
+				FZoom.FScrollSmallIncrement = TRtScrollIncrement.MinorTick;
+				FZoom.FScrollLargeIncrement = TRtScrollIncrement.Page;
+				FZoom.FZoomShift = TShiftState.ssLeft;
+				FZoom.FPanningShift = TShiftState.ssRight;
+				FZoom.FPanningCursor = TCursor.crHandPoint;
+				FZoom.FBufferType = TRtZoomBufferType.AsStack;
+				// The scrollbars run over 0..10000 (see Scroll) and show only while an axis is
+				// clipped.
+				FHScrollBar = new TScrollBar(this);
+				FHScrollBar.Kind = TScrollBarKind.sbHorizontal;
+				FHScrollBar.Visible = false;
+				FHScrollBar.Parent = this;
+				FHScrollBar.Min = 0;
+				FHScrollBar.Max = 10000;
+				FHScrollBar.OnScroll = Scroll;
+				FVScrollbar = new TScrollBar(this);
+				FVScrollbar.Kind = TScrollBarKind.sbVertical;
+				FVScrollbar.Visible = false;
+				FVScrollbar.Parent = this;
+				FVScrollbar.Min = 0;
+				FVScrollbar.Max = 10000;
+				FVScrollbar.OnScroll = Scroll;
+				FPollingTimer.OnTimer = SeriesPoll;
+				FDoRepaint = true;
+				base.Font.OnChange = FontChanged;
+			}
+
 			/// <summary>
 			/// Graph Destructor
 			/// </summary>

@@ -87,11 +87,11 @@ namespace RtGraph2D {
 						if (FRelatedSeries[index] is RtSeries.TRtSeries) {
 							if ((FRelatedSeries[index] as RtSeries.TRtSeries) is RtBars.TRtBars) {
 								RtBars.TRtBars bars = (RtBars.TRtBars)(FRelatedSeries[index] as RtSeries.TRtSeries);
-								if (bars.BarStyle != RtBars.TRtBars.TRtBarStyle.bsBar) {
+								if (bars.BarStyle != RtBars.TRtBarStyle.Flat) {
 									if (bars.RecalculatePoints) {
 										bars.CalculatePoints();
 									}
-									// Only the first series whose BarStyle is not bsBar sets the
+									// Only the first series whose BarStyle is not Flat sets the
 									// depth; the loop breaks there. For example, DepthX 9.6 and
 									// DepthY 10.2 give depthX 9 and depthY 10.
 									depthX = Convert.ToInt32(System.Math.Round(bars.DepthX) - 1);
@@ -472,7 +472,7 @@ namespace RtGraph2D {
 			if (FPrimaryXAxis != null && PrimaryYAxis != null) {
 				// Series are clipped to the data area. The clip is reset afterwards so the frame
 				// and axes are not cut off.
-				ClipToDataArea(ref info, this);
+				ir(ref info, this);
 			}
 			SetHighQuality(info.Gr, true);
 			{
@@ -527,7 +527,7 @@ namespace RtGraph2D {
 			// The clip is applied again so symbols sit above the axes but stay inside the data
 			// area.
 			if (FPrimaryXAxis != null && PrimaryYAxis != null) {
-				ClipToDataArea(ref info, this);
+				ir(ref info, this);
 			}
 			{
 				int first = 0;
@@ -567,7 +567,7 @@ namespace RtGraph2D {
 			TObjectHelper.Free(baseTransform);
 			TObjectHelper.Free(solidBrush);
 			// Scroll bars are left alone at design time and follow the flags only at run time.
-			if ((TComponentHelper.get_ComponentState(this) & TComponentState.Designing) == TComponentState.None) {
+			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) {
 				FHScrollBar.Visible = FDoHScrollBar;
 				FVScrollbar.Visible = FDoVScrollBar;
 			}

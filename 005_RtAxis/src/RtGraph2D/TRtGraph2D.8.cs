@@ -28,7 +28,7 @@ namespace RtGraph2D
             const ushort CF_ENHMETAFILE = 14;
             // DoingMetafile reports true while PaintToImage renders into the metafile.
             FDoingMetafile = true;
-            Graphics gr = CreateGraphics();
+            System.Drawing.Graphics gr = CreateGraphics();
             IntPtr im = gr.GetHdc();
             Rectangle ffRect = new Rectangle();
             ffRect.X = 0;
@@ -970,7 +970,7 @@ namespace RtGraph2D
 		/// Clips drawing to the data area on each side where a clipped axis hides values. Sides
 		/// with nothing hidden stay at the client rectangle edges.
 		/// </summary>
-		private static void ir([In] ref ao AClip, [In] TRtGraph2D Self)
+		private static void ir([In] ref TGrInfo AClip, [In] TRtGraph2D Self)
         {
             TRtAxis xAxis;
             int i;

@@ -85,7 +85,7 @@ namespace RtGraph2D
       AGraph.FDoingMetafile = false;
     }
 
-    private static void ScanLeftAxes([System.Runtime.InteropServices.In] ref GetLeftAxisLeftRec Rec, RtGraph2D.TRtGraph2D AGraph)
+    private static void ScanLeftAxes([System.Runtime.InteropServices.In] ref ImageGraphLeftFrame Rec, RtGraph2D.TRtGraph2D AGraph)
     {
       System.Int32 Loop, Stop;
       RtAxis.TRtAxis Axis;

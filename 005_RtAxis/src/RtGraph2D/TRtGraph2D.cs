@@ -62,6 +62,13 @@ namespace RtGraph2D
 		public TRect FLastClip;
 		public bool FDoHScrollBar;
 		public bool FDoVScrollBar;
+		internal TRtZoomSettings FZoom;
+		internal TRtLineSettings FMajorGridHorizontal;
+		internal TRtLineSettings FMinorGridHorizontal;
+		internal TRtLineSettings FMajorGridVertical;
+		internal TRtLineSettings FMinorGridVertical;
+		internal TRtLineSettings FDataAreaFrame;
+		internal TRtGradientSettings FDataAreaGradient;
 
 		private bool HasComponentState(int State)
 		{
@@ -447,7 +454,7 @@ namespace RtGraph2D
 					dIncrement = -dIncrement;
 				}
 				// Page and position codes count as zoom steps, while line steps and thumb tracking
-				// do not. ScrollAxis takes the flag by ref and may change it.
+				// do not. iq gets both in its scroll frame.
 				dZoom = !(ScrollCode == TScrollCode.scLineUp || ScrollCode == TScrollCode.scLineDown || ScrollCode == TScrollCode.scTrack);
 				{
 					int Index;
@@ -460,7 +467,7 @@ namespace RtGraph2D
 						{
 							if (((TRtAxis)(FAxes[Index])).Horizontal == Axis.Horizontal)
 							{
-								ScrollAxis(ref dZoom, ref dIncrement, (TRtAxis)(FAxes[Index]));
+								{ an AScroll; AScroll.dIncrement = dIncrement; AScroll.dZoom = dZoom; iq(this, ref AScroll, (TRtAxis)(FAxes[Index])); }
 							}
 							else
 							{
@@ -952,6 +959,8 @@ namespace RtGraph2D
 			int Counter;
 			G = this;
 			Metafile = Graphics.FromImage(Image);
+			PaintMetaRec Rec;
+			Rec.dMeta = Metafile;
 			if ((dX != 0) || (dY != 0))
 			{
 				Metafile.TranslateTransform(dX, dY);
@@ -974,7 +983,7 @@ namespace RtGraph2D
 			{
 				for (Counter = G.FChildGraphs.Count - 1; Counter >= (int)0; Counter -= 1)
 				{
-					PaintChildGraphs(ref Metafile, this, (TRtGraph2D)(G.FChildGraphs[Counter]));
+					PaintMetaContents(ref Rec, this, (TRtGraph2D)(G.FChildGraphs[Counter]));
 					int Dist = ((TRtGraph2D)(G.FChildGraphs[Counter])).ClientHeight;
 					if (((TRtGraph2D)(G.FChildGraphs[Counter])).FHScrollBar.Visible)
 					{
@@ -983,7 +992,7 @@ namespace RtGraph2D
 					Metafile.TranslateTransform(0F, (float)Dist);
 				}
 			}
-			PaintChildGraphs(ref Metafile, this, G);
+			PaintMetaContents(ref Rec, this, G);
 			TObjectHelper.Free(Metafile);
 		}
 

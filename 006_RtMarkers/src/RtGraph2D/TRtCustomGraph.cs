@@ -36,6 +36,8 @@ namespace RtGraph2D
 		protected internal bool FRecalculate;
 		protected internal bool FSetting;
 		protected internal Borland.Vcl.TTimer FPollingTimer;
+		internal RtUndoStack.TRtUndoStack FUndoStack;
+		internal RtStyles.TRtGradientSettings FBackgroundGradient;
 		/// <summary>
 		/// Acts only when BackColor is not fully opaque and no image is being rendered. The result
 		/// is set to 1 on every path, so Windows treats the background as already erased.
@@ -179,7 +181,9 @@ namespace RtGraph2D
 				// FSetting is true only while the parent font is being copied.
 				FSetting = true;
 				Borland.Vcl.TFont Source = Parent.Font;
-				Font.Assign(
+				// Copied into the title font (CaptionFont); the inherited font is the one that
+				// follows the parent and calls this handler.
+				GetCaptionFont().Assign(
 Source);
 				FSetting = false;
 			}
@@ -579,7 +583,7 @@ Source);
 				TMP = new Borland.Vcl.TMemoryStream();
 				try
 				{
-					SaveImage(TMP, TRtImageFileFormat.rfBitmap, true, TransparentExchangeColor);
+					SaveImage(TMP, TRtImageFileFormat.BMP, true, TransparentExchangeColor);
 					// The stream is rewound because SaveImage leaves it positioned at its end.
 					TMP.Position = 0;
 					Result.LoadFromStream((Borland.Vcl.TStream)TMP);
@@ -605,7 +609,7 @@ Source);
 				{
 					// The metafile is rendered with transparency kept, so the exchange colour is
 					// not used.
-					SaveImage(TMP, TRtImageFileFormat.rfEmf, false, (Borland.Vcl.TColor)16777215);
+					SaveImage(TMP, TRtImageFileFormat.EMF, false, (Borland.Vcl.TColor)16777215);
 					TMP.Position = 0;
 					Result.LoadFromStream((Borland.Vcl.TStream)TMP);
 				}
@@ -1211,6 +1215,38 @@ Source);
 			}
 		}
 		#endregion
+		/// <summary>
+		/// Creates the title font, the background gradient, the lists of objects to update and of
+		/// related legends, and the polling timer, which stays off until a descendant starts it.
+		/// The caption is visible and centred; the background is opaque.
+		/// </summary>
+		public TRtCustomGraph(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+			FObjectsToUpdate = new Borland.Vcl.TList();
+			FRelatedLegends = new Borland.Vcl.TList();
+			FBackgroundGradient = new RtStyles.TRtGradientSettings(Invalidate);
+			FBackColor = RtGDI.Units.RtGDI.ColorToARGB("Window");
+			FSmoothingMode = TRtSmoothingMode.AntiAlias;
+			FTitleRec.Font = new RtRichLabel.TRtFont(Invalidate);
+			// A title font change that alters the text size parses the caption again.
+			FTitleRec.Font.set_OnNeedsResize(ParseCaption);
+			FTitleRec.Font.Name = "Arial";
+			FTitleRec.Font.Size = 14;
+			FTitleRec.Font.Style = Borland.Vcl.TFontStyles.fsBold;
+			FTitleRec.Font.FillColor = RtGDI.Units.RtGDI.ColorToARGB("WindowText");
+			FTitleRec.Align = RtRichLabel.TRtContentAlignment.TopCenter;
+			FCaptionAlignment = Borland.Vcl.TAlignment.taCenter;
+			FCaptionVisible = true;
+			FCaptionDistanceBefore = 4;
+			FCaptionDistanceAfter = 4;
+			base.Font.OnChange = ParentFontChanged;
+			FPollingTimer = new Borland.Vcl.TTimer(this);
+			FPollingTimer.Enabled = false;
+			FPollingTimer.Interval = 500;
+			FRecalculate = true;
+			RegisterVariables();
+		}
+
 		public override void Destroy()
 		{
 			// Disposed_ makes a second Destroy call do nothing.
