@@ -53,6 +53,9 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 	protected internal Borland.Vcl.TList FItems;
 	protected internal System.Drawing.Rectangle[] FItemRects;
 	protected internal TRtRichCaptionRecVector FLegendCaptions;
+	protected internal RtUndoStack.TRtUndoStack FUndoStack;
+	protected internal RtStyles.TRtLineSettings FFrame;
+	protected internal RtStyles.TRtGradientSettings FBackgroundGradient;
 	internal void SetUndoStack(RtUndoStack.TRtUndoStack Value) {
 		// The frame and the gradient record their undo entries on the same stack as the legend.
 		// FreeNotification lets the legend learn when that stack is freed.
@@ -474,14 +477,14 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 	/// otherwise the screen DC from GetDC(0).
 	/// </summary>
 	protected internal System.Drawing.Graphics CreateGraphics() {
-		uint DC_;
+		System.IntPtr DC_;
 		if (this.Parent != null) {
 			DC_ = Canvas.Handle;
 		}
 		else {
-			DC_ = Borland.Vcl.Units.Windows.GetDC(0u);
+			DC_ = (System.IntPtr) Borland.Vcl.Units.Windows.GetDC(0u);
 		}
-		System.Drawing.Graphics Result = System.Drawing.Graphics.FromHdc((System.IntPtr) (int) DC_);
+		System.Drawing.Graphics Result = System.Drawing.Graphics.FromHdc(DC_);
 		return Result;
 	}
 	protected internal void SetAutoSize(bool Value) {
@@ -511,6 +514,147 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 	}
 	// paints the items
 	protected internal virtual void PaintItems(System.Drawing.Graphics Gr) {
+	}
+	/// <summary>
+	/// Lays the items out in a grid after NewList and CheckItemHeight: ByColumn keeps Columns and
+	/// fills each column from the top, ByRow keeps Rows and fills each row from the left. Each
+	/// column is as wide as the sample (ItemWidth), DistanceItemCaption and its widest caption;
+	/// each row as high as ItemHeight or its highest caption. The caption sits on top, between
+	/// CaptionDistanceBefore and CaptionDistanceAfter, aligned by CaptionAlignment; DistanceToBorder
+	/// is kept on every side. With AutoSize the legend takes the size found (plus the drop shadow
+	/// that PaintGr takes off), FWidth and FHeight keep it either way.
+	/// Example: 3 items, 1 column, height 14, lines 3 apart, border 8, no caption: rows at 8, 25
+	/// and 42, height 64.
+	/// </summary>
+	protected internal virtual void SetItemPositions() {
+		int Count = FItemRects == null ? 0 : FItemRects.Length;
+		if (FLegendCaptions.Count < Count) {
+			Count = FLegendCaptions.Count;
+		}
+		int Cols, Rows;
+		if (FItemsOrder == TRtItemsOrder.ByRow) {
+			Rows = FRows < 1 ? 1 : FRows;
+			if (Rows > Count) {
+				Rows = Count < 1 ? 1 : Count;
+			}
+			Cols = (Count + Rows - 1) / Rows;
+		}
+		else {
+			Cols = FColumns < 1 ? 1 : FColumns;
+			if (Cols > Count) {
+				Cols = Count < 1 ? 1 : Count;
+			}
+			Rows = (Count + Cols - 1) / Cols;
+		}
+		float[] ColWidths = new float[Cols < 1 ? 1 : Cols];
+		float[] RowHeights = new float[Rows < 1 ? 1 : Rows];
+		int I, Col, Row;
+		for (I = 0; I < Count; I++) {
+			if (FItemsOrder == TRtItemsOrder.ByRow) {
+				Row = I / Cols;
+				Col = I % Cols;
+			}
+			else {
+				Col = I / Rows;
+				Row = I % Rows;
+			}
+			float W = FItemWidth + FDistanceItemCaption + FLegendCaptions.Values[I].Width;
+			if (W > ColWidths[Col]) {
+				ColWidths[Col] = W;
+			}
+			float H = FLegendCaptions.Values[I].Height;
+			if (H < FItemHeight) {
+				H = FItemHeight;
+			}
+			if (H > RowHeights[Row]) {
+				RowHeights[Row] = H;
+			}
+		}
+		bool HasCaption = FCaptionVisible && Caption != "";
+		float ItemsTop = FDistanceToBorder;
+		float CaptionWidth = 0.0f;
+		if (HasCaption) {
+			ItemsTop = FCaptionDistanceBefore + FCaptionRec.Height + FCaptionDistanceAfter;
+			CaptionWidth = FCaptionRec.Width;
+		}
+		// Left and top edge of every column and row.
+		float[] ColLefts = new float[ColWidths.Length];
+		float[] RowTops = new float[RowHeights.Length];
+		float X = FDistanceToBorder;
+		for (Col = 0; Col < ColWidths.Length; Col++) {
+			ColLefts[Col] = X;
+			X = X + ColWidths[Col] + FDistanceBetweenColumns;
+		}
+		float Y = ItemsTop;
+		for (Row = 0; Row < RowHeights.Length; Row++) {
+			RowTops[Row] = Y;
+			Y = Y + RowHeights[Row] + FDistanceBetweenLines;
+		}
+		for (I = 0; I < Count; I++) {
+			if (FItemsOrder == TRtItemsOrder.ByRow) {
+				Row = I / Cols;
+				Col = I % Cols;
+			}
+			else {
+				Col = I / Rows;
+				Row = I % Rows;
+			}
+			// The sample is centred on its row; its caption follows it, vertically centred
+			// (the captions are MiddleLeft aligned).
+			float Middle = RowTops[Row] + RowHeights[Row] / 2.0f;
+			FItemRects[I].X = (int) System.Math.Round(ColLefts[Col]);
+			FItemRects[I].Y = (int) System.Math.Round(Middle - FItemHeight / 2.0f);
+			FItemRects[I].Width = (int) System.Math.Round(FItemWidth);
+			FItemRects[I].Height = (int) System.Math.Round(FItemHeight);
+			FLegendCaptions.Values[I].X = ColLefts[Col] + FItemWidth + FDistanceItemCaption;
+			FLegendCaptions.Values[I].Y = Middle;
+		}
+		float ItemsWidth = 0.0f;
+		for (Col = 0; Col < ColWidths.Length; Col++) {
+			ItemsWidth = ItemsWidth + ColWidths[Col];
+		}
+		ItemsWidth = ItemsWidth + (ColWidths.Length - 1) * FDistanceBetweenColumns;
+		float ItemsHeight = 0.0f;
+		if (Count > 0) {
+			for (Row = 0; Row < RowHeights.Length; Row++) {
+				ItemsHeight = ItemsHeight + RowHeights[Row];
+			}
+			ItemsHeight = ItemsHeight + (RowHeights.Length - 1) * FDistanceBetweenLines;
+		}
+		float TotalWidth = System.Math.Max(ItemsWidth, CaptionWidth) + 2 * FDistanceToBorder;
+		float TotalHeight = ItemsTop + ItemsHeight + FDistanceToBorder;
+		// PaintGr takes 5 by 4 pixels off the body for a shadow it draws.
+		if (FDropShadow && (RtGDI.Units.RtGDI.GetAlpha(FBackColor) >= 200 || FBackgroundGradient.Visible)) {
+			TotalWidth = TotalWidth + 5;
+			TotalHeight = TotalHeight + 4;
+		}
+		FWidth = (int) System.Math.Ceiling(TotalWidth);
+		FHeight = (int) System.Math.Ceiling(TotalHeight);
+		if (AutoSize && (FWidth != Width || FHeight != Height)) {
+			// FSetting keeps Resize from flagging the layout again.
+			bool OldSetting = FSetting;
+			FSetting = true;
+			try {
+				SetBounds(Left, this.Top, FWidth, FHeight);
+			}
+			finally {
+				FSetting = OldSetting;
+			}
+		}
+		if (HasCaption) {
+			FCaptionRec.Y = FCaptionDistanceBefore;
+			switch (FCaptionAlignment) {
+				case Borland.Vcl.TAlignment.taLeftJustify:
+				FCaptionRec.X = FDistanceToBorder;
+				break;
+				case Borland.Vcl.TAlignment.taRightJustify:
+				FCaptionRec.X = ClientWidth - FDistanceToBorder;
+				break;
+				case Borland.Vcl.TAlignment.taCenter:
+				FCaptionRec.X = ClientWidth / 2.0f;
+				break;
+			}
+		}
 	}
 	/// <summary>
 	/// Autosizing goes through PreparePaint, so the item layout is rebuilt before the size is
@@ -787,14 +931,18 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 		bool Result = base.stored_Anchors();
 		return Result;
 	}
-	[SpecialName]
-	public RtRichLabel.TRtFont get_Font() {
-		RtRichLabel.TRtFont Result = FFont;
-		return Result;
-	}
-	[SpecialName]
-	public void set_Font(RtRichLabel.TRtFont Value) {
-		SetFont(Value);
+	/// <summary>
+	/// The legend font, a TRtFont that hides the inherited TFont (which only follows the parent,
+	/// see ParentFontChanged).
+	/// </summary>
+	public new RtRichLabel.TRtFont Font {
+		get {
+			RtRichLabel.TRtFont Result = FFont;
+			return Result;
+		}
+		set {
+			SetFont(value);
+		}
 	}
 	/// <summary>
 	/// The font is streamed only when it is not taken from the parent.
@@ -840,14 +988,14 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 		// re-parses the caption.
 		FFont.set_OnNeedsResize(Modified);
 		FFont.OnChange = FontChanged;
-		Font.OnChange = ParentFontChanged;
+		base.Font.OnChange = ParentFontChanged;
 		FFont.Name = "Arial";
 		FFont.Size = 9.0f;
 		FCaptionRec.Font = new RtRichLabel.TRtFont(DoInvalidate);
 		FCaptionRec.Font.set_OnNeedsResize(ParseCaption);
 		FCaptionRec.Font.Name = "Arial";
 		FCaptionRec.Font.Size = 11.0f;
-		FCaptionRec.Font.Style = (Borland.Vcl.TFontStyles) (1 << (int) Borland.Vcl.TFontStyle.fsBold);
+		FCaptionRec.Font.Style = Borland.Vcl.TFontStyles.fsBold;
 		FCaptionRec.Font.FillColor = RtGDI.Units.RtGDI.ColorToARGB("ControlText");
 		FFrame.Color = RtGDI.Units.RtGDI.ColorToARGB("WindowFrame");
 		FCaptionRec.Align = RtRichLabel.TRtContentAlignment.TopCenter;

@@ -251,11 +251,11 @@ public class TRtPieLegend:RtLegend.TRtCustomLegend{
     // When the legend sits inside its own pie chart, the chart is told as well. Singleton is
     // cleared for the length of that call, so a Modified that comes back to this legend from the
     // chart does not call the chart a second time.
-    if (ak.Singleton){
+    if (PieLegendUnitInit.Singleton){
       if ((FPieChart!=null) && Equals(Parent,FPieChart)){
-        ak.Singleton=false;
+        PieLegendUnitInit.Singleton=false;
         FPieChart.Modified();
-        ak.Singleton=true;
+        PieLegendUnitInit.Singleton=true;
       }
     }
     Invalidate();
