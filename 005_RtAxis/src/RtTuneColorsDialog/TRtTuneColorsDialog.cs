@@ -24,6 +24,11 @@ namespace RtTuneColorsDialog
 	[TUnitName("RtTuneColorsDialog")]
 	public partial class TRtTuneColorsDialog : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764
 	{
+		internal int FActiveColor;
+		internal bool FEnableAlpha;
+		internal string FTitle;
+		internal RtPropertyLink.TRtPropertyLinks FLink;
+		internal bool Disposed_;
 		/// <summary>
 		/// Runs the RtTuneColorsDialog unit initializer before the class is first used.
 		/// </summary>
@@ -114,7 +119,11 @@ namespace RtTuneColorsDialog
 			// rather than by this dialog, so every dialog reuses the same form and Dispose leaves
 			// it alone.
 			if (RtTuneColorsFm.Units.RtTuneColorsFm.RtTuneColorsForm == null)
+			{
 				RtTuneColorsFm.Units.RtTuneColorsFm.RtTuneColorsForm = new RtTuneColorsFm.TRtTuneColorsForm(Borland.Vcl.Units.Forms.Application);
+				// As Delphi does right after a constructor: OnCreate runs now, before Execute sets the colour.
+				RtTuneColorsFm.Units.RtTuneColorsFm.RtTuneColorsForm.AfterConstruction();
+			}
 		}
 
 		/// <summary>
@@ -680,6 +689,7 @@ namespace RtTuneColorsDialog
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class MetaTRtTuneColorsDialog : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static MetaTRtTuneColorsDialog nm;
 			public MetaTRtTuneColorsDialog()
 			{
 				FInstanceTypeHandle = typeof (TRtTuneColorsDialog).TypeHandle;

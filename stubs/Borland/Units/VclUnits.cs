@@ -4,39 +4,51 @@ using Borland.Vcl;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class Classes { }
-    public sealed class Controls { public const int CM_VISIBLECHANGED = MessageConst.CM_VISIBLECHANGED; }
-    public sealed class Graphics { }
-    public sealed class Dialogs { }
-    public sealed class Forms
+    public sealed class Classes
+    {
+        public const ushort fmCreate = 0xFFFF;
+    }
+    /// <summary>The Controls unit: cursors, modal results, the mouse. Not sealed: controls reach it through their nested Controls.</summary>
+    public partial class Controls
+    {
+        public const int CM_VISIBLECHANGED = MessageConst.CM_VISIBLECHANGED;
+        public const TCursor crDefault = TCursor.crDefault, crArrow = TCursor.crArrow, crCross = TCursor.crCross, crIBeam = TCursor.crIBeam, crSizeNESW = TCursor.crSizeNESW,
+            crSizeNS = TCursor.crSizeNS, crSizeNWSE = TCursor.crSizeNWSE, crSizeWE = TCursor.crSizeWE, crHourGlass = TCursor.crHourGlass, crDrag = TCursor.crDrag,
+            crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit, crHandPoint = TCursor.crHandPoint, crSizeAll = TCursor.crSizeAll, crNo = TCursor.crNo;
+        public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrYes = 6, mrNo = 7;
+        public static readonly TMouse Mouse = new TMouse();
+    }
+    public sealed partial class Graphics { }
+    public sealed partial class Dialogs { }
+    public sealed partial class Forms
     {
         public static readonly TApplication Application = new TApplication();
         public static readonly TScreen Screen = new TScreen();
     }
-    public sealed class StdCtrls { }
-    public sealed class ExtCtrls { }
-    public sealed class ComCtrls { }
-    public sealed class Buttons { }
+    public sealed partial class StdCtrls { }
+    public sealed partial class ExtCtrls { }
+    public sealed partial class ComCtrls { }
+    public sealed partial class Buttons { }
     public sealed class Menus { }
-    public sealed class Messages { }
+    public sealed partial class Messages { }
     public sealed class Variants { }
     public sealed class IniFiles { }
     public sealed class XmlIntf { }
     public sealed class XmlDoc { }
-    public sealed class Themes { }
-    public sealed class GraphUtil { }
+    public sealed partial class Themes { }
+    public sealed partial class GraphUtil { }
     public sealed partial class TypInfo { }
     public sealed class Db { }
     public sealed class DBCtrls { }
-    public sealed class Clipbrd { }
+    public sealed partial class Clipbrd { }
     public sealed class ToolWin { }
-    public sealed class Registry { }
+    public sealed partial class Registry { }
     public sealed partial class Printers { }
     public sealed class ImgList { }
     public sealed class Contnrs { }
     public sealed class AppEvnts { }
     public sealed class CommCtrl { }
-    public sealed class UxTheme { }
-    public sealed class DwmApi { }
+    public sealed partial class UxTheme { }
+    public sealed partial class DwmApi { }
     public sealed partial class Windows { }
 }
