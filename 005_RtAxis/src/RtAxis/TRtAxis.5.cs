@@ -496,7 +496,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
          Double sp = default(Double);
          Double sln = default(Double);
          CustomLineCap stl = default(CustomLineCap);
-         p = new Pen(Color.FromArgb(ForeColor));
+         p = new Pen(System.Drawing.Color.FromArgb(ForeColor));
          // Metafile output keeps fractional positions. On screen, every line is snapped to a whole
          // pixel so one-pixel lines stay sharp.
          if ((Parent != null && Parent is TRtGraph2D && ((TRtGraph2D)(Parent)).DoingMetafile)) {
@@ -546,7 +546,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
          if (Horizontal) {
             // An empty FTicks skips both tick passes, but the axis line is still drawn.
             if (FTicks.Count > 0) {
-               p.Color = Color.FromArgb(FMajorTickColor);
+               p.Color = System.Drawing.Color.FromArgb(FMajorTickColor);
                p.Width = FMajorThick;
                {i = 0;
                // Both tick passes go by FMajorTick.Count and index FTicks in step, so FTicks needs
@@ -568,7 +568,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                      ++i;
                   } while (i <= lastIdx);
                };}
-               p.Color = Color.FromArgb(FTickColor);
+               p.Color = System.Drawing.Color.FromArgb(FTickColor);
                p.Width = FTickThick;
                {j = 0;
                int lastIdx = FMajorTick.Count - 1;
@@ -588,7 +588,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                   } while (j <= lastIdx);
                };}
             };
-            p.Color = Color.FromArgb(ForeColor);
+            p.Color = System.Drawing.Color.FromArgb(ForeColor);
             p.Width = FAxisThick;
             if (printing) {
                val = FAxTop;
@@ -629,7 +629,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
          else
          {
             if (FTicks.Count > 0) {
-               p.Color = Color.FromArgb(FMajorTickColor);
+               p.Color = System.Drawing.Color.FromArgb(FMajorTickColor);
                p.Width = FMajorThick;
                {i = 0;
                int lastIdx = FMajorTick.Count - 1;
@@ -648,7 +648,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                      ++i;
                   } while (i <= lastIdx);
                };}
-               p.Color = Color.FromArgb(FTickColor);
+               p.Color = System.Drawing.Color.FromArgb(FTickColor);
                p.Width = FTickThick;
                {j = 0;
                int lastIdx = FMajorTick.Count - 1;
@@ -668,7 +668,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                   } while (j <= lastIdx);
                };}
             };
-            p.Color = Color.FromArgb(ForeColor);
+            p.Color = System.Drawing.Color.FromArgb(ForeColor);
             p.Width = FAxisThick;
             if (printing) {
                val = FAxLeft;

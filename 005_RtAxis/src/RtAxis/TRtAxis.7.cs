@@ -43,7 +43,7 @@ namespace RtAxis
     // again or climbs back with GetParentNode, so the order of the navigation steps matters.
     AxisNode = Node.GetChildNodes().GetNode(Borland.Vcl.OleVariantHelper.op_Implicit("Properties"));
     this.Visible = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Visible"));
-    this.Position = (RtAxis.TRtAxisPosition) ((object)AxisNode.GetAttribute("Position"));
+    this.Position = (RtAxis.TRtAxisPosition) System.Convert.ToByte(AxisNode.GetAttribute("Position"));
     this.Top = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Top"));
     this.Left = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Left"));
     this.AutoSize = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("AutoSize"));
@@ -57,9 +57,9 @@ namespace RtAxis
     this.TickThicknes = (float) RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("TickThicknes")));
     this.MajorTickLength = (float) RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("MajorTickLength")));
     this.TickLength = (float) RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("TickLength")));
-    this.ForeColor = RtGDI.Units.RtGDI.ColorToARGB(((System.Int32)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("AxisColor")))));
-    this.MajorTickColor = RtGDI.Units.RtGDI.ColorToARGB(((System.Int32)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("MajorTickColor")))));
-    this.TickColor = RtGDI.Units.RtGDI.ColorToARGB(((System.Int32)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("TickColor")))));
+    this.ForeColor = RtGDI.Units.RtGDI.ColorToARGB(((string)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("AxisColor")))));
+    this.MajorTickColor = RtGDI.Units.RtGDI.ColorToARGB(((string)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("MajorTickColor")))));
+    this.TickColor = RtGDI.Units.RtGDI.ColorToARGB(((string)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("TickColor")))));
     // The caption text is an attribute of the Caption node itself, while its visual settings sit
     // on a nested Properties child.
     AxisNode = Node.GetChildNodes().GetNode(Borland.Vcl.OleVariantHelper.op_Implicit("Caption"));
@@ -67,8 +67,8 @@ namespace RtAxis
     AxisNode = AxisNode.GetChildNodes().GetNode(Borland.Vcl.OleVariantHelper.op_Implicit("Properties"));
     this.CaptionVisible = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Visible"));
     this.CaptionHorizontalOnVerticalAxis = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("HorizontalOnVerticalAxis"));
-    this.CaptionAlignment = (Borland.Vcl.TAlignment) ((object)AxisNode.GetAttribute("Alignment"));
-    this.CaptionColor = RtGDI.Units.RtGDI.ColorToARGB(((System.Int32)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Color")))));
+    this.CaptionAlignment = (Borland.Vcl.TAlignment) System.Convert.ToByte(AxisNode.GetAttribute("Alignment"));
+    this.CaptionColor = RtGDI.Units.RtGDI.ColorToARGB(((string)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Color")))));
     this.CaptionDistanceBefore = (float) RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("DistanceBefore")));
     this.CaptionDistanceAfter = (float) RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("DistanceAfter")));
     // Step back up to the Caption node, because the caption font is stored on that node and not on
@@ -78,12 +78,12 @@ namespace RtAxis
     // Climb back to the root node before looking up Scaling.
     AxisNode = AxisNode.GetParentNode();
     AxisNode = AxisNode.GetChildNodes().GetNode(Borland.Vcl.OleVariantHelper.op_Implicit("Scaling"));
-    this.Scaling = (RtAxis.TRtAxisScaling) ((object)AxisNode.GetAttribute("Type"));
+    this.Scaling = (RtAxis.TRtAxisScaling) System.Convert.ToByte(AxisNode.GetAttribute("Type"));
     this.LogToNormalScalingLevel = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("LogToNormalScalingLevel")));
     this.TicksPointToData = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("TicksPointToData"));
     this.Twisted = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("Twisted"));
     this.NumbersVisible = Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("NumbersVisible"));
-    this.NumbersColor = RtGDI.Units.RtGDI.ColorToARGB(((System.Int32)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("NumbersColor")))));
+    this.NumbersColor = RtGDI.Units.RtGDI.ColorToARGB(((string)(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("NumbersColor")))));
     this.RubricsAngle = (float) RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("RubricsAngle")));
     this.MovingSlitWidth = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("MovingSlitWidth")));
     this.MovingSlitIncrement = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("MovingSlitIncrement")));
@@ -116,7 +116,7 @@ namespace RtAxis
       }
     // MajorGridMode is optional. If the attribute is absent, the current mode is kept.
     if (AxisNode.HasAttribute("MajorGridMode"))
-        this.FMajorGridMode = (RtAxis.TRtMajorGridMode) ((object)AxisNode.GetAttribute("MajorGridMode"));
+        this.FMajorGridMode = (RtAxis.TRtMajorGridMode) System.Convert.ToByte(AxisNode.GetAttribute("MajorGridMode"));
     // Back on the Scaling node: the axis font is stored there, and Ends is a child of Scaling.
     AxisNode = AxisNode.GetParentNode();
     RtIO.Units.RtIO.FromNode(AxisNode, this.Font);
@@ -132,9 +132,9 @@ namespace RtAxis
     if (WithRange && AxisNode.HasAttribute("ValuesStop"))
         this.FValuesStop = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AxisNode.GetAttribute("ValuesStop")));
     // The rounding and end styles are read even when WithRange is false.
-    this.EndRounding = (RtAxis.TRtAxisEndRounding) ((object)AxisNode.GetAttribute("Rounding"));
-    this.StartEnd = (RtAxis.TRtAxisEnd) ((object)AxisNode.GetAttribute("StartEnd"));
-    this.StopEnd = (RtAxis.TRtAxisEnd) ((object)AxisNode.GetAttribute("StopEnd"));
+    this.EndRounding = (RtAxis.TRtAxisEndRounding) System.Convert.ToByte(AxisNode.GetAttribute("Rounding"));
+    this.StartEnd = (RtAxis.TRtAxisEnd) System.Convert.ToByte(AxisNode.GetAttribute("StartEnd"));
+    this.StopEnd = (RtAxis.TRtAxisEnd) System.Convert.ToByte(AxisNode.GetAttribute("StopEnd"));
     AxisNode = Node.GetChildNodes().GetNode(Borland.Vcl.OleVariantHelper.op_Implicit("Rubrics"));
     // Only the last child of Rubrics decides the source. A child named "Database" (ordinal,
     // case-sensitive match) binds the rubrics to a data source; any other name is treated as a

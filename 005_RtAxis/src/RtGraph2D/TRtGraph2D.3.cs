@@ -369,12 +369,12 @@ namespace RtGraph2D
             node = Node.GetChildNodes().GetNode(OleVariantHelper.op_Implicit("Properties"));
             Visible = OleVariantHelper.op_Implicit(node.GetAttribute("Visible"));
             Anchors = (Borland.Vcl.TAnchors) ((byte) OleVariantHelper.op_Implicit(node.GetAttribute("Anchors")));
-            Align = (Borland.Vcl.TAlign) node.GetAttribute("Align");
+            Align = (Borland.Vcl.TAlign) global::System.Convert.ToByte(node.GetAttribute("Align"));
             base.Top = OleVariantHelper.op_Implicit(node.GetAttribute("Top"));
             base.Left = OleVariantHelper.op_Implicit(node.GetAttribute("Left"));
             base.Width = OleVariantHelper.op_Implicit(node.GetAttribute("Width"));
             base.Height = OleVariantHelper.op_Implicit(node.GetAttribute("Height"));
-            BorderStyle = (Borland.Vcl.TBorderStyle) node.GetAttribute("BorderStyle");
+            BorderStyle = (Borland.Vcl.TBorderStyle) global::System.Convert.ToByte(node.GetAttribute("BorderStyle"));
             base.Hint = OleVariantHelper.op_Implicit(node.GetAttribute("Hint"));
             ParentShowHint = OleVariantHelper.op_Implicit(node.GetAttribute("ParentShowHint"));
             ShowHint = OleVariantHelper.op_Implicit(node.GetAttribute("ShowHint"));
@@ -393,7 +393,7 @@ namespace RtGraph2D
             Caption = OleVariantHelper.op_Implicit(node.GetAttribute("Text"));
             node = node.GetChildNodes().GetNode(OleVariantHelper.op_Implicit("Properties"));
             FCaptionVisible = OleVariantHelper.op_Implicit(node.GetAttribute("Visible"));
-            FCaptionAlignment = (Borland.Vcl.TAlignment) node.GetAttribute("Alignment");
+            FCaptionAlignment = (Borland.Vcl.TAlignment) global::System.Convert.ToByte(node.GetAttribute("Alignment"));
             CaptionColor = RtGDI.ColorToARGB(OleVariantHelper.op_Implicit(node.GetAttribute("Color")));
             FCaptionDistanceBefore = checked((float) RtStringFunctions.DoubleFromStr(OleVariantHelper.op_Implicit(node.GetAttribute("DistanceBefore"))));
             FCaptionDistanceAfter = checked((float) RtStringFunctions.DoubleFromStr(OleVariantHelper.op_Implicit(node.GetAttribute("DistanceAfter"))));
@@ -403,7 +403,7 @@ namespace RtGraph2D
             RtIO.FromNode(node, Font);
             node = Node.GetChildNodes().GetNode(OleVariantHelper.op_Implicit("Zoom"));
             FZoom.Auto = OleVariantHelper.op_Implicit(node.GetAttribute("Auto"));
-            FZoom.BufferType = (TRtZoomBufferType) node.GetAttribute("BufferType");
+            FZoom.BufferType = (TRtZoomBufferType) global::System.Convert.ToByte(node.GetAttribute("BufferType"));
             FZoom.OptimizeSeries = OleVariantHelper.op_Implicit(node.GetAttribute("OptimizeSeries"));
             FZoom.BackOnClickBeside = OleVariantHelper.op_Implicit(node.GetAttribute("BackOnClickBeside"));
             // When this attribute is absent the current setting is kept rather than read.

@@ -114,7 +114,8 @@ namespace RtGraph2D {
 				FVScrollbar.OnScroll = Scroll;
 				FPollingTimer.OnTimer = SeriesPoll;
 				FDoRepaint = true;
-				base.Font.OnChange = FontChanged;
+				// A change to the title font detaches it from the parent's font (FontChanged).
+				FTitleRec.Font.OnChange = FontChanged;
 			}
 
 			/// <summary>

@@ -672,11 +672,11 @@ namespace RtGraph2D
         G = Graphics.FromImage(Image);
         if(RemoveTransparency == true)
         {
-          G.Clear(Color.FromArgb(RtGDI.Units.RtGDI.TColorToARGB(TransparentExchangeColor)));
+          G.Clear(System.Drawing.Color.FromArgb(RtGDI.Units.RtGDI.TColorToARGB(TransparentExchangeColor)));
         }
         else
         {
-          G.Clear(Color.Transparent);
+          G.Clear(System.Drawing.Color.Transparent);
         }
         PaintToImage(Image, -LeftSide, 0);
         switch(Format)

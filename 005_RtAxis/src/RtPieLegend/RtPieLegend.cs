@@ -202,9 +202,9 @@ public class TRtPieLegend:RtLegend.TRtCustomLegend{
         if (AParent is RtPieDonut.TRtPieChart){
           PieChart=AParent as RtPieDonut.TRtPieChart;
         }else if (Owner!=null){
-          for (int I=0; I<=Owner.ComponentCount-1;I++){
-             if (Owner.Components[I] is RtPieDonut.TRtPieChart){
-               PieChart=Owner.Components[I] as RtPieDonut.TRtPieChart;
+          for (int I=0; I<=TComponentHelper.get_ComponentCount(Owner)-1;I++){
+             if (TComponentHelper.get_Components(Owner,I) is RtPieDonut.TRtPieChart){
+               PieChart=TComponentHelper.get_Components(Owner,I) as RtPieDonut.TRtPieChart;
                break;
              }
           }
@@ -461,31 +461,31 @@ public class TRtPieLegend:RtLegend.TRtCustomLegend{
    // that was passed to WriteTo.
    ChildNode=Node.GetChildNodes().GetNode("Properties");
    Parent=RtIO.Units.RtIO.GetComponentFromRef((string)ChildNode.GetAttribute("Parent")) as TWinControl;
-   MyVisible=ChildNode.GetAttribute("Visible");
-   Hint=ChildNode.GetAttribute("Hint");
-   ParentShowHint=ChildNode.GetAttribute("ParentShowHint");
-   ShowHint=ChildNode.GetAttribute("ShowHint");
-   AutoSize=ChildNode.GetAttribute("AutoSize");
+   MyVisible=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Visible"));
+   Hint=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Hint"));
+   ParentShowHint=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("ParentShowHint"));
+   ShowHint=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("ShowHint"));
+   AutoSize=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("AutoSize"));
    if (!AutoSize){
-     Width=ChildNode.GetAttribute("Width");
-     Height=ChildNode.GetAttribute("Height");
+     Width=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Width"));
+     Height=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Height"));
    }
    FPieChart=RtIO.Units.RtIO.GetComponentFromRef((string)ChildNode.GetAttribute("PieChart")) as RtPieDonut.TRtPieChart;
    // In XML and INI the position is assigned to the field, so FItemsOrder is not derived from it.
    // The stored ItemsOrder is used instead.
-   FPosition=(TRtPieLegendPosition)(byte)ChildNode.GetAttribute("Position");
-   FItemHeight=ChildNode.GetAttribute("ItemHeight");
-   FItemWidth=ChildNode.GetAttribute("ItemWidth");
+   FPosition=(TRtPieLegendPosition)System.Convert.ToByte(ChildNode.GetAttribute("Position"));
+   FItemHeight=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("ItemHeight"));
+   FItemWidth=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("ItemWidth"));
    FFont.FillColor=RtGDI.Units.RtGDI.ColorToARGB((string)ChildNode.GetAttribute("ForeColor"));
    FBackColor=RtGDI.Units.RtGDI.ColorToARGB((string)ChildNode.GetAttribute("BackColor"));
-   FDropShadow=ChildNode.GetAttribute("DropShadow");
-   FItemsOrder=(RtLegend.TRtItemsOrder)ChildNode.GetAttribute("ItemsOrder");
-   FRows=ChildNode.GetAttribute("Rows");
-   FColumns=ChildNode.GetAttribute("Columns");
+   FDropShadow=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("DropShadow"));
+   FItemsOrder=(RtLegend.TRtItemsOrder)System.Convert.ToByte(ChildNode.GetAttribute("ItemsOrder"));
+   FRows=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Rows"));
+   FColumns=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Columns"));
    ChildNode=ChildNode.GetParentNode();
    ChildNode=ChildNode.GetChildNodes().GetNode("Labels");
-   FLabelsFrom=(RtBars.TRtLabelStyle)(byte)ChildNode.GetAttribute("From");
-   FLabelFormat=ChildNode.GetAttribute("Format");
+   FLabelsFrom=(RtBars.TRtLabelStyle)System.Convert.ToByte(ChildNode.GetAttribute("From"));
+   FLabelFormat=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Format"));
      RtIO.Units.RtIO.FromNode(ChildNode,Font);
    ChildNode=ChildNode.GetParentNode();
    // Frame is read from the legend's element, where WriteTo put it beside Properties.
@@ -498,10 +498,10 @@ public class TRtPieLegend:RtLegend.TRtCustomLegend{
    Res=RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)ChildNode.GetAttribute("BetweenColumns")); FDistanceBetweenColumns=checked((float)Res);
    Res=RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)ChildNode.GetAttribute("ToBorder")); FDistanceToBorder=checked((float)Res);
    ChildNode=Node.GetChildNodes().GetNode("Caption");
-     Caption=ChildNode.GetAttribute("Text");
+     Caption=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Text"));
      ChildNode=ChildNode.GetChildNodes().GetNode("Properties");
-       FCaptionVisible=ChildNode.GetAttribute("Visible");
-       FCaptionAlignment=(TAlignment)ChildNode.GetAttribute("Alignment");
+       FCaptionVisible=Borland.Vcl.OleVariantHelper.op_Implicit(ChildNode.GetAttribute("Visible"));
+       FCaptionAlignment=(TAlignment)System.Convert.ToByte(ChildNode.GetAttribute("Alignment"));
        CaptionColor=RtGDI.Units.RtGDI.ColorToARGB((string)ChildNode.GetAttribute("Color"));
        Res=RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)ChildNode.GetAttribute("DistanceBefore")); FCaptionDistanceBefore=checked((float)Res);
        Res=RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)ChildNode.GetAttribute("DistanceAfter")); FCaptionDistanceAfter=checked((float)Res);

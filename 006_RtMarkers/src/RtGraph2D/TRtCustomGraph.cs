@@ -141,7 +141,7 @@ namespace RtGraph2D
 			{
 				
 				// The display DC is deleted here even if the copy throws.
-				Borland.Vcl.Units.Windows.DeleteDC(ScreenDC);
+				Borland.Vcl.Units.Windows.DeleteDC((uint) ScreenDC);
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace RtGraph2D.Units
 			// Matching is ordinal and case-sensitive against each class's runtime name, so
 			// renaming one of these classes stops stored data holding the old name from matching.
 			// A new series type needs its own branch here.
-			if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtSeries.TRtLineSeries.bx.nb)) == 0)
+			if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtSeries.TRtLineSeries.MetaTRtLineSeries.nb)) == 0)
 			{
 				GetTypedSeriesRet = new RtSeries.TRtLineSeries(owner);
 			}
@@ -55,7 +55,7 @@ namespace RtGraph2D.Units
 			{
 				GetTypedSeriesRet = new RtSeries.TRtPointSeries(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtSeries.TRtPointWithErrorSeries.dc.of)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtSeries.TRtPointWithErrorSeries.MetaClass.of)) == 0)
 			{
 				GetTypedSeriesRet = new RtSeries.TRtPointWithErrorSeries(owner);
 			}
@@ -75,11 +75,11 @@ namespace RtGraph2D.Units
 			{
 				GetTypedSeriesRet = new RtOHLC.TRtCandleSticks(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtLinearRegression.TRtLinearRegression.ea.pc)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtLinearRegression.TRtLinearRegression.TRtLinearRegressionMeta.pc)) == 0)
 			{
 				GetTypedSeriesRet = new RtLinearRegression.TRtLinearRegression(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtPolynomial.TRtPolynomial.ec.pe)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtPolynomial.TRtPolynomial.TRtPolynomialMeta.pe)) == 0)
 			{
 				GetTypedSeriesRet = new RtPolynomial.TRtPolynomial(owner);
 			}
@@ -87,7 +87,7 @@ namespace RtGraph2D.Units
 			{
 				GetTypedSeriesRet = new RtGeneralLinearLeastSquares.TRtGeneralLinearLeastSquares(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtFitting.TRtFittedLine.ej.pl)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtFitting.TRtFittedLine.MetaClass.pl)) == 0)
 			{
 				GetTypedSeriesRet = new RtFitting.TRtFittedLine(owner);
 			}
@@ -107,7 +107,7 @@ namespace RtGraph2D.Units
 			{
 				GetTypedSeriesRet = new RtIntegral.TRtIntegral(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtFFT.TRtDiscreteFourier.dv.oz)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtFFT.TRtDiscreteFourier.DiscreteFourierMeta.oz)) == 0)
 			{
 				GetTypedSeriesRet = new RtFFT.TRtDiscreteFourier(owner);
 			}
