@@ -12,7 +12,7 @@ namespace RtMarkers
     /// on its own X/Y, and mirrors its parent, visibility, clipping and line style onto them.
     /// </summary>
     [TUnitNameAttribute("RtMarkers")]
-    public class TRtCrossHair : TRtMovable
+    public partial class TRtCrossHair : TRtMovable
     {
         /// <summary>
         /// Created in the constructor and owned by this component. Many members assume it is not

@@ -20,7 +20,7 @@ namespace RtMarkers
 /// caption, and FHotDelta.Y marks where the line sits inside them.
 /// </summary>
 [TUnitNameAttribute("RtMarkers")]
-public class TRtHorizontalMarker : TRtMovable
+public partial class TRtHorizontalMarker : TRtMovable
 {
   private const int CM_HITTEST = 0xB00A;
   private const int HTNOWHERE  = 0;

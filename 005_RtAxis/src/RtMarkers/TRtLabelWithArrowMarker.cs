@@ -13,7 +13,7 @@ namespace RtMarkers
 	/// the bend end and the caption.
 	/// </summary>
 	[TUnitNameAttribute("RtMarkers")]
-	public class TRtLabelWithArrowMarker : TRtMovable
+	public partial class TRtLabelWithArrowMarker : TRtMovable
 	{
 		// Type private 
 		internal bool FHoverGrips;

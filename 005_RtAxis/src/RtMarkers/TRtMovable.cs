@@ -381,7 +381,7 @@ remove
 		
 		public virtual void PaintGr(Graphics Gr)
 		{
-			Pen LinePen = new Pen(Color.FromArgb(FLineSettings.Color));
+			Pen LinePen = new Pen(System.Drawing.Color.FromArgb(FLineSettings.Color));
 			LinePen.Width = FLineSettings.Width;
 			LinePen.DashStyle = FLineSettings.DashStyle;
 			Gr.DrawLine(LinePen, 0, 0, Width - 1, Height - 1);
@@ -2209,7 +2209,7 @@ public new TRtFont Font
 				}
 				else
 				{
-					FillBrush = new SolidBrush(Color.FromArgb(FCaptionBackColor));
+					FillBrush = new SolidBrush(System.Drawing.Color.FromArgb(FCaptionBackColor));
 				}
 				FramePen = FCaptionBackFrame.GetPen(ClientRect, 0f);
 				FramePen.DashStyle = FCaptionBackFrame.DashStyle;

@@ -9,7 +9,7 @@ namespace RtMarkers {
     /// rebuild the pixel geometry from it: bounds, line and caption rectangles, and the hot offset.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("RtMarkers")]
-    public class TRtVerticalMarker : TRtMovable {
+    public partial class TRtVerticalMarker : TRtMovable {
         
         /// <summary>
         /// Dragging is horizontal only. Top, Width and Height are kept, and only the left edge

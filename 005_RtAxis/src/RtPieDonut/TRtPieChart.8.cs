@@ -390,7 +390,7 @@ static void DrawRoundSide(TRtPieChart Self, ref SliceSideFrame a)
   {
     for(int b = 0; b < 5; b++)
     {
-      (a).dColors[b] = Color.FromArgb(af.dCols[b]);
+      (a).dColors[b] = System.Drawing.Color.FromArgb(af.dCols[b]);
     }
   }
   (a).dBlend = new System.Drawing.Drawing2D.ColorBlend();
@@ -485,7 +485,7 @@ static void DrawDonutInnerSidePart(TRtPieChart Self, ref InnerSideFrame a)
   {
     a.dInnerCols[b] = af.dCols[4 - b];
     a.dInnerPos[b] = 1f - af.dPos[4 - b];
-    a.dColors[b] = Color.FromArgb(a.dInnerCols[b]);
+    a.dColors[b] = System.Drawing.Color.FromArgb(a.dInnerCols[b]);
   }
   a.dBlend = new System.Drawing.Drawing2D.ColorBlend();
   a.dBlend.Colors = a.dColors;

@@ -83,7 +83,7 @@ namespace RtGraph2D.Units
 			{
 				GetTypedSeriesRet = new RtPolynomial.TRtPolynomial(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtGeneralLinearLeastSquares.TRtGeneralLinearLeastSquares.et.pv)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtGeneralLinearLeastSquares.TRtGeneralLinearLeastSquares.MetaTRtGeneralLinearLeastSquares.Instance)) == 0)
 			{
 				GetTypedSeriesRet = new RtGeneralLinearLeastSquares.TRtGeneralLinearLeastSquares(owner);
 			}
@@ -99,11 +99,11 @@ namespace RtGraph2D.Units
 			{
 				GetTypedSeriesRet = new RtInterpolation.TRtInterpolation(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtDifferential.TRtDifferential.eu.pw)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtDifferential.TRtDifferential.MetaTRtDifferential.Instance)) == 0)
 			{
 				GetTypedSeriesRet = new RtDifferential.TRtDifferential(owner);
 			}
-			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtIntegral.TRtIntegral.ev.px)) == 0)
+			else if (String.CompareOrdinal(AType, RtSeries.TRtSeries.ClassName(RtIntegral.TRtIntegral.MetaTRtIntegral.Instance)) == 0)
 			{
 				GetTypedSeriesRet = new RtIntegral.TRtIntegral(owner);
 			}
