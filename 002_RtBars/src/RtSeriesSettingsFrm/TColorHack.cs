@@ -5,13 +5,11 @@ using Borland.Vcl.ExtCtrls;
 
 namespace RtSeriesSettingsFrm
 {
-  using static RtTypes.Units.RtTypes;
-  using static Borland.Vcl.Controls;
-  using static Borland.Vcl.Dialogs;
-  using static Borland.Vcl.Forms;
-  using static Borland.Vcl.Graphics;
+  using static Borland.Vcl.Units.Controls;
+  using static Borland.Vcl.Units.Dialogs;
+  using static Borland.Vcl.Units.Forms;
+  using static Borland.Vcl.Units.Graphics;
   using static RtSeriesSettingsFrm.Units.RtSeriesSettingsFrm;
-  using static RtSeriesStyleFormat.Units.RtSeriesStyleFormat;
 
   /// <summary>
   /// Widens the inherited Color and stored_Color to public; each member only forwards to the base

@@ -761,7 +761,7 @@ namespace RtLegendSettingsFrm
     /// group boxes draw the parent background, and every numeric up-down takes the colour picker's
     /// height so that the rows line up.
     /// </summary>
-    protected override void Loaded()
+    protected internal override void Loaded()
     {
       int LocIndex = 0;
       int LocFirst;

@@ -2371,7 +2371,7 @@ namespace RtSeriesSettingsFrm
 		}
 
 
-		protected override void Loaded()
+		protected internal override void Loaded()
 		{
 			// Runs after streaming. It shifts the embedded frame's gradient radios and routes
 			// their clicks here, so NormalRadio is kept in sync.

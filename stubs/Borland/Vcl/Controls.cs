@@ -342,7 +342,7 @@ namespace Borland.Vcl
         public TLabel(Component AOwner) : base(AOwner) { }
     }
 
-    public class TPopupMenu : Component
+    public partial class TPopupMenu : Component
     {
         public TPopupMenu(Component AOwner) { TComponentHelper.Create(this, AOwner); }
     }

@@ -76,6 +76,7 @@ namespace Borland.Vcl
                     var f = FindField(Root.GetType(), ch.Name);
                     if (f != null && f.FieldType.IsInstanceOfType(c)) f.SetValue(Root, c);
                     if (c is TControl cc && Target is TWinControl parent) cc.Parent = parent;
+                    else if (c is TMenuItem mi) (Target is TPopupMenu pm ? pm.Items : Target as TMenuItem)?.Add(mi);
                 }
                 Apply(Root, c, c is TFrame ? c : Owner, ch, Loaded);
             }
