@@ -17,12 +17,14 @@ static class Program
         var graph = new TRtGraph2D(form) { Name = "Graph", Parent = form, Left = 8, Top = 40, Width = 740, Height = 440 };
         var x = new TRtAxis(form) { Name = "XAxis", Parent = graph, Position = TRtAxisPosition.Bottom, Caption = "x" };
         var y = new TRtAxis(form) { Name = "YAxis", Parent = graph, Position = TRtAxisPosition.Left, Caption = "sin x" };
+        graph.PrimaryXAxis = x;
+        graph.PrimaryYAxis = y;
         var xs = new TRtDoubleVector(form) { Name = "XValues" };
         var ys = new TRtDoubleVector(form) { Name = "YValues" };
         var ys2 = new TRtDoubleVector(form) { Name = "YValues2" };
         for (int i = 0; i <= 40; i++) { xs.AddRange(i / 4.0); ys.AddRange(Math.Sin(i / 4.0)); ys2.AddRange(Math.Cos(i / 4.0) / 2); }
-        new TRtLineSeries(form) { Name = "Sine", Parent = graph, XAxis = x, YAxis = y, XData = xs, YData = ys, Caption = "sin" };
-        new TRtPointSeries(form) { Name = "Cosine", Parent = graph, XAxis = x, YAxis = y, XData = xs, YData = ys2, Caption = "cos / 2" };
+        new TRtLineSeries(form) { Name = "Sine", XAxis = x, YAxis = y, XData = xs, YData = ys, Caption = "sin" };
+        new TRtPointSeries(form) { Name = "Cosine", XAxis = x, YAxis = y, XData = xs, YData = ys2, Caption = "cos / 2" };
         new RtLegend.TRtLegend(form) { Name = "Legend", Parent = graph };
         new RtMarkers.TRtVerticalMarker(form) { Name = "Marker", Parent = graph, XAxis = x, X = 5 };
         new RtUndoButtons.TRtUndoButton(form) { Name = "Undo", Parent = form, Left = 8, Top = 8, UndoStack = graph.UndoStack };

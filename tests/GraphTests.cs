@@ -20,6 +20,8 @@ public class GraphTests
             Graph = new TRtGraph2D(Form) { Parent = Form, Left = 0, Top = 0, Width = 400, Height = 300 };
             X = new TRtAxis(Form) { Parent = Graph, Position = TRtAxisPosition.Bottom };
             Y = new TRtAxis(Form) { Parent = Graph, Position = TRtAxisPosition.Left };
+            Graph.PrimaryXAxis = X;
+            Graph.PrimaryYAxis = Y;
             XData = new TRtDoubleVector(Form);
             YData = new TRtDoubleVector(Form);
         }
@@ -45,9 +47,9 @@ public class GraphTests
         c.Graph.BeginUpdate();
         c.XData.AddRange(0, 1, 2, 3, 4);
         c.YData.AddRange(10, 30, 20, 40, 25);
-        var line = new TRtLineSeries(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        var line = new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
         line.Line.Color = unchecked((int)0xFFFF0000);
-        var points = new TRtPointSeries(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        var points = new TRtPointSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
         c.Graph.EndUpdate();
         c.Graph.Calculate();
         Assert.True(c.X.Start <= 0 && c.X.Stop >= 4);
@@ -65,9 +67,9 @@ public class GraphTests
         var c = new Chart();
         c.XData.AddRange(0, 1, 2);
         c.YData.AddRange(1, 2, 3);
-        var line = new TRtLineSeries(c.Form) { Parent = c.Graph, XAxis = c.X, XData = c.XData, YData = c.YData };
+        var line = new TRtLineSeries(c.Form) { XAxis = c.X, XData = c.XData, YData = c.YData };
         line.Line.Color = unchecked((int)0xFFFF0000);
-        var noData = new TRtLineSeries(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, XData = c.XData };
+        var noData = new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData };
         noData.Line.Color = unchecked((int)0xFFFF0000);
         c.Graph.Calculate();
         using (var b = c.Draw()) Assert.Equal(0, Count(b, Color.Red));
