@@ -14,6 +14,7 @@ namespace RtSeriesSettingsFrm
 	{
 		public TImageList ButtonImages;
 		public TTimer ErrorTimer;
+		public RtFontDialog.TRtFontDialog FontDialog;
 		public TPanel SeriesVisiblePanel;
 		public TCheckBox SeriesVisibleCheck;
 		public TGroupBox SeriesCaptionGroup;
@@ -224,6 +225,10 @@ namespace RtSeriesSettingsFrm
 		internal RtMarkers.TRtVerticalMarker FRangeMarker2;
 		internal RtGraph2D.TRtGraph2D FGraph;
 		internal TListBox FSeriesList;
+		internal RtSeries.TRtSeries FSelectedSeries;
+		internal RtSeries.TRtSeries FTopSeries;
+		internal RtSeries.TRtSeries FPointSeries;
+		internal RtUndoStack.TRtUndoStack FUndoStack;
 
 		/// <summary>
 		/// Substring with 1-based, clamping semantics. A null string gives "", an index below 1
@@ -313,7 +318,7 @@ namespace RtSeriesSettingsFrm
 		        try
 		        {
 		            // A selected item is painted in the system highlight colours.
-		            if (((int)State & (int)TOwnerDrawStates.odSelected)!=0)
+		            if (((int)State & (int)TOwnerDrawState.odSelected)!=0)
 		            {
 		                back = unchecked((TColor)(-16777203)); // clHighlight;
 		                txt = unchecked((TColor)(-16777202)); // clHighlightText;
@@ -346,7 +351,7 @@ namespace RtSeriesSettingsFrm
 		            rrlo.Angle = 0;
 		            rrlo.Align = RtRichLabel.TRtContentAlignment.MiddleLeft;
 		            // PoliFormulaLab's font is used for the owner-drawn captions.
-		            rrlo.Font = PoliFormulaLab.Font;
+		            rrlo.Font = PoliFormulaLab.get_Font();
 		            rrlo.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(txt);
 		            if (Index==0)
 		            {
@@ -1096,7 +1101,7 @@ namespace RtSeriesSettingsFrm
 					}
 					if (RtGDI.Units.RtGDI.GetAlpha(align)==0)
 					{
-						align = RtGDI.Units.RtGDI.TColorToARGB((((TControl)FGraph).Parent as TColorHack).Color);
+						align = RtGDI.Units.RtGDI.TColorToARGB(((TControl)FGraph).Parent.Color);
 					}
 					align = RtGDI.Units.RtGDI.ContrastBackGroundARGB(align);
 					FRangeMarker1.Line.Color = align;
@@ -1144,7 +1149,7 @@ namespace RtSeriesSettingsFrm
 					align = FGraph.DataAreaColor;
 					if (RtGDI.Units.RtGDI.GetAlpha(align)==0)
 					{
-						align = RtGDI.Units.RtGDI.TColorToARGB((((TControl)FGraph).Parent as TColorHack).Color);
+						align = RtGDI.Units.RtGDI.TColorToARGB(((TControl)FGraph).Parent.Color);
 					}
 					align = RtGDI.Units.RtGDI.ContrastBackGroundARGB(align);
 					FRangeMarker1.Line.Color = align;
@@ -1518,7 +1523,7 @@ namespace RtSeriesSettingsFrm
 		        {
 		            rrlo.Angle = 0;
 		            rrlo.Align = RtRichLabel.TRtContentAlignment.TopLeft;
-		            rrlo.Font = PoliFormulaLab.Font;
+		            rrlo.Font = PoliFormulaLab.get_Font();
 		            rrlo.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(cv.Font.Color);
 		            rrlo.Caption = cap;
 		            rrlo.X = checked((float)Rect.Left);
@@ -2242,8 +2247,8 @@ namespace RtSeriesSettingsFrm
 					ed.Value = rr.Coefficients[ii];
 					// A value is committed on double-click, on Enter through RetKeyPressed, or on
 					// leaving the edit.
-					ed.set_OnDblClick(new TNotifyEvent(FitVariableChanged));
-					ed.set_OnExit(new TNotifyEvent(FitVariableChanged));
+					ed.OnDblClick = new TNotifyEvent(FitVariableChanged);
+					ed.OnExit = new TNotifyEvent(FitVariableChanged);
 					lb.Parent = FitVarsScroll;
 					ed.Parent = FitVarsScroll;
 					ii++;
