@@ -398,7 +398,7 @@ namespace RtFontDialog
 			
 			if( SampleLab != null )
 			{
-				result = SampleLab.Font;
+				result = SampleLab.get_Font();
 			}
 			else
 			{
@@ -411,7 +411,7 @@ namespace RtFontDialog
 		{
 			if( SampleLab != null )
 			{
-				SampleLab.Font.Assign(Value);
+				SampleLab.get_Font().Assign(Value);
 			}
 		}
 		

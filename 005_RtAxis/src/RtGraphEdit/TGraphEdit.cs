@@ -109,6 +109,8 @@ namespace RtGraphEdit
 		internal TRect FDragRect;
 		internal TRtGraph2D FGraph;
 		internal TRtAxis FSelectedAxis;
+		internal TRtSeries FSelectedSeries;
+		protected internal TRtUndoStack FUndoStack;
 		internal TRtCaptionEdit FSelectedEdit;
 		internal TNotifyEvent mOldUndo;
 		internal TNotifyEvent mOldRedo;
@@ -135,7 +137,7 @@ namespace RtGraphEdit
 		public void AxisItemDraw(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State)
 		{
             TCanvas LCanvas = null;
-            Graphics LGraphics;
+            System.Drawing.Graphics LGraphics;
 			TRtRichCaptionRec LCaption = new TRtRichCaptionRec();
 			string LS = null;
 			if (Control is TComboBox)
@@ -167,13 +169,13 @@ namespace RtGraphEdit
 				LRect.Height = Rect.Bottom - Rect.Top;
 				// GDI+ draws onto the VCL canvas's device context, clipped to the item rectangle.
 				// The Graphics object is freed in the finally block.
-				LGraphics = Graphics.FromHdc((IntPtr)LCanvas.Handle);
+				LGraphics = System.Drawing.Graphics.FromHdc((IntPtr)LCanvas.Handle);
 				LGraphics.SetClip(LRect, CombineMode.Replace);
 				try
 				{
 					LCaption.Angle = 0F;
 					LCaption.Align = TRtContentAlignment.TopLeft;
-					LCaption.Font = AxSelectLab.Font;
+					LCaption.Font = AxSelectLab.get_Font();
 					LCaption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(LCanvas.Font.Color);
 					LCaption.Caption = LS;
                     LCaption.X = checked((float)Rect.Left);
@@ -189,7 +191,7 @@ namespace RtGraphEdit
 
 		public void SeriesItemDraw(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State)
 		{
-			Graphics LGraphics = Graphics.FromHdc((IntPtr)((TCustomListBox)(Control as TListBox)).Canvas.Handle);
+			System.Drawing.Graphics LGraphics = System.Drawing.Graphics.FromHdc((IntPtr)((TCustomListBox)(Control as TListBox)).Canvas.Handle);
 			LGraphics.SmoothingMode = SmoothingMode.AntiAlias;
 			TColor LCol;
 			TColor LTextCol;
@@ -244,7 +246,7 @@ namespace RtGraphEdit
 				TRtRichCaptionRec LCaption = new TRtRichCaptionRec();
 				LCaption.Angle = 0F;
 				LCaption.Align = TRtContentAlignment.MiddleLeft;
-				LCaption.Font = AxSelectLab.Font;
+				LCaption.Font = AxSelectLab.get_Font();
 				LCaption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(LTextCol);
 				LCaption.Caption = (((TListBox)(Control as TListBox)).Items.get_Objects(Index) as TRtSeries).ToString();
 				LCaption.X = checked((float)(Rect.Left + 50));
@@ -584,14 +586,14 @@ namespace RtGraphEdit
 			}
 			// Every caption edit reports focus and selection changes to
 			// CaptionEditSelectionChange, which keeps the style toolbar in step with it.
-			AxisSettingsFrame.AxCaptionEdit.set_OnEnter(CaptionEditSelectionChange);
-			AxisSettingsFrame.AxCaptionEdit.set_OnSelectionChange(CaptionEditSelectionChange);
-			AxisSettingsFrame.AxRubrixEdit.set_OnEnter(CaptionEditSelectionChange);
-			AxisSettingsFrame.AxRubrixEdit.set_OnSelectionChange(CaptionEditSelectionChange);
-			SeriesSettingsFrame.SeriesLegendCaptionEdit.set_OnEnter(CaptionEditSelectionChange);
-			SeriesSettingsFrame.SeriesLegendCaptionEdit.set_OnSelectionChange(CaptionEditSelectionChange);
-			SeriesSettingsFrame.LabCaptionsEdit.set_OnEnter(CaptionEditSelectionChange);
-			SeriesSettingsFrame.LabCaptionsEdit.set_OnSelectionChange(CaptionEditSelectionChange);
+			AxisSettingsFrame.AxCaptionEdit.OnEnter = CaptionEditSelectionChange;
+			AxisSettingsFrame.AxCaptionEdit.OnSelectionChange = CaptionEditSelectionChange;
+			AxisSettingsFrame.AxRubrixEdit.OnEnter = CaptionEditSelectionChange;
+			AxisSettingsFrame.AxRubrixEdit.OnSelectionChange = CaptionEditSelectionChange;
+			SeriesSettingsFrame.SeriesLegendCaptionEdit.OnEnter = CaptionEditSelectionChange;
+			SeriesSettingsFrame.SeriesLegendCaptionEdit.OnSelectionChange = CaptionEditSelectionChange;
+			SeriesSettingsFrame.LabCaptionsEdit.OnEnter = CaptionEditSelectionChange;
+			SeriesSettingsFrame.LabCaptionsEdit.OnSelectionChange = CaptionEditSelectionChange;
 		}
 
 		public void FormActivate(object Sender)
@@ -889,7 +891,7 @@ namespace RtGraphEdit
 		{
 			if (FUndoStack != null)
 			{
-				FUndoStack.StartGroup(RtLocalize.Units.RtLocalize.GetDesc(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSeriesLayering"));
+				FUndoStack.StartGroup(Borland.Delphi.Units.System.LoadResString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSeriesLayering"));
 			}
 			int LCnt;
 			// The top row of the list gets the highest layer. With 3 series, rows 0, 1 and 2 get
@@ -1137,8 +1139,8 @@ namespace RtGraphEdit
 				LLSF.Font.Size = 9;
 			}
 			LLSF.AutoScroll = true;
-			LLSF.TitleEdit.set_OnEnter(CaptionEditSelectionChange);
-			LLSF.TitleEdit.set_OnSelectionChange(CaptionEditSelectionChange);
+			LLSF.TitleEdit.OnEnter = CaptionEditSelectionChange;
+			LLSF.TitleEdit.OnSelectionChange = CaptionEditSelectionChange;
 			LLSF.Legend = ALegend;
 			LLSF.Parent = LT;
 			LLSF.Align = TAlign.alClient;
@@ -1171,8 +1173,8 @@ namespace RtGraphEdit
 			LT2.ZoomScrollPanningOptions = FZoomScrollPanningOptions;
 			LT2.AutoScroll = true;
 			LT2.BottomPanel.Visible = FAsDesigner;
-			LT2.TitleEdit.set_OnEnter(CaptionEditSelectionChange);
-			LT2.TitleEdit.set_OnSelectionChange(CaptionEditSelectionChange);
+			LT2.TitleEdit.OnEnter = CaptionEditSelectionChange;
+			LT2.TitleEdit.OnSelectionChange = CaptionEditSelectionChange;
 			LT2.Graph = AGraph;
 			LT2.Parent = LT;
 			LT2.Align = TAlign.alClient;

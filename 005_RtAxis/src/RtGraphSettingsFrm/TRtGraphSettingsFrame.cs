@@ -135,6 +135,7 @@ namespace RtGraphSettingsFrm {
         public global::RtGradientFrm.TRtGradientFrame HorizontalMajorGradientFrame;
         public global::RtGradientFrm.TRtGradientFrame HorizontalMinorGradientFrame;
         public global::RtGradientFrm.TRtGradientFrame DataGradientFrame;
+        public global::RtFontDialog.TRtFontDialog FontDialog;
         #endregion
         /// <summary>
         /// The chart being edited. Every handler dereferences it, so it has to be set through Graph
@@ -152,6 +153,10 @@ namespace RtGraphSettingsFrm {
         /// group.
         /// </summary>
         internal bool FZoomScrollPanningOptions; // Internal
+        /// <summary>
+        /// The graph's undo stack, taken in SetGraph and handed to every gradient frame.
+        /// </summary>
+        internal global::RtUndoStack.TRtUndoStack FUndoStack; // Internal
         
         #region event handler
         public void TitleVisibleCheckClick(object Sender) {
@@ -605,7 +610,7 @@ namespace RtGraphSettingsFrm {
         /// </summary>
         public void PrimaryXComboDrawItem(global::Borland.Vcl.TWinControl Control, int Index, global::Borland.Vcl.TRect Rect, global::Borland.Vcl.TOwnerDrawState State) {
             global::Borland.Vcl.TCanvas Cnv = null;
-            Graphics GR;
+            global::System.Drawing.Graphics GR;
             TRtRichCaptionRec RichRect = new TRtRichCaptionRec();
             string Item = null;
             // Cnv stays null for any other kind of control, and then nothing is drawn.
@@ -631,14 +636,14 @@ namespace RtGraphSettingsFrm {
                 curRect.Y = Rect.Top;
                 curRect.Width = Rect.Right - Rect.Left;
                 curRect.Height = Rect.Bottom - Rect.Top;
-                GR = Graphics.FromHdc((IntPtr)(int)Cnv.Handle);
+                GR = global::System.Drawing.Graphics.FromHdc((IntPtr)(int)Cnv.Handle);
                 // Clipping to the item keeps the rich caption from painting into neighbouring
                 // items.
                 GR.SetClip(curRect, global::System.Drawing.Drawing2D.CombineMode.Replace);
                 try {
                     RichRect.Angle = 0.0f;
                     RichRect.Align = TRtContentAlignment.TopLeft;
-                    RichRect.Font = TopLab.Font;
+                    RichRect.Font = TopLab.get_Font();
                     // Takes the text colour the canvas was prepared with, so a selected item
                     // follows the same highlight that FillRect painted behind it.
                     RichRect.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(Cnv.Font.Color);

@@ -11,6 +11,17 @@ namespace RtGraphSettingsTool
 {
 public partial class TRtGraphSettingsTool : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764
 {
+internal RtGraph2D.TRtGraph2D FGraph;
+internal string FCaption;
+internal bool FExtendedAxisOptions;
+internal bool FExtendedBarLabelOptions;
+internal bool FInteractiveCalculationRanges;
+internal bool FShowFitCovariance;
+internal bool FShowOutliersSupport;
+internal bool FZoomScrollPanningOptions;
+/// <summary>Created by the first Show and freed in Dispose.</summary>
+internal RtGraphEdit.TGraphEdit FDialog;
+protected internal bool Disposed_;
 /// <summary>
 /// The field is set first so that a dialog created later by Show still gets the caption. The dialog
 /// is touched only if it already exists, so setting a property never creates it.

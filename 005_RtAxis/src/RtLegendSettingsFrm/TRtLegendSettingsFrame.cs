@@ -82,6 +82,7 @@ namespace RtLegendSettingsFrm
     public TToolButton BottomButton;
     public RtGradientFrm.TRtGradientFrame FrameGradientFrame;
     public RtGradientFrm.TRtGradientFrame BackGradientFrame;
+    public RtFontDialog.TRtFontDialog FontDialog;
     /// <summary>
     /// Legend being edited; set through SetLegend, which also reloads every editor.
     /// </summary>
@@ -107,6 +108,10 @@ namespace RtLegendSettingsFrm
     /// graphs; UpdateLayers compares the list box against it.
     /// </summary>
     internal TList FDefaultOrder;
+    /// <summary>
+    /// The legend's undo stack, taken in SetLegend and handed to the gradient editors.
+    /// </summary>
+    internal RtUndoStack.TRtUndoStack FUndoStack;
     
     public void TopButtonClick(System.Object Sender)
     {
@@ -606,7 +611,7 @@ namespace RtLegendSettingsFrm
         LocRec.Align = TRtContentAlignment.MiddleLeft;
         // The caption uses BottomDistLab's font, with the colour replaced by the chosen text
         // colour.
-        LocRec.Font = BottomDistLab.Font;
+        LocRec.Font = BottomDistLab.get_Font();
         LocRec.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(LocFontColor);
         LocRec.Caption = ((Control as TListBox).Items.get_Objects(Index) as TRtSeries).ToString();
         // Text starts 50 pixels in, past the sample image, and is centred vertically; a row from
@@ -982,7 +987,7 @@ namespace RtLegendSettingsFrm
         // refreshes the dash-style preview whenever its gradient changes.
         FrameGradientFrame.FUndoStack = FUndoStack;
         FrameGradientFrame.Gradient = LocLegend.Frame.Gradient;
-        FrameGradientFrame.OnChanged = DoBorderStylesInvalidate;
+        FrameGradientFrame.set_OnChanged(DoBorderStylesInvalidate);
         DoBorderStylesInvalidate(this);
         GradientCheck.Checked = LocLegend.BackgroundGradient.Visible;
         BackGradientFrame.FUndoStack = FUndoStack;

@@ -283,6 +283,33 @@ namespace RtSelectSeriesFrm {
         SetItemHeight(value);
       }
     }
+    public TRtSelectSeriesFrame(Component AOwner) : base(AOwner)
+    {
+      // The frame's own font, copied into by SetFont and freed in Destroy.
+      FFont = new TRtFont(null);
+    }
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    [System.CLSCompliant(false)]
+    public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
+    {
+      // The single shared class reference that the palette registration lists.
+      public static MetaClass Instance = new MetaClass();
+      static MetaClass()
+      {
+        RuntimeHelpers.RunClassConstructor(typeof(TRtSelectSeriesFrame).TypeHandle);
+      }
+      public MetaClass()
+      {
+        FInstanceTypeHandle = typeof(TRtSelectSeriesFrame).TypeHandle;
+      }
+      public virtual object __n44d8890f883820620ec58307(Component AOwner)
+      {
+        object optResult = new TRtSelectSeriesFrame(AOwner);
+        return optResult;
+      }
+    }
+    
     static TRtSelectSeriesFrame()
     {
       // Forces the unit's class constructor to run before the frame is first used.
