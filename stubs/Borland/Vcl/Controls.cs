@@ -280,6 +280,8 @@ namespace Borland.Vcl
         public void SetFocus() => base.Focus();
         public bool HandleAllocated() => IsHandleCreated;
         public new bool DoubleBuffered { get => base.DoubleBuffered; set => base.DoubleBuffered = value; }
+        /// <summary>Whether the control shows its parent's background (themes); kept for the code that sets it.</summary>
+        public bool ParentBackground;
         protected internal virtual void CreateWnd() { }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (!WndDone) { WndDone = true; CreateWnd(); } }
         public bool TabStop0 { get => TabStop; set => TabStop = value; }
@@ -325,6 +327,7 @@ namespace Borland.Vcl
 
     public class TCustomLabel : TGraphicControl
     {
+        public TAlignment Alignment = TAlignment.taLeftJustify;
         public TWinControl FocusControl;
         bool FTransparent;
         public TCustomLabel(Component AOwner) : base(AOwner) { base.SetAutoSize(true); }

@@ -34,7 +34,7 @@ namespace Borland.Vcl
         public int FormCount => Forms.Count;
         public Component get_Forms(int Index) => Forms[Index];
         public int CustomFormCount => Forms.Count;
-        public Component get_CustomForms(int Index) => Forms[Index];
+        public TCustomForm get_CustomForms(int Index) => Forms[Index];
         public int DataModuleCount => DataModules.Count;
         public TDataModule get_DataModules(int Index) => DataModules[Index];
         public TCustomForm ActiveForm { get { foreach (var f in Forms) if (f.Host != null && f.Host.ContainsFocus) return f; return null; } }

@@ -166,5 +166,14 @@ namespace Borland.Vcl
         {
             TLayoutReader.Load(this, GetType(), typeof(TFrame));
         }
+        public bool AutoScroll;
+        /// <summary>The frame's vertical scrolling, as VCL's scrolling controls have it.</summary>
+        public readonly TControlScrollBar VertScrollBar = new TControlScrollBar(), HorzScrollBar = new TControlScrollBar();
+    }
+
+    /// <summary>A scrolling control's scroll bar (the frames here do not scroll; the position is kept).</summary>
+    public class TControlScrollBar
+    {
+        public int Position;
     }
 }

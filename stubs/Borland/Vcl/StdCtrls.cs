@@ -166,6 +166,7 @@ namespace Borland.Vcl
         public TCanvas Canvas => FCanvas;
         /// <summary>The window of the list: the hosted list box's.</summary>
         public new IntPtr Handle => FList.Handle;
+        public void ClearSelection() { FList.ClearSelected(); }
         public TStrings Items { get { HandleNeeded(); return FItems; } set => Items.Assign(value); }
         public int Count => Items.Count;
         public int ItemIndex
@@ -210,7 +211,13 @@ namespace Borland.Vcl
         public TListBox(Component AOwner) : base(AOwner) { }
     }
 
-    public class TCustomComboBox : TWinControl
+    /// <summary>VCL's base of the combo boxes, which holds their canvas.</summary>
+    public class TCustomCombo : TWinControl
+    {
+        public TCustomCombo(Component AOwner) : base(AOwner) { }
+    }
+
+    public class TCustomComboBox : TCustomCombo
     {
         internal readonly WF.ComboBox FCombo;
         readonly THostedItems FItems;

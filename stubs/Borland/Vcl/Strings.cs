@@ -32,6 +32,16 @@ namespace Borland.Vcl
         public virtual int AddObject(string S, object AObject) { int i = Add(S); PutObject(i, AObject); return i; }
         public virtual int IndexOf(string S) { for (int i = 0; i < GetCount(); i++) if (string.Equals(Get(i), S, StringComparison.OrdinalIgnoreCase)) return i; return -1; }
         public virtual int IndexOfObject(object AObject) { for (int i = 0; i < GetCount(); i++) if (Equals(GetObject(i), AObject)) return i; return -1; }
+        /// <summary>Moves the line at CurIndex, with its object, to NewIndex.</summary>
+        public virtual void Move(int CurIndex, int NewIndex)
+        {
+            if (CurIndex == NewIndex) return;
+            BeginUpdate();
+            string s = Get(CurIndex); object o = GetObject(CurIndex);
+            Delete(CurIndex);
+            InsertObject(NewIndex, s, o);
+            EndUpdate();
+        }
         public virtual void BeginUpdate() { }
         public virtual void EndUpdate() { }
         public string[] ToArray() { var a = new string[GetCount()]; for (int i = 0; i < a.Length; i++) a[i] = Get(i); return a; }
