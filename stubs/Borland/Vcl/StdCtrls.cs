@@ -215,6 +215,8 @@ namespace Borland.Vcl
     public class TCustomCombo : TWinControl
     {
         public TCustomCombo(Component AOwner) : base(AOwner) { }
+        internal virtual TCanvas CanvasOf() => null;
+        public TCanvas Canvas => CanvasOf();
     }
 
     public class TCustomComboBox : TCustomCombo
@@ -291,7 +293,7 @@ namespace Borland.Vcl
         protected internal virtual void Select() { OnSelect?.Invoke(this); Click(); }
         protected internal virtual void SetDropDownCount(int Value) { FDropDownCount = Value; FCombo.MaxDropDownItems = Math.Max(1, Math.Min(100, Value)); }
 
-        public TCanvas Canvas => FCanvas;
+        internal override TCanvas CanvasOf() => FCanvas;
         public TStrings Items { get { HandleNeeded(); return FItems; } set => Items.Assign(value); }
         public int ItemIndex
         {
