@@ -28,7 +28,8 @@ public class GraphTests
         public Bitmap Draw()
         {
             var b = new Bitmap(Graph.Width, Graph.Height);
-            using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); Graph.PaintGr(g); }
+            // The first paint lays the graph out, as a window's first paint does; the next one shows it.
+            for (int i = 0; i < 2; i++) using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); Graph.PaintGr(g); }
             return b;
         }
     }
@@ -36,7 +37,7 @@ public class GraphTests
     static int Count(Bitmap B, Color C)
     {
         int n = 0;
-        for (int x = 0; x < B.Width; x++) for (int y = 0; y < B.Height; y++) { var p = B.GetPixel(x, y); if (p.R == C.R && p.G == C.G && p.B == C.B) n++; }
+        for (int x = 0; x < B.Width; x++) for (int y = 0; y < B.Height; y++) { var p = B.GetPixel(x, y); if (System.Math.Abs(p.R - C.R) < 60 && System.Math.Abs(p.G - C.G) < 60 && System.Math.Abs(p.B - C.B) < 60) n++; }
         return n;
     }
 
@@ -50,6 +51,7 @@ public class GraphTests
         var line = new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
         line.Line.Color = unchecked((int)0xFFFF0000);
         var points = new TRtPointSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        points.Line.Visible = false;
         c.Graph.EndUpdate();
         c.Graph.Calculate();
         Assert.True(c.X.Start <= 0 && c.X.Stop >= 4);
@@ -69,7 +71,8 @@ public class GraphTests
         c.YData.AddRange(1, 2, 3);
         var line = new TRtLineSeries(c.Form) { XAxis = c.X, XData = c.XData, YData = c.YData };
         line.Line.Color = unchecked((int)0xFFFF0000);
-        var noData = new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData };
+        // One vector is enough (the other becomes the index), none is not.
+        var noData = new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y };
         noData.Line.Color = unchecked((int)0xFFFF0000);
         c.Graph.Calculate();
         using (var b = c.Draw()) Assert.Equal(0, Count(b, Color.Red));

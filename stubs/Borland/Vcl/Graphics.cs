@@ -185,6 +185,7 @@ namespace Borland.Vcl
     {
         static readonly Dictionary<IntPtr, TCanvas> Handles = new Dictionary<IntPtr, TCanvas>();
         static SDGraphics ScreenGraphics;
+        static Bitmap ScreenBitmap; // kept alive: the screen Graphics draws on it
         SDGraphics FGraphics;
         Point FPenPos;
         public readonly TPen Pen = new TPen();
@@ -214,9 +215,15 @@ namespace Borland.Vcl
             get
             {
                 var g = FGraphics;
-                if (g == null) lock (Handles) { if (ScreenGraphics == null) ScreenGraphics = global::System.Drawing.Graphics.FromImage(new Bitmap(1, 1)); g = ScreenGraphics; }
+                if (g == null) lock (Handles) { if (ScreenGraphics == null) ScreenGraphics = global::System.Drawing.Graphics.FromImage(ScreenBitmap = new Bitmap(1, 1)); g = ScreenGraphics; }
                 IntPtr h;
-                lock (g) { h = g.GetHdc(); g.ReleaseHdc(h); }
+                try { lock (g) { h = g.GetHdc(); g.ReleaseHdc(h); } }
+                catch (ArgumentException)
+                {
+                    // The Graphics this canvas was pointed at has gone with its paint: measure on the screen.
+                    FGraphics = null;
+                    return Handle;
+                }
                 h = LowMirror(h);
                 lock (Handles) Handles[h] = this;
                 return h;
