@@ -47,12 +47,12 @@ namespace Borland.Vcl
         internal virtual void VclMouseEnterLeave(bool Enter) { }
         internal virtual void VclFocus(bool Enter) { }
 
-        protected override void OnPaint(WF.PaintEventArgs e) { base.OnPaint(e); VclPaint(e.Graphics); }
-        protected override void OnMouseDown(WF.MouseEventArgs e) { base.OnMouseDown(e); VclMouse(0, e); }
-        protected override void OnMouseMove(WF.MouseEventArgs e) { base.OnMouseMove(e); VclMouse(1, e); }
-        protected override void OnMouseUp(WF.MouseEventArgs e) { base.OnMouseUp(e); VclMouse(2, e); }
-        protected override void OnClick(EventArgs e) { base.OnClick(e); VclClick(false); }
-        protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); VclClick(true); }
+        protected override void OnPaint(WF.PaintEventArgs e) { base.OnPaint(e); VclPaint(e.Graphics); (this as TWinControl)?.PaintGraphicControls(e.Graphics); }
+        protected override void OnMouseDown(WF.MouseEventArgs e) { base.OnMouseDown(e); if (!((this as TWinControl)?.RouteMouse(0, e) ?? false)) VclMouse(0, e); }
+        protected override void OnMouseMove(WF.MouseEventArgs e) { base.OnMouseMove(e); if (!((this as TWinControl)?.RouteMouse(1, e) ?? false)) VclMouse(1, e); }
+        protected override void OnMouseUp(WF.MouseEventArgs e) { base.OnMouseUp(e); if (!((this as TWinControl)?.RouteMouse(2, e) ?? false)) VclMouse(2, e); }
+        protected override void OnClick(EventArgs e) { base.OnClick(e); if (!((this as TWinControl)?.RouteClick(false) ?? false)) VclClick(false); }
+        protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); if (!((this as TWinControl)?.RouteClick(true) ?? false)) VclClick(true); }
         protected override void OnResize(EventArgs e) { base.OnResize(e); VclResize(); }
         protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); VclMouseEnterLeave(true); }
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); VclMouseEnterLeave(false); }
@@ -122,11 +122,25 @@ namespace Borland.Vcl
         public TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
         public Component Owner => TComponentHelper.get_Owner(this);
 
-        public new TWinControl Parent { get => base.Parent as TWinControl; set { if (value != base.Parent) SetParent(value); } }
+        /// <summary>
+        /// The VCL parent. A graphic control has no window of its own, as in VCL: it is not a WinForms
+        /// child; the parent paints it and hands it the mouse (see TWinControl).
+        /// </summary>
+        public new TWinControl Parent { get => FVclParent; set { if (value != FVclParent) SetParent(value); } }
+        internal TWinControl FVclParent;
+        internal bool Windowless => this is TGraphicControl;
         protected internal virtual void SetParent(TWinControl AParent)
         {
-            base.Parent = AParent;
-            if (AParent != null) base.BringToFront(); // as in VCL, a control placed later lies above the earlier ones
+            FVclParent?.FVclControls.Remove(this);
+            FVclParent?.Invalidate();
+            FVclParent = AParent;
+            AParent?.FVclControls.Add(this);
+            if (Windowless) AParent?.Invalidate();
+            else
+            {
+                base.Parent = AParent;
+                if (AParent != null) base.BringToFront(); // as in VCL, a control placed later lies above the earlier ones
+            }
             if (AParent != null && FParentFont) { FFont.Assign(AParent.Font); }
         }
 
@@ -250,12 +264,27 @@ namespace Borland.Vcl
         internal override void VclClick(bool Double) { if (Double) DblClick(); else Click(); }
         internal override void VclResize() => Resize();
 
-        public void BringToFront0() => base.BringToFront();
-        public new void Invalidate() => base.Invalidate();
+        public void BringToFront0() => BringToFront();
+        public new void BringToFront()
+        {
+            if (FVclParent != null) { FVclParent.FVclControls.Remove(this); FVclParent.FVclControls.Add(this); }
+            if (Windowless) FVclParent?.Invalidate(); else base.BringToFront();
+        }
+        public new void Invalidate()
+        {
+            if (Windowless) { if (FVclParent != null) ((WF.Control)FVclParent).Invalidate(new global::System.Drawing.Rectangle(Left, Top, Width, Height), true); }
+            else base.Invalidate();
+        }
         public void Repaint() { base.Invalidate(); base.Update(); }
 
-        public TPoint ClientToScreen(TPoint P) => PointToScreen(P);
-        public TPoint ScreenToClient(TPoint P) => PointToClient(P);
+        public TPoint ClientToScreen(TPoint P) => Windowless ? (FVclParent == null ? P : FVclParent.ClientToScreen(new TPoint(P.X + Left, P.Y + Top))) : (TPoint)PointToScreen(P);
+        public TPoint ScreenToClient(TPoint P)
+        {
+            if (!Windowless) return PointToClient(P);
+            if (FVclParent == null) return P;
+            var q = FVclParent.ScreenToClient(P);
+            return new TPoint(q.X - Left, q.Y - Top);
+        }
 
         /// <summary>Frees the control: Destroy runs once, then WinForms lets the control go.</summary>
         public virtual void Destroy()
@@ -274,8 +303,61 @@ namespace Borland.Vcl
     public partial class TWinControl : TControl
     {
         public TWinControl(Component AOwner) : base(AOwner) { }
-        public int ControlCount => ((WF.Control)this).Controls.Count;
-        public TControl get_Controls(int Index) => ((WF.Control)this).Controls[Index] as TControl;
+        /// <summary>The VCL children in z-order (the last on top), graphic controls included.</summary>
+        internal readonly global::System.Collections.Generic.List<TControl> FVclControls = new global::System.Collections.Generic.List<TControl>();
+        public int ControlCount => FVclControls.Count;
+        public TControl get_Controls(int Index) => FVclControls[Index];
+        TControl FMouseControl;
+
+        /// <summary>Paints the visible graphic children over the control, each in its own bounds.</summary>
+        internal void PaintGraphicControls(SDGraphics G)
+        {
+            foreach (var c in FVclControls.ToArray())
+            {
+                if (!c.Windowless || !c.Visible || c.Width <= 0 || c.Height <= 0) continue;
+                var st = G.Save();
+                try
+                {
+                    G.TranslateTransform(c.Left, c.Top);
+                    G.IntersectClip(new global::System.Drawing.Rectangle(0, 0, c.Width, c.Height));
+                    c.VclPaint(G);
+                }
+                finally { G.Restore(st); }
+            }
+        }
+
+        /// <summary>The topmost visible graphic child at a point whose CM_HITTEST answers yes.</summary>
+        internal TControl GraphicControlAt(int X, int Y)
+        {
+            for (int i = FVclControls.Count - 1; i >= 0; i--)
+            {
+                var c = FVclControls[i];
+                if (!c.Windowless || !c.Visible || !c.Enabled) continue;
+                if (X < c.Left || Y < c.Top || X >= c.Left + c.Width || Y >= c.Top + c.Height) continue;
+                object m = new TWMPosition(MessageConst.CM_HITTEST, X - c.Left, Y - c.Top) { Result = 1 };
+                Borland.Delphi.TObjectHelper.Dispatch(c, ref m);
+                if (((TMessage)m).Result != 0) return c;
+            }
+            return null;
+        }
+
+        /// <summary>Hands the mouse to the graphic child under it (or that it went down on) as VCL does.</summary>
+        internal bool RouteMouse(int Kind, WF.MouseEventArgs e)
+        {
+            var c = Kind == 0 || FMouseControl == null || MouseButtons == WF.MouseButtons.None && Kind == 1 ? GraphicControlAt(e.X, e.Y) : FMouseControl;
+            if (Kind == 0) FMouseControl = c;
+            if (Kind == 1 && MouseButtons == WF.MouseButtons.None) ((WF.Control)this).Cursor = c != null ? CursorOf(c.Cursor) : CursorOf(Cursor);
+            if (c == null) return false;
+            c.VclMouse(Kind, new WF.MouseEventArgs(e.Button, e.Clicks, e.X - c.Left, e.Y - c.Top, e.Delta));
+            return true;
+        }
+        internal bool RouteClick(bool Double)
+        {
+            var c = FMouseControl;
+            if (c == null) return false;
+            c.VclClick(Double);
+            return true;
+        }
         public bool Focused0() => base.Focused;
         public void SetFocus() => base.Focus();
         public bool HandleAllocated() => IsHandleCreated;
