@@ -110,6 +110,7 @@ namespace RtAxisSettingsFrm
 		public RtFloatEdit.TRtNumericUpDn AxDistanceExtraExponentUpDown;
 		public RtFloatEdit.TRtNumericUpDn AxDistanceCaptionNumbersUpDown;
 		public RtFloatEdit.TRtNumericUpDn AxDistanceToBorderUpDown;
+		public RtFontDialog.TRtFontDialog AxFontDialog;
 
 		/// <summary>
 		/// Guard checked by every handler. It is false while controls are filled from the axis
@@ -123,6 +124,8 @@ namespace RtAxisSettingsFrm
 		internal RtAxis.TRtAxis FSelectedAxis;
 		internal RtGraph2D.TRtGraph2D FGraph;
 		internal bool FExtendedAxisOptions;
+		/// <summary>Undo stack of SelectedAxis; null while no axis is selected</summary>
+		public RtUndoStack.TRtUndoStack FundoStack;
 		
 		public void AxVisibleCheckClick(Object Sender)
 		{

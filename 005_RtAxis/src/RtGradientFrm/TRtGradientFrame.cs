@@ -187,6 +187,16 @@ namespace RtGradientFrm
 		public RtFloatEdit.TRtDoubleEdit RadialCenterY;
 		
 		/// <remarks>
+		/// Delphi instance field 'FGradient' of type 'TRtGradientSettings'
+		/// </remarks>
+		internal TRtGradientSettings FGradient;
+		
+		/// <remarks>
+		/// Delphi instance field 'FUndoStack' of type 'TRtUndoStack'
+		/// </remarks>
+		public RtUndoStack.TRtUndoStack FUndoStack;
+		
+		/// <remarks>
 		/// Delphi instance field 'FCanSet' of type 'Boolean'
 		/// </remarks>
 		internal bool FCanSet;
