@@ -169,6 +169,8 @@ namespace Borland.Vcl
         public bool AutoScroll;
         /// <summary>The frame's vertical scrolling, as VCL's scrolling controls have it.</summary>
         public readonly TControlScrollBar VertScrollBar = new TControlScrollBar(), HorzScrollBar = new TControlScrollBar();
+        /// <summary>Brings a control into view (the frames here show all their controls).</summary>
+        public void ScrollInView(TControl AControl) { }
     }
 
     /// <summary>A scrolling control's scroll bar (the frames here do not scroll; the position is kept).</summary>
