@@ -35,6 +35,8 @@ namespace Borland.Vcl
 
     public class TSpeedButton : TGraphicControl
     {
+        /// <summary>The stand-in's buttons keep a window of their own to press and paint themselves in.</summary>
+        internal override bool Windowless => false;
         TBitmap FGlyph = new TBitmap();
         bool FDown, FFlat, FTransparent = true, FAllowAllUp, FMouseIn, FPressed;
         int FGroupIndex, FNumGlyphs = 1, FMargin = -1, FSpacing = 4;

@@ -175,6 +175,8 @@ namespace Borland.Vcl
 
     public class TToolButton : TGraphicControl
     {
+        /// <summary>The stand-in's buttons keep a window of their own to press and paint themselves in.</summary>
+        internal override bool Windowless => false;
         int FImageIndex = -1;
         bool FDown, FMouseIn, FPressed;
         TToolButtonStyle FStyle;

@@ -128,7 +128,7 @@ namespace Borland.Vcl
         /// </summary>
         public new TWinControl Parent { get => FVclParent; set { if (value != FVclParent) SetParent(value); } }
         internal TWinControl FVclParent;
-        internal bool Windowless => this is TGraphicControl;
+        internal virtual bool Windowless => this is TGraphicControl;
         protected internal virtual void SetParent(TWinControl AParent)
         {
             FVclParent?.FVclControls.Remove(this);
