@@ -315,14 +315,13 @@ namespace Borland.Vcl
             foreach (var c in FVclControls.ToArray())
             {
                 if (!c.Windowless || !c.Visible || c.Width <= 0 || c.Height <= 0) continue;
-                var st = G.Save();
-                try
+                // Each child paints on a transparent surface of its own size (its code may reach the
+                // surface through Canvas.Handle, which keeps no offset), laid over the parent.
+                using (var bmp = new global::System.Drawing.Bitmap(c.Width, c.Height, global::System.Drawing.Imaging.PixelFormat.Format32bppArgb))
                 {
-                    G.TranslateTransform(c.Left, c.Top);
-                    G.IntersectClip(new global::System.Drawing.Rectangle(0, 0, c.Width, c.Height));
-                    c.VclPaint(G);
+                    using (var g = SDGraphics.FromImage(bmp)) { g.Clear(global::System.Drawing.Color.Transparent); c.VclPaint(g); }
+                    G.DrawImage(bmp, c.Left, c.Top);
                 }
-                finally { G.Restore(st); }
             }
         }
 
