@@ -166,6 +166,7 @@ namespace Borland.Vcl
         public TCanvas Canvas => FCanvas;
         /// <summary>The window of the list: the hosted list box's.</summary>
         public new IntPtr Handle => FList.Handle;
+        public void ClearSelection() { FList.ClearSelected(); }
         public TStrings Items { get { HandleNeeded(); return FItems; } set => Items.Assign(value); }
         public int Count => Items.Count;
         public int ItemIndex
@@ -210,7 +211,15 @@ namespace Borland.Vcl
         public TListBox(Component AOwner) : base(AOwner) { }
     }
 
-    public class TCustomComboBox : TWinControl
+    /// <summary>VCL's base of the combo boxes, which holds their canvas.</summary>
+    public class TCustomCombo : TWinControl
+    {
+        public TCustomCombo(Component AOwner) : base(AOwner) { }
+        internal virtual TCanvas CanvasOf() => null;
+        public TCanvas Canvas => CanvasOf();
+    }
+
+    public class TCustomComboBox : TCustomCombo
     {
         internal readonly WF.ComboBox FCombo;
         readonly THostedItems FItems;
@@ -284,7 +293,7 @@ namespace Borland.Vcl
         protected internal virtual void Select() { OnSelect?.Invoke(this); Click(); }
         protected internal virtual void SetDropDownCount(int Value) { FDropDownCount = Value; FCombo.MaxDropDownItems = Math.Max(1, Math.Min(100, Value)); }
 
-        public TCanvas Canvas => FCanvas;
+        internal override TCanvas CanvasOf() => FCanvas;
         public TStrings Items { get { HandleNeeded(); return FItems; } set => Items.Assign(value); }
         public int ItemIndex
         {
