@@ -29,6 +29,7 @@ static class Program
         new RtMarkers.TRtVerticalMarker(form) { Name = "Marker", Parent = graph, XAxis = x, X = 5 };
         new RtUndoButtons.TRtUndoButton(form) { Name = "Undo", Parent = form, Left = 8, Top = 8, UndoStack = graph.UndoStack };
         new RtUndoButtons.TRtRedoButton(form) { Name = "Redo", Parent = form, Left = 60, Top = 8, UndoStack = graph.UndoStack };
+        graph.Calculate();
         form.ShowModal();
     }
 }
