@@ -380,6 +380,8 @@ namespace Borland.Vcl
         readonly TCanvas FCanvas = new TCanvas();
         public TGraphicControl(Component AOwner) : base(AOwner) { FCanvas.Owner = this; }
         public TCanvas Canvas => FCanvas;
+        /// <summary>A Graphics on the surface the control paints on (VCL.NET's CreateGraphics of a windowless control).</summary>
+        public new SDGraphics CreateGraphics() => SDGraphics.FromHdc(FCanvas.Handle);
         protected internal new virtual void Paint() { }
         internal override void VclPaint(SDGraphics G)
         {
