@@ -125,4 +125,77 @@ public class CalculationTests
         Assert.Equal("RtLocalize:sNoAP", e.Message);
         c.Form.Free();
     }
+
+    [Fact]
+    public void MovingAverageByEachMethodAndDirection()
+    {
+        // y = x at x = 0..10, N = 2 points each way; the averaged value at x = 5.
+        double e = (5 + 0.9 * 4 + 0.81 * 3) / (1 + 0.9 + 0.81);
+        var cases = new[] {
+            (TRtAveragingMethod.Simple, TRtAveragingDirection.OnlyDownwards, TRtAveragingRangeMethod.NasCount, 4.0),
+            (TRtAveragingMethod.Simple, TRtAveragingDirection.UpAndDownwards, TRtAveragingRangeMethod.NasCount, 5.0),
+            (TRtAveragingMethod.Simple, TRtAveragingDirection.OnlyDownwards, TRtAveragingRangeMethod.NasXDistance, 4.0),
+            // The window's far edge weighs 0 one way; both ways the span doubles, so the edges keep a weight.
+            (TRtAveragingMethod.LinearWeighted, TRtAveragingDirection.OnlyDownwards, TRtAveragingRangeMethod.NasCount, (5 + 0.5 * 4) / 1.5),
+            (TRtAveragingMethod.LinearWeighted, TRtAveragingDirection.UpAndDownwards, TRtAveragingRangeMethod.NasCount, 5.0),
+            (TRtAveragingMethod.ExponentiallyWeighted, TRtAveragingDirection.OnlyDownwards, TRtAveragingRangeMethod.NasCount, e),
+        };
+        foreach (var (method, direction, range, expected) in cases)
+        {
+            var c = Chart(x => x, 0, 10, 1);
+            var m = Join(c, new TRtMovingAverage(c.Form) { N = 2, ExponentialFactorForN = 0.9, AveragingMethod = method, AveragingDirection = direction, AveragingRangeMethod = range });
+            Assert.Equal(expected, m.GetY(5), 9);
+            c.Form.Free();
+        }
+    }
+
+    [Fact]
+    public void InterpolationPassesThroughThePoints()
+    {
+        foreach (var method in new[] { TRtInterpolationMethod.Akima, TRtInterpolationMethod.CubicSpline, TRtInterpolationMethod.ApproximativeSpline })
+        {
+            var c = Chart(Math.Sin, 0, 6, 0.5);
+            // The approximative spline comes near the points as their elasticity grows.
+            var s = Join(c, new TRtInterpolation(c.Form) { InterpolationMethod = method, ElasticityFactor = 1e6 });
+            for (double x = 0; x <= 6; x += 0.5) Assert.Equal(Math.Sin(x), s.GetY(x), 3);
+            Assert.Equal(Math.Sin(1.25), s.GetY(1.25), 0.01);
+            c.Form.Free();
+        }
+        // Smoothing pulls zigzag data onto the line it zigzags about.
+        var z = Chart(x => 2 * x + ((int)Math.Round(x) % 2 == 0 ? 1 : -1), 0, 20, 1);
+        var sm = Join(z, new TRtInterpolation(z.Form) { SmoothPoints = true, SmoothingRange = 3 });
+        Assert.InRange(sm.GetY(10) - 20, -0.5, 0.5);
+        z.Form.Free();
+    }
+
+    [Fact]
+    public void DerivativeAndIntegralOfKnownCurves()
+    {
+        var c = Chart(x => x * x, 0, 10, 0.5);
+        // The derivative goes on a second Y axis of its own.
+        var y2 = new RtAxis.TRtAxis(c.Form) { Parent = c.Graph, Position = RtAxis.TRtAxisPosition.Right };
+        var d = new TRtDifferential(c.Form);
+        d.SetDefaultAxis(c.Graph);
+        Assert.Same(y2, d.YAxis);
+        d.XData = c.XData; d.YData = c.YData;
+        c.Graph.Calculate(); c.Draw().Dispose();
+        foreach (var x in new[] { 2.0, 5.0, 7.25 }) Assert.Equal(2 * x, d.GetY(x), 0.05);
+        c.Form.Free();
+        var c2 = Chart(x => 2 * x, 0, 10, 0.5);
+        var i = Join(c2, new TRtIntegral(c2.Form));
+        foreach (var b in new[] { 0.0, 3.0, 10.0 }) Assert.Equal(b * b, i.GetY(b), 0.01);
+        c2.Form.Free();
+    }
+
+    [Fact]
+    public void FourierSpectrumPeaksAtTheSineFrequency()
+    {
+        // 64 samples 1/64 apart of a sine of frequency 4: bin k is at k * 64/63.
+        var c = Chart(x => Math.Sin(2 * Math.PI * 4 * x), 0, 63.0 / 64, 1.0 / 64);
+        var f = Join(c, new TRtDiscreteFourier(c.Form));
+        double delta = 64.0 / 63;
+        var peak = Enumerable.Range(0, 30).OrderByDescending(k => f.GetY(k * delta)).First();
+        Assert.Equal(4, peak);
+        c.Form.Free();
+    }
 }
