@@ -423,6 +423,7 @@ namespace RtGraph2D {
 		    			Stream.Read(ref v, 1);
 		    			if (v) {
 		    				Stream.Read(ref FCaptionVisible, 1);
+		    				Stream.Read(ref v, 1); // the flag WriteTo puts before the data area frame
 		    				RtIO.Units.RtIO.FromStream(Stream, FDataAreaFrame);
 		    				Stream.Read(ref v, 1);
 		    				if (v) {

@@ -2552,7 +2552,7 @@ namespace RtSeries
                 this.FPointSymbolSettings.BorderLineWidth = (float)RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(Itm.GetAttribute("BorderLineWidth")));
                 this.FPointSymbolSettings.BorderColor = RtGDI.Units.RtGDI.ColorToARGB(Borland.Vcl.OleVariantHelper.op_Implicit(Itm.GetAttribute("BorderColor")));
                 this.FPointSymbolSettings.FillColor = RtGDI.Units.RtGDI.ColorToARGB(Borland.Vcl.OleVariantHelper.op_Implicit(Itm.GetAttribute("FillColor")));
-                this.FPointSymbolSettings.PointSymbol = (RtDrawing.TRtPointSymbol)Itm.GetAttribute("Symbol");
+                this.FPointSymbolSettings.PointSymbol = (RtDrawing.TRtPointSymbol)(byte)Borland.Vcl.OleVariantHelper.op_Implicit(Itm.GetAttribute("Symbol"));
             }
         }
         public virtual void WriteTo(Borland.Vcl.TCustomIniFile Ini, string Section)

@@ -78,6 +78,8 @@ namespace Borland.Vcl.Units
         public static double StrToFloat(string S)
         {
             if (double.TryParse((S ?? "").Trim(), NumberStyles.Float, Culture, out double v)) return v;
+            // FloatToStr's 15 digits round double.MaxValue up past it: read such a text as the end of the range.
+            if (decimal.TryParse((S ?? "").Trim().Split('E', 'e')[0], NumberStyles.Float, Culture, out decimal m) && System.Text.RegularExpressions.Regex.IsMatch(S, @"[eE]\+?30[89]$")) return m < 0 ? double.MinValue : double.MaxValue;
             throw new EConvertError(string.Format("'{0}' is not a valid floating point value", S));
         }
         /// <summary>Shortest text that reads back as the same value (Delphi's 15 significant digits).</summary>

@@ -100,6 +100,7 @@ namespace Borland.Vcl
         public int GetCount() => E.SelectNodes("*").Count;
         public IXMLNode GetNode(object IndexOrName)
         {
+            if (IndexOrName is OleVariant ov) IndexOrName = ov.ToString();
             if (IndexOrName is string s && !int.TryParse(s, out _))
             {
                 foreach (XmlNode n in E.ChildNodes) if (n is XmlElement e && e.Name == s) return new TXMLNode(e);

@@ -340,7 +340,7 @@ namespace RtIO.Units
 
             i = (Value != null ? Value.Length : 0);
             Stream.Write(i, 4);
-            B = Borland.Delphi.Units.System.AnsiEncoding.GetBytes(((string)(((object)(Value)))));
+            B = Borland.Delphi.Units.System.AnsiEncoding.GetBytes(((string)(((object)(Value ?? "")))));
             Stream.Write(B, i);
         }
 

@@ -1,0 +1,120 @@
+using System.Drawing;
+using System.IO;
+using Borland.Vcl;
+using RtAxis;
+using RtGraph2D;
+using RtSeries;
+using RtVectors;
+using Xunit;
+
+// Save/load, image export, print, clipboard and dataset-linked vectors (jobs 20-23, 26).
+public class SaveExportTests
+{
+    public class Chart
+    {
+        public TForm Form;
+        public TRtGraph2D Graph;
+        public Chart(string FormName, bool Full)
+        {
+            Form = new TForm(null) { Name = FormName, Width = 420, Height = 320 };
+            Graph = new TRtGraph2D(Form) { Name = "Graph1", Parent = Form, Left = 0, Top = 0, Width = 400, Height = 300 };
+            if (!Full) return;
+            var x = new TRtAxis(Form) { Name = "XAxis", Parent = Graph, Position = TRtAxisPosition.Bottom, Caption = "Time" };
+            var y = new TRtAxis(Form) { Name = "YAxis", Parent = Graph, Position = TRtAxisPosition.Left, Caption = "Volts" };
+            y.MajorTickLength = 9;
+            Graph.PrimaryXAxis = x;
+            Graph.PrimaryYAxis = y;
+            Graph.Caption = "Saved graph";
+            Graph.BackColor = unchecked((int)0xFFEEEEDD);
+            var xd = new TRtDoubleVector(Form) { Name = "XData" };
+            var yd = new TRtDoubleVector(Form) { Name = "YData" };
+            xd.AddRange(0, 1, 2, 3, 4);
+            yd.AddRange(10, 30, 20, 40, 25);
+            var line = new TRtLineSeries(Form) { Name = "Line1", XAxis = x, YAxis = y, XData = xd, YData = yd };
+            line.Line.Color = unchecked((int)0xFFFF0000);
+            line.Line.Width = 3;
+            var points = new TRtPointSeries(Form) { Name = "Points1", XAxis = x, YAxis = y, XData = xd, YData = yd };
+            points.Line.Visible = false;
+            var rd = new TRtDoubleVector(Form) { Name = "RData" };
+            rd.AddRange(0.2, 0.3, 0.1, 0.4, 0.2);
+            var bubbles = new RtBubbles.TRtBubbles(Form) { Name = "Bubbles1", XAxis = x, YAxis = y, XData = xd, YData = yd, RadiusData = rd };
+            var marker = new RtMarkers.TRtVerticalMarker(Form) { Name = "Marker1", Parent = Graph, XAxis = x, Caption = "here" };
+            marker.X = 2.5;
+            var legend = new RtLegend.TRtLegend(Form) { Name = "Legend1", Parent = Graph, Graph = Graph, Caption = "Legend" };
+            Graph.Calculate();
+        }
+        public T Get<T>(string Name) where T : class => TComponentHelper.FindComponent(Form, Name) as T;
+    }
+
+    static void Same(Chart A, Chart B, bool Values)
+    {
+        var g = B.Graph;
+        Assert.Equal("Saved graph", g.Caption);
+        Assert.Equal(A.Graph.BackColor, g.BackColor);
+        var x = B.Get<TRtAxis>("XAxis");
+        var y = B.Get<TRtAxis>("YAxis");
+        Assert.NotNull(x);
+        Assert.Same(x, g.PrimaryXAxis);
+        Assert.Same(y, g.PrimaryYAxis);
+        Assert.Equal("Volts", y.Caption);
+        Assert.Equal(9f, y.MajorTickLength);
+        Assert.Equal(TRtAxisPosition.Left, y.Position);
+        var line = B.Get<TRtLineSeries>("Line1");
+        Assert.IsType<TRtLineSeries>(line);
+        Assert.Equal(unchecked((int)0xFFFF0000), line.Line.Color);
+        Assert.Equal(3f, line.Line.Width);
+        Assert.Same(x, line.XAxis);
+        Assert.IsType<TRtPointSeries>(B.Get<TRtSeries>("Points1"));
+        Assert.Same(B.Get<TRtDoubleVector>("RData"), Assert.IsType<RtBubbles.TRtBubbles>(B.Get<TRtSeries>("Bubbles1")).RadiusData);
+        var marker = B.Get<RtMarkers.TRtVerticalMarker>("Marker1");
+        Assert.NotNull(marker);
+        Assert.Equal(2.5, marker.X);
+        Assert.Equal("here", marker.Caption);
+        var legend = B.Get<RtLegend.TRtLegend>("Legend1");
+        Assert.NotNull(legend);
+        Assert.Equal("Legend", legend.Caption);
+        if (Values)
+        {
+            Assert.Same(B.Get<TRtDoubleVector>("YData"), line.YData);
+            Assert.Equal(5, line.YData.Count);
+            Assert.Equal(new double[] { 10, 30, 20, 40, 25 }, new[] { line.YData[0], line.YData[1], line.YData[2], line.YData[3], line.YData[4] });
+        }
+    }
+
+    static void RoundTrip(System.Action<Chart> Write, System.Action<Chart> Read, bool Values)
+    {
+        var a = new Chart("SaveForm", true);
+        Write(a);
+        var expected = new Chart("Expected", true);
+        a.Form.Free();
+        var b = new Chart("SaveForm", false);
+        try { Read(b); Same(expected, b, Values); }
+        finally { b.Form.Free(); expected.Form.Free(); }
+    }
+
+    [Fact]
+    public void GraphRoundTripsThroughStreamAndFile()
+    {
+        var ms = new TMemoryStream();
+        RoundTrip(a => a.Graph.WriteTo(ms, true), b => { ms.Position = 0; b.Graph.ReadFrom(ms); Assert.Equal(ms.Size, ms.Position); }, true);
+        string file = Path.Combine(Path.GetTempPath(), "i10-graph.rtg");
+        RoundTrip(a => a.Graph.WriteTo(file, false), b => b.Graph.ReadFrom(file), false);
+    }
+
+    [Fact]
+    public void GraphRoundTripsThroughXml()
+    {
+        string xml = null;
+        RoundTrip(a => { var d = new TXMLDocument("Root"); a.Graph.WriteTo(d.DocumentElement, true); xml = d.XML; },
+                  // WriteTo adds a child named after the graph's class; ReadFrom is given that child.
+                  b => b.Graph.ReadFrom(new TXMLDocument { XML = xml }.DocumentElement.GetChildNodes().GetNode(0)), true);
+    }
+
+    [Fact]
+    public void GraphRoundTripsThroughIni()
+    {
+        string text = null;
+        RoundTrip(a => { var ini = new TMemIniFile(""); a.Graph.WriteTo(ini, "Graph", true); text = ini.GetText(); },
+                  b => { var ini = new TMemIniFile(""); ini.SetText(text); b.Graph.ReadFrom(ini, "Graph"); }, true);
+    }
+}
