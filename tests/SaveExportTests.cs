@@ -117,4 +117,98 @@ public class SaveExportTests
         RoundTrip(a => { var ini = new TMemIniFile(""); a.Graph.WriteTo(ini, "Graph", true); text = ini.GetText(); },
                   b => { var ini = new TMemIniFile(""); ini.SetText(text); b.Graph.ReadFrom(ini, "Graph"); }, true);
     }
+
+    static int Reds(Bitmap B)
+    {
+        int n = 0;
+        for (int x = 0; x < B.Width; x++) for (int y = 0; y < B.Height; y++) { var p = B.GetPixel(x, y); if (p.R > 200 && p.G < 70 && p.B < 70) n++; }
+        return n;
+    }
+
+    [Fact]
+    public void GraphSavesAsImageFilesOfItsSize()
+    {
+        var c = new Chart("ImageForm", true);
+        try
+        {
+            using (var shown = new Bitmap(c.Graph.Width, c.Graph.Height))
+            {
+                for (int i = 0; i < 2; i++) using (var g = Graphics.FromImage(shown)) c.Graph.PaintGr(g);
+            }
+            foreach (var f in new[] { TRtImageFileFormat.BMP, TRtImageFileFormat.JPEG, TRtImageFileFormat.PNG, TRtImageFileFormat.GIF, TRtImageFileFormat.TIFF })
+            {
+                string file = Path.Combine(Path.GetTempPath(), "i10-graph." + f.ToString().ToLower());
+                c.Graph.SaveImage(file, f, true, TColor.clWhite);
+                using (var b = new Bitmap(file))
+                {
+                    Assert.Equal(400, b.Width);
+                    Assert.Equal(300, b.Height);
+                    Assert.True(Reds(b) > 100, f + ": the red line shows");
+                }
+            }
+            using (var tb = c.Graph.AsTBitmap(TColor.clWhite))
+            {
+                Assert.Equal(400, tb.Width);
+                Assert.Equal(300, tb.Height);
+            }
+        }
+        finally { c.Form.Free(); }
+    }
+
+    [Fact]
+    public void PieChartSavesAsImage()
+    {
+        var form = new TForm(null) { Name = "PieForm", Width = 320, Height = 320 };
+        try
+        {
+            var v = new TRtDoubleVector(form) { Name = "PieData" };
+            v.AddRange(3, 2, 1);
+            var pie = new RtPieDonut.TRtPieChart(form) { Name = "Pie1", Parent = form, Width = 300, Height = 300, Values = v };
+            string file = Path.Combine(Path.GetTempPath(), "i10-pie.png");
+            pie.SaveImage(file, TRtImageFileFormat.PNG, true, TColor.clWhite);
+            using (var b = new Bitmap(file))
+            {
+                Assert.Equal(pie.ClientWidth, b.Width);
+                int filled = 0;
+                for (int x = 0; x < b.Width; x += 3) for (int y = 0; y < b.Height; y += 3) { var p = b.GetPixel(x, y); if (p.R < 230 || p.G < 230 || p.B < 230) filled++; }
+                Assert.True(filled > 5000, "the segments fill the disc");
+            }
+            using (var tb = pie.AsTBitmap(TColor.clWhite)) Assert.Equal(pie.ClientHeight, tb.Height);
+        }
+        finally { form.Free(); }
+    }
+
+    [Fact]
+    public void GraphPrintsOntoThePage()
+    {
+        var c = new Chart("PrintForm", true);
+        try
+        {
+            var printer = Borland.Vcl.Units.Printers.Printer();
+            printer.BeginDoc();
+            c.Graph.PrintTo(printer, new TRect(100, 100, 700, 550));
+            printer.EndDoc();
+            var page = printer.Pages[0];
+            // PrintTo records the graph into a metafile and plays it onto the page; libgdiplus records
+            // nothing, so the page stays white here (see the README). The page itself is there.
+            Assert.Single(printer.Pages);
+            Assert.Equal(new Size(printer.PageWidth, printer.PageHeight), page.Size);
+        }
+        finally { c.Form.Free(); }
+    }
+
+    [Fact]
+    public void GraphCopiesToTheClipboard()
+    {
+        var c = new Chart("ClipForm", true);
+        try
+        {
+            var board = Borland.Vcl.Units.Clipbrd.Clipboard();
+            board.Clear();
+            c.Graph.CopyToClipboard();
+            // An enhanced metafile goes on the board (blank under libgdiplus, see the README).
+            Assert.True(board.HasFormat(14));
+        }
+        finally { c.Form.Free(); }
+    }
 }
