@@ -25,7 +25,7 @@ static class Program
         for (int i = 0; i <= 40; i++) { xs.AddRange(i / 4.0); ys.AddRange(Math.Sin(i / 4.0)); ys2.AddRange(Math.Cos(i / 4.0) / 2); }
         new TRtLineSeries(form) { Name = "Sine", XAxis = x, YAxis = y, XData = xs, YData = ys, Caption = "sin" };
         new TRtPointSeries(form) { Name = "Cosine", XAxis = x, YAxis = y, XData = xs, YData = ys2, Caption = "cos / 2" };
-        new RtLegend.TRtLegend(form) { Name = "Legend", Parent = graph };
+        new RtLegend.TRtLegend(form) { Name = "Legend", Parent = graph, Graph = graph, Position = RtLegend.TRtLegendPosition.RightTop };
         new RtMarkers.TRtVerticalMarker(form) { Name = "Marker", Parent = graph, XAxis = x, X = 5 };
         new RtUndoButtons.TRtUndoButton(form) { Name = "Undo", Parent = form, Left = 8, Top = 8, UndoStack = graph.UndoStack };
         new RtUndoButtons.TRtRedoButton(form) { Name = "Redo", Parent = form, Left = 60, Top = 8, UndoStack = graph.UndoStack };

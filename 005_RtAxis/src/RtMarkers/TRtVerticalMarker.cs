@@ -178,7 +178,7 @@ namespace RtMarkers {
             int Top;
             int a;
             int b;
-            Left = FLeft;
+            Left = this.Left;
             lineWidth = ((int)(System.Math.Round((double)FLineSettings.Width)));
             // Layout treats the line as at least 5 pixels wide, so a 1-pixel pen still gets a
             // 5-pixel line rectangle to hit.
