@@ -148,7 +148,8 @@ namespace Borland.Vcl
         public new int Top { get => base.Top; set => SetBounds(Left, value, Width, Height); }
         public new int Width { get => base.Width; set => SetBounds(Left, Top, value, Height); }
         public new int Height { get => base.Height; set => SetBounds(Left, Top, Width, value); }
-        public new virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) => base.SetBounds(ALeft, ATop, AWidth, AHeight);
+        /// <summary>A graphic control has its parent repaint where it was and where it goes, as VCL's SetBounds does.</summary>
+        public new virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) { if (Windowless) Invalidate(); base.SetBounds(ALeft, ATop, AWidth, AHeight); if (Windowless) Invalidate(); }
         public TRect BoundsRect { get => new TRect(Left, Top, Left + Width, Top + Height); set => SetBounds(value.Left, value.Top, value.Width, value.Height); }
         public new TRect ClientRect => new TRect(0, 0, ClientSize.Width, ClientSize.Height);
         public int ClientWidth { get => ClientSize.Width; set => ClientSize = new Size(value, ClientSize.Height); }

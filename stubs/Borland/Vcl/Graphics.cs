@@ -281,7 +281,8 @@ namespace Borland.Vcl
             if (Pen.Style != TPenStyle.psClear) using (var p = Pen.Make()) FGraphics.DrawPolygon(p, pts);
         }
         public void FrameRect(TRect R) { using (var p = new Pen(TColorHelper.ToColor(Brush.Color))) FGraphics.DrawRectangle(p, R.Left, R.Top, R.Width - 1, R.Height - 1); }
-        public void DrawFocusRect(TRect R) { using (var p = new Pen(global::System.Drawing.Color.Gray) { DashStyle = DashStyle.Dot }) FGraphics.DrawRectangle(p, R.Left, R.Top, R.Width - 1, R.Height - 1); }
+        /// <summary>Outside painting (no Graphics) it draws by XOR on the owner's window, as a window DC does in VCL.</summary>
+        public void DrawFocusRect(TRect R) { if (FGraphics == null) { if (Owner is global::System.Windows.Forms.Control c && c.IsHandleCreated) global::System.Windows.Forms.ControlPaint.DrawReversibleFrame(c.RectangleToScreen(new global::System.Drawing.Rectangle(R.Left, R.Top, R.Width, R.Height)), global::System.Drawing.Color.Black, global::System.Windows.Forms.FrameStyle.Dashed); return; } using (var p = new Pen(global::System.Drawing.Color.Gray) { DashStyle = DashStyle.Dot }) FGraphics.DrawRectangle(p, R.Left, R.Top, R.Width - 1, R.Height - 1); }
         public Size TextExtent(string Text) { using (var f = (Font)Font) return TextRenderer.MeasureText(FGraphics, Text ?? "", f); }
         public int TextWidth(string Text) => TextExtent(Text).Width;
         public int TextHeight(string Text) => TextExtent(string.IsNullOrEmpty(Text) ? "W" : Text).Height;
