@@ -27,6 +27,7 @@ static class Program
         new TRtPointSeries(form) { Name = "Cosine", XAxis = x, YAxis = y, XData = xs, YData = ys2, Caption = "cos / 2" };
         new RtLegend.TRtLegend(form) { Name = "Legend", Parent = graph, Graph = graph, Position = RtLegend.TRtLegendPosition.RightTop };
         new RtMarkers.TRtVerticalMarker(form) { Name = "Marker", Parent = graph, XAxis = x, X = 5 };
+        graph.UndoStack = new RtUndoStack.TRtUndoStack(form) { Name = "UndoStack" };
         new RtUndoButtons.TRtUndoButton(form) { Name = "Undo", Parent = form, Left = 8, Top = 8, UndoStack = graph.UndoStack };
         new RtUndoButtons.TRtRedoButton(form) { Name = "Redo", Parent = form, Left = 60, Top = 8, UndoStack = graph.UndoStack };
         graph.Calculate();

@@ -1,0 +1,250 @@
+// Jobs 17, 18, 19, 24 and 25: markers, legend, zoom and pan, undo through the graph, coupled
+// graphs and layers. Mouse events go to the controls in code, as the window would send them.
+using System;
+using System.Drawing;
+using System.Reflection;
+using Borland.Vcl;
+using RtAxis;
+using RtGraph2D;
+using RtLegend;
+using RtMarkers;
+using RtSeries;
+using Xunit;
+using WF = System.Windows.Forms;
+
+public class MarkerZoomTests
+{
+    static GraphTests.Chart Chart()
+    {
+        var c = new GraphTests.Chart();
+        c.XData.AddRange(0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10);
+        c.YData.AddRange(0, 1, 4, 9, 16, 25, 36, 49, 64, 81, 100);
+        new TRtLineSeries(c.Form) { Name = "Squares", XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData, Caption = "squares" };
+        c.Graph.Calculate();
+        c.Draw();
+        return c;
+    }
+
+    /// <summary>A mouse event as the window hands it to a control (kind: "OnMouseDown", "OnMouseMove", "OnMouseUp").</summary>
+    static void Send(WF.Control C, string Kind, int X, int Y)
+    {
+        typeof(WF.Control).GetMethod(Kind, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(WF.MouseEventArgs) }, null)
+            .Invoke(C, new object[] { new WF.MouseEventArgs(WF.MouseButtons.Left, 1, X, Y, 0) });
+    }
+
+    /// <summary>
+    /// Drags from one point of the graph to another: the press goes to the graph, which hands it
+    /// to the control under it; while the button is held the moves and the release go to that
+    /// control (the graph itself, or a marker, whose drag reads the cursor, so it moves along).
+    /// </summary>
+    static void Drag(TRtGraph2D G, TControl Target, int X1, int Y1, int X2, int Y2)
+    {
+        var o = G.ClientToScreen(new TPoint(0, 0));
+        WF.Cursor.Position = new Point(o.X + X1, o.Y + Y1);
+        Send(G, "OnMouseDown", X1, Y1);
+        WF.Cursor.Position = new Point(o.X + X2, o.Y + Y2);
+        int dx = Target == G ? 0 : Target.Left, dy = Target == G ? 0 : Target.Top;
+        var f = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        Target.GetType().GetMethod("MouseMove", f, null, new[] { typeof(TShiftState), typeof(int), typeof(int) }, null).Invoke(Target, new object[] { TShiftState.ssLeft, X2 - dx, Y2 - dy });
+        Target.GetType().GetMethod("MouseUp", f, null, new[] { typeof(TMouseButton), typeof(TShiftState), typeof(int), typeof(int) }, null).Invoke(Target, new object[] { TMouseButton.mbLeft, (TShiftState)0, X2 - dx, Y2 - dy });
+    }
+
+    static int Inked(TGraphicControl C)
+    {
+        using (var b = new Bitmap(Math.Max(1, C.Width), Math.Max(1, C.Height)))
+        {
+            using (var g = Graphics.FromImage(b)) C.PaintTo(g);
+            int n = 0;
+            for (int x = 0; x < b.Width; x++) for (int y = 0; y < b.Height; y++) if (b.GetPixel(x, y).A > 0) n++;
+            return n;
+        }
+    }
+
+    [Fact]
+    public void VerticalMarkerSitsOnItsXAndFollowsTheMouse()
+    {
+        var c = Chart();
+        var m = new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 5 };
+        c.Graph.Calculate();
+        c.Draw();
+        Assert.True(Inked(m) > 0);
+        int hot = (int)Math.Round((double)c.X.NumberToWorld(5));
+        Assert.InRange(hot, m.Left, m.Left + m.Width);
+        c.Form.Show();
+        int moving = 0, moved = 0;
+        m.OnMarkerMoving += s => moving++;
+        m.OnMarkerMoved += s => moved++;
+        int to = (int)Math.Round((double)c.X.NumberToWorld(7));
+        Drag(c.Graph, m, hot, 100, to, 100);
+        Assert.True(moving > 0);
+        Assert.Equal(1, moved);
+        Assert.InRange(m.X, 6.8, 7.2);
+        Assert.InRange(to, m.Left, m.Left + m.Width);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void MarkerSnapsToTheSeries()
+    {
+        var c = Chart();
+        var m = new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 2, SnapToSeriesValues = true };
+        c.Graph.Calculate();
+        c.Draw();
+        c.Form.Show();
+        int from = (int)Math.Round((double)c.X.NumberToWorld(2));
+        Drag(c.Graph, m, from, 100, (int)Math.Round((double)c.X.NumberToWorld(6.3)), 100);
+        Assert.Equal(6.0, m.X, 6);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void OtherMarkersDrawAndGripsArePlaceholders()
+    {
+        var c = Chart();
+        var h = new TRtHorizontalMarker(c.Form) { Parent = c.Graph, YAxis = c.Y, Y = 50 };
+        var x = new TRtCrossHair(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, X = 3, Y = 9 };
+        var l = new TRtLabelWithArrowMarker(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, X = 4, Y = 16, Caption = "peak" };
+        c.Graph.Calculate();
+        c.Draw();
+        foreach (TGraphicControl m in new TGraphicControl[] { h, x, l }) Assert.True(Inked(m) > 0, m.GetType().Name);
+        // The grips' art is not in the repository: the resources give blank 16x16 placeholders.
+        foreach (var name in new[] { "ArrowGripImage", "CaptionGripImage" })
+        {
+            var grip = (TBitmap)typeof(RtMarkers.Units.RtMarkers).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Equal(16, ((TGraphic)grip).Width);
+        }
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void LegendListsTheSeriesFollowsPositionOrderAndCaptionEvent()
+    {
+        var c = Chart();
+        new TRtPointSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData, Caption = "points" };
+        var lg = new TRtLegend(c.Form) { Parent = c.Graph, Graph = c.Graph, Position = TRtLegendPosition.RightTop };
+        c.Draw();
+        Assert.True(lg.Width > 0 && lg.Height > 0);
+        Assert.True(lg.Left > c.Graph.Width / 2);
+        int tall = lg.Height, wide = lg.Width;
+        lg.ItemsOrder = TRtItemsOrder.ByRow;
+        lg.Columns = 2;
+        c.Draw();
+        Assert.True(lg.Width > wide && lg.Height < tall);
+        lg.Position = TRtLegendPosition.LeftTop;
+        c.Draw();
+        Assert.True(lg.Left < c.Graph.Width / 2);
+        int w = lg.Width;
+        lg.OnGetLegendItemCaption += (object s, ref TRtLegendItemCaptionEventArgs e) => e.Caption = e.Caption + " with a much longer caption";
+        lg.Modified();
+        c.Draw();
+        Assert.True(lg.Width > w);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void ZoomInCodeGoesBackRedoesAndResets()
+    {
+        var c = Chart();
+        double start = c.X.Start, stop = c.X.Stop;
+        // The frame holds the points 2..5 (4..25); the graph zooms to the points inside it.
+        int l = (int)c.X.NumberToWorld(1.5), r = (int)c.X.NumberToWorld(5.5);
+        int t = (int)c.Y.NumberToWorld(30), b = (int)c.Y.NumberToWorld(2);
+        c.Graph.ZoomTo(new TPoint(l, t), new TPoint(r, b));
+        Assert.True(c.X.Start >= 1.5 && c.X.Stop <= 5.5 && c.Y.Stop <= 30);
+        Assert.True(c.Graph.CanZoomBack);
+        c.Graph.ZoomBack();
+        Assert.Equal(start, c.X.Start, 6);
+        Assert.True(c.Graph.CanRedoZoom);
+        c.Graph.RedoZoom();
+        Assert.True(c.X.Stop <= 5.5);
+        c.Graph.ZoomToStage(0);
+        Assert.Equal(stop, c.X.Stop, 6);
+        c.Graph.ZoomTo(new TPoint(l, t), new TPoint(r, b));
+        c.Graph.ZoomReset();
+        Assert.Equal(start, c.X.Start, 6);
+        Assert.False(c.Graph.CanZoomBack);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void MouseFrameZoomsInAndReverseFrameZoomsBack()
+    {
+        var c = Chart();
+        c.Form.Show();
+        c.Graph.Zoom.Auto = true;
+        double stop = c.X.Stop;
+        int l = (int)c.X.NumberToWorld(1.5), r = (int)c.X.NumberToWorld(5.5);
+        int t = (int)c.Y.NumberToWorld(30), b = (int)c.Y.NumberToWorld(2);
+        Drag(c.Graph, c.Graph, l, t, r, b);
+        Assert.True(c.X.Stop <= 5.5 && c.X.Start >= 1.5);
+        Drag(c.Graph, c.Graph, r, b, l, t);
+        Assert.Equal(stop, c.X.Stop, 6);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void StartZoomEqualToStartPanningIsRefused()
+    {
+        var c = Chart();
+        var z = c.Graph.Zoom;
+        var old = z.StartZoom;
+        var e = Assert.ThrowsAny<Exception>(() => z.StartZoom = z.StartPanning);
+        Assert.Contains("NoZoomPanEqual", e.Message);
+        Assert.Equal(old, z.StartZoom);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void GraphAxisSeriesAndLegendChangesUndoAndRedo()
+    {
+        var c = Chart();
+        var s = (TRtSeries)c.Graph.FRelatedSeries[0];
+        var lg = new TRtLegend(c.Form) { Parent = c.Graph, Graph = c.Graph };
+        // At run time the program gives the graph its undo stack; the graph hands it on.
+        var u = new RtUndoStack.TRtUndoStack(c.Form);
+        c.Graph.UndoStack = u;
+        c.X.Caption = "time";
+        s.Caption = "renamed";
+        lg.Position = TRtLegendPosition.BottomLeft;
+        u.Undo(0);
+        Assert.Equal(TRtLegendPosition.FreeFloating, lg.Position);
+        u.Undo(1);
+        Assert.Equal("squares", s.Caption);
+        Assert.NotEqual("time", c.X.Caption);
+        u.Redo(0);
+        Assert.Equal("time", c.X.Caption);
+        // A group undoes as one step.
+        u.StartGroup("both");
+        c.X.Caption = "x";
+        s.Caption = "y";
+        u.StopGroup();
+        u.Undo(0);
+        Assert.Equal("time", c.X.Caption);
+        Assert.Equal("squares", s.Caption);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void CoupledGraphsShareTheXAxisAndLayersSort()
+    {
+        var c = Chart();
+        var child = new TRtGraph2D(c.Form) { Parent = c.Form, Top = 300, Width = 400, Height = 200 };
+        var y2 = new TRtAxis(c.Form) { Parent = child, Position = TRtAxisPosition.Left };
+        child.PrimaryXAxis = c.X;
+        child.PrimaryYAxis = y2;
+        c.Graph.CheckCoupled();
+        child.CheckCoupled();
+        Assert.True(c.Graph.HasChildGraphs);
+        Assert.True(child.IsCoupledGraph);
+        Assert.False(c.Graph.IsCoupledGraph);
+        var a = (TRtSeries)c.Graph.FRelatedSeries[0];
+        var p = new TRtPointSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        a.Layer = 5;
+        p.Layer = 1;
+        c.Graph.SortLayers();
+        Assert.Same(p, c.Graph.FRelatedSeries[0]);
+        Assert.Equal(0, p.Layer);
+        Assert.Equal(1, a.Layer);
+        c.Form.Free();
+    }
+}
