@@ -106,7 +106,12 @@ public class MarkerZoomTests
         var l = new TRtLabelWithArrowMarker(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, X = 4, Y = 16, Caption = "peak" };
         c.Graph.Calculate();
         c.Draw();
-        foreach (TGraphicControl m in new TGraphicControl[] { h, x, l }) Assert.True(Inked(m) > 0, m.GetType().Name);
+        foreach (TGraphicControl m in new TGraphicControl[] { h, l }) Assert.True(Inked(m) > 0, m.GetType().Name);
+        // The crosshair draws its lines through a vertical and a horizontal marker of its own.
+        var v = (TRtVerticalMarker)typeof(TRtCrossHair).GetField("FVHelper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x);
+        Assert.Equal(3.0, v.X);
+        Assert.InRange((int)Math.Round((double)c.X.NumberToWorld(3)), v.Left, v.Left + v.Width);
+        Assert.True(Inked(v) > 0);
         // The grips' art is not in the repository: the resources give blank 16x16 placeholders.
         foreach (var name in new[] { "ArrowGripImage", "CaptionGripImage" })
         {
@@ -158,9 +163,10 @@ public class MarkerZoomTests
         c.Graph.RedoZoom();
         Assert.True(c.X.Stop <= 5.5);
         c.Graph.ZoomToStage(0);
-        Assert.Equal(stop, c.X.Stop, 6);
+        Assert.True(stop == c.X.Stop, "stage 0: " + c.X.Stop);
         c.Graph.ZoomTo(new TPoint(l, t), new TPoint(r, b));
         c.Graph.ZoomReset();
+        c.Draw(); // the reset range is found again on the next paint
         Assert.Equal(start, c.X.Start, 6);
         Assert.False(c.Graph.CanZoomBack);
         c.Form.Free();

@@ -201,13 +201,13 @@ namespace RtMarkers
         
         protected internal override void SetX(System.Double Value)
         {
-            this.FVHelper.X = this.FX;
+            this.FVHelper.X = Value;
             base.SetX(Value);
         }
         
         protected internal override void SetY(System.Double Value)
         {
-            this.FHHelper.Y = this.FY;
+            this.FHHelper.Y = Value;
             base.SetY(Value);
         }
         
@@ -933,6 +933,7 @@ namespace RtMarkers
             set
             {
                 base.XAxis = value;
+                this.FVHelper.XAxis = value;
             }
         }
         
@@ -963,6 +964,7 @@ namespace RtMarkers
             set
             {
                 base.YAxis = value;
+                this.FHHelper.YAxis = value;
             }
         }
         
