@@ -14,7 +14,7 @@ namespace RtCaptionEdit
 {
     /// <summary>Delphi class TRtCaptionVariableRecVector</summary>
     [Borland.Delphi.TUnitNameAttribute("RtCaptionEdit")]
-    public class TRtCaptionVariableRecVector
+    public partial class TRtCaptionVariableRecVector
     {
         /// <summary>
         /// Number of records in use; slots at or past this index are not part of the list.

@@ -47,6 +47,8 @@ namespace RtFillPaletteFrm
 		internal int FDragStartIdx;
 		internal int FDragOverIdx;
 		internal TRect FDragRect;
+		internal TRtFillPalette FFillPalette;
+		internal TRtFillSettings FSelectedItem;
 		/// <summary>
 		/// While a drag is in progress, only the row where the drag began is highlighted, whatever
 		/// the selection state.

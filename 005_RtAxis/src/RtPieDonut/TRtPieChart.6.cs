@@ -455,14 +455,10 @@ namespace RtPieDonut
                 SetOrderAscending(value);
             }
         }
-        public RtRichLabel.TRtFont get_Font()
+        public new RtRichLabel.TRtFont Font
         {
-            RtRichLabel.TRtFont Result = FFont;
-            return Result;
-        }
-        public void set_Font(RtRichLabel.TRtFont Value)
-        {
-            SetFont(Value);
+            get { RtRichLabel.TRtFont Result = FFont; return Result; }
+            set { SetFont(value); }
         }
         /// <summary>
         /// This is the stored accessor for Font. GetStoreFont decides whether Font is written when

@@ -146,7 +146,7 @@ namespace RtPieDonutFillFrm
 		/// <summary>
 		/// Sets every numeric spinner to the colour picker's height so the rows line up.
 		/// </summary>
-		protected override void Loaded() {
+		protected internal override void Loaded() {
 			int I;
 			for (I = 0; I <= TComponentHelper.get_ComponentCount(this) - 1; I++)
 			{

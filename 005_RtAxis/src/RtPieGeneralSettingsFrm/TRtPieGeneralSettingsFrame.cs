@@ -46,6 +46,7 @@ namespace RtPieGeneralSettingsFrm
 		/// loading the controls does not echo values back into the chart.
 		/// </summary>
 		internal bool FCanSet;
+		public RtFontDialog.TRtFontDialog FontDialog;
 		internal TRtPieChart FPieChart;
 		public void TitleVisibleCheckClick(object Sender) {
 			if (FCanSet)

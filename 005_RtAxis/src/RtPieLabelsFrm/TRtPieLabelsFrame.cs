@@ -62,6 +62,7 @@ namespace RtPieLabelsFrm
         /// that writes to the chart checks it first.
         /// </summary>
         internal bool FCanSet;
+        public RtFontDialog.TRtFontDialog PieLabFontDialog;
         internal RtPieDonut.TRtPieChart FPieChart;
         /// <summary>
         /// Combo item order must match the order of TRtPieLabelPosition, since the index is cast
@@ -440,7 +441,7 @@ namespace RtPieLabelsFrm
         /// Gives every numeric up-down owned by the frame the height of the colour pick combo, so
         /// the rows line up.
         /// </summary>
-        protected override void Loaded()
+        protected internal override void Loaded()
         {
             int i = 0;
             int iTo = TComponentHelper.get_ComponentCount(this) - 1;

@@ -68,6 +68,8 @@ namespace RtPieLegendSettingsFrm {
         /// </summary>
         internal bool FCanSet;
         internal RtPieLegend.TRtPieLegend FLegend;
+        public RtFontDialog.TRtFontDialog FontDialog;
+        public RtUndoStack.TRtUndoStack FundoStack;
         public void LegendVisibleCheckClick(System.Object Sender) {
             if (FCanSet) {
                 FLegend.Visible = LegendVisibleCheck.Checked;
@@ -535,7 +537,7 @@ namespace RtPieLegendSettingsFrm {
                 // the dash preview through OnChanged.
                 FrameGradientFrame.FUndoStack = FundoStack;
                 FrameGradientFrame.Gradient = leg.Frame.Gradient;
-                FrameGradientFrame.OnChanged = DoBorderStylesInvalidate;
+                FrameGradientFrame.set_OnChanged(DoBorderStylesInvalidate);
                 DoBorderStylesInvalidate(this);
                 GradientCheck.Checked = leg.BackgroundGradient.Visible;
                 BackGradientFrame.FUndoStack = FundoStack;

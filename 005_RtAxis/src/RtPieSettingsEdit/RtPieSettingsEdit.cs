@@ -81,6 +81,7 @@ public partial class TRtPieSettingsForm : Borland.Vcl.TForm {
     internal TRtCaptionEdit FSelectedEdit; 
     internal TNotifyEvent mOldUndo; 
     internal TNotifyEvent mOldRedo; 
+    internal TRtUndoStack FUndoStack;
     public void CaptionEditSelChange(System.Object Sender)
     {
         TRtCaptionEdit iEdit;
@@ -593,8 +594,8 @@ public partial class TRtPieSettingsForm : Borland.Vcl.TForm {
         legsetfrm.AutoScroll = true;
         // Lets the formatting toolbar follow the caret in the legend title, like the other caption
         // edits.
-        legsetfrm.TitleEdit.set_OnEnter(this.CaptionEditSelChange);
-        legsetfrm.TitleEdit.set_OnSelectionChange(this.CaptionEditSelChange);
+        legsetfrm.TitleEdit.OnEnter = this.CaptionEditSelChange;
+        legsetfrm.TitleEdit.OnSelectionChange = this.CaptionEditSelChange;
         legsetfrm.Legend = ALegend;
         legsetfrm.Parent = iPage;
         legsetfrm.Name = "LegendEdit";
@@ -618,10 +619,10 @@ public partial class TRtPieSettingsForm : Borland.Vcl.TForm {
         };
         // Each caption edit reports focus and selection changes so the formatting toolbar mirrors
         // the text under the caret.
-        GeneralSettingsFrame.TitleEdit.set_OnEnter(this.CaptionEditSelChange);
-        GeneralSettingsFrame.TitleEdit.set_OnSelectionChange(this.CaptionEditSelChange);
-        PieLabelsFrame.CaptionsEdit.set_OnEnter(this.CaptionEditSelChange);
-        PieLabelsFrame.CaptionsEdit.set_OnSelectionChange(this.CaptionEditSelChange);
+        GeneralSettingsFrame.TitleEdit.OnEnter = this.CaptionEditSelChange;
+        GeneralSettingsFrame.TitleEdit.OnSelectionChange = this.CaptionEditSelChange;
+        PieLabelsFrame.CaptionsEdit.OnEnter = this.CaptionEditSelChange;
+        PieLabelsFrame.CaptionsEdit.OnSelectionChange = this.CaptionEditSelChange;
     }
 
     public void SetActivPage(System.ComponentModel.Component Target)
@@ -690,7 +691,7 @@ public partial class TRtPieSettingsForm : Borland.Vcl.TForm {
     }
 
     [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-    public TRtPieSettingsForm(System.ComponentModel.Component AOwner, [DefaultParameterValue((System.Int32)(0))] int Dummy, [DefaultParameterValue((System.Int32)(0))] [In] Borland.Vcl.__n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+    public TRtPieSettingsForm(System.ComponentModel.Component AOwner, [DefaultParameterValue((System.Int32)(0))] int Dummy, [DefaultParameterValue((Borland.Vcl.__n42ae3995bb5a27f8201ec102)(0))] [In] Borland.Vcl.__n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
     {
     }
 }

@@ -11,7 +11,7 @@ using Borland.Vcl;
 namespace RtVectors
 {
 	[TUnitName("RtVectors")]
-	public class TRtIntegerVector
+	public partial class TRtIntegerVector
 	{
 		internal int FCount;
 		internal int FCapacity;

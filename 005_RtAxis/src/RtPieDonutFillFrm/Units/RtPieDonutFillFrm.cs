@@ -1,0 +1,10 @@
+namespace RtPieDonutFillFrm.Units
+{
+    /// <summary>
+    /// The unit class of RtPieDonutFillFrm. Its classes run its class constructor before they are used; the
+    /// unit keeps no state and declares no members.
+    /// </summary>
+    public sealed class RtPieDonutFillFrm
+    {
+    }
+}
