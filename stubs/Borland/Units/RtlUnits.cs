@@ -106,7 +106,7 @@ namespace Borland.Vcl.Units
                     return Value.ToString("G" + Precision, Culture);
             }
         }
-        public static string FormatFloat(string Format, double Value) => Value.ToString(Format, Culture);
+        public static string FormatFloat(string Format, double Value) => Value.ToString((Format ?? "").Replace("%", "\\%").Replace("‰", "\\‰"), Culture); // Delphi takes % and ‰ literally, .NET would scale by them
         public static string Format(string Fmt, object[] Args)
         {
             var sb = new StringBuilder(); int a = 0;

@@ -246,7 +246,7 @@ namespace Borland.Vcl
             {
                 Skip();
                 char c = S[P];
-                if (c == '\'' || c == '#') { var sb = new StringBuilder(); do { Str(sb); } while (Is('+') || Peek('\'') || Peek('#')); return sb.ToString(); }
+                if (c == '\'' || c == '#') { var sb = new StringBuilder(); while (true) { Str(sb); int at = P; if (Is('+')) { Skip(); continue; } P = at; if (P < S.Length && (S[P] == '\'' || S[P] == '#')) continue; break; } return sb.ToString(); } // only '+' or adjacent pieces join: strings on lines of their own are items of a list
                 if (c == '(')
                 {
                     P++; var l = new List<object>();
