@@ -246,7 +246,7 @@ namespace Borland.Vcl
             {
                 Skip();
                 char c = S[P];
-                if (c == '\'' || c == '#') { var sb = new StringBuilder(); do { Str(sb); } while (Is('+') || Peek('\'') || Peek('#')); return sb.ToString(); }
+                if (c == '\'' || c == '#') { var sb = new StringBuilder(); do { Str(sb); } while (Is('+')); return sb.ToString(); }
                 if (c == '(')
                 {
                     P++; var l = new List<object>();

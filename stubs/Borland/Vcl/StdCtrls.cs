@@ -30,6 +30,9 @@ namespace Borland.Vcl
         public override void Clear() => FItems.Clear();
         public override void Delete(int Index) => FItems.RemoveAt(Index);
         public override void Insert(int Index, string S) => FItems.Insert(Index, new Entry { S = S ?? "" });
+        // The object goes in with its string: an owner-drawn list may draw the new row at once.
+        public override void InsertObject(int Index, string S, object AObject) => FItems.Insert(Index, new Entry { S = S ?? "", O = AObject });
+        public override int AddObject(string S, object AObject) { int i = GetCount(); InsertObject(i, S, AObject); return i; }
     }
 
     /// <summary>Helpers shared by the hosting controls.</summary>
