@@ -1,5 +1,6 @@
 // The library's example: a form with a graph, its axes and legend, a line and a point series,
-// a vertical marker, undo and redo buttons on the graph's undo stack.
+// a vertical marker, undo and redo buttons on the graph's undo stack, and a button that opens
+// the graph settings dialog.
 using System;
 using Borland.Vcl;
 using RtAxis;
@@ -30,6 +31,8 @@ static class Program
         graph.UndoStack = new RtUndoStack.TRtUndoStack(form) { Name = "UndoStack" };
         new RtUndoButtons.TRtUndoButton(form) { Name = "Undo", Parent = form, Left = 8, Top = 8, UndoStack = graph.UndoStack };
         new RtUndoButtons.TRtRedoButton(form) { Name = "Redo", Parent = form, Left = 60, Top = 8, UndoStack = graph.UndoStack };
+        var settings = new RtGraphSettingsTool.TRtGraphSettingsTool(form) { Graph = graph, Caption = "Graph settings" };
+        new TButton(form) { Name = "SettingsButton", Parent = form, Left = 120, Top = 8, Width = 100, Caption = "Settings...", OnClick = Sender => settings.Show() };
         graph.Calculate();
         form.ShowModal();
     }
