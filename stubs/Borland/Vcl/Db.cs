@@ -134,7 +134,7 @@ namespace Borland.Vcl
                 if (FDataSource != null) { FDataSource.Links.Remove(this); FDataSource.DataSet?.Links.Remove(this); }
                 FDataSource = value;
                 if (value != null) { value.Links.Add(this); value.DataSet?.Links.Add(this); }
-                DataEvent(TDataEvent.deDataSetChange, null);
+                if (DataSet != null) DataEvent(TDataEvent.deDataSetChange, null);
             }
         }
         public TDataSet DataSet => FDataSource?.DataSet;
