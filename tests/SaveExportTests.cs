@@ -18,14 +18,23 @@ public class SaveExportTests
         {
             Form = new TForm(null) { Name = FormName, Width = 420, Height = 320 };
             Graph = new TRtGraph2D(Form) { Name = "Graph1", Parent = Form, Left = 0, Top = 0, Width = 400, Height = 300 };
+            // GetTypedSeries knows no bars class, so a bars series is read into the one the form holds.
+            var bars = new RtBars.TRtBars(Form) { Name = "Bars1" };
             if (!Full) return;
             var x = new TRtAxis(Form) { Name = "XAxis", Parent = Graph, Position = TRtAxisPosition.Bottom, Caption = "Time" };
             var y = new TRtAxis(Form) { Name = "YAxis", Parent = Graph, Position = TRtAxisPosition.Left, Caption = "Volts" };
             y.MajorTickLength = 9;
+            y.NumbersColor = unchecked((int)0xFF008000);
+            y.StartEnd = TRtAxisEnd.Fixed; y.StopEnd = TRtAxisEnd.Fixed;
+            y.Start = -5; y.Stop = 60;
+            x.Scaling = TRtAxisScaling.Rubrics;
             Graph.PrimaryXAxis = x;
             Graph.PrimaryYAxis = y;
             Graph.Caption = "Saved graph";
             Graph.BackColor = unchecked((int)0xFFEEEEDD);
+            Graph.DataAreaColor = unchecked((int)0xFFF0F8FF);
+            Graph.DistanceBorderAxisLeft = 12;
+            Graph.Zoom.HScrollbarVisible = true;
             var xd = new TRtDoubleVector(Form) { Name = "XData" };
             var yd = new TRtDoubleVector(Form) { Name = "YData" };
             xd.AddRange(0, 1, 2, 3, 4);
@@ -38,9 +47,14 @@ public class SaveExportTests
             var rd = new TRtDoubleVector(Form) { Name = "RData" };
             rd.AddRange(0.2, 0.3, 0.1, 0.4, 0.2);
             var bubbles = new RtBubbles.TRtBubbles(Form) { Name = "Bubbles1", XAxis = x, YAxis = y, XData = xd, YData = yd, RadiusData = rd };
+            bars.XAxis = x; bars.YAxis = y; bars.XData = xd; bars.YData = yd;
+            bars.LabelPosition = RtBars.TRtBarLabelPosition.InTop;
             var marker = new RtMarkers.TRtVerticalMarker(Form) { Name = "Marker1", Parent = Graph, XAxis = x, Caption = "here" };
             marker.X = 2.5;
             var legend = new RtLegend.TRtLegend(Form) { Name = "Legend1", Parent = Graph, Graph = Graph, Caption = "Legend" };
+            legend.Position = RtLegend.TRtLegendPosition.Bottom;
+            legend.Columns = 3;
+            marker.Line.Color = unchecked((int)0xFF0000FF);
             Graph.Calculate();
         }
         public T Get<T>(string Name) where T : class => TComponentHelper.FindComponent(Form, Name) as T;
@@ -51,6 +65,9 @@ public class SaveExportTests
         var g = B.Graph;
         Assert.Equal("Saved graph", g.Caption);
         Assert.Equal(A.Graph.BackColor, g.BackColor);
+        Assert.Equal(A.Graph.DataAreaColor, g.DataAreaColor);
+        Assert.Equal(12f, g.DistanceBorderAxisLeft);
+        Assert.True(g.Zoom.HScrollbarVisible);
         var x = B.Get<TRtAxis>("XAxis");
         var y = B.Get<TRtAxis>("YAxis");
         Assert.NotNull(x);
@@ -59,6 +76,12 @@ public class SaveExportTests
         Assert.Equal("Volts", y.Caption);
         Assert.Equal(9f, y.MajorTickLength);
         Assert.Equal(TRtAxisPosition.Left, y.Position);
+        Assert.Equal(unchecked((int)0xFF008000), y.NumbersColor);
+        Assert.Equal(TRtAxisEnd.Fixed, y.StartEnd);
+        var ay = A.Get<TRtAxis>("YAxis");
+        Assert.Equal(ay.EndRounding, y.EndRounding);
+        if (Values) { Assert.Equal(ay.Start, y.Start); Assert.Equal(ay.Stop, y.Stop); } // the range is stored with the values
+        Assert.Equal(TRtAxisScaling.Rubrics, x.Scaling);
         var line = B.Get<TRtLineSeries>("Line1");
         Assert.IsType<TRtLineSeries>(line);
         Assert.Equal(unchecked((int)0xFFFF0000), line.Line.Color);
@@ -66,13 +89,19 @@ public class SaveExportTests
         Assert.Same(x, line.XAxis);
         Assert.IsType<TRtPointSeries>(B.Get<TRtSeries>("Points1"));
         Assert.Same(B.Get<TRtDoubleVector>("RData"), Assert.IsType<RtBubbles.TRtBubbles>(B.Get<TRtSeries>("Bubbles1")).RadiusData);
+        var bars = B.Get<RtBars.TRtBars>("Bars1");
+        Assert.Same(y, bars.YAxis);
+        Assert.Equal(RtBars.TRtBarLabelPosition.InTop, bars.LabelPosition);
         var marker = B.Get<RtMarkers.TRtVerticalMarker>("Marker1");
         Assert.NotNull(marker);
         Assert.Equal(2.5, marker.X);
         Assert.Equal("here", marker.Caption);
+        Assert.Equal(unchecked((int)0xFF0000FF), marker.Line.Color);
         var legend = B.Get<RtLegend.TRtLegend>("Legend1");
         Assert.NotNull(legend);
         Assert.Equal("Legend", legend.Caption);
+        Assert.Equal(RtLegend.TRtLegendPosition.Bottom, legend.Position);
+        Assert.Equal(3, legend.Columns);
         if (Values)
         {
             Assert.Same(B.Get<TRtDoubleVector>("YData"), line.YData);
