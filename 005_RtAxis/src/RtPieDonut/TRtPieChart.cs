@@ -116,6 +116,7 @@ namespace RtPieDonut
             FFont.OnChange = FontChanged;
             FLabelSize = 5f;
             FLabelFrom = RtBars.TRtLabelStyle.Percent;
+            FLabelFormat = "";
             FLabelPosition = TRtPieLabelPosition.InsideHorizontal;
             FCaptions = new TStringList();
             FOwnsCaptions = true;

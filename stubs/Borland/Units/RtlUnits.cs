@@ -108,7 +108,8 @@ namespace Borland.Vcl.Units
                     return Value.ToString("G" + Precision, Culture);
             }
         }
-        public static string FormatFloat(string Format, double Value) => Value.ToString(Format, Culture);
+        /// <summary>Delphi's FormatFloat: a '%' is plain text there (in .NET it would scale by 100).</summary>
+        public static string FormatFloat(string Format, double Value) => Value.ToString(Format.Replace("%", "\\%"), Culture);
         public static string Format(string Fmt, object[] Args)
         {
             var sb = new StringBuilder(); int a = 0;
