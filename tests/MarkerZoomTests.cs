@@ -189,6 +189,22 @@ public class MarkerZoomTests
     }
 
     [Fact]
+    public void ScrollBarShowsWhenZoomedAndMovesTheView()
+    {
+        var c = Chart();
+        c.Graph.ZoomTo(new TPoint((int)c.X.NumberToWorld(1.5), (int)c.Y.NumberToWorld(30)), new TPoint((int)c.X.NumberToWorld(5.5), (int)c.Y.NumberToWorld(2)));
+        c.Draw();
+        var bar = c.Graph.HorizontalScrollBar;
+        Assert.True(bar.Visible && bar.Height > 0 && bar.Width > 0);
+        double start = c.X.Start;
+        int pos = bar.Position;
+        bar.OnScroll(bar, TScrollCode.scPageDown, ref pos); // a click in the trough: one page on
+        c.Draw();
+        Assert.True(c.X.Start > start);
+        c.Form.Free();
+    }
+
+    [Fact]
     public void StartZoomEqualToStartPanningIsRefused()
     {
         var c = Chart();

@@ -17,12 +17,13 @@ namespace Borland.Vcl
         TScrollBarKind FKind;
         public TScrollEvent OnScroll;
         public TNotifyEvent OnChange;
-        public TScrollBar(Component AOwner) : base(AOwner) { Kind = TScrollBarKind.sbHorizontal; }
+        public TScrollBar(Component AOwner) : base(AOwner) { Kind = TScrollBarKind.sbHorizontal; SetBounds(0, 0, 121, WF.SystemInformation.HorizontalScrollBarHeight); } // VCL's size
         public TScrollBarKind Kind
         {
             get => FKind;
             set
             {
+                if (FBar != null && value != FKind) SetBounds(Left, Top, Height, Width); // VCL turns the bar round
                 FKind = value;
                 if (FBar != null) { ((WF.Control)this).Controls.Remove(FBar); FBar.Dispose(); }
                 FBar = value == TScrollBarKind.sbHorizontal ? (WF.ScrollBar)new WF.HScrollBar() : new WF.VScrollBar();
