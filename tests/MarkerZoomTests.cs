@@ -201,6 +201,10 @@ public class MarkerZoomTests
         bar.OnScroll(bar, TScrollCode.scPageDown, ref pos); // a click in the trough: one page on
         c.Draw();
         Assert.True(c.X.Start > start);
+        start = c.X.Start;
+        bar.OnScroll(bar, TScrollCode.scLineUp, ref pos); // an arrow: one minor tick back
+        c.Draw();
+        Assert.True(c.X.Start < start && c.X.Start > start - 1);
         c.Form.Free();
     }
 

@@ -191,6 +191,9 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                // multiplier stays 1.0, whereas MinorIncrement leaves it at 0.
                result = FDtParameters.MajorMod*FDtParameters.Increment*rgMultiplier;
                return result;
+            case TRtAxisScaling.Normal:
+            case TRtAxisScaling.Log:
+            case TRtAxisScaling.LogEE:
             case TRtAxisScaling.ShortScaling:
             case TRtAxisScaling.FullScaling:
             case TRtAxisScaling.Rubrics:
@@ -258,6 +261,9 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
                // If the minor region is not listed, the multiplier stays 0, so the result is 0.
                result = FDtParameters.Increment*rgMultiplier;
                return result;
+            case TRtAxisScaling.Normal:
+            case TRtAxisScaling.Log:
+            case TRtAxisScaling.LogEE:
             case TRtAxisScaling.ShortScaling:
             case TRtAxisScaling.FullScaling:
             case TRtAxisScaling.Rubrics:
