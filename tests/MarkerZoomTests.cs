@@ -66,6 +66,8 @@ public class MarkerZoomTests
         var c = Chart();
         var m = new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 5 };
         c.Graph.Calculate();
+        var u = new RtUndoStack.TRtUndoStack(c.Form);
+        c.Graph.UndoStack = u;
         c.Draw();
         Assert.True(Inked(m) > 0);
         int hot = (int)Math.Round((double)c.X.NumberToWorld(5));
@@ -80,6 +82,23 @@ public class MarkerZoomTests
         Assert.Equal(1, moved);
         Assert.InRange(m.X, 6.8, 7.2);
         Assert.InRange(to, m.Left, m.Left + m.Width);
+        u.Undo(0); // the drag is one undo step
+        Assert.Equal(5.0, m.X);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void HorizontalMarkerFollowsTheMouseUpAndDown()
+    {
+        var c = Chart();
+        var m = new TRtHorizontalMarker(c.Form) { Parent = c.Graph, YAxis = c.Y, Y = 20 };
+        c.Graph.Calculate();
+        c.Draw();
+        c.Form.Show();
+        int from = (int)Math.Round((double)c.Y.NumberToWorld(20)), to = (int)Math.Round((double)c.Y.NumberToWorld(60));
+        Drag(c.Graph, m, 200, from, 200, to);
+        Assert.InRange(m.Y, 57, 63);
+        Assert.InRange(to, m.Top, m.Top + m.Height);
         c.Form.Free();
     }
 
