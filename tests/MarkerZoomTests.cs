@@ -282,6 +282,10 @@ public class MarkerZoomTests
         Assert.True(c.Graph.HasChildGraphs);
         Assert.True(child.IsCoupledGraph);
         Assert.False(c.Graph.IsCoupledGraph);
+        // A zoom on the main graph keeps the child's zoom stages in step with it.
+        c.Graph.ZoomTo(new TPoint((int)c.X.NumberToWorld(1.5), (int)c.Y.NumberToWorld(30)), new TPoint((int)c.X.NumberToWorld(5.5), (int)c.Y.NumberToWorld(2)));
+        Assert.True(y2.CanZoomBack);
+        Assert.Same(c.X, child.PrimaryXAxis);
         var a = (TRtSeries)c.Graph.FRelatedSeries[0];
         var p = new TRtPointSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
         a.Layer = 5;
