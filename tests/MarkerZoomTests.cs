@@ -228,6 +228,21 @@ public class MarkerZoomTests
     }
 
     [Fact]
+    public void RightButtonPansAZoomedView()
+    {
+        var c = Chart();
+        c.Graph.ZoomTo(new TPoint((int)c.X.NumberToWorld(1.5), (int)c.Y.NumberToWorld(30)), new TPoint((int)c.X.NumberToWorld(5.5), (int)c.Y.NumberToWorld(2)));
+        c.Draw();
+        double start = c.X.Start, width = c.X.Stop - c.X.Start;
+        c.Graph.MouseDown(TMouseButton.mbRight, TShiftState.ssRight, 200, 150);
+        c.Graph.MouseMove(TShiftState.ssRight, 150, 140); // the view follows the hand: leftwards shows what lies right
+        c.Graph.MouseUp(TMouseButton.mbRight, TShiftState.ssRight, 150, 140);
+        Assert.True(c.X.Start > start);
+        Assert.Equal(width, c.X.Stop - c.X.Start, 6);
+        c.Form.Free();
+    }
+
+    [Fact]
     public void StartZoomEqualToStartPanningIsRefused()
     {
         var c = Chart();
