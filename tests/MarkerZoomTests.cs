@@ -66,6 +66,8 @@ public class MarkerZoomTests
         var c = Chart();
         var m = new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 5 };
         c.Graph.Calculate();
+        var u = new RtUndoStack.TRtUndoStack(c.Form);
+        c.Graph.UndoStack = u;
         c.Draw();
         Assert.True(Inked(m) > 0);
         int hot = (int)Math.Round((double)c.X.NumberToWorld(5));
@@ -80,6 +82,23 @@ public class MarkerZoomTests
         Assert.Equal(1, moved);
         Assert.InRange(m.X, 6.8, 7.2);
         Assert.InRange(to, m.Left, m.Left + m.Width);
+        u.Undo(0); // the drag is one undo step
+        Assert.Equal(5.0, m.X);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void HorizontalMarkerFollowsTheMouseUpAndDown()
+    {
+        var c = Chart();
+        var m = new TRtHorizontalMarker(c.Form) { Parent = c.Graph, YAxis = c.Y, Y = 20 };
+        c.Graph.Calculate();
+        c.Draw();
+        c.Form.Show();
+        int from = (int)Math.Round((double)c.Y.NumberToWorld(20)), to = (int)Math.Round((double)c.Y.NumberToWorld(60));
+        Drag(c.Graph, m, 200, from, 200, to);
+        Assert.InRange(m.Y, 57, 63);
+        Assert.InRange(to, m.Top, m.Top + m.Height);
         c.Form.Free();
     }
 
@@ -189,6 +208,41 @@ public class MarkerZoomTests
     }
 
     [Fact]
+    public void ScrollBarShowsWhenZoomedAndMovesTheView()
+    {
+        var c = Chart();
+        c.Graph.ZoomTo(new TPoint((int)c.X.NumberToWorld(1.5), (int)c.Y.NumberToWorld(30)), new TPoint((int)c.X.NumberToWorld(5.5), (int)c.Y.NumberToWorld(2)));
+        c.Draw();
+        var bar = c.Graph.HorizontalScrollBar;
+        Assert.True(bar.Visible && bar.Height > 0 && bar.Width > 0);
+        double start = c.X.Start;
+        int pos = bar.Position;
+        bar.OnScroll(bar, TScrollCode.scPageDown, ref pos); // a click in the trough: one page on
+        c.Draw();
+        Assert.True(c.X.Start > start);
+        start = c.X.Start;
+        bar.OnScroll(bar, TScrollCode.scLineUp, ref pos); // an arrow: one minor tick back
+        c.Draw();
+        Assert.True(c.X.Start < start && c.X.Start > start - 1);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void RightButtonPansAZoomedView()
+    {
+        var c = Chart();
+        c.Graph.ZoomTo(new TPoint((int)c.X.NumberToWorld(1.5), (int)c.Y.NumberToWorld(30)), new TPoint((int)c.X.NumberToWorld(5.5), (int)c.Y.NumberToWorld(2)));
+        c.Draw();
+        double start = c.X.Start, width = c.X.Stop - c.X.Start;
+        c.Graph.MouseDown(TMouseButton.mbRight, TShiftState.ssRight, 200, 150);
+        c.Graph.MouseMove(TShiftState.ssRight, 150, 140); // the view follows the hand: leftwards shows what lies right
+        c.Graph.MouseUp(TMouseButton.mbRight, TShiftState.ssRight, 150, 140);
+        Assert.True(c.X.Start > start);
+        Assert.Equal(width, c.X.Stop - c.X.Start, 6);
+        c.Form.Free();
+    }
+
+    [Fact]
     public void StartZoomEqualToStartPanningIsRefused()
     {
         var c = Chart();
@@ -243,6 +297,10 @@ public class MarkerZoomTests
         Assert.True(c.Graph.HasChildGraphs);
         Assert.True(child.IsCoupledGraph);
         Assert.False(c.Graph.IsCoupledGraph);
+        // A zoom on the main graph keeps the child's zoom stages in step with it.
+        c.Graph.ZoomTo(new TPoint((int)c.X.NumberToWorld(1.5), (int)c.Y.NumberToWorld(30)), new TPoint((int)c.X.NumberToWorld(5.5), (int)c.Y.NumberToWorld(2)));
+        Assert.True(y2.CanZoomBack);
+        Assert.Same(c.X, child.PrimaryXAxis);
         var a = (TRtSeries)c.Graph.FRelatedSeries[0];
         var p = new TRtPointSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
         a.Layer = 5;
