@@ -34,7 +34,7 @@ public class GraphTests
         }
     }
 
-    static int Count(Bitmap B, Color C)
+    internal static int Count(Bitmap B, Color C)
     {
         int n = 0;
         for (int x = 0; x < B.Width; x++) for (int y = 0; y < B.Height; y++) { var p = B.GetPixel(x, y); if (System.Math.Abs(p.R - C.R) < 60 && System.Math.Abs(p.G - C.G) < 60 && System.Math.Abs(p.B - C.B) < 60) n++; }

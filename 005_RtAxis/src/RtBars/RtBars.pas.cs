@@ -1163,7 +1163,8 @@ namespace RtBars
 				FSetting = true;
 				// LabelSize is a percentage of the narrowest bar. For example, a 40-unit bar with
 				// LabelSize 20 gives a font size of 8.
-				FFont.Size = (float)(AllBarsWidth * 0.01 * FLabelSize);
+				// The resize callback is muted too: with labels on top it asks for new ranges, which drops the bars from the paint.
+				FFont.set_OnNeedsResize(null); FFont.Size = (float)(AllBarsWidth * 0.01 * FLabelSize); FFont.set_OnNeedsResize(LabelModified);
 				FLabels.Clear();
 				if (FLabelPosition != TRtBarLabelPosition.Invisible)
 				{

@@ -498,6 +498,7 @@ namespace RtSeries
             FErrorIndicatorsPen = new System.Drawing.Pen(System.Drawing.Color.Gray);
             FErrorIndicator = new RtStyles.TRtLineSettings(this.TestVisbleChanged);
             FErrorIndicator.Color = RtGDI.Units.RtGDI.ColorToARGB("Gray");
+            FErrorIndicator.Visible = true;
             FWdXPlus = new RtVectors.TRtSingleVector();
             FWdXMinus = new RtVectors.TRtSingleVector();
             FWdYPlus = new RtVectors.TRtSingleVector();

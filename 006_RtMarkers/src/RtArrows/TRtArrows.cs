@@ -309,9 +309,9 @@ public partial class TRtArrows : RtSeries.TRtSeries
 					FPoints.Add(new System.Drawing.PointF(x, y));
 					FPointIndex.Add(i);
 					FTips.Add(new System.Drawing.PointF(mx, my));
-					FPointIndex.Add(i);
 				}
 			}
+			FPointCount = FPoints.Count;
 			// Recording the count and clearing the flag stops PaintGr from recomputing until
 			// Calculate marks the points stale again.
 			FLastPointsCount = FCount;
