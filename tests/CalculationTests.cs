@@ -76,6 +76,7 @@ public class CalculationTests
         Assert.Equal(3, p[0], 6);
         Assert.Equal(-2, p[1], 6);
         Assert.Equal(0.5, p[2], 6);
+        Assert.Equal("RtLocalize:sIdxPoly", Assert.ThrowsAny<Exception>(() => p[3]).Message);
         c.Form.Free();
     }
 
@@ -123,6 +124,10 @@ public class CalculationTests
         Assert.Equal("RtLocalize:sNoX", e.Message);
         e = Assert.ThrowsAny<ArithmeticException>(() => f.Expression = "2*X");
         Assert.Equal("RtLocalize:sNoAP", e.Message);
+        // Neither an expression nor the caller's function.
+        var c2 = Chart(x => x, 0, 5, 1);
+        Assert.Equal("RtLocalize:sNoFittingFktDefined", ErrorOf(new TRtFittedLine(c2.Form) { Coefficients = new double[] { 1 } }, c2));
+        c2.Form.Free();
         c.Form.Free();
     }
 
@@ -161,6 +166,12 @@ public class CalculationTests
             Assert.Equal(Math.Sin(1.25), s.GetY(1.25), 0.01);
             c.Form.Free();
         }
+        // A spline wants three points, the approximative one six.
+        var few = Chart(Math.Sin, 0, 1, 1);
+        Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(new TRtInterpolation(few.Form), few));
+        var five = Chart(Math.Sin, 0, 4, 1);
+        Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(new TRtInterpolation(five.Form) { InterpolationMethod = TRtInterpolationMethod.ApproximativeSpline }, five));
+        few.Form.Free(); five.Form.Free();
         // Smoothing pulls zigzag data onto the line it zigzags about.
         var z = Chart(x => 2 * x + ((int)Math.Round(x) % 2 == 0 ? 1 : -1), 0, 20, 1);
         var sm = Join(z, new TRtInterpolation(z.Form) { SmoothPoints = true, SmoothingRange = 3 });

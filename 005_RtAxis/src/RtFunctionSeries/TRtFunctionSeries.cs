@@ -397,7 +397,9 @@ XMax; XAxis.RangeModified(); }; try { CalculateFunction(); if (FObjectsToUpdate.
 .RangeModified(); FRecalculatePoints = true; } catch (System.Exception E) {
  // On failure the drawn curve is cleared. The error goes to OnCalculationError if one is assigned;
  // otherwise it is rethrown, which skips the FLastCount update, so the next Calculate tries again.
- Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E; FLastPointsCount = FCount; FPoints.Clear(); FPointIndex.Clear(); if ((object)
+ Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E; FLastPointsCount = FCount; FPoints.Clear(); FPointIndex.Clear();
+ // Below FMinCount nothing is sampled, so a later paint does not ask the failed calculation for values.
+ FCount = 0; if ((object)
 mCalculationError != null) { mCalculationError(this, E); } else { throw; }; Borland.Delphi
 .Units.System.__n27183e02080b4dd4d85181a9 = null; } FLastCount = FCount; Invalidate();
  } }; } }
