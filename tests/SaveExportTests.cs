@@ -158,6 +158,7 @@ public class SaveExportTests
     public void GraphSavesAsImageFilesOfItsSize()
     {
         var c = new Chart("ImageForm", true);
+        c.Graph.Zoom.HScrollbarVisible = false; // a shown scroll bar is left out of the image
         try
         {
             using (var shown = new Bitmap(c.Graph.Width, c.Graph.Height))
