@@ -116,6 +116,14 @@ public class PieTests
         Assert.True(Near(b.GetPixel(c.X, c.Y - 60), Named("Gold")));
         // Without a palette every slice gets the default fill.
         Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("LightGray"), new TRtPieChart(p.Form).PaletteItem(0).ForeColor);
+        // In the designer an empty palette given to a chart gets the eight default fills.
+        var designed = new TRtPieChart(p.Form);
+        TComponentHelper.SetDesigning(designed, true, false);
+        var defaults = new TRtFillPalette(p.Form);
+        designed.SegmentSettingsPalette = defaults;
+        Assert.Equal(8, defaults.Count);
+        Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("CornflowerBlue"), defaults[0].ForeColor);
+        Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("Lavender"), defaults[7].ForeColor);
     }
 
     [Fact]
