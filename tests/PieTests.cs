@@ -185,6 +185,15 @@ public class PieTests
             p.Chart.PieChartType = TRtPieChartType.ThreeDPie;
             fill.UpdateControls();
             Assert.Equal(2, fill.ChartTypeCombo.ItemIndex);
+            // As the designer opens it: the assignment combos list the vectors, smoothing shows.
+            p.Values.Name = "Sales";
+            form.AsDesigner = true;
+            Assert.True(form.AssignmentsGroup.Visible);
+            Assert.Equal("(None)", form.ValueDataCombo.Items[0]);
+            Assert.Equal("Sales", form.ValueDataCombo.Items[form.ValueDataCombo.ItemIndex]);
+            form.SmoothingModeCombo.ItemIndex = (int)RtGraph2D.TRtSmoothingMode.AntiAlias;
+            form.SmoothingModeComboSelect(form.SmoothingModeCombo);
+            Assert.Equal(RtGraph2D.TRtSmoothingMode.AntiAlias, p.Chart.SmoothingMode);
         }
         finally { tool.Dispose(); }
     }
