@@ -143,9 +143,11 @@ public class PieTests
             return r;
         }
         Assert.Equal(Names, Items());
+        // No format given: the default percent format, as an empty Delphi string would give.
         leg.LabelsFrom = RtBars.TRtLabelStyle.Percent;
-        leg.LabelFormat = "0";
         Assert.Equal(new[] { "30%", "20%", "15%", "25%", "10%" }, Items());
+        leg.LabelFormat = "0.0";
+        Assert.Equal("30.0%", Items()[0]);
         leg.PieChart = null;
         Assert.Empty(Items());
     }

@@ -92,7 +92,7 @@ namespace RtPieDonut
 						dValue = Double.IsInfinity(dPercent) || Double.IsNaN(dPercent) ? throw new OverflowException() : dPercent;
 						// An empty Format falls back to "##0.##%". A Format without "%" gets one
 						// appended. A Format that already has "%" is used unchanged.
-						if (String.CompareOrdinal(Format, "") == 0)
+						if (String.IsNullOrEmpty(Format))
 						{
 							dCaption = lh("##0.##%", dValue);
 						}
@@ -128,7 +128,7 @@ namespace RtPieDonut
 						double dCapPercent;
 						dCapPercent = dValue * FPercentFactor;
 						dValue = Double.IsInfinity(dCapPercent) || Double.IsNaN(dCapPercent) ? throw new OverflowException() : dCapPercent;
-						if (String.CompareOrdinal(Format, "") == 0)
+						if (String.IsNullOrEmpty(Format))
 						{
 							dCaption = dCaption + (lh("##0.##%", dValue));
 						}
