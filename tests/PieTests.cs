@@ -177,6 +177,18 @@ public class PieTests
             // The palette frame edits the chart's palette.
             Assert.Same(p.Palette, fill.FillPaletteFrame.Palette);
             Assert.Equal(5, fill.FillPaletteFrame.PaletteList.Count);
+            var pf = fill.FillPaletteFrame;
+            pf.PaletteList.ItemIndex = 2;
+            pf.PaletteListClick(pf.PaletteList);
+            pf.ForeColorPick.ActiveColor = RtGDI.Units.RtGDI.ColorToARGB("Purple");
+            pf.ForeColorPickChanged(pf.ForeColorPick);
+            Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("Purple"), p.Palette[2].ForeColor);
+            pf.DeleteButtonClick(pf.DeleteButton);
+            Assert.Equal(4, p.Palette.Count);
+            Assert.Equal(4, pf.PaletteList.Count);
+            form.GeneralSettingsFrame.TitleEdit.Caption = "Sales";
+            form.GeneralSettingsFrame.TitleEditDblClick(form.GeneralSettingsFrame.TitleEdit);
+            Assert.Equal("Sales", p.Chart.Caption);
             var labels = form.PieLabelsFrame;
             labels.LabelPositionCombo.ItemIndex = (int)TRtPieLabelPosition.Callouts;
             labels.LabelPositionComboSelect(labels.LabelPositionCombo);
