@@ -332,6 +332,7 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Width = 424
     Height = 302
     Caption = 'Zoom Pan'
+    Visible = False
     object AutoZoomCheck: TCheckBox
       Left = 8
       Top = 18

@@ -236,6 +236,8 @@ namespace Borland.Vcl
         static readonly byte[] SlotBuffer = new byte[SlotSize];
         [global::System.Runtime.InteropServices.DllImport("libc")]
         static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+        [global::System.Runtime.InteropServices.DllImport("libc")]
+        static extern UIntPtr malloc_usable_size(IntPtr ptr);
         static IntPtr LowMirror(IntPtr h)
         {
             if (IntPtr.Size == 4 || (h.ToInt64() > 0 && h.ToInt64() < int.MaxValue) || Environment.OSVersion.Platform != PlatformID.Unix) return h;
@@ -244,8 +246,10 @@ namespace Borland.Vcl
                 if (LowBlock == IntPtr.Zero) LowBlock = mmap(IntPtr.Zero, (UIntPtr)(uint)(SlotSize * SlotCount), 3, 0x62, -1, IntPtr.Zero);
                 IntPtr slot = LowBlock + SlotSize * NextSlot;
                 NextSlot = (NextSlot + 1) % SlotCount;
-                global::System.Runtime.InteropServices.Marshal.Copy(h, SlotBuffer, 0, SlotSize);
-                global::System.Runtime.InteropServices.Marshal.Copy(SlotBuffer, 0, slot, SlotSize);
+                // Only the handle's own allocation is read: reading past it can leave the mapped memory.
+                int len = (int)Math.Min((ulong)SlotSize, (ulong)malloc_usable_size(h));
+                global::System.Runtime.InteropServices.Marshal.Copy(h, SlotBuffer, 0, len);
+                global::System.Runtime.InteropServices.Marshal.Copy(SlotBuffer, 0, slot, len);
                 return slot;
             }
         }
