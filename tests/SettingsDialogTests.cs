@@ -211,6 +211,20 @@ public class SettingsDialogTests
             Assert.True(s.GraphFrame.ZoomPanGroup.Visible);
             Assert.True(s.Dialog.SeriesSettingsFrame.OutliersPanel.Visible);
         }
+        // Extended axis options: a secondary axis shows its slave options.
+        foreach (var extended in new[] { false, true })
+            using (var s = new Setup(t => { new TRtAxis(TComponentHelper.get_Owner(t)) { Parent = t.Graph, Position = TRtAxisPosition.Right }; t.ExtendedAxisOptions = extended; }))
+            {
+                var list = s.Dialog.AxesList;
+                s.Dialog.SettingsTab.ActivePage = s.Dialog.AxesPage;
+                Assert.Equal(3, list.Items.Count);
+                int i = 0;
+                while (list.Items.get_Objects(i) == s.X || list.Items.get_Objects(i) == s.Y) i++;
+                list.ClearSelection();
+                list.ItemIndex = i;
+                list.OnClick(list);
+                Assert.Equal(extended, s.Dialog.AxisSettingsFrame.AxSlaveOptionsGroup.Visible);
+            }
     }
 
     /// <summary>Runs Execute with Drive acting on the open form from a timer of the modal loop.</summary>

@@ -4,7 +4,7 @@ object RtFontDialogForm: TRtFontDialogForm
   BorderStyle = bsDialog
   Caption = 'Font'
   ClientWidth = 506
-  ClientHeight = 460
+  ClientHeight = 474
   KeyPreview = True
   OnCreate = FormCreate
   OnShow = FormShow
@@ -48,77 +48,77 @@ object RtFontDialogForm: TRtFontDialogForm
   end
   object FamilyLab: TLabel
     Left = 8
-    Top = 290
+    Top = 304
     Width = 60
     Height = 13
     Caption = 'Font'
   end
   object StyleLab: TLabel
     Left = 196
-    Top = 290
+    Top = 304
     Width = 60
     Height = 13
     Caption = 'Style'
   end
   object NameLookup: TComboBox
     Left = 8
-    Top = 306
+    Top = 320
     Width = 180
     Height = 21
     OnChange = NameLookupChange
   end
   object NameList: TListBox
     Left = 8
-    Top = 330
+    Top = 344
     Width = 180
     Height = 122
     OnClick = NameListClick
   end
   object StyleList: TListBox
     Left = 196
-    Top = 306
+    Top = 320
     Width = 100
     Height = 66
     OnClick = StyleListClick
   end
   object SizeLab: TLabel
     Left = 250
-    Top = 382
+    Top = 396
     Width = 40
     Height = 13
     Caption = 'Size'
   end
   object SizeEdit: TRtNumericUpDn
     Left = 196
-    Top = 378
+    Top = 392
     Width = 50
     Height = 21
     OnValueChanged = SizeEditValueChanged
   end
   object ColorLab: TLabel
     Left = 250
-    Top = 408
+    Top = 422
     Width = 40
     Height = 13
     Caption = 'Color'
   end
   object ColorPick: TRtColorPickCombo
     Left = 196
-    Top = 404
+    Top = 418
     Width = 50
     Height = 22
     OnChanged = ColorPickChanged
   end
   object Label1: TLabel
     Left = 120
-    Top = 435
+    Top = 449
     Width = 60
     Height = 13
     Caption = 'Rendering'
   end
   object RenderingCombo: TComboBox
     Left = 196
-    Top = 431
+    Top = 445
     Width = 196
     Height = 21
     Style = csDropDownList
@@ -133,7 +133,7 @@ object RtFontDialogForm: TRtFontDialogForm
   end
   object EffectsGroup: TGroupBox
     Left = 302
-    Top = 300
+    Top = 314
     Width = 196
     Height = 126
     Caption = 'Effects'
@@ -211,7 +211,7 @@ object RtFontDialogForm: TRtFontDialogForm
   end
   object HelpBtn: TBitBtn
     Left = 407
-    Top = 294
+    Top = 308
     Width = 90
     Height = 25
     Caption = 'Help'
