@@ -170,6 +170,7 @@ object GraphEdit: TGraphEdit
           Caption = 'Select series:'
         end
         object MoveSeriesToolBar: TToolBar
+          Align = alNone
           Left = 370
           Top = 0
           Width = 94
@@ -245,6 +246,7 @@ object GraphEdit: TGraphEdit
     Height = 56
     Align = alTop
     object StyleToolBar: TToolBar
+      Align = alNone
       Left = 0
       Top = 0
       Width = 480
@@ -331,6 +333,7 @@ object GraphEdit: TGraphEdit
       Height = 26
       BevelOuter = bvNone
       object DesignToolBar: TToolBar
+        Align = alNone
         Left = 0
         Top = 0
         Width = 150
@@ -353,6 +356,7 @@ object GraphEdit: TGraphEdit
       end
       end
       object AddToolBar: TToolBar
+        Align = alNone
         Left = 150
         Top = 0
         Width = 110
@@ -373,6 +377,7 @@ object GraphEdit: TGraphEdit
       end
       end
       object UndolBar: TToolBar
+        Align = alNone
         Left = 270
         Top = 0
         Width = 120

@@ -405,6 +405,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
       OnDrawItem = SeriesListBoxDrawItem
     end
     object MoveSeriesToolBar: TToolBar
+      Align = alNone
       Left = 8
       Top = 102
       Width = 408

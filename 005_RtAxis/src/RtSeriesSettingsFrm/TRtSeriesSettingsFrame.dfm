@@ -804,6 +804,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       OnClick = CalcClipYCheckClick
     end
     object InteractiveCalcRangeBar: TToolBar
+      Align = alNone
       Left = 8
       Top = 209
       Width = 408
@@ -817,6 +818,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       end
     end
     object InteractiveDispRangeBar: TToolBar
+      Align = alNone
       Left = 8
       Top = 239
       Width = 408

@@ -216,7 +216,8 @@ namespace Borland.Vcl
             else if (FMouseIn && Enabled) WF.ControlPaint.DrawBorder3D(g, r, WF.Border3DStyle.RaisedInner);
             var il = (Parent as TToolBar)?.Images;
             int off = FDown || FPressed ? 1 : 0;
-            if (il != null) il.DrawOn(g, (Width - il.Width) / 2 + off, (Height - il.Height) / 2 + off, FImageIndex, Enabled);
+            if (il != null && FImageIndex >= 0) il.DrawOn(g, (Width - il.Width) / 2 + off, (Height - il.Height) / 2 + off, FImageIndex, Enabled);
+            else if (!string.IsNullOrEmpty(Caption)) WF.TextRenderer.DrawText(g, Caption, base.Font, new SD.Rectangle(off, off, Width, Height), Enabled ? SD.SystemColors.ControlText : SD.SystemColors.GrayText, WF.TextFormatFlags.HorizontalCenter | WF.TextFormatFlags.VerticalCenter);
         }
     }
 }
