@@ -344,7 +344,6 @@ object GraphEdit: TGraphEdit
         Width = 50
         Height = 22
         Caption = 'Axis'
-        DropdownMenu = AxisMenu
       end
       object SeriesButton: TToolButton
         Left = 50
@@ -352,7 +351,6 @@ object GraphEdit: TGraphEdit
         Width = 50
         Height = 22
         Caption = 'Series'
-        DropdownMenu = SeriesMenu
       end
       end
       object AddToolBar: TToolBar

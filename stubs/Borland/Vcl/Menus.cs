@@ -58,6 +58,7 @@ namespace Borland.Vcl
         TPageControl FPageControl;
         bool FTabVisible = true;
         public TTabSheet(Component AOwner) : base(AOwner) { }
+        public TNotifyEvent OnShow, OnHide;
         public TPageControl PageControl { get => FPageControl; set { if (FPageControl == value) return; FPageControl?.RemoveSheet(this); FPageControl = value; value?.AddSheet(this); } }
         protected internal override void SetParent(TWinControl AParent)
         {
@@ -79,11 +80,12 @@ namespace Borland.Vcl
         internal readonly List<TTabSheet> Sheets = new List<TTabSheet>();
         readonly WF.TabControl FTabs = new WF.TabControl { Dock = WF.DockStyle.Fill };
         bool FRebuilding;
+        TTabSheet FShown;
         public TNotifyEvent OnChange;
         public TPageControl(Component AOwner) : base(AOwner)
         {
             ((WF.Control)this).Controls.Add(FTabs);
-            FTabs.SelectedIndexChanged += (s, e) => { if (!FRebuilding) OnChange?.Invoke(this); };
+            FTabs.SelectedIndexChanged += (s, e) => { if (!FRebuilding) { FShown?.OnHide?.Invoke(FShown); FShown = ActivePage; FShown?.OnShow?.Invoke(FShown); OnChange?.Invoke(this); } };
         }
         internal void AddSheet(TTabSheet S) { Sheets.Add(S); Rebuild(); }
         internal void RemoveSheet(TTabSheet S) { Sheets.Remove(S); Rebuild(); }
