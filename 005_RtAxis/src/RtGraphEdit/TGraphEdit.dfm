@@ -91,6 +91,7 @@ object GraphEdit: TGraphEdit
     Top = 56
     Width = 480
     Height = 525
+    Anchors = [akLeft, akTop, akRight, akBottom]
     OnChange = SettingsTabChange
     object AxesPage: TTabSheet
       Caption = 'Axes'
