@@ -91,6 +91,7 @@ object GraphEdit: TGraphEdit
     Top = 56
     Width = 480
     Height = 525
+    Anchors = [akLeft, akTop, akRight, akBottom]
     OnChange = SettingsTabChange
     object AxesPage: TTabSheet
       Caption = 'Axes'
@@ -170,6 +171,7 @@ object GraphEdit: TGraphEdit
           Caption = 'Select series:'
         end
         object MoveSeriesToolBar: TToolBar
+          Align = alNone
           Left = 370
           Top = 0
           Width = 94
@@ -245,6 +247,7 @@ object GraphEdit: TGraphEdit
     Height = 56
     Align = alTop
     object StyleToolBar: TToolBar
+      Align = alNone
       Left = 0
       Top = 0
       Width = 480
@@ -331,6 +334,7 @@ object GraphEdit: TGraphEdit
       Height = 26
       BevelOuter = bvNone
       object DesignToolBar: TToolBar
+        Align = alNone
         Left = 0
         Top = 0
         Width = 150
@@ -341,7 +345,6 @@ object GraphEdit: TGraphEdit
         Width = 50
         Height = 22
         Caption = 'Axis'
-        DropdownMenu = AxisMenu
       end
       object SeriesButton: TToolButton
         Left = 50
@@ -349,10 +352,10 @@ object GraphEdit: TGraphEdit
         Width = 50
         Height = 22
         Caption = 'Series'
-        DropdownMenu = SeriesMenu
       end
       end
       object AddToolBar: TToolBar
+        Align = alNone
         Left = 150
         Top = 0
         Width = 110
@@ -373,6 +376,7 @@ object GraphEdit: TGraphEdit
       end
       end
       object UndolBar: TToolBar
+        Align = alNone
         Left = 270
         Top = 0
         Width = 120
