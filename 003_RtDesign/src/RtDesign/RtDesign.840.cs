@@ -16,7 +16,7 @@ namespace RtDesign
 	/// properties of the root form and the other forms.
 	/// </summary>
 	[TUnitName("RtDesign")]
-	public class TRtPropLinkEditor : TPropertyEditor
+	public partial class TRtPropLinkEditor : TPropertyEditor
 	{
 		internal TStringList FCompList;
 		internal void GetTheComponent([In] String s)
@@ -125,7 +125,7 @@ namespace RtDesign
 	}
 	
 	[TUnitName("RtDesign")]
-	public class TRtRealOrDateTimeProperty : TFloatProperty
+	public partial class TRtRealOrDateTimeProperty : TFloatProperty
 	{
 		/// <summary>
 		/// Looks only at the first selected component; date text is used for an asDateTime axis, a
@@ -188,7 +188,7 @@ namespace RtDesign
 	}
 	
 	[TUnitName("RtDesign")]
-	public class TRtRealOrTimeSpanProperty : TFloatProperty
+	public partial class TRtRealOrTimeSpanProperty : TFloatProperty
 	{
 		/// <summary>
 		/// Unlike the date-time property, series are not checked; only an asDateTime axis or a

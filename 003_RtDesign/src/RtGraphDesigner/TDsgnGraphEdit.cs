@@ -39,7 +39,7 @@ namespace RtGraphDesigner {
 	using RtTypes;
 	using Borland.Vcl.Design;
 	using RtVectors;
-	public class TDsgnGraphEdit : RtGraphEdit.TGraphEdit {
+	public partial class TDsgnGraphEdit : RtGraphEdit.TGraphEdit {
 		public Borland.Vcl.TMenuItem AddGeneralLinearLeastSquares;
 		/// <summary>
 		/// Must be set before the add-vector and add-series handlers run, because they call

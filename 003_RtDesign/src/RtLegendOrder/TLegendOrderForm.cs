@@ -31,7 +31,7 @@ namespace RtLegendOrder {
 	/// Dialog form whose list box holds TRtSeries objects in the Objects slot, with empty strings
 	/// as the text, except for the placeholder entry used when no series exist.
 	/// </summary>
-	public class TLegendOrderForm : Borland.Vcl.TForm {
+	public partial class TLegendOrderForm : Borland.Vcl.TForm {
 		public Borland.Vcl.TListBox SeriesListBox;
 		public Borland.Vcl.TToolBar ToolBar1;
 		public Borland.Vcl.TImageList ImageList1;

@@ -17,7 +17,7 @@ namespace RtPointSymbolSettingsFm
 	/// list as the live preview.
 	/// </summary>
 	[TUnitName("RtPointSymbolSettingsFm")]
-	public class TPointSymbolSettingsForm : TForm
+	public partial class TPointSymbolSettingsForm : TForm
 	{
 		public TBitBtn OKBtn;
 		public TBitBtn CancelBtn;

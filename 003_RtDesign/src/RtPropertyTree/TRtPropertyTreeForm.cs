@@ -14,7 +14,7 @@ namespace RtPropertyTree
 	/// the placeholder for a new link.
 	/// </summary>
 	[TUnitName("RtPropertyTree")]
-	public class TRtPropertyTreeForm : TForm
+	public partial class TRtPropertyTreeForm : TForm
 	{
 		public TBitBtn BitBtn1;
 		public TTreeView PropertyView;

@@ -15,7 +15,7 @@ namespace RtVectorsEditor
   /// Vector Editor component for VCL.NET
   /// </summary>
   [TUnitNameAttribute("RtVectorsEditor")]
-  public class TVectorsEditorForm : TForm
+  public partial class TVectorsEditorForm : TForm
   {
     public TToolBar ToolBar1;
     public TToolButton ExitBtn;

@@ -4,7 +4,7 @@ using Borland.Vcl;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class Classes
+    public sealed partial class Classes
     {
         public const ushort fmCreate = 0xFFFF;
     }
