@@ -141,12 +141,12 @@ namespace RtDesign
 			if (this.GetComponent(0) is RtAxis.TRtAxis)
 			{
 				Axis = (RtAxis.TRtAxis)this.GetComponent(0);
-				if (Axis.Scaling == RtAxis.TRtAxisScaling.asDateTime) __result = true;
+				if (Axis.Scaling == RtAxis.TRtAxisScaling.DateTime) __result = true;
 			}
 			if (this.GetComponent(0) is RtSeries.TRtSeries)
 			{
 				Series = (RtSeries.TRtSeries)this.GetComponent(0);
-				if ((Series.XAxis != null) && (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.asDateTime)) __result = true;
+				if ((Series.XAxis != null) && (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)) __result = true;
 			}
 			if (this.GetComponent(0) is RtFloatEdit.TRtDoubleEdit)
 			{
@@ -203,7 +203,7 @@ namespace RtDesign
 			if (this.GetComponent(0) is RtAxis.TRtAxis)
 			{
 				Axis = (RtAxis.TRtAxis)this.GetComponent(0);
-				if (Axis.Scaling == RtAxis.TRtAxisScaling.asDateTime) __result = true;
+				if (Axis.Scaling == RtAxis.TRtAxisScaling.DateTime) __result = true;
 			}
 			if (this.GetComponent(0) is RtFloatEdit.TRtDoubleEdit)
 			{

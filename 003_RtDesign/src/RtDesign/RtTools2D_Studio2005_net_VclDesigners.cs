@@ -157,7 +157,7 @@ namespace RtDesign
         {
             // This allows editing across a multiple selection and shows the candidate vectors
             // sorted.
-            Borland.Vcl.Design.TPropertyAttributes result = (Borland.Vcl.Design.TPropertyAttributes)((Borland.Vcl.Design.TPropertyAttributes)((Borland.Vcl.Design.TPropertyAttributes) (((System.Int32) Borland.Vcl.Design.TPropertyAttributes.paValueList) | ((System.Int32) Borland.Vcl.Design.TPropertyAttributes.paMultiSelect))) | ((System.Int32) Borland.Vcl.Design.TPropertyAttributes.paSortList));
+            Borland.Vcl.Design.TPropertyAttributes result = (Borland.Vcl.Design.TPropertyAttributes)((Borland.Vcl.Design.TPropertyAttributes)((Borland.Vcl.Design.TPropertyAttributes) (((System.Int32) Borland.Vcl.Design.TPropertyAttributes.paValueList) | ((System.Int32) Borland.Vcl.Design.TPropertyAttributes.paMultiSelect))) | Borland.Vcl.Design.TPropertyAttributes.paSortList);
             return result;
         }
 
@@ -610,7 +610,7 @@ namespace RtDesign
                     // or the edited palette itself would be freed.
                     LocalObj1 = frmDesign.Palette;
                     fPalette.Assign(LocalObj1);
-                    LocalObj1.Free();
+                    Borland.Delphi.TObjectHelper.Free(LocalObj1);
                     this.SetObjValue(fPalette);
                     this.Modified();
                 }
@@ -647,7 +647,7 @@ namespace RtDesign
                     // component. It must not be the component's own palette.
                     LocalObj1 = frmDesign.Palette;
                     fPalette.Assign(LocalObj1);
-                    LocalObj1.Free();
+                    Borland.Delphi.TObjectHelper.Free(LocalObj1);
                     ((Borland.Vcl.Design.IDesigner60)this.Designer).Modified();
                 }
             }

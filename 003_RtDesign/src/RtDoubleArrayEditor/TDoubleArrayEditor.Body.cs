@@ -30,7 +30,7 @@ namespace RtDoubleArrayEditor
             {
                 string s = part.Trim();
                 if (s.Length == 0) continue;
-                if (!double.TryParse(s, out double d)) { Borland.Vcl.Dialogs.ShowMessage("'" + s + "' is not a number"); CanClose = false; return; }
+                if (!double.TryParse(s, out double d)) { Borland.Vcl.Units.Dialogs.ShowMessage("'" + s + "' is not a number"); CanClose = false; return; }
                 l.Add(d);
             }
             Values = l.ToArray();

@@ -158,16 +158,16 @@ namespace RtGraphDesigner {
 			axis = new RtAxis.TRtAxis(Borland.Vcl.TComponentHelper.get_Owner(graph));
 			axis.Parent = ((Borland.Vcl.TWinControl)(graph));
 			if (Sender.Equals(@AxLeft)) {
-				axis.Position = RtAxis.TRtAxisPosition.apyLeft;
+				axis.Position = RtAxis.TRtAxisPosition.Left;
 				axis.Name = RtIO.Units.RtIO.UniqueName(Borland.Vcl.TComponentHelper.get_Owner(graph), "LeftAxis");
 			} else if (Sender.Equals(@AxBottom)) {
-				axis.Position = RtAxis.TRtAxisPosition.apyBottom;
+				axis.Position = RtAxis.TRtAxisPosition.Bottom;
 				axis.Name = RtIO.Units.RtIO.UniqueName(Borland.Vcl.TComponentHelper.get_Owner(graph), "BottomAxis");
 			} else if (Sender.Equals(@AxTop)) {
-				axis.Position = RtAxis.TRtAxisPosition.apyTop;
+				axis.Position = RtAxis.TRtAxisPosition.Top;
 				axis.Name = RtIO.Units.RtIO.UniqueName(Borland.Vcl.TComponentHelper.get_Owner(graph), "TopAxis");
 			} else {
-				axis.Position = RtAxis.TRtAxisPosition.apyRight;
+				axis.Position = RtAxis.TRtAxisPosition.Right;
 				axis.Name = RtIO.Units.RtIO.UniqueName(Borland.Vcl.TComponentHelper.get_Owner(graph), "RightAxis");
 			}
 			Graph.FAxes.Add(axis);

@@ -173,9 +173,9 @@ namespace RtLegendOrder {
 					((RtSeries.TRtSeries)(SeriesListBox.Items.get_Objects(Index))).DrawMergedItems(dargs);
 				}
 				captionRec.Angle = 0;
-				captionRec.Align = RtRichLabel.TRtContentAlignment.taTopLeft;
+				captionRec.Align = RtRichLabel.TRtContentAlignment.TopLeft;
 				// Dummy is used only for its font, which gives every caption the same font.
-				captionRec.Font = Dummy.Font;
+				captionRec.Font = Dummy.get_Font();
 				captionRec.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(fontcolor);
 				// Non-series rows, such as the placeholder, fall back to the item's own text.
 				captionRec.Caption = (SeriesListBox.Items.get_Objects(Index) is TRtSeries) ? ((TRtSeries)(SeriesListBox.Items.get_Objects(Index))).ToString() : SeriesListBox.Items[Index];

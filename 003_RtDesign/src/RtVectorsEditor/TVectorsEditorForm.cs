@@ -136,14 +136,14 @@ namespace RtVectorsEditor
         {
           for (w = 0, TMP = (object)(FDataArray[DataGrid.Col - 1].Count - 1); w <= (int)TMP; w++)
           {
-            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)FDataArray[DataGrid.Col - 1].get_Items(w)));
+            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)FDataArray[DataGrid.Col - 1][w]));
           }
         }
         else
         {
           for (w = 0, TMP = (object)(FDataArray[DataGrid.Col - 1].Count - 1); w <= (int)TMP; w++)
           {
-            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1].get_Items(w)));
+            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1][w]));
           }
         }
       }
@@ -201,14 +201,14 @@ namespace RtVectorsEditor
             DataGrid.set_Cells(0, w + 1, Borland.Vcl.Units.SysUtils.IntToStr(w));
             DataGrid.set_ColWidths(0, DataGrid.Canvas.TextWidth(Borland.Vcl.Units.SysUtils.IntToStr(w)) + 5);
           }
-          FDataArray[DataGrid.Col - 1].set_Items(w, FParser.Result);
+          FDataArray[DataGrid.Col - 1][w] = FParser.Result;
           if (FIsDateTime[DataGrid.Col - 1])
           {
-            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)FDataArray[DataGrid.Col - 1].get_Items(w)));
+            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)FDataArray[DataGrid.Col - 1][w]));
           }
           else
           {
-            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1].get_Items(w)));
+            DataGrid.set_Cells(DataGrid.Col, w + 1, Borland.Vcl.Units.SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1][w]));
           }
         }
         InvalidateParent();
@@ -423,7 +423,7 @@ namespace RtVectorsEditor
               {
                 FParent = (TRtGraph2D)(((Borland.Vcl.TControl)(R.XAxis)).Parent);
               }
-              if (R.XAxis.Scaling == TRtAxisScaling.atsDateTime)
+              if (R.XAxis.Scaling == TRtAxisScaling.DateTime)
               {
                 TRtCustomDoubleVector[] fxxx = DateTimeCols;
                 TRtCustomDoubleVector[] fx = DateTimeCols;
@@ -442,7 +442,7 @@ namespace RtVectorsEditor
                 TMP5 = (DateTimeCols != null ? DateTimeCols.Length : 0);
                 XCols[(int)(TMP5) - 1] = R.XData;
               }
-              if (R.YAxis.Scaling == TRtAxisScaling.atsDateTime)
+              if (R.YAxis.Scaling == TRtAxisScaling.DateTime)
               {
                 TRtCustomDoubleVector[] fxxx3 = DateTimeCols;
                 TRtCustomDoubleVector[] fx3 = DateTimeCols;
@@ -499,11 +499,11 @@ namespace RtVectorsEditor
           {
             if (FIsDateTime[cc])
             {
-              DataGrid.set_Cells(cc + 1, Z + 1, Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)FDataArray[cc].get_Items(Z)));
+              DataGrid.set_Cells(cc + 1, Z + 1, Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)FDataArray[cc][Z]));
             }
             else
             {
-              DataGrid.set_Cells(cc + 1, Z + 1, Borland.Vcl.Units.SysUtils.FloatToStr(FDataArray[cc].get_Items(Z)));
+              DataGrid.set_Cells(cc + 1, Z + 1, Borland.Vcl.Units.SysUtils.FloatToStr(FDataArray[cc][Z]));
             }
             // Each column is as wide as its widest text, name or value, plus 5 pixels.
             if (ColWidth < DataGrid.Canvas.TextWidth(DataGrid.get_Cells(cc + 1, Z + 1)) + 5)

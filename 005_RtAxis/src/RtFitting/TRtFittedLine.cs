@@ -789,6 +789,7 @@ namespace RtFitting
 		public class MetaClass : RtFunctionSeries.TRtFunctionSeries.bw
 		{
 			public static TRtFittedLine.MetaClass pl;
+			public static Borland.Delphi.TClass Instance => pl;
 
 			public MetaClass()
 			{

@@ -22,7 +22,7 @@ namespace RtFloatEdit;
 /// with a new value also happens on each step.
 /// </summary>
 [TUnitName("RtFloatEdit")]
-public class TRtNumericUpDn : TRtCustomDoubleEdit
+public partial class TRtNumericUpDn : TRtCustomDoubleEdit
 {
     /// <summary>
     /// Spin button child, created in the constructor and never reassigned in this class;

@@ -1202,6 +1202,9 @@ namespace RtGraphEdit
 			}
 		}
 
+		/// <summary>Delphi's CreateNew: the form without its layout; TDsgnGraphEdit's CreateNew constructor calls it.</summary>
+		public TGraphEdit(Component AOwner, int Dummy, Borland.Vcl.__n42ae3995bb5a27f8201ec102 AReserved) : base(AOwner, Dummy, AReserved) { }
+
 		public TGraphEdit(Component AOwner)
 			: base(AOwner)
 		{

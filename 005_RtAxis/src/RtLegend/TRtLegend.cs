@@ -21,7 +21,7 @@ using RtRichLabel;
 namespace RtLegend
 {
 	[TUnitName("RtLegend")]
-	public class TRtLegend : TRtCustomLegend
+	public partial class TRtLegend : TRtCustomLegend
 	{
 		/// <summary>
 		/// Bit masks tested against the integer value of ComponentState.

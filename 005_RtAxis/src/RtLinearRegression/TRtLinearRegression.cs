@@ -20,7 +20,7 @@ using System.Runtime.CompilerServices;
 /// read-only properties and formula variables.
 /// </summary>
 [Borland.Delphi.TUnitName("RtLinearRegression")]
-public class TRtLinearRegression : TRtFunctionSeries 
+public partial class TRtLinearRegression : TRtFunctionSeries 
 {
 	/// <summary>
 	/// Tested as a bit mask against ComponentState, alongside ComponentStateDesigning.

@@ -22,7 +22,7 @@ namespace RtOHLC
     /// range, with a tick to the left at the open and a tick to the right at the close.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("RtOHLC")]
-    public class TRtOHLC : TRtCustomOHLC
+    public partial class TRtOHLC : TRtCustomOHLC
     {
         /// <summary>
         /// Length in pixels of the open and close ticks; the base class' hit test reads it too.
@@ -396,7 +396,7 @@ namespace RtOHLC
     /// high and low.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("RtOHLC")]
-    public class TRtCandleSticks : TRtCustomOHLC
+    public partial class TRtCandleSticks : TRtCustomOHLC
     {
         /// <summary>
         /// Fill colours (ARGB) of rising and falling candles, and whether wicks and outline take

@@ -13,7 +13,7 @@ using RtFillPaletteFrm;
 namespace RtPieDonutFillFrm
 {
 	[TUnitName("RtPieDonutFillFrm")]
-	public class TRtPieDonutFillFrame : TFrame
+	public partial class TRtPieDonutFillFrame : TFrame
 	{
 		public TGroupBox ChartGroup;
 		public TLabel Label5;

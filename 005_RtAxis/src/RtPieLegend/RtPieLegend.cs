@@ -12,7 +12,7 @@ using Borland.Delphi.Units.UITypes;
 namespace RtPieLegend {
 
 [TUnitNameAttribute("RtPieLegend")]
-public class TRtPieLegend:RtLegend.TRtCustomLegend{
+public partial class TRtPieLegend:RtLegend.TRtCustomLegend{
   //------------------------------------------------------------------------------
   internal TRtPieLegendPosition FPosition;
   internal RtPieDonut.TRtPieChart FPieChart;

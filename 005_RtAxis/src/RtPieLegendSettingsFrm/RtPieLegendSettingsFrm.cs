@@ -6,7 +6,7 @@ namespace RtPieLegendSettingsFrm {
     using Borland.Delphi.Classes;
     using Borland.Vcl;
     [Borland.Delphi.TUnitName("RtPieLegendSettingsFrm")]
-    public class TRtPieLegendSettingsFrame : Borland.Vcl.TFrame {
+    public partial class TRtPieLegendSettingsFrame : Borland.Vcl.TFrame {
         public Borland.Vcl.TPanel TopPanel;
         public Borland.Vcl.TLabel LabFromLab;
         public Borland.Vcl.TLabel LabFormatLab;

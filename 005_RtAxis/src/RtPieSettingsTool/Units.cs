@@ -707,6 +707,7 @@ namespace RtPieSettingsTool
       /// for the tool.
       /// </summary>
       internal static MetaClass MetaInstance;
+      public static TClass Instance => MetaInstance;
 
       /// <summary>
       /// Only the instance type is set here; no FClassParent is assigned, unlike the metaclasses

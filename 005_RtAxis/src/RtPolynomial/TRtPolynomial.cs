@@ -13,7 +13,7 @@ using System.Runtime.CompilerServices;
 
 // Polynomial of various orders.
 [Borland.Delphi.TUnitName("RtPolynomial")]
-public class TRtPolynomial : TRtCustomGeneralLinearLeastSquares 
+public partial class TRtPolynomial : TRtCustomGeneralLinearLeastSquares 
 {
 	public TRtPolynomial( Component AOwner ) : base(AOwner) {
 	}

@@ -26,7 +26,7 @@ namespace RtSeries
 	/// This component draws a 2-dimensional line chart. It is derived from <see cref="TRtSeries"/>.
 	/// </summary>
 	[TUnitName("RtSeries")]
-	public class TRtLineSeries : TRtSeries
+	public partial class TRtLineSeries : TRtSeries
 	{
 		/// <summary>
 		/// Forces the RtSeries unit's type initializer to run before this class is first used;

@@ -1224,6 +1224,7 @@ namespace RtSeries
         public class MetaClass : TRtPointSeries.dd
         {
             public static TRtPointWithErrorSeries.MetaClass of;
+            public static Borland.Delphi.TClass Instance => of;
 
             public MetaClass() : base()
             {

@@ -8,7 +8,7 @@ namespace RtUndoButtons {
 	/// something to redo.
 	/// </summary>
 	[TUnitName("RtUndoButtons")]
-	public class TRtRedoButton : TRtDropDnButton {
+	public partial class TRtRedoButton : TRtDropDnButton {
 		internal override void LeftClick() {
 			// A click with no stack or nothing to redo does nothing.
 			if ((FUndoStack != null) && (FUndoStack.CanRedo)) {

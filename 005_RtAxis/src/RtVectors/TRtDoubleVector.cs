@@ -13,7 +13,7 @@ namespace RtVectors
 {
   /// <summary>Stores double precision real numbers.</summary>
   [TUnitName("RtVectors")]
-  public class TRtDoubleVector : TRtCustomDoubleVector
+  public partial class TRtDoubleVector : TRtCustomDoubleVector
   {
     protected internal TRtListLink FDataLink;
     protected internal bool FDBData;

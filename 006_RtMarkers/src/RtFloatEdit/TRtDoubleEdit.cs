@@ -15,7 +15,7 @@ using System.Runtime.CompilerServices;
 namespace RtFloatEdit
 {
 	[Borland.Delphi.TUnitNameAttribute("RtFloatEdit")]
-	public class TRtDoubleEdit : TRtCustomDoubleEdit
+	public partial class TRtDoubleEdit : TRtCustomDoubleEdit
 	{
 		/// <summary>
 		/// Display-mode flag. Get and set pass straight to the base, so any interplay between

@@ -4,7 +4,7 @@ using Borland.Vcl;
 
 namespace RtUndoButtons {
 	[TUnitName("RtUndoButtons")]
-	public class TRtUndoButton : TRtDropDnButton {
+	public partial class TRtUndoButton : TRtDropDnButton {
 		internal override void LeftClick() {
 			// A click with no stack or nothing to undo does nothing.
 			if ((FUndoStack != null) && (FUndoStack.CanUndo)) {

@@ -28,7 +28,7 @@ namespace Borland.Vcl
     public static class ExceptionHelper
     {
         /// <summary>An exception of the referenced class with the formatted message.</summary>
-        public static Exception CreateFmt(Borland.Delphi.__na21253d601aa31a4612b438b AClass, string Msg, object[] Args)
+        public static Exception CreateFmt(Borland.Delphi.TClass AClass, string Msg, object[] Args)
         {
             string text = Units.SysUtils.Format(Msg ?? "", Args ?? new object[0]);
             return (Exception)Activator.CreateInstance(AClass.InstanceType, text);

@@ -5,8 +5,10 @@ using global::System.Reflection;
 
 namespace Borland.Delphi
 {
-    /// <summary>TClass: a class reference. Subclasses set FInstanceTypeHandle and FClassParent.</summary>
-    public class __na21253d601aa31a4612b438b
+    /// <summary>TClass: a class reference. Subclasses set FInstanceTypeHandle and FClassParent. The
+    /// compiler-named metaclass base below derives from it, so every metaclass the code declares is a
+    /// TClass and goes where Delphi takes one (RegisterComponents' array, for one).</summary>
+    public class TClass
     {
         protected RuntimeTypeHandle FInstanceTypeHandle;
         protected __na21253d601aa31a4612b438b FClassParent;
@@ -17,20 +19,19 @@ namespace Borland.Delphi
         /// <summary>The virtual constructor: makes an instance of the referenced class.</summary>
         public virtual object __n44d8890f883820620ec58307() => Activator.CreateInstance(InstanceType, true);
 
-        public static TClass FromType(Type T)
+        public static __na21253d601aa31a4612b438b FromType(Type T)
         {
-            var m = new TClass();
+            var m = new __na21253d601aa31a4612b438b();
             m.FInstanceTypeHandle = T.TypeHandle;
             if (T.BaseType != null && T.BaseType != typeof(object)) m.FClassParent = FromType(T.BaseType);
             return m;
         }
-    }
 
-    /// <summary>TClass under its declared name: the class reference the helpers hand out.</summary>
-    public class TClass : __na21253d601aa31a4612b438b
-    {
         public static explicit operator TClass(Type T) => FromType(T);
     }
+
+    /// <summary>The metaclass base the compiler emits for every class.</summary>
+    public class __na21253d601aa31a4612b438b : TClass { }
 
     public delegate void _FinalizeHandler();
 
@@ -41,14 +42,14 @@ namespace Borland.Delphi
             if (Self is IDisposable d) d.Dispose();
         }
 
-        static Type TypeOf(object o) => o is __na21253d601aa31a4612b438b c ? c.InstanceType : o?.GetType();
+        static Type TypeOf(object o) => o is TClass c ? c.InstanceType : o?.GetType();
 
-        public static TClass ClassType(object Self) => __na21253d601aa31a4612b438b.FromType(Self.GetType());
+        public static __na21253d601aa31a4612b438b ClassType(object Self) => __na21253d601aa31a4612b438b.FromType(Self.GetType());
         public static string ClassName(object Self) => TypeOf(Self).Name;
         public static bool ClassNameIs(object Self, string Name) => string.Equals(TypeOf(Self).Name, Name, StringComparison.OrdinalIgnoreCase);
-        public static TClass ClassParent(object Self)
+        public static __na21253d601aa31a4612b438b ClassParent(object Self)
         {
-            if (Self is __na21253d601aa31a4612b438b c && c.ClassParent != null) return c.ClassParent as TClass ?? __na21253d601aa31a4612b438b.FromType(c.ClassParent.InstanceType);
+            if (Self is TClass c && c.ClassParent != null) return c.ClassParent;
             var b = TypeOf(Self).BaseType;
             return b == null ? null : __na21253d601aa31a4612b438b.FromType(b);
         }

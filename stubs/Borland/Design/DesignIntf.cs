@@ -89,6 +89,8 @@ namespace Borland.Vcl.Design
         public int GetOrdValue() => Convert.ToInt32(GetObjValue());
         public void SetOrdValue(int Value) { foreach (var p in FProps) p.Value.SetValue(p.Key, p.Value.PropertyType.IsEnum ? Enum.ToObject(p.Value.PropertyType, Value) : Convert.ChangeType(Value, p.Value.PropertyType), null); Modified(); }
         public void Modified() => Designer?.Modified();
+        public Component GetComponentReference() => GetObjValue() as Component;
+        public bool AllEqual() { var v = GetObjValue(); foreach (var p in FProps) if (!Equals(p.Value.GetValue(p.Key, null), v)) return false; return true; }
 
         public virtual void Edit() { }
         public virtual TPropertyAttributes GetAttributes() => TPropertyAttributes.paRevertable;
@@ -265,7 +267,7 @@ namespace Borland.Vcl.Design.Units
 
         static List<object> Category(string Name) { if (!Categories.TryGetValue(Name, out var l)) Categories[Name] = l = new List<object>(); return l; }
         public static void RegisterPropertiesInCategory(string CategoryName, object[] Filters) => Category(CategoryName).AddRange(Filters);
-        public static void RegisterPropertiesInCategory(string CategoryName, __na21253d601aa31a4612b438b ComponentClass, string[] Filters)
+        public static void RegisterPropertiesInCategory(string CategoryName, TClass ComponentClass, string[] Filters)
         {
             foreach (var f in Filters) Category(CategoryName).Add(new KeyValuePair<Type, string>(ComponentClass.InstanceType, f));
         }
@@ -277,10 +279,10 @@ namespace Borland.Vcl.Units
     public sealed partial class Classes
     {
         /// <summary>The component palette: page name → the classes on it, in order.</summary>
-        public static readonly Dictionary<string, List<__na21253d601aa31a4612b438b>> Palette = new Dictionary<string, List<__na21253d601aa31a4612b438b>>();
-        public static void RegisterComponents(string Page, __na21253d601aa31a4612b438b[] ComponentClasses)
+        public static readonly Dictionary<string, List<TClass>> Palette = new Dictionary<string, List<TClass>>();
+        public static void RegisterComponents(string Page, TClass[] ComponentClasses)
         {
-            if (!Palette.TryGetValue(Page, out var l)) Palette[Page] = l = new List<__na21253d601aa31a4612b438b>();
+            if (!Palette.TryGetValue(Page, out var l)) Palette[Page] = l = new List<TClass>();
             l.AddRange(ComponentClasses);
         }
     }

@@ -7,7 +7,11 @@ using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public struct TGridRect { public int Left, Top, Right, Bottom; }
+    public struct TGridRect
+    {
+        public int Left, Top, Right, Bottom;
+        public static implicit operator TGridRect(TRect R) => new TGridRect { Left = R.Left, Top = R.Top, Right = R.Right, Bottom = R.Bottom };
+    }
     public delegate void TSelectCellEvent(object Sender, int ACol, int ARow, ref bool CanSelect);
 
     public class TStringGrid : TCustomControl

@@ -247,6 +247,8 @@ DesignIntf.RegisterPropertiesInCategory(ls_category18, propertyNames9);
 String ls_category19=DesignIntf.sDatabaseCategoryName;
 object[] propertyNames10 = new object[] { "RubricsField", "CaptionsField" };
 DesignIntf.RegisterPropertiesInCategory(ls_category19, propertyNames10);
+// The component and property editors, which nothing registered.
+RtDesign.Units.RtDesign.RegisterEditors();
 }
 /// <summary>
 /// Stands in for this unit's initialization section. The static constructor calls it once, after
