@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Component = System.ComponentModel.Component;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Design;
+using Borland.Vcl.Design.Units;
+using Borland.Vcl.Units;
+using RtAxis;
+using RtDesign;
+using RtGraph2D;
+using RtLegend;
+using RtSeries;
+using RtVectors;
+using Xunit;
+using WF = System.Windows.Forms;
+
+// The design part as the IDE drives it: registration, a designer with components put on its form,
+// component editors' verbs and property editors' Edit. The IDE's modal dialogs are answered by
+// WhenShown, which acts on the dialog once it shows, as a user would, and closes it.
+public class DesignTests
+{
+    class Design
+    {
+        public readonly TForm Form = new TForm(null) { Width = 640, Height = 480 };
+        public readonly StandInDesigner Designer;
+        public TRtGraph2D Graph;
+        public TRtAxis X, Y;
+        public Design() { Form.Name = "DesignForm" + (++Forms); Designer = new StandInDesigner(Form); }
+        static int Forms;
+        public T Add<T>(Component Parent = null, int L = 0, int T0 = 0, int W = 0, int H = 0) where T : Component
+            => (T)Designer.CreateComponent(typeof(T), Parent, L, T0, W, H);
+        public Design WithGraph()
+        {
+            Graph = Add<TRtGraph2D>(Form, 0, 0, 400, 300);
+            X = Add<TRtAxis>(Graph); X.Position = TRtAxisPosition.Bottom;
+            Y = Add<TRtAxis>(Graph); Y.Position = TRtAxisPosition.Left;
+            Graph.PrimaryXAxis = X; Graph.PrimaryYAxis = Y;
+            return this;
+        }
+        public TRtLineSeries Series(string Caption)
+        {
+            var s = Add<TRtLineSeries>();
+            s.Caption = Caption;
+            s.XAxis = X; s.YAxis = Y;
+            var xd = Add<TRtDoubleVector>(); var yd = Add<TRtDoubleVector>();
+            for (int i = 0; i < 5; i++) { xd.Add(i); yd.Add(i * i); }
+            s.XData = xd; s.YData = yd;
+            return s;
+        }
+    }
+
+    /// <summary>Runs Act on the next modal dialog once it shows; Act closes it through ModalResult.</summary>
+    static void WhenShown<T>(Action<T> Act) where T : TForm
+    {
+        var timer = new WF.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (WF.Form f in WF.Application.OpenForms)
+                if (f.Modal && f.Visible && f.Controls.Count > 0 && f.Controls[0] is T form)
+                {
+                    timer.Stop(); timer.Dispose();
+                    try { Act(form); } finally { if (form.ModalResult == 0) form.ModalResult = TModalResult.mrCancel; }
+                    return;
+                }
+        };
+        timer.Start();
+    }
+
+    static bool Registered;
+    static void Register()
+    {
+        if (Registered) return;
+        RtRegisterTools2DComponents.Units.RtRegisterTools2DComponents.Register();
+        Registered = true;
+    }
+
+    [Fact]
+    public void RegisterFillsThePalettePagesTheCategoriesAndTheEditors()
+    {
+        Register();
+        List<Type> Page(string Name) => Classes.Palette[Name].Select(c => c.InstanceType).ToList();
+        Assert.Equal(19, Page("Rt-Tools2D Standard").Count);
+        Assert.Contains(typeof(RtRichLabel.TRtRichLabel), Page("Rt-Tools2D Standard"));
+        Assert.Contains(typeof(RtUndoButtons.TRtRedoButton), Page("Rt-Tools2D Standard"));
+        Assert.Contains(typeof(TRtGraph2D), Page("Rt-Tools2D Graph"));
+        Assert.Contains(typeof(TRtDoubleVector), Page("Rt-Tools2D Graph"));
+        Assert.Contains(typeof(RtPieDonut.TRtFillPalette), Page("Rt-Tools2D Graph"));
+        Assert.Equal(11, Page("Rt-Tools2D Frames").Count);
+        Assert.Contains(typeof(RtGradientFrm.TRtGradientFrame), Page("Rt-Tools2D Frames"));
+        // Each palette class reference makes its component, as the palette's drop does.
+        var form = new TForm(null);
+        Assert.IsType<TRtAxis>(Classes.Palette["Rt-Tools2D Graph"].First(c => c.InstanceType == typeof(TRtAxis)).InstanceType.GetConstructor(new[] { typeof(System.ComponentModel.Component) }).Invoke(new object[] { form }));
+        Assert.Contains("XData", DesignIntf.Categories[DesignIntf.sInputCategoryName]);
+        Assert.Contains(new KeyValuePair<Type, string>(typeof(TRtAxis), "Start"), DesignIntf.Categories[DesignIntf.sInputCategoryName]);
+        Assert.Equal(typeof(TRtGraphEditor), DesignIntf.ComponentEditors[typeof(TRtGraph2D)]);
+        Assert.Equal(typeof(TRtVectorsEditor), DesignIntf.ComponentEditors[typeof(RtVectors.TRtCustomDoubleVector)]);
+        var d = new Design().WithGraph();
+        Assert.IsType<TRtSeriesEditor>(d.Designer.GetComponentEditor(d.Series("a")));
+        Assert.IsType<TRtLineSettingsEditor>(d.Designer.GetPropertyEditor(d.Graph, "MajorGridHorizontal"));
+        Assert.IsType<TRtLegendOrderPropEditor>(d.Designer.GetPropertyEditor(d.Add<TRtLegend>(d.Graph), "ItemsOrderList"));
+    }
+
+    [Fact]
+    public void TheGraphEditorsUpdateGraphVerbMarksTheGraphForRecalculation()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        d.Series("a");
+        var editor = d.Designer.GetComponentEditor(d.Graph);
+        Assert.Equal(2, editor.GetVerbCount());
+        Assert.Equal("&Edit", editor.GetVerb(0));
+        Assert.Equal("&Update Graph", editor.GetVerb(1));
+        Assert.Null(editor.GetVerb(2));
+        d.Graph.Calculate();
+        Assert.False(d.Graph.NeedsRecalculate);
+        editor.ExecuteVerb(1);
+        Assert.True(d.Graph.NeedsRecalculate);
+    }
+
+    [Fact]
+    public void TheVectorsEditorFillsAVectorFromAnExpressionOfTheRowNumber()
+    {
+        Register();
+        var d = new Design();
+        var v = d.Add<TRtDoubleVector>();
+        v.Add(7);
+        var editor = d.Designer.GetComponentEditor(v);
+        Assert.IsType<TRtVectorsEditor>(editor);
+        Assert.Equal("&Values Editor", editor.GetVerb(0));
+        int before = d.Designer.ModifiedCount;
+        WhenShown<RtVectorsEditor.TVectorsEditorForm>(f =>
+        {
+            Assert.Equal("7", f.DataGrid.get_Cells(1, 1));
+            f.CalcFnExecute(f.FunctionBtn);
+            Assert.True(f.FunctionPanel.Visible);
+            f.FunctionEdit.Text = "#*# + 1";
+            f.FromEdit.Value = 0;
+            f.ToEdit.Value = 4;
+            f.CalcExecuteBtnClick(f.CalcExecuteBtn);
+            f.CloseFormExecute(f.ExitBtn);
+        });
+        editor.ExecuteVerb(0);
+        Assert.Equal(5, v.Count);
+        Assert.Equal(new[] { 1.0, 2, 5, 10, 17 }, Enumerable.Range(0, 5).Select(i => v[i]));
+        Assert.Equal(before + 1, d.Designer.ModifiedCount);
+    }
+
+    [Fact]
+    public void TheLegendOrderEditorReordersTheSeries()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var legend = d.Add<TRtLegend>(d.Graph);
+        legend.Graph = d.Graph;
+        var a = d.Series("a"); var b = d.Series("b"); var c = d.Series("c");
+        var editor = d.Designer.GetPropertyEditor(legend, "ItemsOrderList");
+        WhenShown<RtLegendOrder.TLegendOrderForm>(f =>
+        {
+            Assert.Equal(3, f.SeriesListBox.Items.Count);
+            f.SeriesListBox.ItemIndex = 2;
+            f.TopButtonClick(f.TopButton);
+            Assert.Same(c, f.SeriesListBox.Items.get_Objects(0));
+            f.OKButtonClick(f.OKBtn);
+            f.ModalResult = TModalResult.mrOk;
+        });
+        editor.Edit();
+        Assert.Equal(3, legend.ItemsOrderList.Count);
+        Assert.Equal(new object[] { c, a, b }, Enumerable.Range(0, 3).Select(i => RtIO.Units.RtIO.GetComponentFromRef(legend.ItemsOrderList[i])));
+    }
+
+    [Fact]
+    public void TheLegendOrderEditorWithoutAGraphSaysSo()
+    {
+        Register();
+        var d = new Design();
+        var legend = d.Add<TRtLegend>(d.Form);
+        var said = new List<string>();
+        Dialogs.MessageHook = (msg, type, buttons) => { said.Add(msg); return TModalResult.mrOk; };
+        try { d.Designer.GetPropertyEditor(legend, "ItemsOrderList").Edit(); }
+        finally { Dialogs.MessageHook = null; }
+        Assert.Equal(new[] { "No graph assigned" }, said);
+    }
+
+    [Fact]
+    public void ASettingsEditorsOkCopiesTheValueBackAndCancelDoesNot()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var grid = d.Graph.MajorGridHorizontal;
+        var editor = d.Designer.GetPropertyEditor(d.Graph, "MajorGridHorizontal");
+        int before = d.Designer.ModifiedCount;
+        WhenShown<RtLineSettingsFm.TLineSettingsForm>(f =>
+        {
+            Assert.Equal(grid.Width, f.WidthUpDown.Value, 3);
+            f.WidthUpDown.Value = 3;
+            f.DashStylesCombo.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+            f.ModalResult = TModalResult.mrOk;
+        });
+        editor.Edit();
+        Assert.Same(grid, d.Graph.MajorGridHorizontal);
+        Assert.Equal(3f, grid.Width);
+        Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, grid.DashStyle);
+        Assert.Equal(before + 1, d.Designer.ModifiedCount);
+        WhenShown<RtLineSettingsFm.TLineSettingsForm>(f => { f.WidthUpDown.Value = 7; f.ModalResult = TModalResult.mrCancel; });
+        editor.Edit();
+        Assert.Equal(3f, grid.Width);
+        Assert.Equal(before + 1, d.Designer.ModifiedCount);
+    }
+}
