@@ -12,6 +12,7 @@ static class Program
     [STAThread]
     static void Main(string[] Args)
     {
+        if (Args.Length > 0 && Args[0] == "design") { DesignMode.Run(Args); return; }
         var form = new TForm(null) { Name = "MainForm", Width = 760, Height = 520 };
         form.Caption = "Rt charting example";
         var graph = new TRtGraph2D(form) { Name = "Graph", Parent = form, Left = 8, Top = 40, Width = 740, Height = 440 };

@@ -1,0 +1,88 @@
+// The example's "design" mode: the IDE's part, played by the stand-in designer. It registers the
+// library (palette, categories, editors), puts a graph with axes, a legend, series, a vector, a
+// pie chart and a fill palette on a form as the IDE's drops would, then runs every verb of each
+// component's registered editor and Edit of one property editor of each dialog kind, each showing
+// its form. Started as "design auto", it answers each form with OK after two seconds.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Borland.Vcl;
+using Borland.Vcl.Design;
+using Borland.Vcl.Units;
+using Component = System.ComponentModel.Component;
+using WF = System.Windows.Forms;
+
+static class DesignMode
+{
+    public static void Run(string[] Args)
+    {
+        RtRegisterTools2DComponents.Units.RtRegisterTools2DComponents.Register();
+        foreach (var page in Classes.Palette) Console.WriteLine($"Palette page {page.Key}: {string.Join(", ", page.Value.Select(c => c.InstanceType.Name))}");
+        if (Args.Contains("auto")) AnswerEachForm();
+
+        var form = new TForm(null) { Name = "DesignForm", Width = 760, Height = 520 };
+        form.Caption = "Design form";
+        var d = new StandInDesigner(form);
+        var graph = (RtGraph2D.TRtGraph2D)d.CreateComponent(typeof(RtGraph2D.TRtGraph2D), form, 8, 8, 480, 340);
+        var x = (RtAxis.TRtAxis)d.CreateComponent(typeof(RtAxis.TRtAxis), graph, 0, 0, 0, 0);
+        var y = (RtAxis.TRtAxis)d.CreateComponent(typeof(RtAxis.TRtAxis), graph, 0, 0, 0, 0);
+        x.Position = RtAxis.TRtAxisPosition.Bottom; y.Position = RtAxis.TRtAxisPosition.Left;
+        graph.PrimaryXAxis = x; graph.PrimaryYAxis = y;
+        var legend = (RtLegend.TRtLegend)d.CreateComponent(typeof(RtLegend.TRtLegend), graph, 0, 0, 0, 0);
+        legend.Graph = graph;
+        var xs = (RtVectors.TRtDoubleVector)d.CreateComponent(typeof(RtVectors.TRtDoubleVector), null, 0, 0, 0, 0);
+        var ys = (RtVectors.TRtDoubleVector)d.CreateComponent(typeof(RtVectors.TRtDoubleVector), null, 0, 0, 0, 0);
+        for (int i = 0; i <= 20; i++) { xs.AddRange(i / 2.0); ys.AddRange(System.Math.Sin(i / 2.0)); }
+        foreach (var t in new[] { typeof(RtSeries.TRtLineSeries), typeof(RtSeries.TRtPointSeries) })
+        {
+            var s = (RtSeries.TRtSeries)d.CreateComponent(t, null, 0, 0, 0, 0);
+            s.XAxis = x; s.YAxis = y; s.XData = xs; s.YData = ys; s.Caption = t.Name.Substring(3);
+        }
+        var pie = (RtPieDonut.TRtPieChart)d.CreateComponent(typeof(RtPieDonut.TRtPieChart), form, 496, 8, 250, 250);
+        var palette = (RtPieDonut.TRtFillPalette)d.CreateComponent(typeof(RtPieDonut.TRtFillPalette), null, 0, 0, 0, 0);
+        var values = (RtVectors.TRtDoubleVector)d.CreateComponent(typeof(RtVectors.TRtDoubleVector), null, 0, 0, 0, 0);
+        foreach (var v in new double[] { 3, 5, 2 }) values.AddRange(v);
+        pie.Values = values;
+        Try("pie palette", () => pie.SegmentSettingsPalette = palette);
+        graph.Calculate();
+
+        var components = Enumerable.Range(0, TComponentHelper.get_ComponentCount(form)).Select(i => TComponentHelper.get_Components(form, i)).ToList();
+        foreach (var c in components)
+        {
+            var editor = d.GetComponentEditor(c);
+            if (editor == null) continue;
+            for (int v = 0; v < editor.GetVerbCount(); v++)
+                Try($"{TComponentHelper.get_Name(c)}: {editor.GetType().Name} verb {editor.GetVerb(v)}", () => editor.ExecuteVerb(v));
+        }
+        var done = new HashSet<Type>();
+        foreach (var c in components)
+            foreach (var p in c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            {
+                TPropertyEditor pe = null;
+                try { pe = d.GetPropertyEditor(c, p.Name); } catch { }
+                if (pe == null || done.Contains(pe.GetType()) || (pe.GetAttributes() & TPropertyAttributes.paDialog) == 0) continue;
+                done.Add(pe.GetType());
+                Try($"{TComponentHelper.get_Name(c)}.{p.Name}: {pe.GetType().Name}.Edit", () => pe.Edit());
+            }
+        Console.WriteLine($"Designer told of {d.ModifiedCount} changes");
+    }
+
+    static void Try(string What, Action A)
+    {
+        Console.WriteLine(What);
+        try { A(); } catch (Exception e) { Console.WriteLine($"  failed: {e.GetType().Name}: {e.Message}"); }
+    }
+
+    /// <summary>Answers each modal form with OK after two seconds, for runs nobody watches.</summary>
+    static void AnswerEachForm()
+    {
+        var timer = new WF.Timer { Interval = 2000 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (WF.Form f in WF.Application.OpenForms)
+                if (f.Modal && f.Visible && f.Controls.Count > 0 && f.Controls[0] is TForm form) { form.ModalResult = TModalResult.mrOk; break; }
+        };
+        timer.Start();
+    }
+}
