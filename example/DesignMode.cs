@@ -71,7 +71,7 @@ static class DesignMode
     static void Try(string What, Action A)
     {
         Console.WriteLine(What);
-        try { A(); } catch (Exception e) { Console.WriteLine($"  failed: {e.GetType().Name}: {e.Message}"); }
+        try { A(); } catch (Exception e) { Console.WriteLine($"  failed: {e.GetType().Name}: {e.Message}"); if (Environment.GetEnvironmentVariable("DESIGN_TRACE") != null) Console.WriteLine(e); }
     }
 
     /// <summary>Answers each modal form with OK after two seconds, for runs nobody watches.</summary>
