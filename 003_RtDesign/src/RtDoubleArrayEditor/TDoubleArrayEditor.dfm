@@ -10,7 +10,7 @@ object DoubleArrayEditor: TDoubleArrayEditor
   object InfoLabel: TLabel
     Left = 8
     Top = 8
-    Width = 90
+    Width = 300
     Height = 16
     Caption = 'Values, separated by semicolons'
   end

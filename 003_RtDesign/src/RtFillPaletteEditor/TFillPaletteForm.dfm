@@ -12,6 +12,8 @@ object FillPaletteForm: TFillPaletteForm
     Top = 0
     Width = 400
     Height = 24
+    ButtonWidth = 50
+    ShowCaptions = True
     object TopButton: TToolButton
       Left = 0
       Top = 0

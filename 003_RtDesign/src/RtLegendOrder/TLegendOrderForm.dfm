@@ -11,6 +11,8 @@ object LegendOrderForm: TLegendOrderForm
     Top = 0
     Width = 300
     Height = 24
+    ButtonWidth = 50
+    ShowCaptions = True
     object TopButton: TToolButton
       Left = 0
       Top = 0

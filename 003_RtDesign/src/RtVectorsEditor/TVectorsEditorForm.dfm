@@ -36,6 +36,8 @@ object VectorsEditorForm: TVectorsEditorForm
     Top = 0
     Width = 520
     Height = 24
+    ButtonWidth = 50
+    ShowCaptions = True
     object ExitBtn: TToolButton
       Left = 0
       Top = 0

@@ -217,6 +217,7 @@ namespace Borland.Vcl
             var il = (Parent as TToolBar)?.Images;
             int off = FDown || FPressed ? 1 : 0;
             if (il != null) il.DrawOn(g, (Width - il.Width) / 2 + off, (Height - il.Height) / 2 + off, FImageIndex, Enabled);
+            else if ((Parent as TToolBar)?.ShowCaptions == true) WF.TextRenderer.DrawText(g, Caption, WF.Control.DefaultFont, new SD.Rectangle(off, off, Width, Height), Enabled ? SD.SystemColors.ControlText : SD.SystemColors.GrayText, WF.TextFormatFlags.HorizontalCenter | WF.TextFormatFlags.VerticalCenter);
         }
     }
 }
