@@ -1,6 +1,6 @@
 // The example's "design" mode: the IDE's part, played by the stand-in designer. It registers the
 // library (palette, categories, editors), puts a graph with axes, a legend, series, a vector, a
-// pie chart and a fill palette on a form as the IDE's drops would, then runs every verb of each
+// pie chart, a fill palette and a linked edit on a form as the IDE's drops would, then runs every verb of each
 // component's registered editor and Edit of one property editor of each dialog kind, each showing
 // its form. Started as "design auto", it answers each form with OK after two seconds.
 using System;
@@ -45,6 +45,8 @@ static class DesignMode
         foreach (var v in new double[] { 3, 5, 2 }) values.AddRange(v);
         pie.Values = values;
         Try("pie palette", () => pie.SegmentSettingsPalette = palette);
+        // A linked edit control, for the property links editor.
+        d.CreateComponent(typeof(RtIntegerEdit.TRtIntegerEdit), form, 496, 270, 100, 24);
         graph.Calculate();
 
         var components = Enumerable.Range(0, TComponentHelper.get_ComponentCount(form)).Select(i => TComponentHelper.get_Components(form, i)).ToList();

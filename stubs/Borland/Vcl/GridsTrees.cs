@@ -28,6 +28,15 @@ namespace Borland.Vcl
         public void set_Cells(int ACol, int ARow, string Value) { FCells[((long)ACol << 32) | (uint)ARow] = Value ?? ""; Invalidate(); }
         public int get_ColWidths(int ACol) => FColWidths.TryGetValue(ACol, out var w) ? w : DefaultColWidth;
         public void set_ColWidths(int ACol, int Value) { FColWidths[ACol] = Value; Invalidate(); }
+        /// <summary>A click makes the cell under the mouse the current one (fixed cells excepted).</summary>
+        protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+        {
+            int c = 0, x = 0;
+            while (c < ColCount - 1 && x + get_ColWidths(c) <= X) x += get_ColWidths(c++);
+            int r = Y / DefaultRowHeight;
+            if (c >= FixedCols && r >= FixedRows && r < RowCount) { Col = c; Row = r; }
+            base.MouseDown(Button, Shift, X, Y);
+        }
         protected internal override void Paint()
         {
             int x = 0;
@@ -104,15 +113,28 @@ namespace Borland.Vcl
         TTreeNode FSelected;
         public readonly TTreeNodes Items;
         public TTVChangedEvent OnChange;
-        public TNotifyEvent OnDblClick;
+        int FTopRow;
         public TTreeView(Component AOwner) : base(AOwner) { Items = new TTreeNodes(this); }
         public TTreeNode Selected { get => FSelected; set { FSelected = value; Invalidate(); OnChange?.Invoke(this, value); } }
         public void FullExpand() { }
         public void FullCollapse() { }
+        /// <summary>A click selects the node under the mouse; the wheel scrolls the rows.</summary>
+        protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+        {
+            int i = FTopRow + Y / 16;
+            if (i >= 0 && i < Items.Count) Selected = Items[i];
+            base.MouseDown(Button, Shift, X, Y);
+        }
+        protected override void OnMouseWheel(System.Windows.Forms.MouseEventArgs e)
+        {
+            FTopRow = Math.Max(0, Math.Min(Items.Count - 1, FTopRow - Math.Sign(e.Delta) * 3));
+            Invalidate();
+            base.OnMouseWheel(e);
+        }
         protected internal override void Paint()
         {
             int y = 0;
-            for (int i = 0; i < Items.Count; i++, y += 16)
+            for (int i = FTopRow; i < Items.Count; i++, y += 16)
             {
                 var n = Items[i];
                 Canvas.Brush.Color = n == FSelected ? TColor.clHighlight : TColor.clWindow;
