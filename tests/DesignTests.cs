@@ -208,4 +208,27 @@ public class DesignTests
         Assert.Equal(3f, grid.Width);
         Assert.Equal(before + 1, d.Designer.ModifiedCount);
     }
+    [Fact]
+    public void ThePropertyLinksEditorLinksThePropertyPickedInTheTree()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var edit = d.Add<RtIntegerEdit.TRtIntegerEdit>(d.Form, 0, 310, 100, 24);
+        var editor = d.Designer.GetPropertyEditor(edit, "PropertyLinks");
+        Assert.IsType<TRtPropLinkEditor>(editor);
+        string path = null;
+        WhenShown<RtPropertyTree.TRtPropertyTreeForm>(f =>
+        {
+            var items = Enumerable.Range(0, f.PropertyView.Items.Count).Select(i => f.PropertyView.Items[i]).ToList();
+            // Only branches that lead to an integer property are left in the tree.
+            Assert.DoesNotContain(items, n => n.Text == "Caption");
+            f.PropertyView.Selected = items.First(n => n.Text == "DataAreaColor");
+            path = RtPropertyTree.Units.RtPropertyTree.FullPropertyFromTree(f.PropertyView);
+            Assert.Equal(path, f.ItemList.Items.get_Strings(0));
+            f.ModalResult = TModalResult.mrOk;
+        });
+        editor.Edit();
+        Assert.EndsWith("RtGraph2D1.DataAreaColor", path);
+        Assert.Equal(new[] { path }, Enumerable.Range(0, edit.PropertyLinks.Items.Count).Select(i => edit.PropertyLinks.Items.get_Strings(i)));
+    }
 }
