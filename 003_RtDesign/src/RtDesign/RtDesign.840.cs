@@ -16,7 +16,7 @@ namespace RtDesign
 	/// properties of the root form and the other forms.
 	/// </summary>
 	[TUnitName("RtDesign")]
-	public class TRtPropLinkEditor : TPropertyEditor
+	public partial class TRtPropLinkEditor : TPropertyEditor
 	{
 		internal TStringList FCompList;
 		internal void GetTheComponent([In] String s)
@@ -125,7 +125,7 @@ namespace RtDesign
 	}
 	
 	[TUnitName("RtDesign")]
-	public class TRtRealOrDateTimeProperty : TFloatProperty
+	public partial class TRtRealOrDateTimeProperty : TFloatProperty
 	{
 		/// <summary>
 		/// Looks only at the first selected component; date text is used for an asDateTime axis, a
@@ -141,12 +141,12 @@ namespace RtDesign
 			if (this.GetComponent(0) is RtAxis.TRtAxis)
 			{
 				Axis = (RtAxis.TRtAxis)this.GetComponent(0);
-				if (Axis.Scaling == RtAxis.TRtAxisScaling.asDateTime) __result = true;
+				if (Axis.Scaling == RtAxis.TRtAxisScaling.DateTime) __result = true;
 			}
 			if (this.GetComponent(0) is RtSeries.TRtSeries)
 			{
 				Series = (RtSeries.TRtSeries)this.GetComponent(0);
-				if ((Series.XAxis != null) && (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.asDateTime)) __result = true;
+				if ((Series.XAxis != null) && (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)) __result = true;
 			}
 			if (this.GetComponent(0) is RtFloatEdit.TRtDoubleEdit)
 			{
@@ -188,7 +188,7 @@ namespace RtDesign
 	}
 	
 	[TUnitName("RtDesign")]
-	public class TRtRealOrTimeSpanProperty : TFloatProperty
+	public partial class TRtRealOrTimeSpanProperty : TFloatProperty
 	{
 		/// <summary>
 		/// Unlike the date-time property, series are not checked; only an asDateTime axis or a
@@ -203,7 +203,7 @@ namespace RtDesign
 			if (this.GetComponent(0) is RtAxis.TRtAxis)
 			{
 				Axis = (RtAxis.TRtAxis)this.GetComponent(0);
-				if (Axis.Scaling == RtAxis.TRtAxisScaling.asDateTime) __result = true;
+				if (Axis.Scaling == RtAxis.TRtAxisScaling.DateTime) __result = true;
 			}
 			if (this.GetComponent(0) is RtFloatEdit.TRtDoubleEdit)
 			{
