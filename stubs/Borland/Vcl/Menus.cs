@@ -64,6 +64,7 @@ namespace Borland.Vcl
         {
             if (AParent is TPageControl pc) PageControl = pc; else base.SetParent(AParent);
         }
+        public override void Destroy() { PageControl = null; base.Destroy(); } // a freed page leaves its page control
         public bool TabVisible { get => FTabVisible; set { FTabVisible = value; FPageControl?.Rebuild(); } }
         public int PageIndex { get => FPageControl?.Sheets.IndexOf(this) ?? -1; set => FPageControl?.MoveSheet(this, value); }
         public override string Caption { get => base.Caption; set { base.Caption = value; FPageControl?.Rebuild(); } }
