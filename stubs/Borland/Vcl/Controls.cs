@@ -257,10 +257,14 @@ namespace Borland.Vcl
         internal override void VclMouse(int Kind, WF.MouseEventArgs e)
         {
             var btn = e.Button == WF.MouseButtons.Right ? TMouseButton.mbRight : e.Button == WF.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
-            var shift = ShiftOf(ModifierKeys, Kind == 2 ? e.Button : MouseButtons | e.Button);
-            if (Kind == 0) MouseDown(btn, shift, e.X, e.Y);
-            else if (Kind == 1) MouseMove(shift, e.X, e.Y);
-            else MouseUp(btn, shift, e.X, e.Y);
+            VclMouse(Kind, btn, ShiftOf(ModifierKeys, Kind == 2 ? e.Button : MouseButtons | e.Button), e.X, e.Y);
+        }
+        /// <summary>Hands a mouse event (0 down, 1 move, 2 up) to MouseDown, MouseMove or MouseUp.</summary>
+        internal virtual void VclMouse(int Kind, TMouseButton Button, TShiftState Shift, int X, int Y)
+        {
+            if (Kind == 0) MouseDown(Button, Shift, X, Y);
+            else if (Kind == 1) MouseMove(Shift, X, Y);
+            else MouseUp(Button, Shift, X, Y);
         }
         internal override void VclClick(bool Double) { if (Double) DblClick(); else Click(); }
         internal override void VclResize() => Resize();

@@ -31,13 +31,11 @@ namespace Borland.Vcl
         public new virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
         public new virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
         internal override void VclClick(bool Double) { if (Double) DblClick(); else Click(); }
-        internal override void VclMouse(int Kind, WF.MouseEventArgs e)
+        internal override void VclMouse(int Kind, TMouseButton Button, TShiftState Shift, int X, int Y)
         {
-            var btn = e.Button == WF.MouseButtons.Right ? TMouseButton.mbRight : e.Button == WF.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
-            var shift = ShiftOf(ModifierKeys, Kind == 2 ? e.Button : MouseButtons | e.Button);
-            if (Kind == 0) MouseDown(btn, shift, e.X, e.Y);
-            else if (Kind == 1) MouseMove(shift, e.X, e.Y);
-            else MouseUp(btn, shift, e.X, e.Y);
+            if (Kind == 0) MouseDown(Button, Shift, X, Y);
+            else if (Kind == 1) MouseMove(Shift, X, Y);
+            else MouseUp(Button, Shift, X, Y);
         }
         public new TBevelCut BevelInner { get => FBevelInner; set { FBevelInner = value; Invalidate(); } }
         public new TBevelCut BevelOuter { get => FBevelOuter; set { FBevelOuter = value; Invalidate(); } }

@@ -62,7 +62,6 @@ namespace Borland.Vcl
             Inner.Click += (s, e) => { if (!(Inner is WF.ListBox || Inner is WF.ComboBox || Inner is WF.CheckBox || Inner is WF.RadioButton || Inner is WF.ButtonBase)) Host.Click(); };
             Inner.DoubleClick += (s, e) => Host.DblClick();
         }
-        public static TColor SysColor(SD.Color C) => TColorHelper.FromColor(C);
     }
 
     public class TCustomEdit : TWinControl

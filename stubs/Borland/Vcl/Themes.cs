@@ -88,7 +88,7 @@ namespace Borland.Vcl.Units
         {
             var c = TColorHelper.ToColor(Color);
             Func<int, int> f = v => Math.Max(0, Math.Min(255, Percent < 0 ? v + v * Percent / 100 : v + (255 - v) * Percent / 100));
-            return (TColor)(f(c.R) | (f(c.G) << 8) | (f(c.B) << 16));
+            return TColorHelper.FromColor(global::System.Drawing.Color.FromArgb(f(c.R), f(c.G), f(c.B)));
         }
         public static void GradientFillCanvas(TCanvas Canvas, TColor StartColor, TColor EndColor, TRect R, TGradientDirection Direction)
         {
@@ -121,7 +121,7 @@ namespace Borland.Vcl.Units
             clHighlight = TColor.clHighlight, clHighlightText = TColor.clHighlightText, clWindow = TColor.clWindow, clWindowText = TColor.clWindowText, clNone = TColor.clNone, clDefault = TColor.clDefault;
         public const int cmSrcCopy = 0x00CC0020, cmSrcInvert = 0x00660046, cmSrcAnd = 0x008800C6, cmSrcPaint = 0x00EE0086;
         /// <summary>The RGB value of a colour, system colours resolved.</summary>
-        public static int ColorToRGB(TColor Color) { var c = TColorHelper.ToColor(Color); return c.R | (c.G << 8) | (c.B << 16); }
+        public static int ColorToRGB(TColor Color) => (int)TColorHelper.FromColor(TColorHelper.ToColor(Color));
         public static IntPtr CopyPalette(IntPtr Palette) => Palette;
         /// <summary>An 8×8 checker of the two colours, as VCL brushes pushed buttons with.</summary>
         public static TBitmap AllocPatternBitmap(TColor BkColor, TColor FgColor)
