@@ -106,13 +106,47 @@ public class MarkerZoomTests
     public void MarkerSnapsToTheSeries()
     {
         var c = Chart();
+        // Point 6 moves to half a pixel, off the pixel grid whatever the graph's size.
+        c.XData[6] = c.X.WorldToNumber((float)Math.Floor(c.X.NumberToWorld(6)) + 0.5f);
+        c.YData[6] = c.Y.WorldToNumber((float)Math.Floor(c.Y.NumberToWorld(36)) + 0.5f);
         var m = new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 2, SnapToSeriesValues = true };
+        var h = new TRtCrossHair(c.Form) { Parent = c.Graph, XAxis = c.X, YAxis = c.Y, X = 9, Y = 81, SnapToSeriesValues = true, Caption = "peak" };
         c.Graph.Calculate();
         c.Draw();
         c.Form.Show();
-        int from = (int)Math.Round((double)c.X.NumberToWorld(2));
-        Drag(c.Graph, m, from, 100, (int)Math.Round((double)c.X.NumberToWorld(6.3)), 100);
-        Assert.Equal(6.0, m.X, 6);
+        int to = (int)Math.Round((double)c.X.NumberToWorld(6.3)), y = (int)Math.Round((double)c.Y.NumberToWorld(37));
+        Drag(c.Graph, m, (int)Math.Round((double)c.X.NumberToWorld(2)), 100, to, 100);
+        Assert.Equal(c.XData[6], m.X);
+        // The crosshair is taken by its caption, beside its lines, which lie above it.
+        Drag(c.Graph, h, (int)Math.Round((double)c.X.NumberToWorld(9)) + 8, (int)Math.Round((double)c.Y.NumberToWorld(81)) - 8, to + 8, y - 8);
+        Assert.Equal(c.XData[6], h.X);
+        Assert.Equal(c.YData[6], h.Y);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void MarkerPositionSetInCodeUndoesToTheOldValue()
+    {
+        var c = Chart();
+        var v = new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 5 };
+        var h = new TRtHorizontalMarker(c.Form) { Parent = c.Graph, YAxis = c.Y, Y = 20 };
+        var u = new RtUndoStack.TRtUndoStack(c.Form);
+        c.Graph.UndoStack = u;
+        v.X = 7;
+        h.Y = 60;
+        u.Undo(0);
+        Assert.Equal(20.0, h.Y);
+        u.Undo(0);
+        Assert.Equal(5.0, v.X);
+        c.Form.Free();
+    }
+
+    [Fact]
+    public void FormWithMarkersAddedAfterTheUndoStackFreesCleanly()
+    {
+        var c = Chart();
+        c.Graph.UndoStack = new RtUndoStack.TRtUndoStack(c.Form);
+        new TRtVerticalMarker(c.Form) { Parent = c.Graph, XAxis = c.X, X = 5 };
         c.Form.Free();
     }
 

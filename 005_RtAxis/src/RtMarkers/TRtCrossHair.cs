@@ -168,8 +168,10 @@ namespace RtMarkers
                 }
                 
                 // The control is placed so the hot point lands FHotDelta pixels from its top-left
-                // corner.
+                // corner; the guard keeps the exact FX/FY that snapping or SetRealPoint left.
+                this.FSetting = true;
                 this.SetBounds(this.FHotPoint.X - this.FHotDelta.X,this.FHotPoint.Y - this.FHotDelta.Y,this.Width,this.Height);
+                this.FSetting = false;
                 // The two lines follow the new data point, so they stay in step with the crosshair
                 // while it is dragged.
                 this.FHHelper.Y = this.FY;

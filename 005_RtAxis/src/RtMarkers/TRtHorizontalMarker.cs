@@ -51,7 +51,10 @@ public partial class TRtHorizontalMarker : TRtMovable
       // SetRealPoint leaves.
       if (FSnapToSeries) SearchSeriesSnap();
       else               SetRealPoint();
+      // The guard keeps the exact FY that snapping or SetRealPoint left.
+      FSetting = true;
       SetBounds(Left, FHotPoint.Y - FHotDelta.Y, Width, Height);
+      FSetting = false;
       UpdateBkOnMove();
       if (mMarkerMoving != null) mMarkerMoving(this);
     }

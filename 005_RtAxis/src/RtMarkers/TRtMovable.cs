@@ -628,9 +628,11 @@ remove
 				{
 					SetRealPoint();
 				}
-				// This call runs without FSetting, so when the position changes it goes through
-				// the SetBounds override, which re-derives FX and FY from the new pixel position.
+				// The guard keeps the SetBounds override from re-deriving FX and FY from the
+				// rounded pixel, so a snapped marker keeps the series' exact value.
+				FSetting = true;
 				SetBounds(FHotPoint.X - FHotDelta.X, FHotPoint.Y - FHotDelta.Y, Width, Height);
+				FSetting = false;
 				UpdateBkOnMove();
 				// OnMarkerMoving fires for every drag step. OnMarkerMoved fires on mouse up and on
 				// each programmatic X or Y change.
@@ -824,11 +826,11 @@ remove
 		{
 			if (FX != Value)
 			{
-				FX = Value;
 				if (FUndoStack != null)
 				{
 					FUndoStack.PushProperty(this, Borland.Delphi.Units.System.LoadResString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMarkerX"), "X");
 				}
+				FX = Value;
 				if (FRecalculate)
 				{
 					SetHotDelta();
@@ -861,11 +863,11 @@ remove
 		{
 			if (FY != Value)
 			{
-				FY = Value;
 				if (FUndoStack != null)
 				{
 					FUndoStack.PushProperty(this, Borland.Delphi.Units.System.LoadResString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMarkerY"), "Y");
 				}
+				FY = Value;
 				if (FRecalculate)
 				{
 					SetHotDelta();

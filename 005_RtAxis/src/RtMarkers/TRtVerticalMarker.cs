@@ -42,7 +42,10 @@ namespace RtMarkers {
                 }
                 // The left edge is the hot point minus the hot offset, so the line centre lands on
                 // FHotPoint.X. For example, hot point 200 with FHotDelta.X 22 gives left 178.
+                // The guard keeps the exact FX that snapping or SetRealPoint left.
+                FSetting = true;
                 SetBounds((FHotPoint.X - FHotDelta.X), Top, Width, Height);
+                FSetting = false;
                 UpdateBkOnMove();
                 // Raised on every mouse move during a drag, after the control has been moved.
                 if ((mMarkerMoving != null)) {

@@ -291,10 +291,11 @@ namespace Borland.Vcl
             return new TPoint(q.X - Left, q.Y - Top);
         }
 
-        /// <summary>Frees the control: Destroy runs once, then WinForms lets the control go.</summary>
+        /// <summary>Frees the control: Destroy runs once, leaves its parent as in VCL, then WinForms lets the control go.</summary>
         public virtual void Destroy()
         {
             TComponentHelper.Destroying(this);
+            Parent = null;
             if (base.Parent != null) ((WF.Control)base.Parent).Controls.Remove(this);
         }
         protected override void Dispose(bool disposing)

@@ -120,13 +120,13 @@ namespace Borland.Vcl
                 c.Dispose();
             }
         }
-        /// <summary>Sets csDestroying, tells every component that asked for it, and frees the owned ones.</summary>
+        /// <summary>Sets csDestroying, tells every component that asked for it and drops the link both ways (as VCL does), and frees the owned ones.</summary>
         public static void Destroying(Component Self)
         {
             var s = Of(Self);
             if ((s.ComponentState & TComponentState.csDestroying) != 0) return;
             s.ComponentState |= TComponentState.csDestroying;
-            foreach (var c in s.FreeNotifies.ToArray()) Notify(c, Self, TOperation.opRemove);
+            foreach (var c in s.FreeNotifies.ToArray()) { Notify(c, Self, TOperation.opRemove); RemoveFreeNotification(c, Self); }
             if (s.Owner != null) { Of(s.Owner).Components.Remove(Self); Notify(s.Owner, Self, TOperation.opRemove); }
             DestroyComponents(Self);
         }
