@@ -29,12 +29,12 @@ static class Program
         new TRtPointSeries(form) { Name = "Cosine", XAxis = x, YAxis = y, XData = xs, YData = ys2, Caption = "cos / 2" };
         new RtLegend.TRtLegend(form) { Name = "Legend", Parent = graph, Graph = graph, Position = RtLegend.TRtLegendPosition.RightTop };
         new RtMarkers.TRtVerticalMarker(form) { Name = "Marker", Parent = graph, XAxis = x, X = 5 };
+        graph.Calculate(); // before the undo stack, so the undo list starts empty
         graph.UndoStack = new RtUndoStack.TRtUndoStack(form) { Name = "UndoStack" };
         new RtUndoButtons.TRtUndoButton(form) { Name = "Undo", Parent = form, Left = 8, Top = 8, UndoStack = graph.UndoStack };
         new RtUndoButtons.TRtRedoButton(form) { Name = "Redo", Parent = form, Left = 60, Top = 8, UndoStack = graph.UndoStack };
         var settings = new RtGraphSettingsTool.TRtGraphSettingsTool(form) { Graph = graph, Caption = "Graph settings" };
         new TButton(form) { Name = "SettingsButton", Parent = form, Left = 120, Top = 8, Width = 100, Caption = "Settings...", OnClick = Sender => settings.Show() };
-        graph.Calculate();
         form.ShowModal();
     }
 }
