@@ -175,13 +175,13 @@ namespace Borland.Vcl
 
     public class TToolButton : TGraphicControl
     {
-        /// <summary>The stand-in's buttons keep a window of their own to press and paint themselves in.</summary>
+        /// <summary>The stand-in's buttons keep a window of their own to press and paint themselves in; like VCL's, they take no focus.</summary>
         internal override bool Windowless => false;
         int FImageIndex = -1;
         bool FDown, FMouseIn, FPressed;
         TToolButtonStyle FStyle;
         public bool Grouping, AllowAllUp, Indeterminate, Marked, Wrap;
-        public TToolButton(Component AOwner) : base(AOwner) { SetBounds(Left, Top, 23, 22); }
+        public TToolButton(Component AOwner) : base(AOwner) { SetBounds(Left, Top, 23, 22); SetStyle(WF.ControlStyles.Selectable, false); }
         internal void PlaceAt(int X, int Y, int W, int H) => base.SetBounds(X, Y, W, H);
         public int ImageIndex { get => FImageIndex; set { FImageIndex = value; Invalidate(); } }
         public TToolButtonStyle Style { get => FStyle; set { FStyle = value; (Parent as TToolBar)?.LayoutButtons(); Invalidate(); } }

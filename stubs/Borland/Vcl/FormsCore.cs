@@ -54,7 +54,13 @@ namespace Borland.Vcl
 
         public TFormBorderStyle BorderStyle { get => FBorderStyle; set { FBorderStyle = value; ApplyHost(); } }
         public TFormStyle FormStyle { get => FFormStyle; set { FFormStyle = value; ApplyHost(); } }
-        public TWinControl ActiveControl { get; set; }
+        TWinControl FActiveControl;
+        /// <summary>The control with the focus (the VCL control round the focused window), else the one set.</summary>
+        public TWinControl ActiveControl
+        {
+            get { for (var c = Host?.ActiveControl; c != null && c != this; c = c.Parent) if (c is TWinControl w) return w; return FActiveControl; }
+            set => FActiveControl = value;
+        }
         public override string Caption { get => base.Caption; set { base.Caption = value; if (Host != null) Host.Text = value; } }
         public int ModalResult
         {

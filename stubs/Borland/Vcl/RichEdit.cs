@@ -81,6 +81,7 @@ namespace Borland.Vcl
 
         public override string Text { get => FRich.Text; set => FRich.Text = value ?? ""; }
         public new IntPtr Handle => FRich.Handle;
+        public new void SetFocus() => FRich.Focus();
         public TTextAttributes SelAttributes => FSelAttributes;
         public TTextAttributes DefAttributes => FDefAttributes;
         public TParaAttributes Paragraph => FParagraph;
