@@ -213,6 +213,24 @@ public class ControlTests
     }
 
     [Fact]
+    public void CaptionEditGivesBoldAndSuperscriptSelectionsBackInItsCaption()
+    {
+        var form = Form();
+        try
+        {
+            var edit = new RtCaptionEdit.TRtCaptionEdit(form) { Parent = form };
+            edit.Caption = "a2 bold";
+            edit.SelStart = 1; edit.SelLength = 1;
+            edit.Superscript = true;
+            Assert.True(edit.Superscript);
+            edit.SelStart = 3; edit.SelLength = 4;
+            edit.Bold = true;
+            Assert.Contains("a\\+2\\+ \\bbold\\b", edit.Caption);   // read while the bold text is selected
+        }
+        finally { form.Free(); }
+    }
+
+    [Fact]
     public void LinkedCheckBoxFollowsAndSetsItsLinkedProperty()
     {
         var form = Form("CheckLinkForm");

@@ -265,7 +265,7 @@ namespace RtCaptionEdit
 				if (Start > 0) {	//Use default settings
 					DefStyle = Font.Style;
 				} else {
-					DefStyle = SelAttributes.Style;
+					DefStyle = DefAttributes.Style;
 				}
 				ABold = (DefStyle & TFontStyles.fsBold) != 0;
 				AItalic = (DefStyle & TFontStyles.fsItalic) != 0;

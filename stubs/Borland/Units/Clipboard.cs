@@ -57,10 +57,10 @@ namespace Borland.Vcl.Units
         public static int SendGetStructMessage(IntPtr Handle, uint Msg, int WParam, ref object Data, bool Retrieve)
         {
             var box = WF.Control.FromHandle(Handle) as WF.RichTextBox;
-            if (box == null || !(Data is CHARFORMAT2 f)) return 0;
+            if (!(box?.Parent is TCustomRichEdit edit) || !(Data is CHARFORMAT2 f)) return 0;
             if (Msg == EM_GETCHARFORMAT)
             {
-                f.yOffset = box.SelectionCharOffset * 15;
+                f.yOffset = edit.SelOffset;
                 f.yHeight = (int)global::System.Math.Round((box.SelectionFont ?? box.Font).SizeInPoints * 20);
                 f.dwMask = CFM_SIZE | CFM_OFFSET;
                 Data = f;
@@ -68,9 +68,10 @@ namespace Borland.Vcl.Units
             }
             if (Msg == EM_SETCHARFORMAT)
             {
-                if ((f.dwMask & CFM_OFFSET) != 0) box.SelectionCharOffset = f.yOffset / 15;
+                if ((f.dwMask & CFM_OFFSET) != 0) edit.SelOffset = f.yOffset;
                 var font = box.SelectionFont ?? box.Font;
                 if ((f.dwMask & CFM_SIZE) != 0 && f.yHeight > 0) box.SelectionFont = new global::System.Drawing.Font(font.FontFamily, f.yHeight / 20f, font.Style, global::System.Drawing.GraphicsUnit.Point);
+                edit.Modified = true;
                 return 1;
             }
             return 0;

@@ -1,7 +1,11 @@
 // Stand-in for the Borland runtime (VCL.NET ComCtrls unit): the rich edit, a hosted WinForms
 // RichTextBox, with the selection's and the default text attributes and the paragraph alignment.
+// A format change of the selection modifies the edit. Mono's RichTextBox keeps no offset from the
+// baseline, so the edit keeps one per character (super- and subscript).
 using global::System;
+using global::System.Collections.Generic;
 using global::System.ComponentModel;
+using global::System.Linq;
 using global::System.Runtime.InteropServices;
 using WF = global::System.Windows.Forms;
 using SD = global::System.Drawing;
@@ -26,13 +30,13 @@ namespace Borland.Vcl
         internal TTextAttributes(TCustomRichEdit Edit, bool Default) { FEdit = Edit; FDefault = Default; }
         WF.RichTextBox Box => FEdit.FRich;
         SD.Font Current => FDefault ? Box.Font : (Box.SelectionFont ?? Box.Font);
-        void SetFont(SD.Font F) { if (FDefault) Box.Font = F; else Box.SelectionFont = F; }
+        void SetFont(SD.Font F) { if (FDefault) Box.Font = F; else { Box.SelectionFont = F; FEdit.Modified = true; } }
         public TFontStyles Style
         {
             get { var s = Current.Style; return (TFontStyles)(((s & SD.FontStyle.Bold) != 0 ? 1 : 0) | ((s & SD.FontStyle.Italic) != 0 ? 2 : 0) | ((s & SD.FontStyle.Underline) != 0 ? 4 : 0) | ((s & SD.FontStyle.Strikeout) != 0 ? 8 : 0)); }
             set { var f = Current; SetFont(new SD.Font(f.FontFamily, f.Size, (SD.FontStyle)(((value & TFontStyles.fsBold) != 0 ? 1 : 0) | ((value & TFontStyles.fsItalic) != 0 ? 2 : 0) | ((value & TFontStyles.fsUnderline) != 0 ? 4 : 0) | ((value & TFontStyles.fsStrikeOut) != 0 ? 8 : 0)), f.Unit)); }
         }
-        public TColor Color { get => TColorHelper.FromColor(FDefault ? Box.ForeColor : Box.SelectionColor); set { if (FDefault) Box.ForeColor = TColorHelper.ToColor(value); else Box.SelectionColor = TColorHelper.ToColor(value); } }
+        public TColor Color { get => TColorHelper.FromColor(FDefault ? Box.ForeColor : Box.SelectionColor); set { if (FDefault) Box.ForeColor = TColorHelper.ToColor(value); else { Box.SelectionColor = TColorHelper.ToColor(value); FEdit.Modified = true; } } }
         public string Name { get => Current.Name; set { var f = Current; try { SetFont(new SD.Font(value, f.Size, f.Style, f.Unit)); } catch (ArgumentException) { } } }
         public int Size { get => (int)Math.Round(Current.SizeInPoints); set { var f = Current; SetFont(new SD.Font(f.FontFamily, Math.Max(1, value), f.Style, SD.GraphicsUnit.Point)); } }
         public int Height { get => (int)Math.Round(Current.SizeInPoints * 96 / 72); set => Size = (int)Math.Round(value * 72 / 96.0); }
@@ -61,15 +65,19 @@ namespace Borland.Vcl
         TScrollStyle FScrollBars;
         public TNotifyEvent OnChange, OnSelectionChange;
         public bool Modified;
+        readonly List<int> FOffsets = new List<int>();
+        string FOffsetText = "";
+        int FCaretAt = -1, FCaretOffset;
 
         public TCustomRichEdit(Component AOwner) : base(AOwner)
         {
             FRich = new WF.RichTextBox { BorderStyle = WF.BorderStyle.Fixed3D, DetectUrls = false };
             THosting.Host(this, FRich);
+            _ = FRich.Handle;   // made at once: Mono's RichTextBox drops its formatting when its window is made later
             FSelAttributes = new TTextAttributes(this, false);
             FDefAttributes = new TTextAttributes(this, true);
             FParagraph = new TParaAttributes(this);
-            FRich.TextChanged += (s, e) => { Modified = true; Change(); };
+            FRich.TextChanged += (s, e) => { KeepOffsets(); Modified = true; Change(); };
             FRich.SelectionChanged += (s, e) => SelectionChange();
             base.Color = TColor.clWindow;
             TabStop = true;
@@ -79,9 +87,29 @@ namespace Borland.Vcl
         protected internal virtual void Change() => OnChange?.Invoke(this);
         protected internal virtual void SelectionChange() => OnSelectionChange?.Invoke(this);
 
+        int OffsetAt(int I) => I >= 0 && I < FOffsets.Count ? FOffsets[I] : 0;
+        /// <summary>The offset from the baseline (twips) of the selection's first character, or of the insertion point.</summary>
+        internal int SelOffset
+        {
+            get => SelLength > 0 ? OffsetAt(SelStart) : FCaretAt == SelStart ? FCaretOffset : OffsetAt(SelStart - 1);
+            set { if (SelLength == 0) { FCaretAt = SelStart; FCaretOffset = value; } else for (int i = SelStart; i < Math.Min(SelStart + SelLength, FOffsets.Count); i++) FOffsets[i] = value; }
+        }
+        /// <summary>After a text change: inserted characters take the insertion point's offset, else the one before them.</summary>
+        void KeepOffsets()
+        {
+            string o = FOffsetText, t = FRich.Text; int p = 0, s = 0;
+            while (p < o.Length && p < t.Length && o[p] == t[p]) p++;
+            while (s < o.Length - p && s < t.Length - p && o[o.Length - 1 - s] == t[t.Length - 1 - s]) s++;
+            int v = FCaretAt == p ? FCaretOffset : OffsetAt(p - 1);
+            FOffsets.RemoveRange(p, o.Length - p - s);
+            FOffsets.InsertRange(p, Enumerable.Repeat(v, t.Length - p - s));
+            FOffsetText = t; FCaretAt = -1;
+        }
+
         public override string Text { get => FRich.Text; set => FRich.Text = value ?? ""; }
         public new IntPtr Handle => FRich.Handle;
         public new void SetFocus() => FRich.Focus();
+        public new bool HandleAllocated() => FRich.IsHandleCreated;
         public TTextAttributes SelAttributes => FSelAttributes;
         public TTextAttributes DefAttributes => FDefAttributes;
         public TParaAttributes Paragraph => FParagraph;
