@@ -166,6 +166,21 @@ public class MarkerZoomTests
     }
 
     [Fact]
+    public void DockedLegendSitsAlongItsBandAsItsPositionSays()
+    {
+        var c = Chart();
+        var lg = new TRtLegend(c.Form) { Parent = c.Graph, Graph = c.Graph, Position = TRtLegendPosition.RightTop };
+        c.Draw();
+        int left = lg.Left;
+        Assert.True(left > c.Graph.Width / 2 && lg.Top + lg.Height < c.Graph.Height / 2);
+        lg.Position = TRtLegendPosition.RightBottom;
+        c.Draw();
+        Assert.Equal(left, lg.Left);
+        Assert.True(lg.Top > c.Graph.Height / 2);
+        c.Form.Free();
+    }
+
+    [Fact]
     public void ZoomInCodeGoesBackRedoesAndResets()
     {
         var c = Chart();

@@ -75,6 +75,15 @@ namespace RtAxis
 		}
 
 		/// <summary>
+		/// Where a legend of ASize sits along a band that runs from ALow to AHigh: at its start, at
+		/// its end, or centred. Example: 10..290 and 80 give 10, 210 or 110.
+		/// </summary>
+		static int FAlongBand(bool AtStart, bool AtEnd, int ALow, int AHigh, int ASize)
+		{
+			return AtStart ? ALow : AtEnd ? AHigh - ASize : (ALow + AHigh - ASize) / 2;
+		}
+
+		/// <summary>
 		/// Must run after FSetAxisBorders, because legends are placed against the borders computed
 		/// there and then widen them.
 		/// </summary>
@@ -99,6 +108,7 @@ namespace RtAxis
 						{
 							case TRtLegendPosition.BottomLeft:
 							case TRtLegendPosition.BottomRight:
+							case TRtLegendPosition.Bottom:
 							{
 								// Each side reserves only its largest legend, not the sum, because
 								// legends on one side share the same band.
@@ -107,6 +117,7 @@ namespace RtAxis
 									bTop = Legend.Height;
 								}
 								Legend.Top = Legend.Parent.Height - Legend.Height - Params.dBottomBorder;
+								Legend.Left = FAlongBand(Legend.Position == TRtLegendPosition.BottomLeft, Legend.Position == TRtLegendPosition.BottomRight, Params.dLeftBorder, Legend.Parent.Width - Params.dRightBorder, Legend.Width);
 								break;
 							}
 
@@ -121,17 +132,20 @@ namespace RtAxis
 									rLeft = Legend.Width;
 								}
 								Legend.Left = Params.dLeftBorder;
+								Legend.Top = FAlongBand(Legend.Position == TRtLegendPosition.LeftTop, Legend.Position == TRtLegendPosition.LeftBottom, Params.dTopBorder, Legend.Parent.Height - Params.dBottomBorder, Legend.Height);
 								break;
 							}
 
 							case TRtLegendPosition.TopLeft:
 							case TRtLegendPosition.TopRight:
+							case TRtLegendPosition.Top:
 							{
 								if (lTop < Legend.Height)
 								{
 									lTop = Legend.Height;
 								}
 								Legend.Top = Params.dTopBorder;
+								Legend.Left = FAlongBand(Legend.Position == TRtLegendPosition.TopLeft, Legend.Position == TRtLegendPosition.TopRight, Params.dLeftBorder, Legend.Parent.Width - Params.dRightBorder, Legend.Width);
 								break;
 							}
 
@@ -144,6 +158,7 @@ namespace RtAxis
 									lLeft = Legend.Width;
 								}
 								Legend.Left = Legend.Parent.Width - Legend.Width - Params.dRightBorder;
+								Legend.Top = FAlongBand(Legend.Position == TRtLegendPosition.RightTop, Legend.Position == TRtLegendPosition.RightBottom, Params.dTopBorder, Legend.Parent.Height - Params.dBottomBorder, Legend.Height);
 								break;
 							}
 						}

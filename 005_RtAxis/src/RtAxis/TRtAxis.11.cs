@@ -163,6 +163,12 @@ namespace RtAxis
 						case RtLegend.TRtLegendPosition.RightTopOfAxis:
 							legend.Top = (int)((global::System.Math.Round((double)GraphInfos.dGraph.FDrawingArea.Y)));
 							break;
+						case RtLegend.TRtLegendPosition.TopInside:
+						case RtLegend.TRtLegendPosition.BottomInside:
+							// The inside rows change both: centred across the drawing area, on its top or bottom edge.
+							legend.Left = FAlongBand(false, false, (int)global::System.Math.Round((double)GraphInfos.dGraph.FDrawingArea.X), (int)global::System.Math.Round((double)GraphInfos.dGraph.FDrawingArea.Right), legend.Width);
+							legend.Top = FAlongBand(legend.Position == RtLegend.TRtLegendPosition.TopInside, true, (int)global::System.Math.Round((double)GraphInfos.dGraph.FDrawingArea.Y), (int)global::System.Math.Round((double)GraphInfos.dGraph.FDrawingArea.Bottom), legend.Height);
+							break;
 					}
 				}
 			}
