@@ -135,7 +135,8 @@ namespace RtLegend
 							this.FItemsOrder = TRtItemsOrder.ByColumn;
 							break;
 					}
-				// Position changes relayout the graph rather than only the legend.
+				// Position changes relayout the legend, whose order may have changed, and the graph.
+				this.FRecalculate = true;
 				if( this.FGraph != null )
 					this.FGraph.Modified(  );
 			}
