@@ -231,4 +231,23 @@ public class DesignTests
         Assert.EndsWith("RtGraph2D1.DataAreaColor", path);
         Assert.Equal(new[] { path }, Enumerable.Range(0, edit.PropertyLinks.Items.Count).Select(i => edit.PropertyLinks.Items.get_Strings(i)));
     }
+
+    [Fact]
+    public void TheAxisLegendAndSeriesEditorsOpenTheGraphEditorOnTheirPageWithTheirObjectPicked()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var legend = d.Add<TRtLegend>(d.Graph);
+        legend.Graph = d.Graph;
+        var a = d.Series("a"); d.Series("b");
+        foreach (var c in new Component[] { d.Y, legend, a })
+        {
+            object picked = null;
+            WhenShown<RtGraphDesigner.TDsgnGraphEdit>(f => picked = f.SettingsTab.ActivePage == f.AxesPage ? f.AxesList.Items.get_Objects(f.AxesList.ItemIndex)
+                : f.SettingsTab.ActivePage == f.SeriesPage ? f.SeriesListBox.Items.get_Objects(f.SeriesListBox.ItemIndex)
+                : (f.SettingsTab.ActivePage.FindChildControl("LegendEdit") as RtLegendSettingsFrm.TRtLegendSettingsFrame)?.Legend);
+            d.Designer.GetComponentEditor(c).ExecuteVerb(0);
+            Assert.Same(c, picked);
+        }
+    }
 }

@@ -231,6 +231,9 @@ namespace RtGraphDesigner {
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtGraphDesigner.Units.RtGraphDesigner).TypeHandle);
 		}
 		public TDsgnGraphEdit(System.ComponentModel.Component AOwner) : base(AOwner) {
+			// As Delphi does right after a constructor: OnCreate (whose AsDesigner rebuilds the pages
+			// and turns to the first) runs now, before an editor sets the graph and turns to its page.
+			AfterConstruction();
 		}
 		[Borland.Delphi.TIdentifier("CreateNew")]
 		public TDsgnGraphEdit(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In(), System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__n42ae3995bb5a27f8201ec102)0)] Borland.Vcl.__n42ae3995bb5a27f8201ec102 AReserved) : base(AOwner, Dummy, AReserved) {
