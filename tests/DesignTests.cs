@@ -233,6 +233,33 @@ public class DesignTests
     }
 
     [Fact]
+    public void EachPropertyGetsTheEditorThatServesItFromTheDesigner()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var a = d.Series("a"); var b = d.Series("b");
+        Assert.IsType<TRtColorEditor>(d.Designer.GetPropertyEditor(d.Graph, "DataAreaColor"));
+        var scaling = d.Designer.GetPropertyEditor(d.X, "Scaling");
+        Assert.IsType<TRtNotSortedEnum>(scaling);
+        scaling.SetValue("DateTime");
+        var slit = d.Designer.GetPropertyEditor(d.X, "MovingSlitWidth");
+        Assert.IsType<TRtRealOrTimeSpanProperty>(slit);
+        slit.SetValue("1.12:00:00");
+        Assert.Equal(1.5, d.X.MovingSlitWidth, 6);
+        // A series' merge partner is picked among the other series.
+        var merge = d.Designer.GetPropertyEditor(a, "MergeLegendItemWith");
+        var names = new List<string>();
+        merge.GetValues(names.Add);
+        Assert.Equal(new[] { TComponentHelper.get_Name(b) }, names);
+        Assert.IsType<TRtFieldProperty>(d.Designer.GetPropertyEditor(d.X, "RubricsField"));
+        Assert.IsType<TRtNumberFieldProperty>(d.Designer.GetPropertyEditor(d.Add<TRtDoubleVector>(), "DataField"));
+        Assert.IsType<TRtReal3StateProperty>(d.Designer.GetPropertyEditor(d.Add<RtFloatEdit.TRtNumericUpDn>(d.Form), "Increment"));
+        // As in the IDE's inspector, a property kept from it gets no editor.
+        Assert.Null(d.Designer.GetPropertyEditor(d.Add<TRtDoubleVector>(), "InternalArray"));
+        Assert.IsType<TRtVariablesPropEditor>(d.Designer.GetPropertyEditor(d.Add<RtFitting.TRtFittedLine>(), "Coefficients"));
+    }
+
+    [Fact]
     public void TheAxisLegendAndSeriesEditorsOpenTheGraphEditorOnTheirPageWithTheirObjectPicked()
     {
         Register();

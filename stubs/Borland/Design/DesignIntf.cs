@@ -216,11 +216,11 @@ namespace Borland.Vcl.Design
             return null;
         }
 
-        /// <summary>The property editor registered for the property (by type, class and name, as the IDE matches them), set on it.</summary>
+        /// <summary>The property editor registered for the property (by type, class and name, as the IDE matches them), set on it; none for a property the inspector does not show.</summary>
         public TPropertyEditor GetPropertyEditor(MarshalByRefObject AInstance, string PropName)
         {
             var pi = AInstance.GetType().GetProperty(PropName, BindingFlags.Instance | BindingFlags.Public);
-            if (pi == null) return null;
+            if (pi == null || pi.GetCustomAttribute<BrowsableAttribute>()?.Browsable == false) return null;
             Type best = null; int bestScore = -1;
             foreach (var r in Units.DesignIntf.PropertyEditors)
             {

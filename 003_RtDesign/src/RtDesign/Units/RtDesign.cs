@@ -34,6 +34,8 @@ namespace RtDesign.Units
 
             foreach (var c in new[] { typeof(RtRichLabel.TRtRichLabel), typeof(RtAxis.TRtAxis), typeof(RtGraph2D.TRtGraph2D), typeof(RtLegend.TRtLegend), typeof(RtMarkers.TRtCrossHair), typeof(RtMarkers.TRtLabelWithArrowMarker) })
                 Prop(typeof(string), c, "Caption", typeof(TRtRichCaptionEditor));
+            // The library's enums list in their declared order; the enums with an editor of their own are registered below.
+            foreach (var t in typeof(RtAxis.TRtAxis).Assembly.GetExportedTypes()) if (t.IsEnum && !t.IsDefined(typeof(FlagsAttribute), false)) Prop(t, null, "", typeof(TRtNotSortedEnum));
             Prop(typeof(RtRichLabel.TRtContentAlignment), null, "", typeof(TRtContentAlignmentEditor));
             Prop(typeof(RtStyles.TRtSimpleLineSettings), null, "", typeof(TRtSimpleLineSettingsEditor));
             Prop(typeof(RtStyles.TRtLineSettings), null, "", typeof(TRtLineSettingsEditor));
@@ -52,12 +54,24 @@ namespace RtDesign.Units
             Prop(typeof(RtRichLabel.TRtFont), null, "", typeof(TRtFontProperty));
             Prop(typeof(double[]), null, "", typeof(TRtVariablesPropEditor));
             Prop(typeof(RtPieDonut.TRtFillPalette), null, "", typeof(TRtFilPalettePropertyEditor));
-            Prop(typeof(int), null, "Color", typeof(TRtColorEditor));
+            // The ARGB colours, whatever their name (the VCL's own Color is a TColor, not one of these).
+            foreach (var n in new[] { "Color", "ForeColor", "BackColor", "DataAreaColor", "CaptionColor", "CaptionBackColor", "CalloutBackColor", "NumbersColor", "TickColor", "MajorTickColor", "LabelColor", "LineColor",
+                "AreaForeColor", "AreaBackColor", "FillColor", "BorderColor", "SymbolFillColor", "SymbolBorderColor", "FirstColor", "MiddleColor", "LastColor", "BullColor", "BearColor", "ActiveColor", "SqareColor" })
+                Prop(typeof(int), null, n, typeof(TRtColorEditor));
             Prop(typeof(System.Drawing.Drawing2D.DashStyle), null, "", typeof(TRtDashStyleEditor));
             Prop(typeof(RtGDI.TRtAreaStyle), null, "", typeof(TRtAreaStyleEditor));
             foreach (var n in new[] { "Start", "Stop" }) Prop(typeof(double), typeof(RtAxis.TRtAxis), n, typeof(TRtRealOrDateTimeProperty));
             Prop(typeof(double), typeof(RtFloatEdit.TRtDoubleEdit), "Value", typeof(TRtRealOrDateTimeProperty));
-            Prop(typeof(double), typeof(RtAxis.TRtAxis), "MajorIncrement", typeof(TRtRealOrTimeSpanProperty));
+            // Spans: an axis' moving slit (a time span on a date-time axis), a double edit's limits (time spans with AsTimeSpan).
+            foreach (var n in new[] { "MovingSlitWidth", "MovingSlitIncrement" }) Prop(typeof(double), typeof(RtAxis.TRtAxis), n, typeof(TRtRealOrTimeSpanProperty));
+            foreach (var n in new[] { "MinValue", "MaxValue" }) Prop(typeof(double), typeof(RtFloatEdit.TRtDoubleEdit), n, typeof(TRtRealOrTimeSpanProperty));
+            // The up-down's reals: a double edit of the three kinds (TRtRealFieldType) that publishes no kind, so plain reals.
+            Prop(typeof(double), typeof(RtFloatEdit.TRtNumericUpDn), "", typeof(TRtReal3StateProperty));
+            foreach (var n in new[] { "MergeLegendItemWith", "DrawBandTo" }) Prop(typeof(RtSeries.TRtSeries), null, n, typeof(TRtNotMeComponentsProperty));
+            foreach (var n in new[] { "RubricsField", "CaptionsField" }) Prop(typeof(string), null, n, typeof(TRtFieldProperty));
+            Prop(typeof(string), typeof(RtVectors.TRtDoubleVector), "DataField", typeof(TRtNumberFieldProperty));
+            // The gradient frame's gradient, picked among the graphs' gradients; the frame keeps it out of the inspector ([Browsable(false)]).
+            Prop(typeof(RtStyles.TRtGradientSettings), typeof(RtGradientFrm.TRtGradientFrame), "Gradient", typeof(TRtGradFramePropEditor));
         }
     }
 }
