@@ -231,4 +231,50 @@ public class DesignTests
         Assert.EndsWith("RtGraph2D1.DataAreaColor", path);
         Assert.Equal(new[] { path }, Enumerable.Range(0, edit.PropertyLinks.Items.Count).Select(i => edit.PropertyLinks.Items.get_Strings(i)));
     }
+
+    [Fact]
+    public void EachPropertyGetsTheEditorThatServesItFromTheDesigner()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var a = d.Series("a"); var b = d.Series("b");
+        Assert.IsType<TRtColorEditor>(d.Designer.GetPropertyEditor(d.Graph, "DataAreaColor"));
+        var scaling = d.Designer.GetPropertyEditor(d.X, "Scaling");
+        Assert.IsType<TRtNotSortedEnum>(scaling);
+        scaling.SetValue("DateTime");
+        var slit = d.Designer.GetPropertyEditor(d.X, "MovingSlitWidth");
+        Assert.IsType<TRtRealOrTimeSpanProperty>(slit);
+        slit.SetValue("1.12:00:00");
+        Assert.Equal(1.5, d.X.MovingSlitWidth, 6);
+        // A series' merge partner is picked among the other series.
+        var merge = d.Designer.GetPropertyEditor(a, "MergeLegendItemWith");
+        var names = new List<string>();
+        merge.GetValues(names.Add);
+        Assert.Equal(new[] { TComponentHelper.get_Name(b) }, names);
+        Assert.IsType<TRtFieldProperty>(d.Designer.GetPropertyEditor(d.X, "RubricsField"));
+        Assert.IsType<TRtNumberFieldProperty>(d.Designer.GetPropertyEditor(d.Add<TRtDoubleVector>(), "DataField"));
+        Assert.IsType<TRtReal3StateProperty>(d.Designer.GetPropertyEditor(d.Add<RtFloatEdit.TRtNumericUpDn>(d.Form), "Increment"));
+        // As in the IDE's inspector, a property kept from it gets no editor.
+        Assert.Null(d.Designer.GetPropertyEditor(d.Add<TRtDoubleVector>(), "InternalArray"));
+        Assert.IsType<TRtVariablesPropEditor>(d.Designer.GetPropertyEditor(d.Add<RtFitting.TRtFittedLine>(), "Coefficients"));
+    }
+
+    [Fact]
+    public void TheAxisLegendAndSeriesEditorsOpenTheGraphEditorOnTheirPageWithTheirObjectPicked()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var legend = d.Add<TRtLegend>(d.Graph);
+        legend.Graph = d.Graph;
+        var a = d.Series("a"); d.Series("b");
+        foreach (var c in new Component[] { d.Y, legend, a })
+        {
+            object picked = null;
+            WhenShown<RtGraphDesigner.TDsgnGraphEdit>(f => picked = f.SettingsTab.ActivePage == f.AxesPage ? f.AxesList.Items.get_Objects(f.AxesList.ItemIndex)
+                : f.SettingsTab.ActivePage == f.SeriesPage ? f.SeriesListBox.Items.get_Objects(f.SeriesListBox.ItemIndex)
+                : (f.SettingsTab.ActivePage.FindChildControl("LegendEdit") as RtLegendSettingsFrm.TRtLegendSettingsFrame)?.Legend);
+            d.Designer.GetComponentEditor(c).ExecuteVerb(0);
+            Assert.Same(c, picked);
+        }
+    }
 }
