@@ -105,6 +105,22 @@ public class SeriesTests
         Assert.True(c.Y.Start <= 0 && c.Y.Stop >= 12, c.Y.Start + ".." + c.Y.Stop);
         Assert.Equal(1, Hit(c, a, 5, 5));
         Assert.Equal(0, Hit(c, a, 0, 0));
+        // Each arrow ends in a head (3 line widths long, 2 to each side): red reaches well beside
+        // the line just before its tip, where the line alone leaves none.
+        a.Line.Width = 3;
+        using (var b = c.Draw())
+        {
+            PointF p = new PointF(c.X.NumberToWorld(0), c.Y.NumberToWorld(0)), t = new PointF(c.X.NumberToWorld(10), c.Y.NumberToWorld(2));
+            double dx = t.X - p.X, dy = t.Y - p.Y, len = System.Math.Sqrt(dx * dx + dy * dy);
+            int beside = 0;
+            for (int x = (int)t.X - 10; x <= t.X + 10; x++) for (int y = (int)t.Y - 10; y <= t.Y + 10; y++)
+            {
+                var px = b.GetPixel(x, y);
+                double along = ((x - t.X) * dx + (y - t.Y) * dy) / len, across = System.Math.Abs((x - t.X) * dy - (y - t.Y) * dx) / len;
+                if (along < 0 && across > 3 && px.R > 200 && px.G < 100) beside++;
+            }
+            Assert.True(beside > 10, beside.ToString());
+        }
         c.Form.Free();
     }
 

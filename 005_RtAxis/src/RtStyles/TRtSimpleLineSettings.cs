@@ -97,7 +97,7 @@ namespace RtStyles
 		/// A new pen in the line's colour, width and dash style. When the gradient is visible the
 		/// pen strokes with the gradient's brush laid over View, turned by Angle.
 		/// </summary>
-		public Pen GetPen(RectangleF View, float Angle)
+		public virtual Pen GetPen(RectangleF View, float Angle)
 		{
 			Pen Result = new Pen(System.Drawing.Color.FromArgb(FColor), FWidth);
 			Result.DashStyle = FDashStyle;
@@ -445,6 +445,18 @@ namespace RtStyles
 				FPointHeight = s.PointHeight;
 			}
 			base.Assign(Source);
+		}
+
+		/// <summary>
+		/// The line's pen, with the arrowhead as its end cap.
+		/// </summary>
+		public override Pen GetPen(RectangleF View, float Angle)
+		{
+			Pen Result = base.GetPen(View, Angle);
+			System.Drawing.Drawing2D.CustomLineCap Cap = Units.RtStyles.ArrowPointCap(this);
+			Result.CustomEndCap = Cap;
+			TObjectHelper.Free(Cap);
+			return Result;
 		}
 
 		public float PointLength

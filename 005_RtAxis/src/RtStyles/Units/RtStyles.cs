@@ -14,18 +14,12 @@ namespace RtStyles.Units
 		/// <summary>
 		/// A filled arrowhead cap for a pen, in units of the pen's width: the tip sits at the
 		/// line's end, the barbs PointLength back and PointHeight to each side, the notch between
-		/// them InnerLength back. The line stops at the notch. The caller frees the cap.
+		/// them InnerLength back. The caller frees the cap.
 		/// </summary>
 		public static CustomLineCap ArrowPointCap(float PointLength, float InnerLength, float PointHeight)
 		{
-			GraphicsPath Path = new GraphicsPath();
-			Path.AddPolygon(new System.Drawing.PointF[] {
-				new System.Drawing.PointF(0f, 0f),
-				new System.Drawing.PointF(PointHeight, -PointLength),
-				new System.Drawing.PointF(0f, -InnerLength),
-				new System.Drawing.PointF(-PointHeight, -PointLength) });
-			CustomLineCap Result = new CustomLineCap(Path, null, LineCap.Flat, Math.Max(InnerLength, 0f));
-			Path.Dispose();
+			AdjustableArrowCap Result = new AdjustableArrowCap(2f * PointHeight, PointLength, true);
+			Result.MiddleInset = PointLength - InnerLength;
 			return Result;
 		}
 
