@@ -112,7 +112,11 @@ public class CalculationTests
         ev.FittingFunction += (s, a) => a.Coefficients[0] * a.X * a.X;
         Join(c3, ev);
         Assert.Equal(4, ev.Coefficients[0], 3);
-        c.Form.Free(); c2.Form.Free(); c3.Form.Free();
+        // An expression may hold spaces.
+        var c4 = Chart(x => 5 / (1 + 0.5 * x) + 2, 0, 10, 0.5);
+        var sp = Join(c4, new TRtFittedLine(c4.Form) { Expression = "A / (1 + B*X) + C", Coefficients = new double[] { 1, 1, 1 } });
+        Assert.Equal(new[] { 5.0, 0.5, 2.0 }, sp.Coefficients.Select(k => Math.Round(k, 3)));
+        c.Form.Free(); c2.Form.Free(); c3.Form.Free(); c4.Form.Free();
     }
 
     [Fact]

@@ -703,7 +703,7 @@ namespace RtFitting
 			System.Int32 i, l;
 			System.Boolean j = false;
 			i = 1;
-			l = Self.FExpression.Length;
+			l = S.Length;
 			do
 			{
 				if (S[i - 1] == C)
