@@ -205,12 +205,17 @@ public class CalculationTests
     [Fact]
     public void FourierSpectrumPeaksAtTheSineFrequency()
     {
-        // 64 samples 1/64 apart of a sine of frequency 4: bin k is at k * 64/63.
-        var c = Chart(x => Math.Sin(2 * Math.PI * 4 * x), 0, 63.0 / 64, 1.0 / 64);
+        // 64 samples 1/64 apart of a sine of frequency 5 and amplitude 3: bin k is at k Hz.
+        var c = Chart(x => 3 * Math.Sin(2 * Math.PI * 5 * x), 0, 63.0 / 64, 1.0 / 64);
         var f = Join(c, new TRtDiscreteFourier(c.Form));
-        double delta = 64.0 / 63;
-        var peak = Enumerable.Range(0, 30).OrderByDescending(k => f.GetY(k * delta)).First();
-        Assert.Equal(4, peak);
-        c.Form.Free();
+        Assert.Equal(5, Enumerable.Range(0, 30).OrderByDescending(k => f.GetY(k)).First());
+        Assert.Equal(3, f.GetY(5), 3);
+        // Unevenly spaced samples are resampled to 1024 points; over 1023/1024 these too are 1 Hz apart.
+        var u = new GraphTests.Chart();
+        for (int i = 0; i < 300; i++) { double x = 1023.0 / 1024 * Math.Pow(i / 299.0, 1.5); u.XData.Add(x); u.YData.Add(3 * Math.Sin(2 * Math.PI * 5 * x)); }
+        var g = Join(u, new TRtDiscreteFourier(u.Form));
+        Assert.Equal(5, Enumerable.Range(0, 30).OrderByDescending(k => g.GetY(k)).First());
+        Assert.Equal(3, g.GetY(5), 1);
+        c.Form.Free(); u.Form.Free();
     }
 }

@@ -106,7 +106,7 @@ namespace RtFFT
 							i = 1;
 							do {
 								double Temp2 = default;
-								Temp2 = XData[i - 1] - XData[i];
+								Temp2 = System.Math.Abs(XData[i] - XData[i - 1] - w);
 								if (Double.IsInfinity(Temp2) || Double.IsNaN(Temp2)) {
 									throw new System.OverflowException();
 								}
@@ -296,9 +296,10 @@ namespace RtFFT
 			}
 			
 			double Temp7 = default;
-			// The frequency step is 1/(Stop - Start). A span of 10 gives 0.1. Equal Start and Stop
-			// give infinity and throw OverflowException.
-			Temp7 = 1.0 / Delta;
+			// The bins are 1/(N*dt) apart, dt = (Stop - Start)/(N - 1) being the spacing of the N
+			// transformed points: 64 points spanning 63/64 give 1. Equal Start and Stop give
+			// infinity and throw OverflowException.
+			Temp7 = (CalcArr.Length - 1) / (CalcArr.Length * Delta);
 			if (!(Double.IsInfinity(Temp7) || Double.IsNaN(Temp7))) {
 				Delta = Temp7;
 			}
