@@ -186,6 +186,29 @@ public class SaveExportTests
     }
 
     [Fact]
+    public void ImageSavedRightAfterAChangeShowsIt()
+    {
+        var c = new GraphTests.Chart();
+        c.XData.AddRange(0, 1, 2, 3, 4);
+        c.YData.AddRange(10, 30, 20, 40, 25);
+        new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        string first = Path.Combine(Path.GetTempPath(), "i16-first.png"), second = Path.Combine(Path.GetTempPath(), "i16-second.png");
+        try
+        {
+            // The first image after Calculate is the one a second paint gives, before and after a change.
+            foreach (var y in new double[] { 40, 400 })
+            {
+                c.YData[3] = y;
+                c.Graph.Calculate();
+                c.Graph.SaveImage(first, TRtImageFileFormat.PNG, true, TColor.clWhite);
+                c.Graph.SaveImage(second, TRtImageFileFormat.PNG, true, TColor.clWhite);
+                Assert.Equal(File.ReadAllBytes(second), File.ReadAllBytes(first));
+            }
+        }
+        finally { c.Form.Free(); }
+    }
+
+    [Fact]
     public void PieChartSavesAsImage()
     {
         var form = new TForm(null) { Name = "PieForm", Width = 320, Height = 320 };

@@ -61,13 +61,12 @@ namespace RtGraph2D {
 			if (FRecalculate) {
 				Calculate();
 			}
-			// A hidden axis is not painted below, so its ticks are recalculated here before the
-			// grid reads them.
-			if (!FPrimaryXAxis.Visible && FPrimaryXAxis.NeedsRecalculate) {
-				FPrimaryXAxis.Calculate();
-			}
-			if (!FPrimaryYAxis.Visible && FPrimaryYAxis.NeedsRecalculate) {
-				FPrimaryYAxis.Calculate();
+			// A modified axis is recalculated here, before the grid and the series read its scale;
+			// its own PaintGr comes after them, and a hidden one is not painted at all.
+			for (index = 0; index < FAxes.Count; index++) {
+				if ((FAxes[index] as RtAxis.TRtAxis).NeedsRecalculate) {
+					(FAxes[index] as RtAxis.TRtAxis).Calculate();
+				}
 			}
 			draw3DGrid = false;
 			hasBars3D = false;
