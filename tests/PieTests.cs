@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using Borland.Vcl;
 using RtPieDonut;
@@ -72,6 +73,25 @@ public class PieTests
         var p = new Pie(50, 0, 50);
         p.Chart.Calculate();
         Assert.Equal(new float[] { 180, 180 }, p.List("FOriginalDataSweeps"));
+    }
+
+    [Fact]
+    public void PieReadsBackFromXml()
+    {
+        // Saved with its values but no explode percentages.
+        var p = new Pie(30, 20, 15, 25, 10);
+        p.Chart.StartAngle = 45;
+        p.Chart.LabelPosition = TRtPieLabelPosition.Callouts;
+        var doc = new TXMLDocument("Root");
+        p.Chart.WriteTo(doc.DocumentElement, true);
+        var q = new Pie();
+        q.Chart.Captions.Clear();
+        q.Chart.ReadFrom(new TXMLDocument { XML = doc.XML }.DocumentElement.GetChildNodes().GetNode(0));
+        Assert.Equal(new double[] { 30, 20, 15, 25, 10 }, new[] { 0, 1, 2, 3, 4 }.Select(i => q.Chart.Values[i]));
+        Assert.Equal(Names, q.Chart.Captions.ToArray());
+        Assert.Equal(45f, q.Chart.StartAngle);
+        Assert.Equal(TRtPieLabelPosition.Callouts, q.Chart.LabelPosition);
+        p.Form.Free(); q.Form.Free();
     }
 
     [Fact]

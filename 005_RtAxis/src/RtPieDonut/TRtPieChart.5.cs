@@ -59,11 +59,9 @@ namespace RtPieDonut {
                 }
                 ((FExplodePercent as TRtDoubleVector)).ReadFrom(curNode);
             }
-            // This climbs from the first item of ExplodePercent to the element after it. A
-            // Database or Captions element is only found when it directly follows an
-            // ExplodePercent element with at least one child.
-            curNode = curNode.GetParentNode();
-            curNode = curNode.NextSibling();
+            // WriteTo writes a Database or a Captions element only with the values; either is
+            // looked up by name.
+            curNode = Node.GetChildNodes().FindNode("Database") ?? Node.GetChildNodes().FindNode("Captions");
             if ((curNode != null) && (curNode.GetNodeName() == "Database")) {
                 DataSource = RtIO.Units.RtIO.GetComponentFromRef((string)curNode.GetAttribute("DataSource")) as TDataSource;
                 CaptionsField = (string)curNode.GetAttribute("CaptionsField");

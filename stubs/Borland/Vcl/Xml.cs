@@ -8,8 +8,11 @@ namespace Borland.Vcl
     public interface IXMLNodeList
     {
         int GetCount();
-        /// <summary>The child with that index (an integer) or that name (a string); nil when there is none.</summary>
+        /// <summary>The child with that index (an integer; nil when there is none) or that name (a string;
+        /// made when there is none, as Delphi's document does by default).</summary>
         IXMLNode GetNode(object IndexOrName);
+        /// <summary>The child with that name; nil when there is none.</summary>
+        IXMLNode FindNode(string NodeName);
         IXMLNode Last();
     }
 
@@ -101,14 +104,15 @@ namespace Borland.Vcl
         public IXMLNode GetNode(object IndexOrName)
         {
             if (IndexOrName is OleVariant ov) IndexOrName = ov.ToString();
-            if (IndexOrName is string s && !int.TryParse(s, out _))
-            {
-                foreach (XmlNode n in E.ChildNodes) if (n is XmlElement e && e.Name == s) return new TXMLNode(e);
-                return null;
-            }
+            if (IndexOrName is string s && !int.TryParse(s, out _)) return FindNode(s) ?? AddChild(s);
             int i = Convert.ToInt32(IndexOrName);
             var kids = E.SelectNodes("*");
             return i >= 0 && i < kids.Count ? Of(kids[i]) : null;
+        }
+        public IXMLNode FindNode(string NodeName)
+        {
+            foreach (XmlNode n in E.ChildNodes) if (n is XmlElement e && e.Name == NodeName) return new TXMLNode(e);
+            return null;
         }
         public IXMLNode Last()
         {
