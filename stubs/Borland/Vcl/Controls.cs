@@ -56,7 +56,7 @@ namespace Borland.Vcl
         protected override void OnResize(EventArgs e) { base.OnResize(e); VclResize(); }
         protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); VclMouseEnterLeave(true); }
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); VclMouseEnterLeave(false); }
-        protected override void OnEnter(EventArgs e) { base.OnEnter(e); VclFocus(true); }
+        protected override void OnEnter(EventArgs e) { base.OnEnter(e); VclFocus(true); TControlScrollBar.InView(this); }
         protected override void OnLeave(EventArgs e) { base.OnLeave(e); VclFocus(false); }
         protected override void OnKeyDown(WF.KeyEventArgs e) { base.OnKeyDown(e); ushort k = (ushort)e.KeyCode; char c = '\0'; if (VclKey(0, ref k, ref c)) e.Handled = true; }
         protected override void OnKeyUp(WF.KeyEventArgs e) { base.OnKeyUp(e); ushort k = (ushort)e.KeyCode; char c = '\0'; if (VclKey(2, ref k, ref c)) e.Handled = true; }
@@ -140,6 +140,7 @@ namespace Borland.Vcl
             {
                 base.Parent = AParent;
                 if (AParent != null) base.BringToFront(); // as in VCL, a control placed later lies above the earlier ones
+                Realign(Top);
             }
             if (AParent != null && FParentFont) { FFont.Assign(AParent.Font); }
         }
@@ -149,7 +150,7 @@ namespace Borland.Vcl
         public new int Width { get => base.Width; set => SetBounds(Left, Top, value, Height); }
         public new int Height { get => base.Height; set => SetBounds(Left, Top, Width, value); }
         /// <summary>A graphic control has its parent repaint where it was and where it goes, as VCL's SetBounds does.</summary>
-        public new virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) { if (Windowless) Invalidate(); base.SetBounds(ALeft, ATop, AWidth, AHeight); if (Windowless) Invalidate(); }
+        public new virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) { if (FAlign == TAlign.alTop) Realign(ATop); if (Windowless) Invalidate(); base.SetBounds(ALeft, ATop, AWidth, AHeight); if (Windowless) Invalidate(); }
         public TRect BoundsRect { get => new TRect(Left, Top, Left + Width, Top + Height); set => SetBounds(value.Left, value.Top, value.Width, value.Height); }
         public new TRect ClientRect => new TRect(0, 0, ClientSize.Width, ClientSize.Height);
         public int ClientWidth { get => ClientSize.Width; set => ClientSize = new Size(value, ClientSize.Height); }
@@ -208,7 +209,35 @@ namespace Borland.Vcl
                 FAlign = value;
                 base.Dock = value == TAlign.alTop ? WF.DockStyle.Top : value == TAlign.alBottom ? WF.DockStyle.Bottom : value == TAlign.alLeft ? WF.DockStyle.Left
                     : value == TAlign.alRight ? WF.DockStyle.Right : value == TAlign.alClient ? WF.DockStyle.Fill : WF.DockStyle.None;
+                Realign(Top);
             }
+        }
+        /// <summary>
+        /// Orders the docked siblings as VCL aligns them, for WinForms, which docks the back child
+        /// first: the alTop ones by their Top (this one, going to ATop, first among equals) at the
+        /// back, the alClient ones in front of the other docked ones, so they fill what those leave.
+        /// </summary>
+        void Realign(int ATop)
+        {
+            if (FVclParent == null || Windowless) return;
+            var wc = ((WF.Control)FVclParent).Controls;
+            var tops = new global::System.Collections.Generic.List<TControl>();
+            var keys = new global::System.Collections.Generic.List<long>();
+            foreach (var c in FVclParent.FVclControls)
+            {
+                if (c.FAlign != TAlign.alTop || wc.GetChildIndex(c, false) < 0) continue;
+                long k = 2L * (c == this ? ATop : c.Top) + (c == this ? 0 : 1);
+                int i = keys.Count;
+                while (i > 0 && keys[i - 1] > k) i--;
+                keys.Insert(i, k);
+                tops.Insert(i, c);
+            }
+            for (int i = 1; i < tops.Count; i++)
+                if (wc.GetChildIndex(tops[i - 1]) < wc.GetChildIndex(tops[i])) { for (int j = tops.Count - 1; j >= 0; j--) ((WF.Control)tops[j]).SendToBack(); break; }
+            foreach (var c in FVclParent.FVclControls)
+                if (c.FAlign == TAlign.alClient && wc.GetChildIndex(c, false) >= 0)
+                    foreach (var d in FVclParent.FVclControls)
+                        if (d.FAlign != TAlign.alNone && d.FAlign != TAlign.alClient && wc.GetChildIndex(d, false) >= 0 && wc.GetChildIndex(d) < wc.GetChildIndex(c)) { ((WF.Control)c).BringToFront(); break; }
         }
         public new TAnchors Anchors
         {

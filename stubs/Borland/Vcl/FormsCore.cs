@@ -164,18 +164,96 @@ namespace Borland.Vcl
     {
         public TFrame(Component AOwner) : base(AOwner)
         {
+            VertScrollBar = new TControlScrollBar(this);
             TLayoutReader.Load(this, GetType(), typeof(TFrame));
         }
-        public bool AutoScroll;
-        /// <summary>The frame's vertical scrolling, as VCL's scrolling controls have it.</summary>
-        public readonly TControlScrollBar VertScrollBar = new TControlScrollBar(), HorzScrollBar = new TControlScrollBar();
-        /// <summary>Brings a control into view (the frames here show all their controls).</summary>
-        public void ScrollInView(TControl AControl) { }
+        public bool AutoScroll { get => VertScrollBar.AutoScroll; set => VertScrollBar.AutoScroll = value; }
+        /// <summary>The frame's scrolling, as VCL's scrolling controls have it (vertical only here).</summary>
+        public readonly TControlScrollBar VertScrollBar, HorzScrollBar = new TControlScrollBar(null);
+        /// <summary>Scrolls so that AControl, a child, shows.</summary>
+        public void ScrollInView(TControl AControl) => VertScrollBar.ScrollInView(AControl);
+        public override global::System.Drawing.Rectangle DisplayRectangle => VertScrollBar?.Display(base.DisplayRectangle) ?? base.DisplayRectangle;
+        protected override void OnLayout(WF.LayoutEventArgs e) { base.OnLayout(e); VertScrollBar?.Update(); }
     }
 
-    /// <summary>A scrolling control's scroll bar (the frames here do not scroll; the position is kept).</summary>
+    /// <summary>
+    /// A scrolling control's vertical scroll bar, as VCL's AutoScroll has it: it shows while the
+    /// visible children reach below the client area, its Position moves them (the aligned ones
+    /// through the control's display rectangle), and the mouse wheel turns it. One made without a
+    /// control keeps its position only.
+    /// </summary>
     public class TControlScrollBar
     {
-        public int Position;
+        readonly TWinControl FControl;
+        readonly WF.VScrollBar FBar;
+        int FPosition;
+        bool FAutoScroll, FShown, FBusy;
+        internal TControlScrollBar(TWinControl AControl)
+        {
+            FControl = AControl;
+            if (AControl == null) return;
+            FBar = new WF.VScrollBar { Visible = false, SmallChange = 16 };
+            ((WF.Control)AControl).Controls.Add(FBar);
+            FBar.Scroll += (s, e) => Position = e.NewValue;
+            AControl.MouseWheel += (s, e) => Position -= e.Delta / 4;
+        }
+        internal bool AutoScroll { get => FAutoScroll; set { FAutoScroll = value; Update(); } }
+        /// <summary>How far the visible children reach, unscrolled.</summary>
+        int Range { get { int r = 0; foreach (var c in FControl.FVclControls) if (c.Visible) r = Math.Max(r, c.Top + c.Height); return r + FPosition; } }
+        public int Position
+        {
+            get => FPosition;
+            set
+            {
+                if (FControl == null) { FPosition = value; return; }
+                int p = Math.Max(0, Math.Min(value, FAutoScroll ? Range - FControl.ClientSize.Height : 0)), d = FPosition - p;
+                if (d == 0) return;
+                FBusy = true;
+                try { FPosition = p; foreach (var c in FControl.FVclControls) if (c.Align == TAlign.alNone) ((WF.Control)c).Top += d; }
+                finally { FBusy = false; }
+                FControl.PerformLayout();
+                FControl.Invalidate();
+            }
+        }
+        /// <summary>Scrolls so that AControl, a child or a deeper one, shows (its top first).</summary>
+        internal void ScrollInView(WF.Control AControl)
+        {
+            int top = 0;
+            for (var c = AControl; c != FControl; c = c.Parent) { if (c == null) return; top += c.Top; }
+            if (top < 0) Position += top;
+            else if (top + AControl.Height > FControl.ClientSize.Height) Position += Math.Min(top, top + AControl.Height - FControl.ClientSize.Height);
+        }
+        /// <summary>As VCL's AutoScrollInView: the scrolling controls around a control that takes the focus (itself or in the native control it hosts, not as a container it enters through) show it.</summary>
+        internal static void InView(WF.Control C)
+        {
+            bool own = C.Focused;
+            foreach (WF.Control k in C.Controls) own |= !(k is TControl) && k.Focused;
+            if (own) for (var p = C.Parent; p != null; p = p.Parent) ((p as TFrame)?.VertScrollBar ?? (p as TScrollBox)?.FScroll)?.ScrollInView(C);
+        }
+        internal global::System.Drawing.Rectangle Display(global::System.Drawing.Rectangle R) => new global::System.Drawing.Rectangle(R.X, R.Y - FPosition, R.Width - (FShown ? FBar.Width : 0), R.Height);
+        /// <summary>Shows the bar while the children reach below the client area, and keeps the position in range.</summary>
+        internal void Update()
+        {
+            if (FBar == null || FBusy) return;
+            int h = FControl.ClientSize.Height, range = Range;
+            if (FPosition > Math.Max(0, FAutoScroll ? range - h : 0)) Position = range - h;
+            bool was = FShown;
+            FBusy = true;
+            try
+            {
+                FShown = FAutoScroll && range > h;
+                FBar.Visible = FShown;
+                if (FShown)
+                {
+                    FBar.SetBounds(FControl.ClientSize.Width - FBar.Width, 0, FBar.Width, h);
+                    FBar.Maximum = range - 1;
+                    FBar.LargeChange = Math.Max(1, h);
+                    FBar.Value = FPosition;
+                    FBar.BringToFront();
+                }
+            }
+            finally { FBusy = false; }
+            if (was != FShown) FControl.PerformLayout();
+        }
     }
 }

@@ -129,8 +129,12 @@ namespace Borland.Vcl
     public class TScrollBox : TWinControl
     {
         public bool ParentBackground;
-        public TScrollBox(Component AOwner) : base(AOwner) { }
-        public bool AutoScroll = true;
+        /// <summary>A scroll box scrolls its children, as a frame does (vertically).</summary>
+        public TScrollBox(Component AOwner) : base(AOwner) { FScroll = new TControlScrollBar(this) { AutoScroll = true }; }
+        public bool AutoScroll { get => FScroll.AutoScroll; set => FScroll.AutoScroll = value; }
+        internal readonly TControlScrollBar FScroll;
+        public override global::System.Drawing.Rectangle DisplayRectangle => FScroll?.Display(base.DisplayRectangle) ?? base.DisplayRectangle;
+        protected override void OnLayout(WF.LayoutEventArgs e) { base.OnLayout(e); FScroll?.Update(); }
     }
 
     public class TCoolBar : TWinControl

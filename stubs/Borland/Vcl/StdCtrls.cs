@@ -244,7 +244,8 @@ namespace Borland.Vcl
             FCombo.MeasureItem += (s, e) => { int h = FItemHeight; MeasureItem(e.Index, ref h); e.ItemHeight = h; };
             FCombo.DropDown += (s, e) => DropDown();
             FCombo.DropDownClosed += (s, e) => CloseUp();
-            FCombo.SelectionChangeCommitted += (s, e) => { if (!FSetting) { Change(); Select(); } };
+            // The user's pick, with the mouse or the keyboard (Mono commits no keyboard pick), as VCL's CBN_SELCHANGE.
+            FCombo.SelectedIndexChanged += (s, e) => { if (!FSetting && FCombo.Focused && FCombo.SelectedIndex >= 0) { Change(); Select(); } };
             FCombo.TextUpdate += (s, e) => Change();
             base.Color = TColor.clWindow;
             TabStop = true;
@@ -390,18 +391,21 @@ namespace Borland.Vcl
             FRadio = new WF.RadioButton { AutoCheck = false };
             THosting.Host(this, FRadio);
             FRadio.Click += (s, e) => Checked = true;
+            // Mono checks a radio button that takes the focus; its state stays the VCL one until the click.
+            FRadio.CheckedChanged += (s, e) => FRadio.Checked = FChecked;
             TabStop = true;
             SetBounds(Left, Top, 113, 17);
         }
+        bool FChecked;
         public override string Caption { get => FRadio.Text; set => FRadio.Text = (value ?? "").Replace("&", ""); }
         /// <summary>Checking a radio button unchecks its siblings and clicks it.</summary>
         public bool Checked
         {
-            get => FRadio.Checked;
+            get => FChecked;
             set
             {
-                if (FRadio.Checked == value) return;
-                FRadio.Checked = value;
+                if (FChecked == value) return;
+                FRadio.Checked = FChecked = value;
                 if (!value) return;
                 if (Parent != null) foreach (WF.Control c in ((WF.Control)Parent).Controls) if (c is TRadioButton r && r != this) r.Checked = false;
                 Click();
@@ -415,6 +419,8 @@ namespace Borland.Vcl
     {
         public TCustomGroupBox(Component AOwner) : base(AOwner) { SetBounds(Left, Top, 185, 105); }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
+        /// <summary>Where aligned children go, as VCL's AdjustClientRect has it: below the caption, inside the frame.</summary>
+        public override SD.Rectangle DisplayRectangle { get { using (var f = (SD.Font)Font) return SD.Rectangle.Inflate(SD.Rectangle.FromLTRB(0, f.Height, Width, Height), -2, -2); } }
         protected internal override void Paint()
         {
             var g = Canvas.Graphics;
