@@ -39,8 +39,8 @@ public class SettingsDialogTests
             var xs = new TRtDoubleVector(Form);
             var ys = new TRtDoubleVector(Form);
             for (int i = 1; i <= 10; i++) { xs.AddRange(i); ys.AddRange(i * i); }
-            Line = new TRtLineSeries(Form) { XAxis = X, YAxis = Y, XData = xs, YData = ys, Caption = "squares" };
-            Legend = new TRtLegend(Form) { Parent = Graph, Graph = Graph };
+            Line = new TRtPointSeries(Form) { XAxis = X, YAxis = Y, XData = xs, YData = ys, Caption = "squares" };
+            Legend = new TRtLegend(Form) { Name = "Legend", Parent = Graph, Graph = Graph };
             Graph.Calculate();
             Tool = new RtGraphSettingsTool.TRtGraphSettingsTool(Form) { Graph = Graph, Caption = "Settings" };
             Options?.Invoke(Tool);
@@ -68,6 +68,19 @@ public class SettingsDialogTests
         C.GetType().GetMethod("MouseUp", f, null, new[] { typeof(TMouseButton), typeof(TShiftState), typeof(int), typeof(int) }, null).Invoke(C, new object[] { TMouseButton.mbLeft, (TShiftState)0, X, 5 });
     }
 
+    /// <summary>Whether C shows whole in Outer: visible, and inside the client area of each control between them.</summary>
+    static bool Shows(TControl C, TControl Outer)
+    {
+        var r = new System.Drawing.Rectangle(0, 0, C.Width, C.Height);
+        for (WF.Control c = C; c != Outer; c = c.Parent)
+        {
+            if (c.Parent == null || !((TControl)c).Visible) return false;
+            r.Offset(c.Left, c.Top);
+            if (!c.Parent.ClientRectangle.Contains(r)) return false;
+        }
+        return true;
+    }
+
     /// <summary>The user picks an entry of a combo: its index changes, then the combo's Select runs (OnSelect, Click).</summary>
     static void Pick(TCustomComboBox C, int Index)
     {
@@ -88,6 +101,7 @@ public class SettingsDialogTests
             Assert.Same(s.Line, s.Dialog.SeriesListBox.Items.get_Objects(0));
             Assert.NotNull(s.GraphFrame);
             Assert.NotNull(s.LegendFrame);
+            Assert.Equal("Legend", s.Dialog.SettingsTab.ActivePage.Caption);    // a legend without a caption: its name
             Assert.Equal((int)s.Legend.Position, s.LegendFrame.PositionCombo.ItemIndex);
             // The dialog works on the graph's own undo stack.
             Assert.NotNull(s.Graph.UndoStack);
@@ -127,12 +141,14 @@ public class SettingsDialogTests
             list.ItemIndex = list.Items.IndexOfObject(s.Y);
             list.OnClick(list);
             var frame = s.Dialog.AxisSettingsFrame;
+            Assert.True(frame.Top >= s.Dialog.AxisTopPanel.Height);  // the frame fills what the axes list leaves
             frame.AxAutrangeCheck.Checked = false;                   // a click on the check box
             Assert.Equal(TRtAxisEnd.Fixed, s.Y.StartEnd);
+            char enter = '\r';
             frame.AxStartEdit.Value = 5;
-            frame.AxStartEdit.OnDblClick(frame.AxStartEdit);
+            frame.AxStartEdit.OnKeyPress(frame.AxStartEdit, ref enter);   // Enter commits the value
             frame.AxStopEdit.Value = 50;
-            frame.AxStopEdit.OnDblClick(frame.AxStopEdit);
+            frame.AxStopEdit.OnKeyPress(frame.AxStopEdit, ref enter);
             Assert.Equal(5, s.Y.Start);
             Assert.Equal(50, s.Y.Stop);
             Pick(frame.AxScalingCombo, (int)TRtAxisScaling.Log);
@@ -165,8 +181,70 @@ public class SettingsDialogTests
         using (var s = new Setup())
         {
             var frame = s.LegendFrame;
-            Pick(frame.PositionCombo, (int)TRtLegendPosition.TopRight);
+            // Down in the open list moves the selection, as Mono's list does for the keyboard.
+            var combo = Hosted<WF.ComboBox>(frame.PositionCombo);
+            combo.Focus();
+            combo.SelectedIndex = (int)TRtLegendPosition.TopRight;
             Assert.Equal(TRtLegendPosition.TopRight, s.Legend.Position);
+            // The page scrolls down to its last group.
+            Assert.False(Shows(frame.OrderGroup, frame));
+            frame.VertScrollBar.Position = int.MaxValue;
+            Assert.True(Shows(frame.OrderGroup, frame));
+        }
+    }
+
+    [Fact]
+    public void SeriesStylesShowInTheirGroupAndApply()
+    {
+        using (var s = new Setup())
+        {
+            s.Dialog.SettingsTab.ActivePage = s.Dialog.SeriesPage;
+            var f = s.Dialog.SeriesSettingsFrame;
+            var g = f.SeriesStylesGroup;
+            Assert.True(f.Top >= s.Dialog.SeriesSelectPanel.Height);
+            Assert.True(f.LineStylesPanel.Top < f.AreaStylesPanel.Top && f.AreaStylesPanel.Top < f.SymbolStylesPanel.Top);   // stacked as UpdateGroups places them
+            foreach (var c in new TControl[] { f.SeriesLineWidthUpDown, f.SeriesLineColorPick, f.LineGradientCheck, f.SeriesAreaCheck, f.SeriesSymbolCheck, f.SymbolBackColorPick })
+                Assert.True(Shows(c, g), c.Name);
+            f.LineGradientCheck.Checked = true;
+            Assert.True(s.Line.Line.Gradient.Visible);
+            Assert.True(Shows(f.LineGradientFrame.LinearRadio, g));
+            WF.Application.DoEvents();                               // the style combo and the graph stroke with the gradient
+            s.Graph.AsTBitmap(TColor.clWhite).Dispose();
+            f.SeriesAreaCheck.Checked = true;
+            Assert.True(s.Line.Area.Visible);
+            Assert.True(Shows(f.AreaForeColorPick, g));
+            Assert.True(Shows(f.SeriesSymbolCheck, g));
+            // A click on a gradient radio: it takes the focus first.
+            var radio = Hosted<WF.RadioButton>(f.AreaGradientFrame.LinearRadio);
+            radio.Focus();
+            radio.PerformClick();
+            Assert.True(s.Line.Area.Gradient.Visible);
+            Assert.False(f.NormalRadio.Checked);
+            Assert.True(Shows(f.SeriesAreaCheck, g));
+            f.SeriesAreaCheck.Checked = false;
+            Assert.False(s.Line.Area.Visible);
+        }
+    }
+
+    [Fact]
+    public void GraphPageGradientsOpenInTheirPanelsAndThePageScrolls()
+    {
+        using (var s = new Setup())
+        {
+            var f = s.GraphFrame;
+            f.DataGradientCheck.Checked = true;
+            Assert.True(s.Graph.DataAreaGradient.Visible);
+            Assert.True(Shows(f.DataGradientFrame.LinearRadio, f.DataAreaGroup));
+            f.VerticalMajorGradientCheck.Checked = true;
+            Assert.True(s.Graph.MajorGridVertical.Gradient.Visible);
+            Assert.True(Shows(f.VerticalMajorGradientFrame.LinearRadio, f.VerticalGridGroup));
+            Assert.True(f.VerticalGridGroup.Top >= f.DataAreaGroup.Top + f.DataAreaGroup.Height);
+            Assert.False(Shows(f.BackGradientCheck, f));
+            f.VertScrollBar.Position = int.MaxValue;
+            Assert.True(Shows(f.BackGradientCheck, f));
+            f.BackGradientCheck.Checked = true;
+            Assert.True(s.Graph.BackgroundGradient.Visible);
+            Assert.True(Shows(f.BackGradientFrame.LinearRadio, f.BackgroundGroup));
         }
     }
 
@@ -261,11 +339,13 @@ public class SettingsDialogTests
                 Assert.Equal(10, f.SizeEdit.Value);
                 f.SizeEdit.Value = 20;
                 Choose(f.ShadowCheck, true);
+                Choose(f.UnderlineCheck, true);
                 Hosted<WF.Button>(f.OkBtn).PerformClick();
             });
             Assert.True(ok);
             Assert.Equal(20, dialog.Font.Size);
             Assert.True((dialog.Font.DrawEffects & RtRichLabel.TRtCharDrawEffects.Shadow) != 0);
+            Assert.True(((int)dialog.Font.Style & (int)System.Drawing.FontStyle.Underline) != 0);
 
             bool cancelled = !ExecuteDriven(dialog, f =>
             {

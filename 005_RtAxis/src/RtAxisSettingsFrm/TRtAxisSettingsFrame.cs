@@ -722,13 +722,13 @@ namespace RtAxisSettingsFrm
 		
 		/// <summary>
 		/// Shared KeyPress handler: Enter in an edit runs that edit's OnDblClick, which is where
-		/// typed values are committed. Sender must be a TEdit whose OnDblClick is assigned.
+		/// typed values are committed. Sender must be an edit whose OnDblClick is assigned.
 		/// </summary>
 		public void RetKeyPressed(Object Sender, ref char Key)
 		{
 			if (Key == '\r')
 			{
-				(Sender as Borland.Vcl.TEdit).OnDblClick(Sender);
+				(Sender as Borland.Vcl.TCustomEdit).OnDblClick(Sender);
 			}
 		}
 		

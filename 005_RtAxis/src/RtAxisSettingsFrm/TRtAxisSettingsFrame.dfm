@@ -125,6 +125,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = AxStartEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object AxStopEdit: TRtDoubleEdit
       Left = 212
@@ -132,6 +133,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = AxStopEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object AxAutrangeCheck: TCheckBox
       Left = 8
@@ -147,6 +149,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = AxSlitWidthEditClick
+      OnKeyPress = RetKeyPressed
     end
     object AxSlitIncrementEdit: TRtDoubleEdit
       Left = 8
@@ -154,6 +157,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = AxSlitIncrementEditDblClick
+      OnKeyPress = RetKeyPressed
     end
   end
   object AxCaptionGroup: TGroupBox
@@ -434,6 +438,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
         Width = 120
         Height = 21
         OnDblClick = AxMajorTicksPartEditDblClick
+        OnKeyPress = RetKeyPressed
       end
       object AxMinorTicksPartEdit: TRtDoubleEdit
         Left = 8
@@ -441,6 +446,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
         Width = 120
         Height = 21
         OnDblClick = AxMinorTicksPartEditDblClick
+        OnKeyPress = RetKeyPressed
       end
       object AxNumbersPartEdit: TRtDoubleEdit
         Left = 204
@@ -448,6 +454,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
         Width = 120
         Height = 21
         OnDblClick = AxNumbersPartEditDblClick
+        OnKeyPress = RetKeyPressed
       end
       object AxCaptionFontButton: TBitBtn
         Left = 8
@@ -580,6 +587,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = SlaveOffsetEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object SlaveSlopeEdit: TRtDoubleEdit
       Left = 212
@@ -587,6 +595,7 @@ object RtAxisSettingsFrame: TRtAxisSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = SlaveSlopeEditDblClick
+      OnKeyPress = RetKeyPressed
     end
   end
   object AxDistancesGroup: TGroupBox

@@ -143,6 +143,7 @@ object RtFontDialogForm: TRtFontDialogForm
       Width = 90
       Height = 17
       Caption = 'Underline'
+      OnClick = StyleListClick
     end
     object StrikeoutCheck: TCheckBox
       Left = 100
@@ -150,6 +151,7 @@ object RtFontDialogForm: TRtFontDialogForm
       Width = 90
       Height = 17
       Caption = 'Strikeout'
+      OnClick = StyleListClick
     end
     object OutlineCheck: TCheckBox
       Left = 8

@@ -132,7 +132,7 @@ object RtGradientFrame: TRtGradientFrame
   end
   object RadialGradientPanel: TPanel
     Left = 8
-    Top = 135
+    Top = 29
     Width = 420
     Height = 138
     BevelOuter = bvNone

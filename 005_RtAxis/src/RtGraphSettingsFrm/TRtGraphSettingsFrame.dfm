@@ -11,6 +11,7 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 8
     Width = 424
     Height = 145
+    Align = alTop
     Caption = 'Title'
     object TitleVisibleCheck: TCheckBox
       Left = 8
@@ -63,12 +64,14 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 157
     Width = 424
     Height = 60
+    Align = alTop
     Caption = 'Data Area'
     object DataAreaPanel: TPanel
       Left = 8
       Top = 18
       Width = 408
       Height = 34
+      Align = alTop
       BevelOuter = bvNone
       object DataAreaColorPick: TRtColorPickCombo
         Left = 8
@@ -85,6 +88,203 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
         Caption = 'Data Gradient'
         OnClick = DataGradientCheckClick
       end
+      inline DataGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 34
+        Width = 408
+        Height = 171
+      end
+    end
+    object DataFramePanel: TPanel
+      Left = 8
+      Top = 44
+      Width = 408
+      Height = 251
+      Align = alTop
+      BevelOuter = bvNone
+      object DataFrameCheck: TCheckBox
+        Left = 8
+        Top = 4
+        Width = 188
+        Height = 17
+        Caption = 'Data Frame'
+        OnClick = DataFrameCheckClick
+      end
+      object DataFrameDashStyles: TRtDashStylesCombo
+        Left = 204
+        Top = 4
+        Width = 100
+        Height = 22
+        OnValueChanged = DataFrameDashStylesValueChanged
+      end
+      object DataFrameWidthUpDn: TRtNumericUpDn
+        Left = 8
+        Top = 30
+        Width = 60
+        Height = 21
+        OnValueChanged = DataFrameWidthUpDnValueChanged
+      end
+      object DataFrameColorPick: TRtColorPickCombo
+        Left = 204
+        Top = 30
+        Width = 100
+        Height = 22
+        OnChanged = DataFrameColorPickChanged
+      end
+      object DataFrameGradientCheck: TCheckBox
+        Left = 8
+        Top = 56
+        Width = 188
+        Height = 17
+        Caption = 'Data Frame Gradient'
+        OnClick = DataFrameGradientCheckClick
+      end
+      object TopLab: TRtRichLabel
+        Left = 204
+        Top = 56
+        Width = 188
+        Height = 17
+        Caption = 'Top'
+      end
+      object TopDistLab: TLabel
+        Left = 8
+        Top = 77
+        Width = 150
+        Height = 13
+        Caption = 'Top Dist'
+      end
+      object BottomDistLab: TLabel
+        Left = 204
+        Top = 77
+        Width = 150
+        Height = 13
+        Caption = 'Bottom Dist'
+      end
+      object DataAreaLab: TLabel
+        Left = 8
+        Top = 94
+        Width = 150
+        Height = 13
+        Caption = 'Data Area'
+      end
+      object VertivalGridLab: TLabel
+        Left = 204
+        Top = 94
+        Width = 150
+        Height = 13
+        Caption = 'Vertival Grid'
+      end
+      object HorizontalGridLab: TLabel
+        Left = 8
+        Top = 111
+        Width = 150
+        Height = 13
+        Caption = 'Horizontal Grid'
+      end
+      object HorizScrollLab: TLabel
+        Left = 204
+        Top = 111
+        Width = 150
+        Height = 13
+        Caption = 'Horiz Scroll'
+      end
+      object VertScrollLab: TLabel
+        Left = 8
+        Top = 128
+        Width = 150
+        Height = 13
+        Caption = 'Vert Scroll'
+      end
+      object LargeIncLab: TLabel
+        Left = 204
+        Top = 128
+        Width = 150
+        Height = 13
+        Caption = 'Large Inc'
+      end
+      object SmallIncLab: TLabel
+        Left = 8
+        Top = 145
+        Width = 150
+        Height = 13
+        Caption = 'Small Inc'
+      end
+      object Label1: TLabel
+        Left = 204
+        Top = 145
+        Width = 150
+        Height = 13
+        Caption = 'Label1'
+      end
+      object ZoomLab: TLabel
+        Left = 8
+        Top = 162
+        Width = 150
+        Height = 13
+        Caption = 'Zoom'
+      end
+      object PanLab: TLabel
+        Left = 204
+        Top = 162
+        Width = 150
+        Height = 13
+        Caption = 'Pan'
+      end
+      object SmoothingModeLab: TLabel
+        Left = 8
+        Top = 179
+        Width = 150
+        Height = 13
+        Caption = 'Smoothing Mode'
+      end
+      object BottomLab: TLabel
+        Left = 204
+        Top = 179
+        Width = 150
+        Height = 13
+        Caption = 'Bottom'
+      end
+      object LeftLab: TLabel
+        Left = 8
+        Top = 196
+        Width = 150
+        Height = 13
+        Caption = 'Left'
+      end
+      object RightLab: TLabel
+        Left = 204
+        Top = 196
+        Width = 150
+        Height = 13
+        Caption = 'Right'
+      end
+      object BackGrndLab: TLabel
+        Left = 8
+        Top = 213
+        Width = 150
+        Height = 13
+        Caption = 'Back Grnd'
+      end
+      object Label2: TLabel
+        Left = 204
+        Top = 213
+        Width = 150
+        Height = 13
+        Caption = 'Label2'
+      end
+      object Label3: TLabel
+        Left = 8
+        Top = 230
+        Width = 150
+        Height = 13
+        Caption = 'Label3'
+      end
+      inline DataAreaBorderGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 77
+        Width = 408
+        Height = 171
+      end
     end
   end
   object VerticalGridGroup: TGroupBox
@@ -92,12 +292,14 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 221
     Width = 424
     Height = 217
+    Align = alTop
     Caption = 'Vertical Grid'
     object VerticalMajorPanel: TPanel
       Left = 8
       Top = 18
       Width = 408
       Height = 85
+      Align = alTop
       BevelOuter = bvNone
       object PrimaryXCombo: TComboBox
         Left = 8
@@ -145,12 +347,35 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
         Caption = 'Vertical Major Gradient'
         OnClick = VerticalMajorGradientCheckClick
       end
+      object VWithLabelsRadio: TRadioButton
+        Left = 8
+        Top = 76
+        Width = 188
+        Height = 17
+        Caption = 'VWith Labels'
+        OnClick = VWithLabelsRadioClick
+      end
+      object VWithMajorTicksRadio: TRadioButton
+        Left = 204
+        Top = 76
+        Width = 188
+        Height = 17
+        Caption = 'VWith Major Ticks'
+        OnClick = VWithLabelsRadioClick
+      end
+      inline VerticalMajorGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 101
+        Width = 408
+        Height = 171
+      end
     end
     object VerticalMinorPanel: TPanel
       Left = 8
       Top = 107
       Width = 408
       Height = 81
+      Align = alTop
       BevelOuter = bvNone
       object VMinorCheck: TCheckBox
         Left = 8
@@ -189,22 +414,12 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
         Caption = 'Vertical Minor Gradient'
         OnClick = VerticalMinorGradientCheckClick
       end
-    end
-    object VWithLabelsRadio: TRadioButton
-      Left = 8
-      Top = 192
-      Width = 190
-      Height = 17
-      Caption = 'VWith Labels'
-      OnClick = VWithLabelsRadioClick
-    end
-    object VWithMajorTicksRadio: TRadioButton
-      Left = 212
-      Top = 192
-      Width = 190
-      Height = 17
-      Caption = 'VWith Major Ticks'
-      OnClick = VWithLabelsRadioClick
+      inline VerticalMinorGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 77
+        Width = 408
+        Height = 171
+      end
     end
   end
   object HorizontalGridGroup: TGroupBox
@@ -212,12 +427,14 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 442
     Width = 424
     Height = 216
+    Align = alTop
     Caption = 'Horizontal Grid'
     object HorizontalMinorPanel: TPanel
       Left = 8
       Top = 18
       Width = 408
       Height = 80
+      Align = alTop
       BevelOuter = bvNone
       object HMinorCheck: TCheckBox
         Left = 8
@@ -256,12 +473,19 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
         Caption = 'Horizontal Minor Gradient'
         OnClick = HorizontalMinorGradientCheckClick
       end
+      inline HorizontalMinorGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 76
+        Width = 408
+        Height = 171
+      end
     end
     object HorizontalMajorPanel: TPanel
       Left = 8
       Top = 102
       Width = 408
       Height = 85
+      Align = alTop
       BevelOuter = bvNone
       object PrimaryYCombo: TComboBox
         Left = 8
@@ -308,22 +532,28 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
         Caption = 'Horizontal Major Gradient'
         OnClick = HorizontalMajorGradientCheckClick
       end
-    end
-    object HWithLabelsRadio: TRadioButton
-      Left = 8
-      Top = 191
-      Width = 190
-      Height = 17
-      Caption = 'HWith Labels'
-      OnClick = HWithLabelsRadioClick
-    end
-    object HWithMajorTicksRadioRadio: TRadioButton
-      Left = 212
-      Top = 191
-      Width = 190
-      Height = 17
-      Caption = 'HWith Major Ticks Radio'
-      OnClick = HWithLabelsRadioClick
+      object HWithLabelsRadio: TRadioButton
+        Left = 8
+        Top = 76
+        Width = 188
+        Height = 17
+        Caption = 'HWith Labels'
+        OnClick = HWithLabelsRadioClick
+      end
+      object HWithMajorTicksRadioRadio: TRadioButton
+        Left = 204
+        Top = 76
+        Width = 188
+        Height = 17
+        Caption = 'HWith Major Ticks Radio'
+        OnClick = HWithLabelsRadioClick
+      end
+      inline HorizontalMajorGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 101
+        Width = 408
+        Height = 171
+      end
     end
   end
   object ZoomPanGroup: TGroupBox
@@ -331,6 +561,7 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 662
     Width = 424
     Height = 302
+    Align = alTop
     Caption = 'Zoom Pan'
     Visible = False
     object AutoZoomCheck: TCheckBox
@@ -547,6 +778,7 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 968
     Width = 424
     Height = 33
+    Align = alTop
     BevelOuter = bvNone
     object SmoothingModeCombo: TComboBox
       Left = 8
@@ -567,6 +799,7 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 1005
     Width = 424
     Height = 72
+    Align = alTop
     Caption = 'Distances'
     object TopUpDown: TRtNumericUpDn
       Left = 8
@@ -602,6 +835,7 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
     Top = 1081
     Width = 424
     Height = 2081
+    Align = alTop
     Caption = 'Background'
     object BackGrndColorPick: TRtColorPickCombo
       Left = 8
@@ -618,231 +852,11 @@ object RtGraphSettingsFrame: TRtGraphSettingsFrame
       Caption = 'Back Gradient'
       OnClick = BackGradientCheckClick
     end
-    object DataFramePanel: TPanel
+    inline BackGradientFrame: TRtGradientFrame
       Left = 8
       Top = 44
       Width = 408
-      Height = 251
-      BevelOuter = bvNone
-      object DataFrameCheck: TCheckBox
-        Left = 8
-        Top = 4
-        Width = 188
-        Height = 17
-        Caption = 'Data Frame'
-        OnClick = DataFrameCheckClick
-      end
-      object DataFrameDashStyles: TRtDashStylesCombo
-        Left = 204
-        Top = 4
-        Width = 100
-        Height = 22
-        OnValueChanged = DataFrameDashStylesValueChanged
-      end
-      object DataFrameWidthUpDn: TRtNumericUpDn
-        Left = 8
-        Top = 30
-        Width = 60
-        Height = 21
-        OnValueChanged = DataFrameWidthUpDnValueChanged
-      end
-      object DataFrameColorPick: TRtColorPickCombo
-        Left = 204
-        Top = 30
-        Width = 100
-        Height = 22
-        OnChanged = DataFrameColorPickChanged
-      end
-      object DataFrameGradientCheck: TCheckBox
-        Left = 8
-        Top = 56
-        Width = 188
-        Height = 17
-        Caption = 'Data Frame Gradient'
-        OnClick = DataFrameGradientCheckClick
-      end
-      object TopLab: TRtRichLabel
-        Left = 204
-        Top = 56
-        Width = 188
-        Height = 17
-        Caption = 'Top'
-      end
-      object TopDistLab: TLabel
-        Left = 8
-        Top = 77
-        Width = 150
-        Height = 13
-        Caption = 'Top Dist'
-      end
-      object BottomDistLab: TLabel
-        Left = 204
-        Top = 77
-        Width = 150
-        Height = 13
-        Caption = 'Bottom Dist'
-      end
-      object DataAreaLab: TLabel
-        Left = 8
-        Top = 94
-        Width = 150
-        Height = 13
-        Caption = 'Data Area'
-      end
-      object VertivalGridLab: TLabel
-        Left = 204
-        Top = 94
-        Width = 150
-        Height = 13
-        Caption = 'Vertival Grid'
-      end
-      object HorizontalGridLab: TLabel
-        Left = 8
-        Top = 111
-        Width = 150
-        Height = 13
-        Caption = 'Horizontal Grid'
-      end
-      object HorizScrollLab: TLabel
-        Left = 204
-        Top = 111
-        Width = 150
-        Height = 13
-        Caption = 'Horiz Scroll'
-      end
-      object VertScrollLab: TLabel
-        Left = 8
-        Top = 128
-        Width = 150
-        Height = 13
-        Caption = 'Vert Scroll'
-      end
-      object LargeIncLab: TLabel
-        Left = 204
-        Top = 128
-        Width = 150
-        Height = 13
-        Caption = 'Large Inc'
-      end
-      object SmallIncLab: TLabel
-        Left = 8
-        Top = 145
-        Width = 150
-        Height = 13
-        Caption = 'Small Inc'
-      end
-      object Label1: TLabel
-        Left = 204
-        Top = 145
-        Width = 150
-        Height = 13
-        Caption = 'Label1'
-      end
-      object ZoomLab: TLabel
-        Left = 8
-        Top = 162
-        Width = 150
-        Height = 13
-        Caption = 'Zoom'
-      end
-      object PanLab: TLabel
-        Left = 204
-        Top = 162
-        Width = 150
-        Height = 13
-        Caption = 'Pan'
-      end
-      object SmoothingModeLab: TLabel
-        Left = 8
-        Top = 179
-        Width = 150
-        Height = 13
-        Caption = 'Smoothing Mode'
-      end
-      object BottomLab: TLabel
-        Left = 204
-        Top = 179
-        Width = 150
-        Height = 13
-        Caption = 'Bottom'
-      end
-      object LeftLab: TLabel
-        Left = 8
-        Top = 196
-        Width = 150
-        Height = 13
-        Caption = 'Left'
-      end
-      object RightLab: TLabel
-        Left = 204
-        Top = 196
-        Width = 150
-        Height = 13
-        Caption = 'Right'
-      end
-      object BackGrndLab: TLabel
-        Left = 8
-        Top = 213
-        Width = 150
-        Height = 13
-        Caption = 'Back Grnd'
-      end
-      object Label2: TLabel
-        Left = 204
-        Top = 213
-        Width = 150
-        Height = 13
-        Caption = 'Label2'
-      end
-      object Label3: TLabel
-        Left = 8
-        Top = 230
-        Width = 150
-        Height = 13
-        Caption = 'Label3'
-      end
-    end
-    inline BackGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 299
-      Width = 408
-      Height = 250
-    end
-    inline DataAreaBorderGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 553
-      Width = 408
-      Height = 250
-    end
-    inline VerticalMajorGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 807
-      Width = 408
-      Height = 250
-    end
-    inline VerticalMinorGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 1061
-      Width = 408
-      Height = 250
-    end
-    inline HorizontalMajorGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 1315
-      Width = 408
-      Height = 250
-    end
-    inline HorizontalMinorGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 1569
-      Width = 408
-      Height = 250
-    end
-    inline DataGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 1823
-      Width = 408
-      Height = 250
+      Height = 171
     end
   end
 end

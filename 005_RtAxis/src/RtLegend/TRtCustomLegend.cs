@@ -1047,7 +1047,7 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 	public string CaptionAsString() {
 		string Result = FCaptionRec.PlainText;
 		// A caption with no text after tags are stripped falls back to the component name.
-		if (Result == "") {
+		if (string.IsNullOrEmpty(Result)) {
 			Result = Name;
 		}
 		return Result;

@@ -13,6 +13,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Top = 8
     Width = 424
     Height = 63
+    Align = alTop
     BevelOuter = bvNone
     object LegendVisibleCheck: TCheckBox
       Left = 8
@@ -43,67 +44,74 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Top = 75
     Width = 424
     Height = 116
+    Align = alTop
     Caption = 'Border'
     object BorderLineCheck: TCheckBox
       Left = 8
       Top = 18
-      Width = 190
+      Width = 100
       Height = 17
       Caption = 'Border Line'
       OnClick = BorderLineCheckClick
     end
     object BorderDashStyles: TRtDashStylesCombo
-      Left = 212
-      Top = 18
-      Width = 100
+      Left = 112
+      Top = 16
+      Width = 80
       Height = 22
       OnValueChanged = BorderDashStylesValueChanged
     end
     object BorderLineWidthUpDown: TRtNumericUpDn
-      Left = 8
-      Top = 44
-      Width = 60
+      Left = 196
+      Top = 16
+      Width = 45
       Height = 21
       OnValueChanged = BorderLineWidthUpDownValueChanged
     end
     object BorderLineColorPick: TRtColorPickCombo
-      Left = 212
-      Top = 44
+      Left = 245
+      Top = 16
       Width = 100
       Height = 22
       OnChanged = BorderLineColorPickChanged
     end
     object DropShadowCheck: TCheckBox
       Left = 8
-      Top = 70
-      Width = 190
+      Top = 44
+      Width = 100
       Height = 17
       Caption = 'Drop Shadow'
       OnClick = DropShadowCheckClick
     end
     object RaisedCheck: TCheckBox
-      Left = 212
-      Top = 70
-      Width = 190
+      Left = 112
+      Top = 44
+      Width = 90
       Height = 17
       Caption = 'Raised'
       OnClick = RaisedCheckClick
     end
     object LoweredCheck: TCheckBox
-      Left = 8
-      Top = 91
-      Width = 190
+      Left = 206
+      Top = 44
+      Width = 90
       Height = 17
       Caption = 'Lowered'
       OnClick = LoweredCheckClick
     end
     object FrameGradientCheck: TCheckBox
-      Left = 212
-      Top = 91
-      Width = 190
+      Left = 300
+      Top = 44
+      Width = 116
       Height = 17
       Caption = 'Frame Gradient'
       OnClick = FrameGradientCheckClick
+    end
+    inline FrameGradientFrame: TRtGradientFrame
+      Left = 8
+      Top = 70
+      Width = 408
+      Height = 146
     end
   end
   object BackgroundGroup: TGroupBox
@@ -111,28 +119,35 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Top = 195
     Width = 424
     Height = 69
+    Align = alTop
     Caption = 'Background'
     object LabBackgroundLab: TLabel
       Left = 8
       Top = 18
-      Width = 150
+      Width = 100
       Height = 13
       Caption = 'Lab Background'
     end
     object BackColorPick: TRtColorPickCombo
-      Left = 212
-      Top = 18
+      Left = 112
+      Top = 16
       Width = 100
       Height = 22
       OnChanged = BackColorPickChanged
     end
     object GradientCheck: TCheckBox
-      Left = 8
-      Top = 44
+      Left = 220
+      Top = 18
       Width = 190
       Height = 17
       Caption = 'Gradient'
       OnClick = GradientCheckClick
+    end
+    inline BackGradientFrame: TRtGradientFrame
+      Left = 8
+      Top = 48
+      Width = 408
+      Height = 148
     end
   end
   object TitleGroup: TGroupBox
@@ -140,6 +155,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Top = 268
     Width = 424
     Height = 208
+    Align = alTop
     Caption = 'Title'
     object TopDistLab: TLabel
       Left = 8
@@ -230,6 +246,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Top = 480
     Width = 424
     Height = 131
+    Align = alTop
     Caption = 'Layout'
     object PositonLab: TLabel
       Left = 8
@@ -330,6 +347,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Top = 615
     Width = 424
     Height = 141
+    Align = alTop
     Caption = 'Distances'
     object Image1: TImage
       Left = 8
@@ -391,7 +409,8 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
     Left = 8
     Top = 760
     Width = 424
-    Height = 644
+    Height = 136
+    Align = alTop
     Caption = 'Order'
     object SeriesListBox: TListBox
       Left = 8
@@ -415,6 +434,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
         Top = 0
         Width = 23
         Height = 22
+        Caption = '|<'
         OnClick = TopButtonClick
       end
       object UpButton: TToolButton
@@ -422,6 +442,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
         Top = 0
         Width = 23
         Height = 22
+        Caption = '<'
         OnClick = UpButtonClick
       end
       object DownButton: TToolButton
@@ -429,6 +450,7 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
         Top = 0
         Width = 23
         Height = 22
+        Caption = '>'
         OnClick = DownButtonClick
       end
       object BottomButton: TToolButton
@@ -436,20 +458,9 @@ object RtLegendSettingsFrame: TRtLegendSettingsFrame
         Top = 0
         Width = 23
         Height = 22
+        Caption = '>|'
         OnClick = BottomButtonClick
       end
-    end
-    inline FrameGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 132
-      Width = 408
-      Height = 250
-    end
-    inline BackGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 386
-      Width = 408
-      Height = 250
     end
   end
 end

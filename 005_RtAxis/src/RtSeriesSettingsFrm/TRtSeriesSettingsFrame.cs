@@ -283,13 +283,13 @@ namespace RtSeriesSettingsFrm
 		/// <summary>
 		/// Enter is routed to the edit's OnDblClick, so Enter and double-click both commit the
 		/// value. The many *DblClick handlers are the commit points for typed values. Sender must
-		/// be a TEdit with OnDblClick assigned.
+		/// be an edit with OnDblClick assigned.
 		/// </summary>
 		public void RetKeyPressed(object Sender, ref char Key)
 		{
 		    if (Key=='\r')
 		    {
-		        (Sender as TEdit).OnDblClick(Sender);
+		        (Sender as TCustomEdit).OnDblClick(Sender);
 		    }
 		}
 
@@ -2249,6 +2249,7 @@ namespace RtSeriesSettingsFrm
 					// leaving the edit.
 					ed.OnDblClick = new TNotifyEvent(FitVariableChanged);
 					ed.OnExit = new TNotifyEvent(FitVariableChanged);
+					ed.OnKeyPress = RetKeyPressed;
 					lb.Parent = FitVarsScroll;
 					ed.Parent = FitVarsScroll;
 					ii++;

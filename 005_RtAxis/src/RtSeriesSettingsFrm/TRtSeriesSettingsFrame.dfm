@@ -75,6 +75,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 18
       Width = 408
       Height = 85
+      Align = alTop
       BevelOuter = bvNone
       object SeriesSymbolCheck: TCheckBox
         Left = 8
@@ -124,7 +125,8 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Left = 8
       Top = 107
       Width = 408
-      Height = 29
+      Height = 25
+      Align = alTop
       BevelOuter = bvNone
       object SeriesAreaCheck: TCheckBox
         Left = 8
@@ -134,99 +136,112 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
         Caption = 'Series Area'
         OnClick = SeriesAreaCheckClick
       end
-    end
-    object NormalFillPanel: TPanel
-      Left = 8
-      Top = 140
-      Width = 408
-      Height = 136
-      BevelOuter = bvNone
-      object Label11: TLabel
-        Left = 8
-        Top = 4
-        Width = 150
-        Height = 13
-        Caption = 'Label11'
-      end
-      object Label12: TLabel
-        Left = 204
-        Top = 4
-        Width = 150
-        Height = 13
-        Caption = 'Label12'
-      end
-      object AreaForeColorPick: TRtColorPickCombo
-        Left = 8
-        Top = 21
-        Width = 100
-        Height = 22
-        OnChanged = AreaForeColorPickChanged
-      end
-      object AreaBackColorPick: TRtColorPickCombo
-        Left = 204
-        Top = 21
-        Width = 100
-        Height = 22
-        OnChanged = AreaBackColorPickChanged
-      end
-      object SeriesHatchStyles: TRtAreaStylesList
-        Left = 8
-        Top = 47
-        Width = 392
-        Height = 60
-        OnValueChanged = SeriesHatchStylesValueChanged
+      inline AreaGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 25
+        Width = 408
+        Height = 142
       end
       object NormalRadio: TRadioButton
-        Left = 8
-        Top = 111
-        Width = 188
+        Left = 2
+        Top = 29
+        Width = 46
         Height = 17
         Caption = 'Normal'
         OnClick = NormalRadioClick
+      end
+      object NormalFillPanel: TPanel
+        Left = 0
+        Top = 54
+        Width = 408
+        Height = 107
+        BevelOuter = bvNone
+        object Label11: TLabel
+          Left = 8
+          Top = 4
+          Width = 150
+          Height = 13
+          Caption = 'Label11'
+        end
+        object Label12: TLabel
+          Left = 204
+          Top = 4
+          Width = 150
+          Height = 13
+          Caption = 'Label12'
+        end
+        object AreaForeColorPick: TRtColorPickCombo
+          Left = 8
+          Top = 21
+          Width = 100
+          Height = 22
+          OnChanged = AreaForeColorPickChanged
+        end
+        object AreaBackColorPick: TRtColorPickCombo
+          Left = 204
+          Top = 21
+          Width = 100
+          Height = 22
+          OnChanged = AreaBackColorPickChanged
+        end
+        object SeriesHatchStyles: TRtAreaStylesList
+          Left = 8
+          Top = 47
+          Width = 392
+          Height = 60
+          OnValueChanged = SeriesHatchStylesValueChanged
+        end
       end
     end
     object LineStylesPanel: TPanel
       Left = 8
       Top = 280
       Width = 408
-      Height = 81
+      Height = 25
+      Align = alTop
       BevelOuter = bvNone
       object SeriesLineCheck: TCheckBox
         Left = 8
         Top = 4
-        Width = 188
+        Width = 90
         Height = 17
         Caption = 'Series Line'
         OnClick = SeriesLineCheckClick
       end
       object SeriesDashStyles: TRtDashStylesCombo
-        Left = 204
-        Top = 4
-        Width = 100
+        Left = 100
+        Top = 2
+        Width = 70
         Height = 22
         OnValueChanged = SeriesDashStylesValueChanged
       end
       object SeriesLineWidthUpDown: TRtNumericUpDn
-        Left = 8
-        Top = 30
-        Width = 60
+        Left = 174
+        Top = 2
+        Width = 42
         Height = 21
         OnValueChanged = SeriesLineWidthUpDownValueChanged
       end
       object SeriesLineColorPick: TRtColorPickCombo
-        Left = 204
-        Top = 30
-        Width = 100
+        Left = 220
+        Top = 2
+        Width = 88
         Height = 22
         OnChanged = SeriesLineColorPickChanged
       end
       object LineGradientCheck: TCheckBox
-        Left = 8
-        Top = 56
-        Width = 188
+        Left = 312
+        Top = 4
+        Width = 104
         Height = 17
         Caption = 'Line Gradient'
         OnClick = LineGradientCheckClick
+      end
+      inline LineGradientFrame: TRtGradientFrame
+        Left = 0
+        Top = 25
+        Width = 408
+        Height = 155
       end
     end
     object ErrorStylesPanel: TPanel
@@ -234,6 +249,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 365
       Width = 408
       Height = 60
+      Align = alTop
       BevelOuter = bvNone
       object SeriesErrorsCheck: TCheckBox
         Left = 8
@@ -270,6 +286,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 429
       Width = 408
       Height = 75
+      Align = alTop
       BevelOuter = bvNone
       object ArrowHeightLab: TLabel
         Left = 8
@@ -319,6 +336,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 508
       Width = 408
       Height = 25
+      Align = alTop
       BevelOuter = bvNone
       object BarDistLab: TLabel
         Left = 8
@@ -445,6 +463,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 728
       Width = 408
       Height = 50
+      Align = alTop
       BevelOuter = bvNone
       object OHLCWidthLab: TLabel
         Left = 8
@@ -480,6 +499,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 782
       Width = 408
       Height = 101
+      Align = alTop
       BevelOuter = bvNone
       object CandleWidthLab: TLabel
         Left = 8
@@ -537,6 +557,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 887
       Width = 408
       Height = 29
+      Align = alTop
       BevelOuter = bvNone
       object EllipticalCheck: TCheckBox
         Left = 8
@@ -552,6 +573,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 920
       Width = 408
       Height = 29
+      Align = alTop
       BevelOuter = bvNone
       object ShowOutliersCheck: TCheckBox
         Left = 8
@@ -567,6 +589,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Top = 953
       Width = 408
       Height = 33
+      Align = alTop
       BevelOuter = bvNone
       object BandLab: TLabel
         Left = 8
@@ -671,6 +694,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 150
       Height = 21
       OnDblClick = LabFormatEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object LabFromCombo: TComboBox
       Left = 8
@@ -733,6 +757,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = RangeCalcStartEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object RangeCalcStopEdit: TRtDoubleEdit
       Left = 8
@@ -740,6 +765,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = RangeCalcStopEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object RangeDispStartEdit: TRtDoubleEdit
       Left = 212
@@ -747,6 +773,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = RangeDispStartEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object RangeDispStopEdit: TRtDoubleEdit
       Left = 8
@@ -754,6 +781,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = RangeDispStopEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object RangeCalcStartAutoCheck: TCheckBox
       Left = 212
@@ -859,6 +887,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = OffsetEditDblClick
+      OnKeyPress = RetKeyPressed
     end
   end
   object CalcPolinomialGroup: TGroupBox
@@ -951,6 +980,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
         Width = 150
         Height = 21
         OnDblClick = ExpressionEditDblClick
+        OnKeyPress = RetKeyPressed
       end
     end
     object FitPanel: TPanel
@@ -1055,6 +1085,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
         Width = 120
         Height = 21
         OnDblClick = NEditDblClick
+        OnKeyPress = RetKeyPressed
       end
       object AlphaEdit: TRtDoubleEdit
         Left = 204
@@ -1062,6 +1093,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
         Width = 120
         Height = 21
         OnDblClick = AlphaEditDblClick
+        OnKeyPress = RetKeyPressed
       end
     end
     object OnlyDownRadio: TRadioButton
@@ -1107,6 +1139,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = IntSmoothEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object IntWeightEdit: TRtDoubleEdit
       Left = 212
@@ -1114,6 +1147,7 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
       Width = 120
       Height = 21
       OnDblClick = IntWeightEditDblClick
+      OnKeyPress = RetKeyPressed
     end
     object IntMethCombo: TComboBox
       Left = 8
@@ -1432,18 +1466,6 @@ object RtSeriesSettingsFrame: TRtSeriesSettingsFrame
         Style = csDropDownList
         OnSelect = AssErrYMinusComboSelect
       end
-    end
-    inline LineGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 458
-      Width = 408
-      Height = 250
-    end
-    inline AreaGradientFrame: TRtGradientFrame
-      Left = 8
-      Top = 712
-      Width = 408
-      Height = 250
     end
   end
 end

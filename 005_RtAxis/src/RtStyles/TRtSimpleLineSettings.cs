@@ -105,10 +105,12 @@ namespace RtStyles
 			{
 				Brush B = FGradient.GetBrush(View, Angle);
 				Result.Brush = B;
-				TObjectHelper.Free(B);
+				PenBrushes.Add(Result, B);
 			}
 			return Result;
 		}
+		/// <summary>libgdiplus strokes with the brush itself where GDI+ copies it: each stays as long as its pen.</summary>
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Pen, Brush> PenBrushes = new System.Runtime.CompilerServices.ConditionalWeakTable<Pen, Brush>();
 
 		public Pen GetPen(Rectangle View, float Angle) =>
 			GetPen(new RectangleF(View.X, View.Y, View.Width, View.Height), Angle);
