@@ -2,6 +2,7 @@
 // and RegisterEditors registers the component and property editors of RtDesign, which no code of
 // the parts registers; RtRegisterTools2DComponents.Register calls it beside the palette registration.
 using System;
+using System.Linq;
 using Borland.Vcl;
 using Borland.Vcl.Design.Units;
 
@@ -54,9 +55,8 @@ namespace RtDesign.Units
             Prop(typeof(RtRichLabel.TRtFont), null, "", typeof(TRtFontProperty));
             Prop(typeof(double[]), null, "", typeof(TRtVariablesPropEditor));
             Prop(typeof(RtPieDonut.TRtFillPalette), null, "", typeof(TRtFilPalettePropertyEditor));
-            // The ARGB colours, whatever their name (the VCL's own Color is a TColor, not one of these).
-            foreach (var n in new[] { "Color", "ForeColor", "BackColor", "DataAreaColor", "CaptionColor", "CaptionBackColor", "CalloutBackColor", "NumbersColor", "TickColor", "MajorTickColor", "LabelColor", "LineColor",
-                "AreaForeColor", "AreaBackColor", "FillColor", "BorderColor", "SymbolFillColor", "SymbolBorderColor", "FirstColor", "MiddleColor", "LastColor", "BullColor", "BearColor", "ActiveColor", "SqareColor" })
+            // The ARGB colours, whatever their name (the VCL's own Color is a TColor, not one of these): the library's int ...Color properties.
+            foreach (var n in typeof(RtAxis.TRtAxis).Assembly.GetExportedTypes().SelectMany(t => t.GetProperties()).Where(p => p.PropertyType == typeof(int) && p.Name.EndsWith("Color")).Select(p => p.Name).Distinct())
                 Prop(typeof(int), null, n, typeof(TRtColorEditor));
             Prop(typeof(System.Drawing.Drawing2D.DashStyle), null, "", typeof(TRtDashStyleEditor));
             Prop(typeof(RtGDI.TRtAreaStyle), null, "", typeof(TRtAreaStyleEditor));
