@@ -748,7 +748,7 @@ namespace RtDesign
         public override TPropertyAttributes GetAttributes()
         {
             TPropertyAttributes Result = 0;
-            Result = Result | TPropertyAttributes.paReadOnly;
+            Result = Result | TPropertyAttributes.paReadOnly | TPropertyAttributes.paValueList;
             if (DesignIntf.GReferenceExpandable && GetComponentReference() != null && AllEqual())
                 Result = Result | TPropertyAttributes.paSubProperties | TPropertyAttributes.paVolatileSubProperties;
             return Result;
