@@ -68,13 +68,27 @@ namespace RtDesign
             System.String path, componentName;
             path = Value;
             // Pos is 1-based and returns 0 when there is no match. For "Graph1.BackgroundGradient"
-            // it returns 7, so Copy takes the 6 characters "Graph1". A path without
-            // ".BackgroundGradient" leaves component null and sets nothing.
+            // it returns 7, so Copy takes the 6 characters "Graph1". A path matching none of the
+            // gradient suffixes leaves component null and sets nothing.
             position = Borland.Delphi.Units.System.Pos(".BackgroundGradient", path);
             if (position > 0)
             {
                 componentName = Borland.Delphi.Units.System.Copy(path, 1, position - 1);
                 isBackgroundGradient = true;
+                component = ((Borland.Vcl.Design.IDesigner60)this.Designer).GetComponent(componentName);
+            }
+            position = Borland.Delphi.Units.System.Pos(".DataAreaGradient", path);
+            if (position > 0)
+            {
+                componentName = Borland.Delphi.Units.System.Copy(path, 1, position - 1);
+                isDataAreaGradient = true;
+                component = ((Borland.Vcl.Design.IDesigner60)this.Designer).GetComponent(componentName);
+            }
+            position = Borland.Delphi.Units.System.Pos(".DataAreaFrame.Gradient", path);
+            if (position > 0)
+            {
+                componentName = Borland.Delphi.Units.System.Copy(path, 1, position - 1);
+                isDataAreaFrameGradient = true;
                 component = ((Borland.Vcl.Design.IDesigner60)this.Designer).GetComponent(componentName);
             }
             if (component != null)
