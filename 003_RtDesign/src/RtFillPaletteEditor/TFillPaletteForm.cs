@@ -175,14 +175,14 @@ namespace RtFillPaletteEditor
 		
 		public void PaletteListMouseUp(Object Sender, TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
+			// Zeroing the box re-arms the Right == 0 test for the next press.
+			this.FDragRect.Left = 0;
+			this.FDragRect.Top = 0;
+			this.FDragRect.Right = 0;
+			this.FDragRect.Bottom = 0;
 			if (this.FDragging)
 			{
 				this.PaletteList.Cursor = TCursor.crDefault;
-				// Zeroing the box re-arms the Right == 0 test for the next press.
-				this.FDragRect.Left = 0;
-				this.FDragRect.Top = 0;
-				this.FDragRect.Right = 0;
-				this.FDragRect.Bottom = 0;
 				this.FDragging = false;
 				// A release on the start item or outside the list ends the drag without moving
 				// anything.
@@ -223,7 +223,7 @@ namespace RtFillPaletteEditor
 		{
 			int Idx;
 			Idx = this.PaletteList.ItemIndex;
-			if (Idx < this.PaletteList.Items.Count-1)
+			if ((Idx >= 0) && (Idx < this.PaletteList.Items.Count-1))
 			{
 				this.PaletteList.Items.Move(Idx, Idx+1);
 				this.PaletteList.ItemIndex = Idx+1;
@@ -234,7 +234,7 @@ namespace RtFillPaletteEditor
 		{
 			int Idx;
 			Idx = this.PaletteList.ItemIndex;
-			if (Idx < this.PaletteList.Items.Count-1)
+			if ((Idx >= 0) && (Idx < this.PaletteList.Items.Count-1))
 			{
 				this.PaletteList.Items.Move(Idx, this.PaletteList.Items.Count-1);
 				this.PaletteList.ItemIndex = this.PaletteList.Items.Count-1;
