@@ -237,7 +237,7 @@ namespace RtAreaStylesList
 			return base.stored_Color();
 		}
 
-		[DefaultValueAttribute(0)]
+		[DefaultValueAttribute(8)]
 		[BrowsableAttribute(true)]
 		public int Columns
 		{
