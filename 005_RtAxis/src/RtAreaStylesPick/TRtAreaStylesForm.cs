@@ -22,6 +22,7 @@ namespace RtAreaStylesPick {
             ClientHeight = 260;
             ClientWidth = 241;
             AreaStylesList = new TRtAreaStylesList(this);
+            AreaStylesList.Parent = this;
             AreaStylesList.Left = 0;
             AreaStylesList.Top = 0;
             AreaStylesList.Width = 241;
