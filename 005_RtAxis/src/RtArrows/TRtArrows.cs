@@ -528,7 +528,6 @@ namespace RtArrows
 								FPoints.Add(A);
 								FPointIndex.Add((System.Int32) i);
 								FTips.Add(B);
-								FPointIndex.Add((System.Int32) i);
 							}
 							i = i + 1;
 						}
