@@ -483,9 +483,9 @@ namespace RtAxis
         }
         if(!layout.dGraph.PrimaryYAxis.HasLogScaling && (double) layout.dGraph.PrimaryYAxis.Start < 0.0 && (double) layout.dGraph.PrimaryYAxis.Stop > 0.0)
         {
-          // The X axis control's Top is set to the Y position of zero; its own FAxTop is not
-          // subtracted here.
-          layout.dGraph.PrimaryXAxis.Top = (int) System.Math.Round((double) (layout.dGraph.PrimaryYAxis.NumberToWorld(0d)));
+          // Shifts the X axis control so its line, FAxTop inside it, lands on the Y position of
+          // zero.
+          layout.dGraph.PrimaryXAxis.Top = (int) System.Math.Round((double) (layout.dGraph.PrimaryYAxis.NumberToWorld(0d) - layout.dGraph.PrimaryXAxis.FAxTop));
           zeroPosition = layout.dGraph.PrimaryXAxis.NumberToWorld(0.0);
           int labelCount = layout.dGraph.PrimaryXAxis.FAxLabels.Count;
           for(int labelIndex = 0; labelIndex < labelCount; labelIndex++)
