@@ -192,7 +192,7 @@ namespace RtAxis
 			{
 				widths = new TRtAxisWidths();
 				widths.dLeft = GraphInfos.dGraph.FDrawingArea.X;
-				widths.dRight = (GraphInfos.dGraph.FDrawingArea.X + GraphInfos.dGraph.FDrawingArea.Width);
+				widths.dRight = (float)(GraphInfos.dGraph.FDrawingArea.X + GraphInfos.dGraph.FDrawingArea.Width - 1.0);
 				childCount = GraphInfos.dGraph.FChildGraphs.Count;
 				for (index = 0; index < childCount; index++)
 				{
@@ -202,7 +202,7 @@ namespace RtAxis
 					{
 						widths.dLeft = childGraph.FDrawingArea.X;
 					}
-					childRight = (childGraph.FDrawingArea.X + childGraph.FDrawingArea.Width);
+					childRight = (float)(childGraph.FDrawingArea.X + childGraph.FDrawingArea.Width - 1.0);
 					if (childRight < widths.dRight)
 					{
 						widths.dRight = childRight;
