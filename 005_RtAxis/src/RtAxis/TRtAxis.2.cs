@@ -654,12 +654,12 @@ namespace RtAxis
 			{
 				LabelCount = (int)(Borland.Delphi.Units.System.Trunc(FRangeExponent / FLabelPart + 0.5) + 1);
 				LizeDelta = RubricsLen * LabelCount + (LabelCount - 1) * 30 * (double)FLabelDistanceFactor;
-				if (LizeDelta > size)
+				if (LizeDelta > size && LabelCount > 1)
 				{
 					FLabelPart++;
 				}
 			}
-			while(!(LizeDelta <= size));
+			while(!(LizeDelta <= size || LabelCount <= 1));
 			if (FLabelPart == 1)
 			{
 				FMajorTickPart = 1;
