@@ -704,6 +704,7 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
             {
                Gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                Gr.DrawLine(p,(Single)(val),(Single)(FAxTop),(Single)(val),(Single)(FAxTop+FAxLength));
+               Gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
             };
          };
          if (FNumbersVisible) {
