@@ -199,21 +199,21 @@ b=aBookmark!=IntPtr.Zero;
 try {
 aDataSet.DisableControls();
 aDataSet.First();
-do {
+while(!( aDataSet.Eof)) {
 if(FDataLink.Field.IsNull) FRubrics.Add("");
 else FRubrics.Add(FDataLink.Field.AsString);
 aDataSet.Next();
-}while(!( aDataSet.Eof));
+}
 // Returns to the record that was current before; without a bookmark the dataset is left on its
 // last record.
 if(b) aDataSet.GotoBookmark(aBookmark);
 else aDataSet.Last();
-aDataSet.EnableControls();
 }
 finally {
+aDataSet.EnableControls();
 aDataSet.FreeBookmark(ref aBookmark);
-}
 FSetting=false;
+}
 }
 }
 else FDBData=false;

@@ -186,7 +186,7 @@ namespace RtBars
 						{
 							DataSet.DisableControls();
 							DataSet.First();
-							do
+							while (!(DataSet.Eof))
 							{
 								if (FDataLink.Field.IsNull)
 								{
@@ -198,7 +198,6 @@ namespace RtBars
 								};
 								DataSet.Next();
 							}
-							while (!(DataSet.Eof));
 							// The previous record is restored from the bookmark. Without a
 							// bookmark, the cursor is left on the last record.
 							if (fBook)
@@ -209,13 +208,13 @@ namespace RtBars
 							{
 								DataSet.Last();
 							};
-							DataSet.EnableControls();
 						}
 						finally
 						{
+							DataSet.EnableControls();
 							DataSet.FreeBookmark(ref OldBookMarkHandle);
+							FSetting = false;
 						};
-						FSetting = false;
 					};
 				}
 				else

@@ -637,7 +637,7 @@ namespace RtVectors
               }
               DataSet.DisableControls();
               DataSet.First();
-              do
+              while (!(DataSet.Eof))
               {
                 // A null field is stored as 0.0 and its index is recorded as an outlier, so
                 // positions stay aligned with record numbers.
@@ -657,7 +657,6 @@ namespace RtVectors
                 }
                 DataSet.Next();
               }
-              while (!(DataSet.Eof));
               if (SaveActive)
               {
                 DataSet.GotoBookmark(Bookmark);
