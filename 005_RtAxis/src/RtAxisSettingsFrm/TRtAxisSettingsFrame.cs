@@ -580,7 +580,7 @@ namespace RtAxisSettingsFrm
 					{
 						FSelectedAxis.MovingSlitWidth = AxSlitWidthEdit.Value;
 					}
-					if (FundoStack != null)
+					if ((FAxesList != null) && (FundoStack != null))
 					{
 						FundoStack.StopGroup();
 					}
@@ -976,7 +976,7 @@ namespace RtAxisSettingsFrm
 				AxStopEdit.AsDateTime = FSelectedAxis.Scaling == RtAxis.TRtAxisScaling.DateTime;
 				AxSlitWidthEdit.AsTimeSpan = FSelectedAxis.Scaling == RtAxis.TRtAxisScaling.DateTime;
 				AxSlitIncrementEdit.AsTimeSpan = FSelectedAxis.Scaling == RtAxis.TRtAxisScaling.DateTime;
-				if (FundoStack != null)
+				if ((FAxesList != null) && (FundoStack != null))
 				{
 					FundoStack.StopGroup();
 				}
@@ -2605,9 +2605,9 @@ namespace RtAxisSettingsFrm
 				AxDistanceCaptionNumbersUpDown.Value = FSelectedAxis.DistanceNumbersCaption;
 				AxDistanceToBorderUpDown.Value = FSelectedAxis.DistanceToBorder;
 				// Slave options appear only in extended mode, with exactly one list entry
-				// selected, and never for the primary axes. Once the list tests hold, FGraph is
-				// dereferenced and must be set.
-				AxSlaveOptionsGroup.Visible = (FExtendedAxisOptions) && (FAxesList != null) && (FAxesList.SelCount == 1) && (!object.Equals(FSelectedAxis, FGraph.PrimaryXAxis)) && (!object.Equals(FSelectedAxis, FGraph.PrimaryYAxis));
+				// selected, and never for the graph's primary axes. An axis outside a TRtGraph2D
+				// has no primary axes to exclude.
+				AxSlaveOptionsGroup.Visible = (FExtendedAxisOptions) && (FAxesList != null) && (FAxesList.SelCount == 1) && ((FGraph == null) || ((!object.Equals(FSelectedAxis, FGraph.PrimaryXAxis)) && (!object.Equals(FSelectedAxis, FGraph.PrimaryYAxis))));
 				if (AxSlaveOptionsGroup.Visible == true)
 				{
 					AxSlaveOptionsGroup.Top = AxDistancesGroup.Top + AxDistancesGroup.Height + 5;
@@ -2678,6 +2678,7 @@ namespace RtAxisSettingsFrm
 		/// </summary>
 		protected internal override void Loaded()
 		{
+			base.Loaded();
 			{
 				int low = 0;
 				int high = Borland.Vcl.TComponentHelper.get_ComponentCount(this) - 1;
