@@ -290,7 +290,7 @@ namespace RtBars
 					};
 					FGraph.LegendsModified();
 				};
-				if (FBarsHorizontal)
+				if (FBarsHorizontal && FGraph != null)
 				{
 					Borland.Vcl.Units.Forms.Application.ProcessMessages();
 					FGraph.Modified();
@@ -1028,7 +1028,7 @@ namespace RtBars
 					// Stacked and other overlay modes give each series the full slot width.
 					OverlayTotal = 1;
 				};
-				id = 0;
+				id = FLastPointsCount;
 				if (FBarsHorizontal)
 				{
 					oldXWorld = XAxis.NumberToWorld(0);
@@ -1555,11 +1555,11 @@ namespace RtBars
 						float xOffset;
 						if (XAxis.Twisted)
 						{
-							xOffset = (float)((FXStart - XAxis.Start) * XAxis.NormalizeConst);
+							xOffset = (float)((FXStart - XAxis.Start) / XAxis.NormalizeConst);
 						}
 						else
 						{
-							xOffset = (float)((XAxis.Stop - FXStop) * XAxis.NormalizeConst);
+							xOffset = (float)((XAxis.Stop - FXStop) / XAxis.NormalizeConst);
 						};
 						Result = Result - xOffset;
 						if (FBarsHorizontal != true)
@@ -2282,7 +2282,7 @@ namespace RtBars
 			}
 			else
 			{
-				if (BarsNode.GetChildNodes().GetCount() > 1 && BarsNode.GetNodeName() == "Captions")
+				if (BarsNode.GetChildNodes().GetCount() > 0 && BarsNode.GetNodeName() == "Captions")
 				{
 					FCaptions.Clear();
 					int stop0 = BarsNode.GetChildNodes().GetCount() - 1;
