@@ -48,7 +48,7 @@ namespace RtBubbles {
         
         /// <summary>
         /// Acts only when the vector actually changes. It first leaves the old vector's
-        /// FRelatedSeries unless bit 16 of that vector's ComponentState is set. It pushes an undo
+        /// FRelatedSeries unless bit 8 of that vector's ComponentState is set. It pushes an undo
         /// entry named "RadiusData" while FRadius still holds the old vector, then joins the new
         /// vector's FRelatedSeries. It also asks the new vector for free notification, so
         /// Notification can clear the reference when that vector is removed.
@@ -56,7 +56,7 @@ namespace RtBubbles {
         internal void SetRadius(TRtCustomDoubleVector Value) {
             if (object.Equals(Value, this.FRadius) == false) {
                 if ((this.FRadius != null) 
-                            && ((((int)(TComponentHelper.get_ComponentState(this.FRadius))) & 16) == 0)) {
+                            && ((((int)(TComponentHelper.get_ComponentState(this.FRadius))) & 8) == 0)) {
                     this.FRadius.FRelatedSeries.Remove(this);
                 }
                 if ((this.FUndoStack != null)) {
@@ -211,6 +211,9 @@ namespace RtBubbles {
                     this.YAxis = null;
                     this.XData = null;
                     this.YData = null;
+                    if ((this.FRadius != null)) {
+                        this.FRadius.FRelatedSeries.Remove(this);
+                    }
                     this.FRadius = null;
                 }
                 this.FSize.Free();
