@@ -265,7 +265,7 @@ namespace RtAreaStylesCombo {
                 return temp_3;
             }
             set {
-                FLink = value;
+                if (value != null) FLink.Items = value.Items;
             }
         }
         [System.ComponentModel.Browsable(true)]

@@ -296,7 +296,7 @@ namespace RtAreaStylesList
 		public TRtPropertyLinks PropertyLinks
 		{
 			get { return FLink; }
-			set { FLink = value; }
+			set { if (value != null) FLink.Items = value.Items; }
 		}
 
 		/// <summary>

@@ -1411,7 +1411,7 @@ namespace RtCaptionEdit
 			}
 			set
 			{
-				FLink = value;
+				if (value != null) FLink.Items = value.Items;
 			}
 		}
 		

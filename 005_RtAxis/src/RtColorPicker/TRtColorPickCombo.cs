@@ -183,7 +183,7 @@ namespace RtColorPicker
 		public TRtPropertyLinks PropertyLinks
 		{
 			get { return FLink; }
-			set { FLink = value; }
+			set { if (value != null) FLink.Items = value.Items; }
 		}
 
 		/// <summary>

@@ -195,7 +195,7 @@ namespace RtDashStylesCombo
 		public RtPropertyLink.TRtPropertyLinks PropertyLinks {
 			// Returns the link that the constructor created for the "DashStyle" property.
 			get {return FLink;}
-			set { FLink = value; }
+			set { if (value != null) FLink.Items = value.Items; }
 		}
 		[System.ComponentModel.BrowsableAttribute(true)]
 		[RtGDI.TRtColor]

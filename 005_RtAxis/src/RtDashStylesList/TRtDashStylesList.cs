@@ -410,7 +410,7 @@ namespace RtDashStylesList
 			}
 			set
 			{
-				this.FLink = value;
+				if (value != null) this.FLink.Items = value.Items;
 			}
 		}
 

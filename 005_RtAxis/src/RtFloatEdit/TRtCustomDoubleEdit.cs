@@ -684,7 +684,7 @@ public partial class TRtCustomDoubleEdit : Borland.Vcl.TCustomEdit {
       return Result;
     }
     set {
-      FLink = value;
+      if (value != null) FLink.Items = value.Items;
     }
   }
   static TRtCustomDoubleEdit() {

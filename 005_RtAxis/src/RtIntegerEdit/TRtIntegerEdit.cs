@@ -1124,8 +1124,8 @@ namespace RtIntegerEdit
 			}
 		} /* TRtIntegerEdit.ParentShowHint */
 		/// <summary>
-		/// The links object is exposed directly. Replacing it changes what SetValue, Change, Loaded
-		/// and Destroy work with.
+		/// The links object is exposed directly. Assigning one copies its links into the object
+		/// that SetValue, Change, Loaded and Destroy work with.
 		/// </summary>
 		[System.ComponentModel.Browsable(true)]
 		public TRtPropertyLinks PropertyLinks
@@ -1140,7 +1140,7 @@ namespace RtIntegerEdit
 			set
 			{
 				
-				FLink = value;
+				if (value != null) FLink.Items = value.Items;
 			}
 		} /* TRtIntegerEdit.PropertyLinks */
 		[System.ComponentModel.Browsable(true)]

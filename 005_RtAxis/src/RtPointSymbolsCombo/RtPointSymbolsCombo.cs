@@ -391,8 +391,7 @@ namespace RtPointSymbolsCombo
 			}
 		}
 		/// <summary>
-		/// The setter replaces the reference only; whatever object is held at the end is the one
-		/// Destroy frees.
+		/// The setter copies the links into the object the constructor made, which Destroy frees.
 		/// </summary>
 		[Browsable(true)]
 		public TRtPropertyLinks PropertyLinks
@@ -405,7 +404,7 @@ namespace RtPointSymbolsCombo
 
 			set
 			{
-				this.FLink = value;
+				if (value != null) this.FLink.Items = value.Items;
 			}
 		}
 		/// <summary>

@@ -319,14 +319,13 @@ namespace RtPointSymbolsList
         }
 
         /// <summary>
-        /// The setter swaps the reference without freeing the previous link object, so the caller
-        /// owns whatever it replaces.
+        /// The setter copies the links into the object the constructor made, which Destroy frees.
         /// </summary>
         [Browsable(true)]
         public RtPropertyLink.TRtPropertyLinks PropertyLinks
         {
             get => FLink;
-            set => FLink = value;
+            set { if (value != null) FLink.Items = value.Items; }
         }
 
         /// <summary>

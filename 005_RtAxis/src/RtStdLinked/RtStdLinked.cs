@@ -51,7 +51,7 @@ namespace RtStdLinked
 			}
 			set
 			{
-				this.FLink = value;
+				if (value != null) this.FLink.Items = value.Items;
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace RtStdLinked
 			}
 			set
 			{
-				this.FLink = value;
+				if (value != null) this.FLink.Items = value.Items;
 			}
 		}
 

@@ -223,7 +223,7 @@ namespace RtTuneColorsDialog
 			}
 			set
 			{
-				FLink = (RtPropertyLink.TRtPropertyLinks) value;
+				if (value != null) FLink.Items = value.Items;
 			}
 		}
 

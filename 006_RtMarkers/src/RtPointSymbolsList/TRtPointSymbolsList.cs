@@ -437,7 +437,7 @@ namespace RtPointSymbolsList
             }
             set
             {
-                FLink = value;
+                if (value != null) FLink.Items = value.Items;
             }
         }
 
