@@ -195,9 +195,11 @@ namespace RtDateTime.Units
           num = IsFinite(num6 = 0.0 - num) ? num6 : throw new OverflowException();
         }
         num = (double)DateUtils.IncMilliSecond((TDateTime)num, MilliSecs);
-        if (num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
+        if (num < 0.0 || num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
         {
-          num2 = IsFinite(num4 = num2 + Borland.Delphi.Units.System.Int(IsFinite(num3 = num + cDateEpsilon) ? num3 : throw new OverflowException()) + 1.0) ? num4 : throw new OverflowException();
+          num3 = System.Math.Floor(num + cDateEpsilon);
+          num2 = IsFinite(num4 = num2 + num3) ? num4 : throw new OverflowException();
+          num = IsFinite(num6 = num - num3) ? num6 : throw new OverflowException();
         }
         result = (TDateTime)(IsFinite(num6 = num2 - num) ? num6 : throw new OverflowException());
       }
@@ -233,9 +235,11 @@ namespace RtDateTime.Units
           num = IsFinite(num6 = 0.0 - num) ? num6 : throw new OverflowException();
         }
         num = (double)DateUtils.IncSecond((TDateTime)num, Secs);
-        if (num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
+        if (num < 0.0 || num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
         {
-          num2 = IsFinite(num4 = num2 + Borland.Delphi.Units.System.Int(IsFinite(num3 = num + cDateEpsilon) ? num3 : throw new OverflowException()) + 1.0) ? num4 : throw new OverflowException();
+          num3 = System.Math.Floor(num + cDateEpsilon);
+          num2 = IsFinite(num4 = num2 + num3) ? num4 : throw new OverflowException();
+          num = IsFinite(num6 = num - num3) ? num6 : throw new OverflowException();
         }
         result = (TDateTime)(IsFinite(num6 = num2 - num) ? num6 : throw new OverflowException());
       }
@@ -271,9 +275,11 @@ namespace RtDateTime.Units
           num = IsFinite(num6 = 0.0 - num) ? num6 : throw new OverflowException();
         }
         num = (double)DateUtils.IncMinute((TDateTime)num, Mins);
-        if (num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
+        if (num < 0.0 || num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
         {
-          num2 = IsFinite(num4 = num2 + Borland.Delphi.Units.System.Int(IsFinite(num3 = num + cDateEpsilon) ? num3 : throw new OverflowException()) + 1.0) ? num4 : throw new OverflowException();
+          num3 = System.Math.Floor(num + cDateEpsilon);
+          num2 = IsFinite(num4 = num2 + num3) ? num4 : throw new OverflowException();
+          num = IsFinite(num6 = num - num3) ? num6 : throw new OverflowException();
         }
         result = (TDateTime)(IsFinite(num6 = num2 - num) ? num6 : throw new OverflowException());
       }
@@ -309,9 +315,11 @@ namespace RtDateTime.Units
           num = IsFinite(num6 = 0.0 - num) ? num6 : throw new OverflowException();
         }
         num = (double)DateUtils.IncHour((TDateTime)num, Hours);
-        if (num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
+        if (num < 0.0 || num >= (IsFinite(num5 = 1.0 - cDateEpsilon) ? num5 : throw new OverflowException()))
         {
-          num2 = IsFinite(num4 = num2 + Borland.Delphi.Units.System.Int(IsFinite(num3 = num + cDateEpsilon) ? num3 : throw new OverflowException()) + 1.0) ? num4 : throw new OverflowException();
+          num3 = System.Math.Floor(num + cDateEpsilon);
+          num2 = IsFinite(num4 = num2 + num3) ? num4 : throw new OverflowException();
+          num = IsFinite(num6 = num - num3) ? num6 : throw new OverflowException();
         }
         result = (TDateTime)(IsFinite(num6 = num2 - num) ? num6 : throw new OverflowException());
       }
