@@ -58,7 +58,9 @@ namespace RtDrawing.Units
             switch (Symbol)
             {
                 case TRtPointSymbol.Dot:
-                    Gr.FillRectangle(new System.Drawing.SolidBrush(Border.Color), X - b, Y - b, (float)(b * 2.0), (float)(b * 2.0));
+                    System.Drawing.SolidBrush DotBrush = new System.Drawing.SolidBrush(Border.Color);
+                    Gr.FillRectangle(DotBrush, X - b, Y - b, (float)(b * 2.0), (float)(b * 2.0));
+                    TObjectHelper.Free(DotBrush);
                     break;
                 case TRtPointSymbol.Cross:
                     Gr.DrawLine(Border, X, Y, X + a, Y);
@@ -296,6 +298,10 @@ namespace RtDrawing.Units
                     Gr.SetClip(aPath, System.Drawing.Drawing2D.CombineMode.Exclude);
                     break;
             }
+            if (aPath != null)
+            {
+                TObjectHelper.Free(aPath);
+            }
         }
 
         /// <summary>
@@ -460,6 +466,7 @@ namespace RtDrawing.Units
                 aPen = new System.Drawing.Pen(aBrush);
                 Gr.DrawRectangle(aPen, rBar.X, rBar.Y, rBar.Width, rBar.Height);
                 TObjectHelper.Free(aPen);
+                TObjectHelper.Free(aBrush);
             }
             ppTop[0].X = rBar.X;
             ppTop[0].Y = rBar.Y;
@@ -498,6 +505,7 @@ namespace RtDrawing.Units
                 (aBrush as System.Drawing.Drawing2D.PathGradientBrush).SurroundColors = colors;
                 aPen = new System.Drawing.Pen(aBrush);
                 Gr.DrawPolygon(aPen, ppTop);
+                TObjectHelper.Free(aPen);
             }
             TObjectHelper.Free(aBrush);
             // ppTop is reused for the right side face. rFront becomes that face's box, |dX| wide,
@@ -671,6 +679,7 @@ namespace RtDrawing.Units
                 // aPath already outlines the lower half of the top rim. This arc adds the upper
                 // half.
                 Gr.DrawArc(aPen, 0, -dY, aR.Width, dY, Phi, 180);
+                TObjectHelper.Free(aPen);
             }
             Gr.Transform = SaveMatrix;
             TObjectHelper.Free(SaveMatrix);
@@ -1321,9 +1330,9 @@ namespace RtDrawing.Units
                     aPath.Transform(aMatrix);
                     Gr.FillPath(BMain, aPath);
                 }
-                fVar0 = (Single)(-(double)aDeltaX * Steps);
+                fVar0 = (Single)(-(double)aDeltaX * (Steps + 2));
                 aDeltaX = fVar0;
-                fVar0 = (Single)(-(double)DeltaY * Steps);
+                fVar0 = (Single)(-(double)DeltaY * (Steps + 2));
                 DeltaY = fVar0;
                 // Matrix.Translate adds to the translation aMatrix already holds rather than
                 // replacing it.
