@@ -279,8 +279,8 @@ namespace RtFFT
 
     public override void CalculatePoints()
     {
-      // Stored points are cleared only when the previous pass saw no samples.
-      if (FLastPointsCount == 0)
+      // Stored points are cleared when the previous pass saw no samples or when points remain.
+      if (FLastPointsCount == 0 || FPoints.Count > 0)
       {
         FPoints.Clear();
         FPointIndex.Clear();
