@@ -198,6 +198,7 @@ TRtLegendItemDrawArgs drawArgs = default(TRtLegendItemDrawArgs);
 		public void PaletteListMouseUp(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y) {
 			// Drag state and the box are reset before the move, so the next press starts fresh
 			// even when the drop is cancelled.
+			FDragRect.Right = 0;
 			if (FDragging)
 			{
 				PaletteList.Cursor = (TCursor)0;
@@ -227,6 +228,7 @@ TRtLegendItemDrawArgs drawArgs = default(TRtLegendItemDrawArgs);
 			{
 				FFillPalette.Move(itemIndex, 0);
 				PaletteList.ItemIndex = 0;
+				PaletteList.Invalidate();
 			}
 		}
 
@@ -241,7 +243,7 @@ TRtLegendItemDrawArgs drawArgs = default(TRtLegendItemDrawArgs);
 
 		public void DnButtonClick(object Sender) {
 			int itemIndex = PaletteList.ItemIndex;
-			if (itemIndex < PaletteList.Items.Count - 1)
+			if (itemIndex >= 0 && itemIndex < PaletteList.Items.Count - 1)
 			{
 				FFillPalette.Move(itemIndex, itemIndex + 1);
 				PaletteList.ItemIndex = itemIndex + 1;
@@ -250,10 +252,11 @@ TRtLegendItemDrawArgs drawArgs = default(TRtLegendItemDrawArgs);
 
 		public void BottomButtonClick(object Sender) {
 			int itemIndex = PaletteList.ItemIndex;
-			if (itemIndex < PaletteList.Items.Count - 1)
+			if (itemIndex >= 0 && itemIndex < PaletteList.Items.Count - 1)
 			{
 				FFillPalette.Move(itemIndex, PaletteList.Items.Count - 1);
 				PaletteList.ItemIndex = PaletteList.Items.Count - 1;
+				PaletteList.Invalidate();
 			}
 		}
 
@@ -279,6 +282,7 @@ TRtLegendItemDrawArgs drawArgs = default(TRtLegendItemDrawArgs);
 						PaletteList.ItemIndex = itemIndex - 1;
 					}
 				}
+				FCanSet = false;
 				PaletteListClick(this);
 			}
 		}
