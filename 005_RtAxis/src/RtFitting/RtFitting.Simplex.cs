@@ -334,10 +334,13 @@ namespace RtFitting
 			}
 			for (i = 0; i <= FCount - 1; i++)
 			{
-				dX = Xi(i) - FAverageX;
-				FVarianceX = FVarianceX + (Wi(i) * (dX * dX));
-				dY = Yi(i) - FAverageY;
-				FVarianceY = FVarianceY + (Wi(i) * (dY * dY));
+				if (IsValid(i))
+				{
+					dX = Xi(i) - FAverageX;
+					FVarianceX = FVarianceX + (Wi(i) * (dX * dX));
+					dY = Yi(i) - FAverageY;
+					FVarianceY = FVarianceY + (Wi(i) * (dY * dY));
+				}
 			}
 			// This is computed from the raw weighted sums, before they are divided into variances,
 			// so the order of these steps matters.
@@ -441,9 +444,9 @@ namespace RtFitting
 			}
 			else
 			{
+				FCalcChi = new TRtFittingFunctionHandler(GetParsedFn);
 				if (!string.IsNullOrEmpty(FExpression))
 				{
-					FCalcChi = new TRtFittingFunctionHandler(GetParsedFn);
 					PrepareParser();
 					CheckExpression();
 				}
@@ -674,7 +677,7 @@ namespace RtFitting
 						// the centre and the reflected point. Example: C 1, W 0 gives 1.5.
 						MoveCorner(this, -0.5, ref Simplex[Max]);
 						ChiSqrs[Max] = ChiSquare(this, ref Simplex[Max]);
-						if (ChiSqrs[Two] >= ChiSqrs[Max])
+						if (ChiSqrs[Two] < ChiSqrs[Max])
 						{
 							ShrinkSimplex(this);
 						}
@@ -869,9 +872,12 @@ namespace RtFitting
 			{
 				for (i = 0; i <= Self.FCount - 1; i++)
 				{
-					Self.eCalcChi.X = Self.Xi(i);
-					deltaY = Self.Yi(i) - Self.FCalcChi(Self.FSender, Self.eCalcChi);
-					sum = sum + (Self.Wi(i) * (deltaY * deltaY));
+					if (Self.IsValid(i))
+					{
+						Self.eCalcChi.X = Self.Xi(i);
+						deltaY = Self.Yi(i) - Self.FCalcChi(Self.FSender, Self.eCalcChi);
+						sum = sum + (Self.Wi(i) * (deltaY * deltaY));
+					}
 				}
 			}
 			__result = sum;
