@@ -137,9 +137,9 @@ namespace RtFitting
 		internal double GetCoeff(int Index)
 		{
 			double Result;
-			// An index above Order raises ERangeError at run time. In the designer 0 is returned
+			// An index of Order or above raises ERangeError at run time. In the designer 0 is returned
 			// instead, so formulas using Coefficients still evaluate there.
-			if (Index > FFit.Order)
+			if (Index >= FFit.Order)
 			{
 				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) != 0)
 				{
