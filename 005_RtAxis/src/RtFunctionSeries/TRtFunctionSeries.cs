@@ -381,11 +381,11 @@ if (XData.Count > FLastCount || YData.Count > FLastCount) { FCount = GetCount();
 ; if (XMin > XMax) { Value = XMin; XMin = XMax; XMax = Value; } }
  else if (OutliersVisible) { XMin = XData.MinimumIncludingOutliers; XMax
  = XData.MaximumIncludingOutliers; } else { XMin = XData.Minimum; 
-// A log-scaled X axis cannot start at or below zero. If XMin is negative, XMin is rescanned over
+// A log-scaled X axis cannot start at or below zero. If XMin is at or below zero, XMin is rescanned over
 // all of XData for the smallest positive transformed value. When independent display limits are
 // not automatic, the X range is stretched to cover them, and XAxis is told only if the range
 // really changed.
-XMax = XData.Maximum; }; if (XAxis.HasLogScaling && XMin < 0.0d
+XMax = XData.Maximum; }; if (XAxis.HasLogScaling && XMin <= 0.0d
 ) { XMin = Borland.Vcl.Units.Math.MaxDouble; for (int I = 0; I < XData.Count; I++) { if (HasValuesAt(
 I)) { Value = TransformX(XData[I], I); if (Value > 0.0d
  && Value < XMin) { XMin = Value; } } } }; if (!(FCoupleCalculationAndDisplay)) { if (!(FDisplayAutoStart)
@@ -410,9 +410,9 @@ mCalculationError != null) { mCalculationError(this, E); } else { throw; }; Borl
 /// </summary>
 public override void PaintGr(System.Drawing.Graphics Gr) {
 if (Visible) { System.Drawing.Region Region = default; if (FClipYValues) { Region 
-= Gr.Clip.Clone(); Gr.SetClip(FGraph.FDrawingArea, System.Drawing.Drawing2D.CombineMode
+= null; using (System.Drawing.Region OldClip = Gr.Clip) { Region = OldClip.Clone(); } Gr.SetClip(FGraph.FDrawingArea, System.Drawing.Drawing2D.CombineMode
 .Replace); }; base.PaintGr(Gr); if (FClipYValues) { Gr.SetClip(Region, System.Drawing.Drawing2D
-.CombineMode.Replace); } }
+.CombineMode.Replace); Region.Dispose(); } }
 }
 /// <summary>
 /// Binary layout after the base data: the weight reference string, four 1-byte flags, four 8-byte
