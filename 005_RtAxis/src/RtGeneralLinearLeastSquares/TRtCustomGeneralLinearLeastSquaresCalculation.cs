@@ -43,7 +43,7 @@ namespace RtGeneralLinearLeastSquares
         /// </summary>
         internal void SetOrder(int Value)
         {
-            if ( FOrder != Value )
+            if ( FOrder != Value || Coeffs == null )
             {
                 FOrder = Value;
                 if ( FSender != null )
@@ -195,7 +195,7 @@ namespace RtGeneralLinearLeastSquares
                     {
                         for ( j = 0; j <= i - 1; j++ )
                         {
-                            if ( IsValid(j) && ( Xi(i) == Xi(j) ) )
+                            if ( IsValid(j) && ( Wi(j) > 0.0 ) && ( Xi(i) == Xi(j) ) )
                             {
                                 throw new ArithmeticException(RtLocalize.Units.RtLocalize.sNotEnoughData);
                             }
@@ -234,7 +234,7 @@ namespace RtGeneralLinearLeastSquares
                     {
                         Args.X = Xi(i);
                         Args.Index = j;
-                        A[n][j] = wY *mGetBasisFn(this,Args);
+                        A[n][j] = wY *mGetBasisFn(FSender,Args);
                     }
                     else
                     {
@@ -288,6 +288,7 @@ namespace RtGeneralLinearLeastSquares
             Probability = 1.0;
             QRel = 1.0;
             SumOfResiduals = 1.0;
+            SetOrder(0);
         }
         static TRtCustomGeneralLinearLeastSquaresCalculation()
         {
