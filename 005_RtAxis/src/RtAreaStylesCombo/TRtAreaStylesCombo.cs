@@ -603,7 +603,7 @@ namespace RtAreaStylesCombo {
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                if ((object)get_OnValueChanged() == (object)value) {
+                if (object.Equals(get_OnValueChanged(), value)) {
                     set_OnValueChanged(null);
                 }
             }

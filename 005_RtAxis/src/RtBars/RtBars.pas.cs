@@ -2656,7 +2656,7 @@ namespace RtBars
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object)get_OnGetLabel() == (object)value)
+				if (object.Equals(get_OnGetLabel(), value))
 				{
 					set_OnGetLabel(null);
 				};

@@ -403,7 +403,7 @@ namespace RtDashStylesCombo
 			add { set_OnValueChanged(value); }
 			remove
 			{
-				if ((object)get_OnValueChanged() == (object)value)
+				if (object.Equals(get_OnValueChanged(), value))
 				{
 					set_OnValueChanged(null);
 				}

@@ -53,7 +53,7 @@ public partial class TRtGeneralLinearLeastSquares : TRtCustomGeneralLinearLeastS
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
     remove {
-      if ((object)this.get_BasisFunction() == (object)value) {
+      if (object.Equals(this.get_BasisFunction(), value)) {
         this.set_BasisFunction(null);
       }
     }

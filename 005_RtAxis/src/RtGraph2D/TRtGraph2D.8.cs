@@ -507,7 +507,7 @@ namespace RtGraph2D
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnBeginZoom() == (object)value)
+                if (object.Equals(get_OnBeginZoom(), value))
                 {
                     set_OnBeginZoom(null);
                 }
@@ -540,7 +540,7 @@ namespace RtGraph2D
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnEndZoom() == (object)value)
+                if (object.Equals(get_OnEndZoom(), value))
                 {
                     set_OnEndZoom(null);
                 }
@@ -573,7 +573,7 @@ namespace RtGraph2D
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnBeginPanning() == (object)value)
+                if (object.Equals(get_OnBeginPanning(), value))
                 {
                     set_OnBeginPanning(null);
                 }
@@ -606,7 +606,7 @@ namespace RtGraph2D
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnEndPanning() == (object)value)
+                if (object.Equals(get_OnEndPanning(), value))
                 {
                     set_OnEndPanning(null);
                 }

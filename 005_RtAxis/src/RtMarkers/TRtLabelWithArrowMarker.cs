@@ -1300,7 +1300,7 @@ namespace RtMarkers
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove
       {
-        if ((object)this.get_OnArrowEndMoving() == (object)value)
+        if (object.Equals(this.get_OnArrowEndMoving(), value))
           this.set_OnArrowEndMoving((Borland.Vcl.TNotifyEvent) null);
       }
     }
@@ -1331,7 +1331,7 @@ namespace RtMarkers
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove
       {
-        if ((object)this.get_OnArrowEndMoved() == (object)value)
+        if (object.Equals(this.get_OnArrowEndMoved(), value))
           this.set_OnArrowEndMoved((Borland.Vcl.TNotifyEvent) null);
       }
     }

@@ -883,7 +883,7 @@ namespace RtOHLC
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]remove
 			{
-				if ((object)get_LowValueTransformation() == (object)value)
+				if (object.Equals(get_LowValueTransformation(), value))
 				{
 					set_LowValueTransformation(null);
 				}
@@ -912,7 +912,7 @@ namespace RtOHLC
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]remove
 			{
-				if ((object)get_OpenValueTransformation() == (object)value)
+				if (object.Equals(get_OpenValueTransformation(), value))
 				{
 					set_OpenValueTransformation(null);
 				}
@@ -941,7 +941,7 @@ namespace RtOHLC
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]remove
 			{
-				if ((object)get_HighValueTransformation() == (object)value)
+				if (object.Equals(get_HighValueTransformation(), value))
 				{
 					set_HighValueTransformation(null);
 				}
@@ -974,7 +974,7 @@ namespace RtOHLC
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]remove
 			{
-				if ((object)get_CloseValueTransformation() == (object)value)
+				if (object.Equals(get_CloseValueTransformation(), value))
 				{
 					set_CloseValueTransformation(null);
 				}

@@ -451,7 +451,7 @@ namespace RtPointSymbolsList
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnValueChanged() == (object)value)
+                if (object.Equals(get_OnValueChanged(), value))
                 {
                     set_OnValueChanged(null);
                 }

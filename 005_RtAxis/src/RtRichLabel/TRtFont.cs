@@ -342,7 +342,7 @@ namespace RtRichLabel
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnNeedsResize() == (object)value)
+                if (get_OnNeedsResize() == value)
                     set_OnNeedsResize(null);
             }
         }
