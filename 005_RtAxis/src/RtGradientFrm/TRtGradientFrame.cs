@@ -548,7 +548,7 @@ namespace RtGradientFrm
 			TRect vSampleRect = LinearSamplePic.ClientRect;
 			int vSampleLeft = vSampleRect.Left;
 			TRect vSampleTopRect = LinearSamplePic.ClientRect;
-			vSampleGraph.FillRectangle(vSampleBrush, vSampleLeft, vSampleTopRect.Top - 1, LinearSamplePic.ClientWidth, LinearSamplePic.ClientHeight);
+			vSampleGraph.FillRectangle(vSampleBrush, vSampleLeft, vSampleTopRect.Top, LinearSamplePic.ClientWidth, LinearSamplePic.ClientHeight);
 			TObjectHelper.Free(vGradient);
 			TObjectHelper.Free(vGraph);
 			LinearSamplePic.Invalidate();
