@@ -505,7 +505,10 @@ namespace RtGraph2D
 		{
 			if (Parent != null)
 			{
-				FTitleRec.ParseForSize(CreateGraphics(), this);
+				using (Graphics G = CreateGraphics())
+				{
+					FTitleRec.ParseForSize(G, this);
+				}
 				Modified();
 			}
 		}
