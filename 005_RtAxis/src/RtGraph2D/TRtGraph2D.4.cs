@@ -252,6 +252,8 @@ namespace RtGraph2D
 			// Stays true for the whole read, letting property setters called below tell a load
 			// apart from a user change.
 			this.FLoding = true;
+			try
+			{
 			if (count > 0)
 			{
 				// Axes are read after vectors and are told whether this file carried vector data,
@@ -485,7 +487,11 @@ namespace RtGraph2D
 			RtIO.Units.RtIO.FromIni(Ini, Section, "BackgroundGradient", this.FBackgroundGradient);
 			RtIO.Units.RtIO.FromIni(Ini, Section, "DataAreaGradient", this.FDataAreaGradient);
 			RtIO.Units.RtIO.FromIni(Ini, Section, "DataAreaFrame", this.FDataAreaFrame);
-			this.FLoding = false;
+			}
+			finally
+			{
+				this.FLoding = false;
+			}
 		}
 		
 		/// <summary>
