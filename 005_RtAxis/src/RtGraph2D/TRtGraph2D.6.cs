@@ -177,7 +177,7 @@ namespace RtGraph2D {
 					}
 					else {
 						brush = RtDrawing.Units.RtDrawing.LinearBrush(area, 0, 0.5f, RtGDI.Units.RtGDI.Brighten(FDataAreaColor, 1.2f), FDataAreaColor, RtGDI.Units.RtGDI.Brighten(FDataAreaColor, 0.8f));
-						info.Gr.FillRectangle(solidBrush, area);
+						info.Gr.FillRectangle(brush, area);
 					}
 					TObjectHelper.Free(brush);
 					SetHighQuality(info.Gr, true);
