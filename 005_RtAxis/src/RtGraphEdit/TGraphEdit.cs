@@ -270,7 +270,7 @@ namespace RtGraphEdit
 				FDragOverIdx = FDragStartIdx;
 				// Right == 0 marks that no dead zone is set. A press records a zone of X-1..X+1
 				// and Y-1..Y+1 pixels, and dragging starts only once the pointer leaves it.
-				if (FDragRect.Right == 0)
+				if (! FDragging)
 				{
                     FDragRect.Left = X - 1;
                     FDragRect.Right = X + 1;
@@ -375,7 +375,7 @@ namespace RtGraphEdit
 		{
 			int LIdx;
 			LIdx = SeriesListBox.ItemIndex;
-			if (LIdx < SeriesListBox.Items.Count - 1)
+			if (LIdx >= 0 && LIdx < SeriesListBox.Items.Count - 1)
 			{
 				SeriesListBox.Items.Move(LIdx, LIdx + 1);
 				SeriesListBox.ItemIndex = LIdx + 1;
@@ -387,7 +387,7 @@ namespace RtGraphEdit
 		{
 			int LIdx;
 			LIdx = SeriesListBox.ItemIndex;
-			if (LIdx < SeriesListBox.Items.Count - 1)
+			if (LIdx >= 0 && LIdx < SeriesListBox.Items.Count - 1)
 			{
 				SeriesListBox.Items.Move(LIdx, SeriesListBox.Items.Count - 1);
 				SeriesListBox.ItemIndex = SeriesListBox.Items.Count - 1;
@@ -510,16 +510,23 @@ namespace RtGraphEdit
 		{
 			if (FUndoStack != null)
 			{
-				// The undo and redo handlers saved in SetGraphProperties are restored, so the
-				// stack no longer calls back into this form.
-				if (mOldUndo != null)
-				{
-					FUndoStack.set_OnUndo(mOldUndo);
-				}
-				if (mOldRedo != null)
-				{
-					FUndoStack.set_OnRedo(mOldRedo);
-				}
+				// The undo and redo handlers saved in SetGraphProperties are restored, null ones
+				// too, so the stack no longer calls back into this form.
+				FUndoStack.set_OnUndo(mOldUndo);
+				FUndoStack.set_OnRedo(mOldRedo);
+			}
+		}
+
+		public void FormShow(object Sender)
+		{
+			// A show after FormHide hooks this form into the undo stack again; the first show
+			// finds it hooked by SetGraphProperties already.
+			if (FUndoStack != null && ! Equals(FUndoStack.get_OnUndo(), (TNotifyEvent)MyUndo))
+			{
+				mOldUndo = FUndoStack.get_OnUndo();
+				mOldRedo = FUndoStack.get_OnRedo();
+				FUndoStack.set_OnUndo(MyUndo);
+				FUndoStack.set_OnRedo(MyRedo);
 			}
 		}
 
@@ -798,7 +805,7 @@ namespace RtGraphEdit
 					// Adopting the graph's own stack means its existing OnUndo/OnRedo handlers are
 					// saved. MyUndo and MyRedo chain to them, and FormHide puts them back.
 					FUndoStack = LUS;
-					if (FUndoStack != null)
+					if (FUndoStack != null && ! Equals(FUndoStack.get_OnUndo(), (TNotifyEvent)MyUndo))
 					{
 						mOldUndo = FUndoStack.get_OnUndo();
 						mOldRedo = FUndoStack.get_OnRedo();

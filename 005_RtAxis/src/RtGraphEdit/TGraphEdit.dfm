@@ -8,6 +8,7 @@ object GraphEdit: TGraphEdit
   OnActivate = FormActivate
   OnCreate = FormCreate
   OnHide = FormHide
+  OnShow = FormShow
   object AxisMenu: TPopupMenu
     object AxLeft: TMenuItem
       Caption = 'Left'
