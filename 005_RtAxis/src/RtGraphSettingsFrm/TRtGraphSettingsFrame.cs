@@ -949,6 +949,7 @@ namespace RtGraphSettingsFrm {
         /// rows line up, which overrides the heights set at design time.
         /// </summary>
         protected internal override void Loaded() {
+            base.Loaded();
             for (int I = 0; I<=TComponentHelper.get_ComponentCount(this) - 1; I++) {
                 if (TComponentHelper.get_Components(this, I) is TScrollBox) {
                     (TComponentHelper.get_Components(this, I) as TScrollBox).ParentBackground = true;
