@@ -370,6 +370,7 @@ namespace RtIO.Units
                     StringFromStream = StringFromStream.Substring(0, i);
                 }
 
+                B = new byte[i];
                 Stream.Read(ref B, i);
                 StringFromStream = ((string)(((object)(Borland.Delphi.Units.System.AnsiEncoding.GetString(B)))));
             }
