@@ -242,11 +242,14 @@ namespace RtIntegerEdit
 					FLastValid = SysUtils.IntToStr(Val);
 					// Writing the clamped digits back makes the shown text agree with FValue and
 					// FLastValid.
+					FSetting = true;
 					Text = FLastValid;
+					FSetting = false;
 					// The beep marks that the typed number was replaced by a different one.
 					SysUtils.Beep();
 					if (mValueChanged != null)
 						mValueChanged(this);
+					FLink.SetLink(FValue);
 				}
 			}
 			catch (Exception)
