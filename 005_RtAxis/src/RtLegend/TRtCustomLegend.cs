@@ -1039,7 +1039,12 @@ public partial class TRtCustomLegend : Borland.Vcl.TGraphicControl {
 		// Measuring needs a device context from a parented control. Without a parent the caption
 		// is not parsed and Modified is not called.
 		if (this.Parent != null) {
-			FCaptionRec.ParseForSize(CreateGraphics(), this);
+			System.Drawing.Graphics Gr_ = CreateGraphics();
+			try {
+				FCaptionRec.ParseForSize(Gr_, this);
+			} finally {
+				Gr_.Dispose();
+			}
 			Modified();
 		}
 	}
