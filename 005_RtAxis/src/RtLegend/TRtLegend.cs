@@ -78,7 +78,7 @@ namespace RtLegend
 		internal void SetGraph( RtGraph2D.TRtGraph2D Value ) {
 			if( Object.Equals( Value, this.FGraph ) == false ) {
 				// No undo entry is pushed while the current graph is being destroyed.
-				if( this.FUndoStack != null && ( ( int )TComponentHelper.get_ComponentState( this.FGraph ) & csDestroying ) == 0 )
+				if( this.FUndoStack != null && ( this.FGraph == null || ( ( int )TComponentHelper.get_ComponentState( this.FGraph ) & csDestroying ) == 0 ) )
 					this.FUndoStack.PushProperty( this, RtLocalize.Units.RtLocalize.sLegendGraph, "Graph" );
 				// Any exception while removing the legend from the old graph is swallowed, so
 				// reassignment always goes on.
@@ -100,9 +100,11 @@ namespace RtLegend
 		
 		internal void SetItemsOrderList( TStrings Value ) {
 			if( Object.Equals( Value, this.FItemsOrderList ) == false ) {
-				if( this.FUndoStack != null )
-					this.FUndoStack.PushProperty( this, RtLocalize.Units.RtLocalize.sLegendItemsOrderList, "ItemsOrderList" );
-				this.FItemsOrderList = Value;
+				// The undo entry is pushed by ItemsOrderChanging when the owned list changes.
+				if( Value != null )
+					this.FItemsOrderList.Assign( Value );
+				else
+					this.FItemsOrderList.Clear(  );
 				this.Modified(  );
 			}
 		} // TRtLegend.SetItemsOrderList
@@ -874,9 +876,11 @@ namespace RtLegend
 				return result;
 			}
 			set {
-				// Nothing is flagged here. The new source is applied by SetColors at the next
+				// A rebuild is flagged here. The new source is applied by SetColors at the next
 				// rebuild.
 				this.FLegendCaptionColorFrom = value;
+				this.FRecalculate = true;
+				this.Invalidate(  );
 			}
 		} // TRtLegend.LegendCaptionColorFrom
 
@@ -898,7 +902,7 @@ namespace RtLegend
 				return result;
 			}
 			set {
-				// The reference is replaced. The list is not copied.
+				// The contents are copied into the owned list. The reference is kept.
 				this.SetItemsOrderList( value );
 			}
 		} // TRtLegend.ItemsOrderList
