@@ -118,6 +118,7 @@ namespace RtLinearRegression
                     savex = savex + ( wY *Xi(i) *(Yi(i) - Offset) );
                 }
                 try {
+                    if ( swy == 0.0 ) throw new DivideByZeroException();
                     AverageX = sy / swy;
                     AverageY = savey / swy;
                 }
@@ -241,6 +242,7 @@ namespace RtLinearRegression
                         SumOfResiduals = SumOfResiduals + ( Wi(i) *( Yi(i) - Slope *Xi(i) - Offset )*( Yi(i) - Slope *Xi(i) - Offset ));
                     }
                     // Correlation is slope · sX / sY.
+                    if ( savey <= 0.0 ) throw new DivideByZeroException();
                     Correlation = Slope *Borland.Delphi.Units.System.Sqrt(VarianceX) / Borland.Delphi.Units.System.Sqrt(VarianceY);
                     // Coefficient of determination: 1 − residual sum / total Y sum of squares.
                     Probability = 1.0 - SumOfResiduals / savey;
@@ -256,6 +258,7 @@ namespace RtLinearRegression
             }
             try {
                 // Two fitted parameters, so swy − 2 degrees of freedom.
+                if ( swy <= 2.0 ) throw new DivideByZeroException();
                 DeltaSlope = Borland.Delphi.Units.System.Sqrt(SumOfResiduals / ( savex *( swy - 2 ) ));
                 DeltaOffset = Borland.Delphi.Units.System.Sqrt(( 1.0/swy + AverageX*AverageX / savex ) * SumOfResiduals / ( swy - 2 ));
             }
