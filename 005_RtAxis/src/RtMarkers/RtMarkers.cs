@@ -19,7 +19,7 @@ public class TRtArrowGrip : Borland.Vcl.TGraphicControl {
 	}
 	[Borland.Delphi.MessageMethodAttribute(45076)]
 	public virtual void CMMouseLeave(ref Borland.Vcl.TMessage Msg) {
-		Borland.Vcl.TPoint aPoint = this.ScreenToClient(Controls.Mouse.CursorPos);
+		Borland.Vcl.TPoint aPoint = ((Borland.Vcl.TControl)(this.FParentArrow)).Parent.ScreenToClient(Controls.Mouse.CursorPos);
 		// If the cursor is still over the marker, all three grips are shown; otherwise only this
 		// grip is hidden.
 		if (RtMath.Units.RtMath.PointInRect(aPoint,((Borland.Vcl.TControl)(this.FParentArrow)).BoundsRect)) {

@@ -334,7 +334,7 @@ namespace RtMarkers
 		{
 			if (((int)TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 16) == 0 && FHoverGrips)
 			{
-				TPoint TempPoint = base.ScreenToClient(Borland.Vcl.Units.Controls.Mouse.CursorPos);
+				TPoint TempPoint = Parent.ScreenToClient(Borland.Vcl.Units.Controls.Mouse.CursorPos);
 				((TControl)FArrowGrip).Visible = RtMath.Units.RtMath.PointInRect(TempPoint, ((TControl)FArrowGrip).BoundsRect);
 				((TControl)FBentLengthGrip).Visible = RtMath.Units.RtMath.PointInRect(TempPoint, ((TControl)FBentLengthGrip).BoundsRect);
 				((TControl)FCaptionGrip).Visible = RtMath.Units.RtMath.PointInRect(TempPoint, ((TControl)FCaptionGrip).BoundsRect);
