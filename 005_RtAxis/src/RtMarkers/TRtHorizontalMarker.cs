@@ -263,7 +263,7 @@ public partial class TRtHorizontalMarker : TRtMovable
           case TRtContentAlignment.TopCenter:
           case TRtContentAlignment.MiddleCenter:
           case TRtContentAlignment.BottomCenter:
-            FCaptionRec.X = (float)(w / 2d - FCaptionRec.Height / 2d);
+            FCaptionRec.X = (float)(w / 2d - FCaptionRec.Height / 2d + FCaptionDeltaX);
             FCaptionRect.Left = Round(FCaptionRec.X - CaptionB());
             break;
           case TRtContentAlignment.TopRight:
