@@ -363,7 +363,7 @@ namespace RtMarkers {
                                 else {
                                     FCaptionRec.X = CaptionB();
                                     FLineRect.Left = ((int)(System.Math.Round((((FCaptionRec.X - FCaptionDeltaX) 
-                                                    + (lineWidth / 2.0))))));
+                                                    - (lineWidth / 2.0)) - CaptionB()))));
                                 }
                                 FCaptionRect.Left = ((int)(System.Math.Round((double)(FCaptionRec.X - CaptionB()))));
                             }
