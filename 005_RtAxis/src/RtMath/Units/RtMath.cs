@@ -258,12 +258,12 @@ namespace RtMath.Units
             {
                 //Increment if Value is not at the next power of 10, otherwise 
                 //correct when Value is < one 
-                if ((Up && (double) dMantisse > 1.0f))
+                if ((Up && (double) dMantisse > 0.0f))
                 {
                     dCharacteristic = CheckFinite(dCharacteristic + 1.0);
                 }
 
-                if ((!Up && ((double) dLog < 0.0f) && ((double) dMantisse > 1.0f)))
+                if ((!Up && ((double) dLog < 0.0f) && ((double) dMantisse < 0.0f)))
                 {
                     dCharacteristic = CheckFinite(dCharacteristic - 1.0);
                 }
@@ -382,7 +382,7 @@ namespace RtMath.Units
                 16, 16);
             Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref s, 2, 1); // Remove the decimal separator
             result = Borland.Delphi.Units.System.Pos("E", s) - 1;
-            while ((s[result - 1] == '0') && (result > 0))
+            while ((result > 0) && (s[result - 1] == '0'))
             {
                 result = result - 1;
             }
