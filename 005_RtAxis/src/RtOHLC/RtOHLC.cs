@@ -602,6 +602,7 @@ namespace RtOHLC
                             Gr.DrawLine(EventArgsPen.Pen, FPoints[I].X, PointLow, FPoints[I].X, FHighPoint[I]);
                         }
                     }
+                    Borland.Delphi.TObjectHelper.Free(theBrush);
                 }
             }
         }
