@@ -146,6 +146,7 @@ namespace RtPieDonut {
       // after EndUpdate.
       FCanSet = false;
       BeginUpdate();
+      try {
       // This is the chart's own reference. It is read only to step past it and is not applied to
       // this chart.
       string S = RtIO.Units.RtIO.StringFromStream(Stream);
@@ -263,7 +264,7 @@ namespace RtPieDonut {
       Stream.Read(ref FDistanceAtRight, 4);
       Stream.Read(ref B, 1);
       CaptionVisible = B;
-      Caption = RtIO.Units.RtIO.StringFromStream(Stream);
+      Caption = RtIO.Units.RtIO.DecodeFromStream(Stream);
       { byte b = 0;
         Stream.Read(ref b, 1);
         CaptionAlignment = (TAlignment)b;
@@ -345,8 +346,10 @@ namespace RtPieDonut {
           FSegmentSettingsPalette.Add(T);
         }
       }
-      FCanSet = true;
-      EndUpdate();
+      } finally {
+        FCanSet = true;
+        EndUpdate();
+      }
       Modified();
     }
 
@@ -420,7 +423,7 @@ namespace RtPieDonut {
       myNode.SetAttribute("ShowHint", ShowHint);
       myNode.SetAttribute("BackColor", RtGDI.Units.RtGDI.ARGBToString(BackColor, true));
       RtIO.Units.RtIO.ToNode(myNode, BackgroundGradient, "Gradient");
-      // BorderDistances, Caption, PieDonut and Palette all hang under Properties. The
+      // BorderDistances, Caption and PieDonut hang under Properties, Palette under PieDonut. The
       // GetParentNode calls below climb back to Properties between them.
       myNode = myNode.AddChild("BorderDistances", -1);
       myNode.SetAttribute("Top", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FDistanceAtTop));
@@ -464,7 +467,8 @@ namespace RtPieDonut {
       myNode.SetAttribute("Format", FLabelFormat);
       myNode.SetAttribute("Size", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelSize));
       RtIO.Units.RtIO.ToNode(myNode, FFont);
-      // Callouts is nested inside Labels, so two steps up lead back to Properties.
+      // Callouts is nested inside Labels, so two steps up lead back to PieDonut, where ReadFrom
+      // looks for Palette.
       myNode = myNode.AddChild("Callouts", -1);
       myNode.SetAttribute("Rounding", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FCalloutRounding));
       myNode.SetAttribute("DistanceToPie", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FCalloutDistanceToPie));
@@ -479,7 +483,7 @@ namespace RtPieDonut {
       RtIO.Units.RtIO.ToNode(myNode, FCalloutFrame, "Frame");
       myNode = myNode.GetParentNode();
       myNode = myNode.GetParentNode();
-      // Palette is a child of Properties, not of the root.
+      // Palette is a child of PieDonut, not of the root.
       myNode = myNode.AddChild("Palette", -1);
       myNode.SetAttribute("Name", RtIO.Units.RtIO.GetComponentRef(FSegmentSettingsPalette));
       Temp = 0;
