@@ -99,9 +99,11 @@ namespace RtPieDonut {
 
         internal void SetItem(Int32 idx, TRtFillSettings Value) {
             TRtFillSettings Item;
+            TRtFillSettings OldItem = null;
             if (idx < Count) {
                 // The slot gets a new entry wired to InvalidateControls, and Value is copied into
                 // it, so the palette never holds the caller's object.
+                OldItem = GetItem(idx);
                 Item = new TRtFillSettings(new RtStyles.ModifiedCallback(InvalidateControls));
                 FIntenalList[idx] = Item;
             } else {
@@ -109,6 +111,9 @@ namespace RtPieDonut {
                 Item = GetItem(idx);
             }
             Item.Assign(Value);
+            if (!Object.ReferenceEquals(OldItem, null)) {
+                OldItem.Free();
+            }
         }
 
 
