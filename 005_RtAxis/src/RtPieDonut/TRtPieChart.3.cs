@@ -302,8 +302,8 @@ public partial class TRtPieChart : TRtCustomGraph {
           ADesignInfo = Left + 48 << 16 & unchecked((Int32) 0xFFFF0000);
           ADesignInfo = ADesignInfo | Top + 48 & unchecked((Int32) 0x0000FFFF);
           Borland.Vcl.TComponentHelper.set_DesignInfo(AStandardVector, ADesignInfo);
-          Values = AStandardVector;
         }
+        Values = AStandardVector;
       }
     }
 
@@ -360,7 +360,7 @@ public partial class TRtPieChart : TRtCustomGraph {
       AMargins.dBottomAdd = 0.0f;
       if (CaptionVisible) {
         if (!String.IsNullOrEmpty(Caption)) {
-          FTitleRec.ParseForSize(CreateGraphics(), this);
+          using (Graphics AGraphics = CreateGraphics()) FTitleRec.ParseForSize(AGraphics, this);
           AMargins.dTop = AMargins.dTop + CaptionDistanceBefore;
           AMargins.dTop = AMargins.dTop + FTitleRec.Height;
           AMargins.dTop = AMargins.dTop + CaptionDistanceAfter;
@@ -480,7 +480,7 @@ public partial class TRtPieChart : TRtCustomGraph {
         for (int I = 0, stop = FLabels.Count - 1; I <= stop; I++) {
           FLabels.Values[I].X = (float) (((double) FLabels.Values[I].X) * FPieRect.Width * 0.5d + FPieRect.Width * 0.5d + FPieRect.X);
           FLabels.Values[I].Y = (float) (((double) FLabels.Values[I].Y) * FPieRect.Height * 0.5d + FPieRect.Height * 0.5d + FPieRect.Y);
-          FLabels.Values[I].ParseForSize(CreateGraphics(), this);
+          using (Graphics AGraphics = CreateGraphics()) FLabels.Values[I].ParseForSize(AGraphics, this);
         }
       }
       FCanSet = true;
