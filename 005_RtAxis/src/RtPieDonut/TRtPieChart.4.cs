@@ -692,11 +692,11 @@ namespace RtPieDonut
 				// maps to 50.
 				if (APrinter.Orientation == Borland.Vcl.TPrinterOrientation.poPortrait)
 				{
-					dScale = (float)((double)dSourceRect.Width / (double)APrinter.PageHeight * 2);
+					dScale = (float)((double)dSourceRect.Width / ((double)APrinter.PageHeight * 2));
 				}
 				else
 				{
-					dScale = (float)((double)dSourceRect.Width / (double)APrinter.PageWidth * 2);
+					dScale = (float)((double)dSourceRect.Width / ((double)APrinter.PageWidth * 2));
 				}
 				dClip.X = (float)((double)Rect.Left * (double)dScale);
 				dClip.Y = (float)((double)Rect.Top * (double)dScale);
