@@ -219,9 +219,9 @@ namespace RtPieDonut {
                             }
                         }
                         if (midCos < 0f) {
-                            // Here the end is wrapped before comparing, so this is a different
-                            // test from the 0-degree case.
-                            if (Self.FStarts[index] <= 180f && RtMath.FitTo360Degrees(angle) >= 180f) {
+                            // Here the unwrapped end is compared against 180 degrees, in the same
+                            // way as the 0-degree case.
+                            if (Self.FStarts[index] <= 180f && angle >= 180f) {
                                 extent = shift.X;
                             } else {
                                 extent = VclMath.Min(endCos, startCos);
@@ -232,7 +232,7 @@ namespace RtPieDonut {
                             }
                         }
                         if (midSin > 0f) {
-                            if (RtMath.FitTo360Degrees(EnsureFinite(Self.FStarts[index] + 90d)) > 0f && RtMath.FitTo360Degrees(angle) >= 90f) {
+                            if ((Self.FStarts[index] <= 90f && angle >= 90f) || angle >= 450f) {
                                 extent = shift.Y;
                             } else {
                                 extent = VclMath.Max(endSin, startSin);
