@@ -83,7 +83,10 @@ static void PrepareLabels(ref PieBoundsFrame frame, TRtPieChart Self)
           caption.Y += Self.FExplosionShifts[index].Y;
           break;
         case TRtPieLabelPosition.Callouts:
-          caption.ParseForSize(Self.CreateGraphics(), Self);
+          using (var measureGraphics = Self.CreateGraphics())
+          {
+            caption.ParseForSize(measureGraphics, Self);
+          }
           float spacing = 0f;
           // Border padding is reserved only when the callout shows a frame, relief, gradient or a
           // non-transparent background.
