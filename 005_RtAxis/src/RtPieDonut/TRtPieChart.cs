@@ -265,7 +265,7 @@ namespace RtPieDonut
                         {
                             DataSet.DisableControls();
                             DataSet.First();
-                            do
+                            while (DataSet.Eof == false)
                             {
                                 // Null field values become empty strings, so caption index i still
                                 // matches record i.
@@ -280,7 +280,6 @@ namespace RtPieDonut
                                 
                                 DataSet.Next();
                             }
-                            while (DataSet.Eof == false);
                             if (Moved)
                             {
                                 DataSet.GotoBookmark(rB);
@@ -289,17 +288,15 @@ namespace RtPieDonut
                             {
                                 DataSet.Last();
                             }
-                            
-                            DataSet.EnableControls();
                         }
                         finally
                         {
+                            DataSet.EnableControls();
                             // The bookmark handle is released on every path, including when the
                             // read loop throws.
                             DataSet.FreeBookmark(ref rB);
+                            FCanSet = false;
                         }
-                        
-                        FCanSet = false;
                     }
                 }
                 else
@@ -795,14 +792,17 @@ namespace RtPieDonut
                 }
                 
                 FSegmentSettingsPalette = Value;
-                FSegmentSettingsPalette.FRelatedControls.Add(this);
-                FSegmentSettingsPalette.UndoStack = FUndoStack;
-                
-                // Default fills are generated only under flag 16, outside flag 1, and when the
-                // palette is empty.
-                if (((int) TComponentHelper.get_ComponentState(this) & 16) != 0 && ((int) TComponentHelper.get_ComponentState(this) & 1) == 0 && FSegmentSettingsPalette.Count == 0)
+                if (FSegmentSettingsPalette != null)
                 {
-                    FSegmentSettingsPalette.FillDefaults();
+                    FSegmentSettingsPalette.FRelatedControls.Add(this);
+                    FSegmentSettingsPalette.UndoStack = FUndoStack;
+                    
+                    // Default fills are generated only under flag 16, outside flag 1, and when the
+                    // palette is empty.
+                    if (((int) TComponentHelper.get_ComponentState(this) & 16) != 0 && ((int) TComponentHelper.get_ComponentState(this) & 1) == 0 && FSegmentSettingsPalette.Count == 0)
+                    {
+                        FSegmentSettingsPalette.FillDefaults();
+                    }
                 }
                 
                 Invalidate();
