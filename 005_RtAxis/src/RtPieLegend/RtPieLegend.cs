@@ -24,7 +24,7 @@ public partial class TRtPieLegend:RtLegend.TRtCustomLegend{
     if (!Equals(Value,FPieChart)){
        // The undo entry is pushed while the old chart is still assigned, and is skipped while the
        // old chart is being destroyed.
-       if ((UndoStack!=null)&&((FPieChart.ComponentState&TComponentState.csDestroying)==0))
+       if ((UndoStack!=null)&&((FPieChart==null)||((FPieChart.ComponentState&TComponentState.csDestroying)==0)))
          UndoStack.PushProperty(this,RtLocalize.Units.RtLocalize.sLegendPieChart,"PieChart");
        try{
           // The legend leaves the old chart's FRelatedLegends before joining the new one, so it is
@@ -45,7 +45,7 @@ public partial class TRtPieLegend:RtLegend.TRtCustomLegend{
   //---------------------------------------------------------------------------
   internal void SetPosition(TRtPieLegendPosition Value){
     if (FPosition!=Value){
-       if ((UndoStack!=null)&&((FPieChart.ComponentState&TComponentState.csDestroying)==0))
+       if ((UndoStack!=null)&&((FPieChart==null)||((FPieChart.ComponentState&TComponentState.csDestroying)==0)))
          UndoStack.PushProperty(this,RtLocalize.Units.RtLocalize.sLegendPosition,"Position");
        FPosition=Value;
        // Only LeftBottom and CenterBottom lay items out by row. Every other position, RightBottom
@@ -61,7 +61,7 @@ public partial class TRtPieLegend:RtLegend.TRtCustomLegend{
   //---------------------------------------------------------------------------
   internal void SetLabelsFrom(RtBars.TRtLabelStyle Value){
     if (FLabelsFrom!=Value){
-      if ((UndoStack!=null)&&((FPieChart.ComponentState&TComponentState.csDestroying)==0))
+      if ((UndoStack!=null)&&((FPieChart==null)||((FPieChart.ComponentState&TComponentState.csDestroying)==0)))
         UndoStack.PushProperty(this,RtLocalize.Units.RtLocalize.sPieLegendLabelsFrom,"LabelsFrom");
       FLabelsFrom=Value;
       Modified();
@@ -78,7 +78,7 @@ public partial class TRtPieLegend:RtLegend.TRtCustomLegend{
   //---------------------------------------------------------------------------
   internal void SetDistanceToPie(float Value){
     if (FDistanceToPie!=Value){
-       if ((UndoStack!=null)&&((FPieChart.ComponentState&TComponentState.csDestroying)==0))
+       if ((UndoStack!=null)&&((FPieChart==null)||((FPieChart.ComponentState&TComponentState.csDestroying)==0)))
          UndoStack.PushProperty(this,RtLocalize.Units.RtLocalize.sPieLegendDistanceToPie,"DistanceToPie");
        FDistanceToPie=Value;
        Modified();
@@ -149,6 +149,7 @@ public partial class TRtPieLegend:RtLegend.TRtCustomLegend{
          // the default ItemWidth of 20 each rectangle is 20 wide.
          FItemRects[I].Width=(int)Math.Round(ItemWidth);
       }
+      TObjectHelper.Free(Gr);
     }
     
   }
