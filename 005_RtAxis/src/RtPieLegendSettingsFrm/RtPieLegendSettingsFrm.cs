@@ -355,7 +355,7 @@ namespace RtPieLegendSettingsFrm {
                 FLegend.CornerRounding = ((float)(Math.Round(((RtFloatEdit.TRtNumericUpDn)(Sender)).Value)));
                 // The up-down is set with FCanSet off so this handler doesn't run again.
                 FCanSet = false;
-                CornerRoundingUpDown.Value = ((RtFloatEdit.TRtNumericUpDn)(Sender)).Value;
+                CornerRoundingUpDown.Value = FLegend.CornerRounding;
                 FCanSet = true;
             }
         }
@@ -479,7 +479,7 @@ namespace RtPieLegendSettingsFrm {
         /// <summary>
         /// All controls are filled with FCanSet off, so no change event writes to the legend and
         /// the border checkbox rules don't cascade. With no legend, the controls are left as they
-        /// are and only the flag is restored.
+        /// are and the flag stays off.
         /// </summary>
         public void UpdateControls() {
             FCanSet = false;
@@ -546,7 +546,7 @@ namespace RtPieLegendSettingsFrm {
                 SetBorderWin();
                 SetGradientWin();
             }
-            FCanSet = true;
+            FCanSet = !(FLegend == null);
         }
         
         /// <summary>
@@ -577,6 +577,7 @@ namespace RtPieLegendSettingsFrm {
         }
         
         protected internal override void Loaded() {
+            base.Loaded();
             int I;
             // Containers take the parent's background. Numeric up-downs take the colour picker's
             // height so the rows line up.
