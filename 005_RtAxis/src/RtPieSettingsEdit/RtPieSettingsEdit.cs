@@ -141,17 +141,24 @@ public partial class TRtPieSettingsForm : Borland.Vcl.TForm {
     public void FormHide(System.Object Sender)
     {
         // Puts back the handlers saved in SetProperties so the chart's undo stack stops calling
-        // into this form. A handler that was null is not restored.
+        // into this form. A handler that was null is restored as null.
         if (FUndoStack != null)
         {
-            if (mOldUndo != null)
-            {
-                FUndoStack.set_OnUndo(mOldUndo);
-            };
-            if (mOldRedo != null)
-            {
-                FUndoStack.set_OnRedo(mOldRedo);
-            };
+            FUndoStack.set_OnUndo(mOldUndo);
+            FUndoStack.set_OnRedo(mOldRedo);
+        };
+    }
+
+    public void FormShow(System.Object Sender)
+    {
+        // A show after FormHide hooks this form into the undo stack again; the first show finds
+        // it hooked by SetProperties already.
+        if (FUndoStack != null && !object.Equals(FUndoStack.get_OnUndo(), new TNotifyEvent(this.MyUndo)))
+        {
+            mOldUndo = FUndoStack.get_OnUndo();
+            mOldRedo = FUndoStack.get_OnRedo();
+            FUndoStack.set_OnUndo(this.MyUndo);
+            FUndoStack.set_OnRedo(this.MyRedo);
         };
     }
 
@@ -349,8 +356,14 @@ public partial class TRtPieSettingsForm : Borland.Vcl.TForm {
                 FUndoStack = iStack;
                 if (FUndoStack != null)
                 {
-                    mOldUndo = FUndoStack.get_OnUndo();
-                    mOldRedo = FUndoStack.get_OnRedo();
+                    if (!object.Equals(FUndoStack.get_OnUndo(), new TNotifyEvent(this.MyUndo)))
+                    {
+                        mOldUndo = FUndoStack.get_OnUndo();
+                    };
+                    if (!object.Equals(FUndoStack.get_OnRedo(), new TNotifyEvent(this.MyRedo)))
+                    {
+                        mOldRedo = FUndoStack.get_OnRedo();
+                    };
                 };
             };
             if (FUndoStack != null)

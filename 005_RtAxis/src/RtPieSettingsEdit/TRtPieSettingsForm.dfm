@@ -4,6 +4,7 @@ object RtPieSettingsForm: TRtPieSettingsForm
   Caption = 'Pie chart settings'
   OnActivate = FormActivate
   OnHide = FormHide
+  OnShow = FormShow
   object ButtonImages: TImageList
     Left = 8
     Top = 4
