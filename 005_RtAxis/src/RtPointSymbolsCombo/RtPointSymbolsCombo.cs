@@ -268,7 +268,8 @@ namespace RtPointSymbolsCombo
 		/// <summary>
 		/// When the window is created with an empty list, adds ten placeholder items, one per
 		/// symbol; their text is never shown because the items are owner-drawn. Recreating the
-		/// window with items already present adds nothing. A negative ItemIndex then becomes 5.
+		/// window with items already present adds nothing. A negative ItemIndex then becomes the
+		/// stored symbol's ordinal.
 		/// </summary>
 		protected internal override void CreateWnd()
 		{
@@ -281,7 +282,7 @@ namespace RtPointSymbolsCombo
 					--i;
 				} while (!(i == 0));
 				if (this.ItemIndex < 0) {
-					this.ItemIndex = 5;
+					this.ItemIndex = ((byte) this.FPointSymbol);
 				}
 			}
 		}
