@@ -38,7 +38,7 @@ public partial class TRtPolynomial : TRtCustomGeneralLinearLeastSquares
 			I++;
 		} while ( ! (I > CheckOrder) );}
 		if ( Order > 5 ) {
-			Result += "+...+"+SysUtils.LowerCase(RtStringFunctions.Units.RtStringFunctions.IndexToAlphabet(Order))+"X\\+"+SysUtils.IntToStr(Order)+"\\+";
+			Result += "+...+"+SysUtils.LowerCase(RtStringFunctions.Units.RtStringFunctions.IndexToAlphabet(Order+1))+"X\\+"+SysUtils.IntToStr(Order)+"\\+";
 		}
 		return Result;
 	}
