@@ -136,6 +136,7 @@ namespace RtRichLabel
         internal void SetHeight([In] int Value)
         {
             base.SetHeight(Value);
+            FSize = 0;
             if (mNeedsResize != null)
                 mNeedsResize();
         }
@@ -240,6 +241,7 @@ namespace RtRichLabel
                 {
                     assigned = true;
                     FFillColor = a.FFillColor;
+                    base.SetColor(RtGDI.Units.RtGDI.ARGBToTColor(FFillColor));
                     Size = a.Size;
                     DrawEffects = a.DrawEffects;
                     RenderingHint = a.RenderingHint;
@@ -310,7 +312,7 @@ namespace RtRichLabel
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnNeedsInvalidate() == (object)value)
+                if (get_OnNeedsInvalidate() == value)
                     set_OnNeedsInvalidate(null);
             }
         }
