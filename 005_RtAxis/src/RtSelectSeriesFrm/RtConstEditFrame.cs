@@ -318,8 +318,8 @@ namespace RtSelectSeriesFrm {
     
     /// <summary>
     /// When called from UpdateList, CurrentSeries and ToSeries are the same series. A visible
-    /// series is checked. A hidden one is still checked as soon as any other series merges its
-    /// legend entry into it.
+    /// series is checked. A hidden one is still checked as soon as any other visible series merges
+    /// its legend entry into it.
     /// </summary>
     static bool IsLegendItemChecked(ref TRtSeries CurrentSeries, TRtSelectSeriesFrame Self, TRtSeries ToSeries)
     {
@@ -330,7 +330,7 @@ namespace RtSelectSeriesFrm {
         for (int I = 0; I <= Self.FGraph.FRelatedSeries.Count - 1; I ++) {
           ONeedSeries = Self.FGraph.FRelatedSeries.get_Items(I) as TRtSeries;
           if (!object.Equals(ONeedSeries, CurrentSeries))
-            if (object.Equals(ONeedSeries.MergeLegendItemWith, CurrentSeries)) {
+            if (object.Equals(ONeedSeries.MergeLegendItemWith, CurrentSeries) && ONeedSeries.Visible) {
               optResult = true;
               break;
             }
