@@ -555,10 +555,9 @@ namespace RtSeries
             int K;
             double Value;
             // FLastPointsCount is read before base.CalculatePoints runs; the FWd vectors are
-            // cleared only when it was 0 at that moment.
+            // cleared on every run, since all bar ends are appended again from index 0.
             int OldCount = FLastPointsCount;
             base.CalculatePoints();
-            if (OldCount == 0)
             {
                 FWdXPlus.Clear();
                 FWdXMinus.Clear();
@@ -670,7 +669,8 @@ namespace RtSeries
                     // call.
                     if (FPointCount > 1 && RtGDI.Units.RtGDI.GetAlpha(FPointSymbolSettings.FillColor) != 255)
                     {
-                        FOriginalClip = Gr.Clip.Clone();
+                        if (FOriginalClip != null) FOriginalClip.Dispose();
+                        FOriginalClip = Gr.Clip;
                         ShootHolesToClip(Gr);
                     }
                     if (FPointCount > 1) DrawLine(Gr);
@@ -861,7 +861,7 @@ namespace RtSeries
                             }
                             for (I = 0; I <= LastIndex; I++)
                             {
-                                if (!FYData.IsOutlier(I))
+                                if (HasValuesAt(I))
                                 {
                                     Value = TransformY(FYData[I], I) + GetDyPlus(I);
                                     if (System.Double.IsNaN(Value) || System.Double.IsInfinity(Value)) throw new System.OverflowException();

@@ -1791,7 +1791,8 @@ namespace RtSeries
             {
                 if (RtGDI.Units.RtGDI.GetAlpha(this.FPointSymbolSettings.FillColor) != 255)
                 {
-                    this.FOriginalClip = (Region)e.Graphics.Clip.Clone();
+                    if (this.FOriginalClip != null) this.FOriginalClip.Dispose();
+                    this.FOriginalClip = e.Graphics.Clip;
                     RtDrawing.Units.RtDrawing.ExcludeSymbolSpace(e.Graphics, (float)(e.Rect.X + e.Rect.Width / 2.0), (float)(e.Rect.Y + e.Rect.Height / 2.0), this.FPointSymbolSettings.Size, this.FPointSymbolSettings.PointSymbol);
                     if (Style == LegendItemStyle.Filled)
                         Style = LegendItemStyle.HalfHorizontal;
@@ -2096,7 +2097,8 @@ namespace RtSeries
                     // restore repeats the same condition so it only runs when a clip was saved.
                     if (this.FPointCount > 1 && RtGDI.Units.RtGDI.GetAlpha(this.FPointSymbolSettings.FillColor) != 255)
                     {
-                        this.FOriginalClip = (Region)Gr.Clip.Clone();
+                        if (this.FOriginalClip != null) this.FOriginalClip.Dispose();
+                        this.FOriginalClip = Gr.Clip;
                         this.ShootHolesToClip(Gr);
                     }
                     // A single point has no segment to draw.
