@@ -667,7 +667,7 @@ namespace RtSeries
                     // not fully opaque. The restore further down uses the same condition, and both
                     // must stay identical so FOriginalClip is only used after being saved in this
                     // call.
-                    if (FPointCount > 1 && RtGDI.Units.RtGDI.GetAlpha(FPointSymbolSettings.FillColor) != 255)
+                    if (FPointCount > 1 && FPointSymbolSettings.Visible && RtGDI.Units.RtGDI.GetAlpha(FPointSymbolSettings.FillColor) != 255)
                     {
                         if (FOriginalClip != null) FOriginalClip.Dispose();
                         FOriginalClip = Gr.Clip;
@@ -676,7 +676,7 @@ namespace RtSeries
                     if (FPointCount > 1) DrawLine(Gr);
                     // Bars are drawn even for a single point, where no connecting line is drawn.
                     DrawIndicators(Gr);
-                    if (FPointCount > 1 && RtGDI.Units.RtGDI.GetAlpha(FPointSymbolSettings.FillColor) != 255) Gr.SetClip(FOriginalClip, System.Drawing.Drawing2D.CombineMode.Replace);
+                    if (FPointCount > 1 && FPointSymbolSettings.Visible && RtGDI.Units.RtGDI.GetAlpha(FPointSymbolSettings.FillColor) != 255) Gr.SetClip(FOriginalClip, System.Drawing.Drawing2D.CombineMode.Replace);
                     DrawSymbols(Gr);
                 }
             }

@@ -1318,7 +1318,7 @@ namespace RtSeries
                 {
                     II = 0;
                     I = paAStart + 1;
-                    if (I < paAStop)
+                    if (I <= paAStop)
                     {
                         do
                         {
@@ -2095,7 +2095,7 @@ namespace RtSeries
                     // With a see-through symbol fill, holes for the symbols are cut into the clip
                     // before the line is drawn and the saved clip is put back afterwards. The
                     // restore repeats the same condition so it only runs when a clip was saved.
-                    if (this.FPointCount > 1 && RtGDI.Units.RtGDI.GetAlpha(this.FPointSymbolSettings.FillColor) != 255)
+                    if (this.FPointCount > 1 && this.FPointSymbolSettings.Visible && RtGDI.Units.RtGDI.GetAlpha(this.FPointSymbolSettings.FillColor) != 255)
                     {
                         if (this.FOriginalClip != null) this.FOriginalClip.Dispose();
                         this.FOriginalClip = Gr.Clip;
@@ -2104,7 +2104,7 @@ namespace RtSeries
                     // A single point has no segment to draw.
                     if (this.FPointCount > 1)
                         this.DrawLine(Gr);
-                    if (this.FPointCount > 1 && RtGDI.Units.RtGDI.GetAlpha(this.FPointSymbolSettings.FillColor) != 255)
+                    if (this.FPointCount > 1 && this.FPointSymbolSettings.Visible && RtGDI.Units.RtGDI.GetAlpha(this.FPointSymbolSettings.FillColor) != 255)
                         Gr.SetClip(this.FOriginalClip, System.Drawing.Drawing2D.CombineMode.Replace);
                 }
             }
@@ -2596,7 +2596,7 @@ namespace RtSeries
             TmpDecodeString.Data = System.Text.Encoding.Default.GetBytes(Ini.ReadString(Section, "Caption", RtIO.Units.RtIO.EncodeForIni(this.FCaption)));
             this.Caption = RtIO.Units.RtIO.DecodeFomIni(TmpDecodeString);
             this.Visible = Ini.ReadBool(Section, "Visible", this.FVisible);
-            this.OutliersVisible = Ini.ReadBool(Section, "OutliersVisible", this.FVisible);
+            this.OutliersVisible = Ini.ReadBool(Section, "OutliersVisible", this.FOutliersVisible);
             this.AutoUpdate = Ini.ReadBool(Section, "AutoUpdate", this.FAutoUpdate);
             this.IncludeInLegend = Ini.ReadBool(Section, "IncludeInLegend", this.FIncludeInLegend);
             this.Layer = Ini.ReadInteger(Section, "Layer", this.FLayer);
