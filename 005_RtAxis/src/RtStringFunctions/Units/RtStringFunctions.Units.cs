@@ -373,7 +373,8 @@ namespace RtStringFunctions.Units
           Delete(ref S, 1, 1);
         }
 
-        while ((S?.Length ?? 0) > 0 && !IsAmericanNumberDigit(S[0]))
+        while ((S?.Length ?? 0) > 0 && !S.StartsWith("NAN", StringComparison.OrdinalIgnoreCase)
+          && (!IsAmericanNumberDigit(S[0]) || ((S[0] == 'E' || S[0] == 'e') && S.Length > 1 && !IsIntegerDigit(S[1]))))
         {
           Delete(ref S, 1, 1);
         }
