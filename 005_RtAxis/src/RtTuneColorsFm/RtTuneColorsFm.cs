@@ -248,6 +248,7 @@ namespace RtTuneColorsFm {
 				FPreviousColors[I] = FPreviousColors[I + 1];
 			} while(++I != 11);
 			FPreviousColors[11] = FActiveColor;
+			UpdateBtnColors();
 			if (FromShow) {
 				// Closing runs FormClose, which saves the history and clears FromShow. The
 				// callback is still invoked because FFromShowSet is read afterwards.
