@@ -194,7 +194,7 @@ namespace RtVectors
                 if (FCount > (Idx + 1))
                 {
                     int first = Idx;
-                    int stop = (FCount - 1);
+                    int stop = (FCount - 2);
                     int j = first;
                     if (stop >= j)
                     {
