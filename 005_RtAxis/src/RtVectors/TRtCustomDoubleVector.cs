@@ -220,7 +220,9 @@ namespace RtVectors
         {
             if (FAnyOutliers)
             {
-                int oldIdx = 0;
+                int oldIdx = FLastCount - 1;
+                while (oldIdx >= 0 && IsOutlier(oldIdx))
+                    oldIdx--;
                 int TempForEndVar3 = FCount - 1;
                 for (int i = FLastCount; i <= TempForEndVar3; i++)
                 {
@@ -249,7 +251,7 @@ namespace RtVectors
                             FMaximum = FArray[i];
                             FMaximumIdx = i;
                         }
-                        if (oldIdx > 1)
+                        if (oldIdx >= 0)
                             FOnlyAscending = FOnlyAscending && FArray[i] > FArray[oldIdx];
                         oldIdx = i;
                         FSum = CheckFinite(FSum + FArray[i]);
@@ -438,6 +440,7 @@ namespace RtVectors
             FMaximumIncludingOutliersIdx = -1;
             FSum = 0;
             FSumIncludingOutliers = 0;
+            FOnlyAscending = true;
         }
         /// <summary>
         /// Used when a change can move an extreme or the sum without outliers. The statistics are
@@ -472,9 +475,9 @@ namespace RtVectors
                 if (i < FLastCount)
                 {
                     // The new value gives no way to find where the old extreme went. So replacing
-                    // the slot that holds an overall extreme forces a full rescan through
-                    // OutOfRange instead of a patch.
-                    if (FMaximumIncludingOutliersIdx == i || FMinimumIncludingOutliersIdx == i)
+                    // the slot that holds an extreme, or storing a value beyond one, forces a full
+                    // rescan through OutOfRange instead of a patch.
+                    if (FMaximumIncludingOutliersIdx == i || FMinimumIncludingOutliersIdx == i || FMaximumIdx == i || FMinimumIdx == i || n > FMaximumIncludingOutliers || n < FMinimumIncludingOutliers || (!IsOutlier(i) && (n > FMaximum || n < FMinimum)))
                         OutOfRange_ = true;
                     else
                     {
@@ -571,6 +574,8 @@ namespace RtVectors
                 // backwards moves each value before its slot is overwritten.
                 for (int i = FCount - 2; i >= Idx; i--)
                     FArray[i + 1] = FArray[i];
+                if (Idx < FLastCount)
+                    FLastCount++;
                 // Zeroing the opened slot makes SetValue subtract 0 and add n, so the sums grow by
                 // exactly n.
                 FArray[Idx] = 0;
@@ -620,16 +625,12 @@ namespace RtVectors
                 if (FAnyOutliers)
                 {
                     int TempForEndVar6 = FOutliers.Count - 1;
-                    for (int j = 0; j <= TempForEndVar6; j++)
+                    for (int j = TempForEndVar6; j >= 0; j--)
                     {
                         if (FOutliers[j] == Idx)
-                        {
                             FOutliers.Delete(j);
-                            int TempForEndVar5 = FOutliers.Count - 1;
-                            for (int i = j; i <= TempForEndVar5; i++)
-                                FOutliers.Values[i]--;
-                            break;
-                        }
+                        else if (FOutliers[j] > Idx)
+                            FOutliers.Values[j]--;
                     }
                     FAnyOutliers = FOutliers.Count > 0;
                 }
@@ -656,13 +657,25 @@ namespace RtVectors
                     }
                 }
                 FCount = FCount - 1;
-                // After deleting an overall extreme the next one is unknown, so the statistics are
+                if (Idx < FLastCount)
+                    FLastCount--;
+                // After deleting an extreme the next one is unknown, so the statistics are
                 // rebuilt on the next read. Otherwise the series are only made to reread their
                 // values.
-                if (Idx == FMinimumIncludingOutliersIdx || Idx == FMaximumIncludingOutliersIdx)
+                if (Idx == FMinimumIncludingOutliersIdx || Idx == FMaximumIncludingOutliersIdx || Idx == FMinimumIdx || Idx == FMaximumIdx)
                     OutOfRange();
                 else
+                {
+                    if (Idx < FMinimumIdx)
+                        FMinimumIdx--;
+                    if (Idx < FMaximumIdx)
+                        FMaximumIdx--;
+                    if (Idx < FMinimumIncludingOutliersIdx)
+                        FMinimumIncludingOutliersIdx--;
+                    if (Idx < FMaximumIncludingOutliersIdx)
+                        FMaximumIncludingOutliersIdx--;
                     ResetRelatedSeries();
+                }
             }
         }
         /// <summary>
@@ -754,6 +767,7 @@ namespace RtVectors
                         FOutliers.Delete(i);
                         FAnyOutliers = FOutliers.Count > 0;
                         OutOfRange();
+                        break;
                     }
                 }
             }
