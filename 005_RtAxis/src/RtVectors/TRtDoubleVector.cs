@@ -623,6 +623,7 @@ namespace RtVectors
             // scan. Without one, the dataset is left on its last record.
             IntPtr Bookmark = DataSet.GetBookmark();
             SaveActive = ! (Bookmark == IntPtr.Zero);
+            DataSet.DisableControls();
             try
             {
               FCount = 0;
@@ -635,7 +636,6 @@ namespace RtVectors
               {
                 this.SetCapacity(NumRecords);
               }
-              DataSet.DisableControls();
               DataSet.First();
               while (!(DataSet.Eof))
               {
@@ -643,7 +643,7 @@ namespace RtVectors
                 // positions stay aligned with record numbers.
                 if (FDataLink.Field.IsNull)
                 {
-                  if (FCount < NumRecords - 1)
+                  if (FCount < NumRecords)
                   {
                     FArray[FCount] = 0.0;
                     AddOutlier(FCount);
@@ -669,11 +669,11 @@ namespace RtVectors
             finally
             {
               DataSet.FreeBookmark(ref Bookmark);
+              DataSet.EnableControls();
+              FSetting = false;
             }
-            DataSet.EnableControls();
             ResetRanges();
             ResetRelatedSeries();
-            FSetting = false;
             FUpdateDB = false;
           }
         }
