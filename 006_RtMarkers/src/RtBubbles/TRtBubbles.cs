@@ -52,9 +52,9 @@ namespace RtBubbles
         {
             if (!System.Object.Equals(Value, FRadius))
             {
-                // A vector in design mode is not unlinked here, but it is still replaced.
+                // A vector being destroyed is not unlinked here, but it is still replaced.
                 if (FRadius != null
-                    && ((TComponentHelper.get_ComponentState(FRadius) & TComponentState.csDesigning) == 0))
+                    && ((TComponentHelper.get_ComponentState(FRadius) & TComponentState.csDestroying) == 0))
                 {
                     FRadius.FRelatedSeries.Remove(this);
                 }
@@ -181,6 +181,7 @@ namespace RtBubbles
                     YAxis = null;
                     XData = null;
                     YData = null;
+                    if (FRadius != null) FRadius.FRelatedSeries.Remove(this);
                     FRadius = null;
                 }
                 FSize.Free();
