@@ -531,7 +531,8 @@ Source);
 			// Until then the caption is stored unparsed.
 			if (Parent != null)
 			{
-				FTitleRec.ParseForSize(CreateGraphics(), this);
+				using (System.Drawing.Graphics Gr = CreateGraphics())
+					FTitleRec.ParseForSize(Gr, this);
 				Modified();
 			}
 		}
