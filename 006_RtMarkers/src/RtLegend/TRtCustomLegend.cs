@@ -846,7 +846,10 @@ namespace RtLegend
         {
             if ((object)base.Parent != null)
             {
-                FCaptionRec.ParseForSize(CreateGraphics(), this);
+                using (System.Drawing.Graphics graphics = CreateGraphics())
+                {
+                    FCaptionRec.ParseForSize(graphics, this);
+                }
                 Modified();
             }
         }
