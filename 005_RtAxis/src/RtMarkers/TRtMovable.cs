@@ -375,7 +375,9 @@ remove
 			}
 			// The caption is measured before the layout, because UpdatePosition relies on the
 			// caption size.
-			FCaptionRec.ParseForSize(CreateGraphics(), this);
+			Graphics Gr = CreateGraphics();
+			FCaptionRec.ParseForSize(Gr, this);
+			Gr.Dispose();
 			UpdatePosition();
 		}
 		
@@ -1130,7 +1132,7 @@ remove
 			}
 			else
 			{
-				DC = Borland.Vcl.Units.Windows.GetDC(0u);
+				return Graphics.FromHwnd(global::System.IntPtr.Zero);
 			}
 			Graphics Result = Graphics.FromHdc((global::System.IntPtr)(int)DC);
 			return Result;

@@ -466,7 +466,7 @@ namespace RtMarkers
             if (Parent != null)
                 hdc = Canvas.Handle;
             else
-                hdc = Borland.Vcl.Units.Windows.GetDC(IntPtr.Zero);
+                return Graphics.FromHwnd(IntPtr.Zero);
             gr = Graphics.FromHdc(hdc);
             return gr;
         }
@@ -640,9 +640,9 @@ namespace RtMarkers
         {
             if (FX == Value)
                 return;
-            FX = Value;
             if (FUndoStack != null)
                 FUndoStack.PushProperty(this, Delphi.System.StrFromRes(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMarkerX"), "X");
+            FX = Value;
             // If a recalculation is pending, the hot delta is refreshed first, so the new Left
             // uses the current size.
             if (FRecalculate)
@@ -670,9 +670,9 @@ namespace RtMarkers
         {
             if (FY == Value)
                 return;
-            FY = Value;
             if (FUndoStack != null)
                 FUndoStack.PushProperty(this, Delphi.System.StrFromRes(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMarkerY"), "Y");
+            FY = Value;
             if (FRecalculate)
                 SetHotDelta();
             if (FYAxis != null)
@@ -806,7 +806,10 @@ namespace RtMarkers
             if (FYAxis != null && object.Equals(AComponent, FYAxis))
                 FYAxis = null;
             if (FSnappedSeries != null && object.Equals(AComponent, FSnappedSeries))
+            {
                 FSnappedSeries = null;
+                FSnapToSingleSeries = false;
+            }
             if (FUndoStack == null || !object.Equals(AComponent, FUndoStack))
                 return;
             UndoStack = null;
@@ -1012,7 +1015,9 @@ namespace RtMarkers
 
         public void ParseCaption()
         {
-            FCaptionRec.ParseForSize(CreateGraphics(), this);
+            Graphics gr = CreateGraphics();
+            FCaptionRec.ParseForSize(gr, this);
+            TObjectHelper.Free((object)gr);
             UpdatePosition();
         }
 
