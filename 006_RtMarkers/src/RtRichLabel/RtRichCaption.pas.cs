@@ -333,6 +333,7 @@ namespace RtRichLabel {
 									break;
 								case '\\':
 									DelphiSystem.Delete(ref State.dS, 1, 1);
+									GP.AddString("\\", FF, (int)this.FStyle, (float)(this.FSize * 100d / 75d), new PointF(State.dX, State.dY), StringFormat.GenericDefault);
 									State.dX = State.dX + this.GetWidth("\\", State.Gr);
 									break;
 								case 'b':
@@ -465,6 +466,7 @@ namespace RtRichLabel {
 						I = I - 1;
 					} while (!(I == 0));
 					State.Gr.Transform = M;
+					TObjectHelper.Free(M2);
 				}
 				SetBrushColor(ref this, ref State, this.GetFillColor());
 				DrawCaptionText(ref this, ref State, true);
@@ -702,6 +704,8 @@ namespace RtRichLabel {
 			State.dS = State.dThisS;
 			State.LineIdx = 0;
 			State.dY = 0.0F;
+			Self.ReadFontProperties();
+			Self.SetFontWithProperties();
 			if (Self.FLineWidth != null && Self.FLineWidth.Length == 1) {
 				State.dX = 0.0F;
 			}
