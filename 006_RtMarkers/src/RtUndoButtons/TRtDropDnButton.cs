@@ -212,9 +212,9 @@ namespace RtUndoButtons
             Orig.Width = Width;
             Orig.Height = FGlyph.Height;
             Orig.Monochrome = true;
-            // With a separate disabled frame, two passes paint clBtnHighlight through a mask taken
-            // from that frame. The mask depends on the brush colour set just before each copy:
-            // white for the first pass, gray for the second.
+            // With a separate disabled frame, two passes paint clBtnHighlight and then clBtnShadow
+            // through a mask taken from that frame. The mask depends on the brush colour set just
+            // before each copy: white for the first pass, gray for the second.
             if (NumGlyphs > TNumGlyphs.ng1)
             {
                 FDisabledImage.Canvas.Brush.Color = clWhite;
@@ -229,7 +229,7 @@ namespace RtUndoButtons
                 Borland.Vcl.Units.Windows.BitBlt(DC_, 0, 0, Width, FGlyph.Height, OrigDC_, 0, 0, ROP_DSPDxax);
                 FDisabledImage.Canvas.Brush.Color = clGray;
                 Orig.Canvas.CopyRect(Rect1_, FDisabledImage.Canvas, Rect1_);
-                FDisabledImage.Canvas.Brush.Color = clBtnHighlight;
+                FDisabledImage.Canvas.Brush.Color = clBtnShadow;
                 DC_ = FDisabledImage.Canvas.Handle;
                 OrigDC_ = Orig.Canvas.Handle;
                 Borland.Vcl.Units.Windows.SetTextColor(DC_, 0);
@@ -600,6 +600,8 @@ namespace RtUndoButtons
             Int32 Flags;
             TRect R;
             R = new TRect(Width - 14 + 1, 0, Width, Height);
+            Offset.X = 0;
+            Offset.Y = 0;
             if (!FFlat)
             {
                 Flags = DFCS_BUTTONPUSH | DFCS_ADJUSTRECT;
@@ -787,7 +789,7 @@ namespace RtUndoButtons
             ElementDetails = Borland.Vcl.Units.Themes.ThemeServices().GetElementDetails(Detail);
             Borland.Vcl.Units.Themes.ThemeServices().DrawElement(Canvas.Handle, ElementDetails, ContentRect);
             ContentRect = Borland.Vcl.Units.Themes.ThemeServices().ContentRect(Canvas.Handle, ElementDetails, ContentRect);
-            if (Detail == TThemedToolBar.ttbSplitButtonPressed)
+            if (Detail == TThemedToolBar.ttbSplitButtonDropDownPressed)
             {
                 if (Detail != TThemedToolBar.ttbToolbarDontCare)
                     Canvas.Font.Color = clHighlightText;
