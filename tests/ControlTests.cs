@@ -37,9 +37,12 @@ public class ControlTests
             // Typed out-of-range text waits for the exit, which clamps it.
             e.Text = "15";
             Assert.Equal(1, e.Value);
+            int changes = 0;
+            e.set_OnValueChanged(s => changes++);
             var exit = new TWMNoParams(VclMessages.CM_EXIT);
             e.CMExit(ref exit);
             Assert.Equal(10, e.Value);
+            Assert.Equal(1, changes);           // the clamp is one change, told once
             Assert.Equal("10", e.Text);
             // Typed text within the bounds is taken at once.
             e.Text = "7";
@@ -151,6 +154,14 @@ public class ControlTests
             dc.DashStyle = DashStyle.DashDotDot;
             Assert.Equal(4, dc.ItemIndex);
             Assert.Equal(DashStyle.DashDotDot, dc.DashStyle);
+            // Assigned links are copied into the combo's own, which it frees itself.
+            var own = dc.PropertyLinks;
+            var links = new RtPropertyLink.TRtPropertyLinks(dl, "DashStyle");
+            links.Items.Add("Form.Line.DashStyle");
+            dc.PropertyLinks = links;
+            Assert.Same(own, dc.PropertyLinks);
+            Assert.Equal("Form.Line.DashStyle", own.Items.get_Strings(0));
+            links.Dispose();
 
             var al = new RtAreaStylesList.TRtAreaStylesList(form) { Parent = form };
             al.AreaStyle = (RtGDI.TRtAreaStyle)7;
@@ -169,6 +180,7 @@ public class ControlTests
             Assert.Equal(RtDrawing.TRtPointSymbol.Diamond, pl.Symbol);
 
             var pc = new RtPointSymbolsCombo.TRtPointSymbolsCombo(form) { Parent = form };
+            Assert.Equal((int)pc.Symbol, pc.ItemIndex);   // a new combo shows the symbol it reports
             pc.Symbol = RtDrawing.TRtPointSymbol.Nabla;
             Assert.Equal(RtDrawing.TRtPointSymbol.Nabla, pc.Symbol);
 
