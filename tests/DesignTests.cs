@@ -257,6 +257,40 @@ public class DesignTests
         // As in the IDE's inspector, a property kept from it gets no editor.
         Assert.Null(d.Designer.GetPropertyEditor(d.Add<TRtDoubleVector>(), "InternalArray"));
         Assert.IsType<TRtVariablesPropEditor>(d.Designer.GetPropertyEditor(d.Add<RtFitting.TRtFittedLine>(), "Coefficients"));
+        // A gradient frame edits the graph gradient picked from the list its editor offers (the
+        // frame hides Gradient from the designer, so the editor is handed it as the IDE would).
+        var frame = d.Add<RtGradientFrm.TRtGradientFrame>(d.Form);
+        var gradient = new TRtGradFramePropEditor(d.Designer, 1);
+        gradient.SetPropEntry(0, frame, typeof(RtGradientFrm.TRtGradientFrame).GetProperty("Gradient"));
+        var offered = new List<string>();
+        gradient.GetValues(offered.Add);
+        gradient.SetValue(offered.Single(n => n.EndsWith(".DataAreaGradient")));
+        Assert.Same(d.Graph.DataAreaGradient, frame.Gradient);
+    }
+
+    [Fact]
+    public void TheFillPaletteEditorMovesOnlyTheEntryDraggedFrom()
+    {
+        var palette = new RtPieDonut.TRtFillPalette(null);
+        foreach (var c in new[] { "Red", "Green", "Blue" })
+            palette.Add(new RtPieDonut.TRtFillSettings(null) { ForeColor = RtGDI.Units.RtGDI.ColorToARGB(c) });
+        var f = new RtFillPaletteEditor.TFillPaletteForm(null);
+        try
+        {
+            f.Palette = palette;
+            var list = f.PaletteList;
+            int first = list.ItemRect(0).Top + 5, below = list.ItemRect(2).Bottom + 20;
+            // A click on the first entry, then a press below the entries dragged onto the first.
+            f.PaletteListMouseDown(list, TMouseButton.mbLeft, TShiftState.ssLeft, 20, first);
+            f.PaletteListMouseUp(list, TMouseButton.mbLeft, 0, 20, first);
+            f.PaletteListMouseDown(list, TMouseButton.mbLeft, TShiftState.ssLeft, 20, below);
+            f.PaletteListMouseMove(list, TShiftState.ssLeft, 24, below - 20);
+            f.PaletteListMouseMove(list, TShiftState.ssLeft, 24, first);
+            f.PaletteListMouseUp(list, TMouseButton.mbLeft, 0, 24, first);
+            var edited = f.Palette;
+            Assert.Equal(new[] { "Red", "Green", "Blue" }.Select(c => RtGDI.Units.RtGDI.ColorToARGB(c)), Enumerable.Range(0, 3).Select(i => edited[i].ForeColor));
+        }
+        finally { f.Free(); }
     }
 
     [Fact]
