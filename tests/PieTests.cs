@@ -233,6 +233,29 @@ public class PieTests
     }
 
     [Fact]
+    public void SettingsFormFollowsTheChartsUndoStackOnlyWhileShown()
+    {
+        var p = new Pie(30, 20, 15, 25, 10);
+        var stack = new RtUndoStack.TRtUndoStack(p.Form);
+        p.Chart.UndoStack = stack;
+        var tool = new RtPieSettingsTool.TRtPieSettingsTool(p.Form) { PieChart = p.Chart };
+        tool.Show();
+        var form = (RtPieSettingsEdit.TRtPieSettingsForm)typeof(RtPieSettingsTool.TRtPieSettingsTool).GetField("FDialog", Inner).GetValue(tool);
+        try
+        {
+            form.AsDesigner = true;              // sets the form up again on the same stack
+            p.Chart.SegmentBorder.Width = 3;
+            stack.Undo(0);                       // the form refreshes once and the chain ends
+            Assert.Equal(1f, p.Chart.SegmentBorder.Width);
+            form.Hide();
+            Assert.Null(stack.get_OnUndo());     // a hidden form is no longer called
+            tool.Show();
+            Assert.NotNull(stack.get_OnUndo());  // shown again, it follows the stack again
+        }
+        finally { tool.Dispose(); }
+    }
+
+    [Fact]
     public void PieLegendPageFollowsThePositionOrder()
     {
         var p = new Pie(30, 20);
