@@ -61,6 +61,15 @@ public class GraphTests
         Assert.True(hit.Found);
         Assert.Equal(3, hit.Index);
         c.Form.Free();
+        // A log axis too narrow for even one label still lays out (run aside, so a hang fails).
+        var n = new Chart();
+        n.Graph.Width = 8;
+        n.XData.AddRange(1, 10, 100, 1000000);
+        n.YData.AddRange(1, 2, 3, 4);
+        new TRtLineSeries(n.Form) { XAxis = n.X, YAxis = n.Y, XData = n.XData, YData = n.YData };
+        n.X.Scaling = TRtAxisScaling.Log;
+        Assert.True(System.Threading.Tasks.Task.Run(() => { n.Graph.Calculate(); n.Draw().Dispose(); }).Wait(10000));
+        n.Form.Free();
     }
 
     [Fact]
