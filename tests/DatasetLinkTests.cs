@@ -78,6 +78,16 @@ public class DatasetLinkTests
             Assert.Equal(new double[] { 5, 9, 3, 4 }, Values(sales));
             Assert.Equal("Apr", x.Rubrics[3]);
             Assert.Equal("Apr", labels[3]);
+
+            // A dataset without records gives no rubrics.
+            var empty = new TDataSet(form) { Name = "Empty" };
+            empty.AddField("Month", TFieldType.ftString);
+            empty.Open();
+            var top = new TRtAxis(form) { Parent = graph, Position = TRtAxisPosition.Top };
+            top.DataSource = new TDataSource(form) { Name = "EmptySource", DataSet = empty };
+            top.RubricsField = "Month";
+            top.Calculate();
+            Assert.Equal(0, top.Rubrics.Count);
         }
         finally { form.Free(); }
     }
