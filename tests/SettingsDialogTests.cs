@@ -157,6 +157,24 @@ public class SettingsDialogTests
             Press(s.Dialog.UndoBtn, 5);
             Assert.Equal(TRtAxisScaling.Normal, s.Y.Scaling);
             Assert.Equal((int)TRtAxisScaling.Normal, frame.AxScalingCombo.ItemIndex);
+
+            // The frame on its own, without an axes list, sets its axis with undo steps.
+            var alone = new RtAxisSettingsFrm.TRtAxisSettingsFrame(s.Form) { Name = "AloneFrame", Parent = s.Form, SelectedAxis = s.X };
+            Pick(alone.AxScalingCombo, (int)TRtAxisScaling.Log);
+            Assert.Equal(TRtAxisScaling.Log, s.X.Scaling);
+            alone.AxSlitWidthEdit.Value = 7;
+            alone.AxSlitWidthEdit.OnKeyPress(alone.AxSlitWidthEdit, ref enter);
+            Assert.Equal(7, s.X.MovingSlitWidth);
+            // An axis outside a graph loads in extended mode with a one-entry list.
+            var panel = new TPanel(s.Form) { Parent = s.Form };
+            var free = new TRtAxis(s.Form) { Parent = panel, Position = TRtAxisPosition.Bottom };
+            var axes = new TListBox(s.Form) { Parent = s.Form, MultiSelect = true };
+            axes.Items.AddObject("free", free);
+            axes.set_Selected(0, true);
+            alone.ExtendedAxisOptions = true;
+            alone.RelatedAxesList = axes;
+            alone.SelectedAxis = free;
+            Assert.True(alone.AxSlaveOptionsGroup.Visible);
         }
     }
 
