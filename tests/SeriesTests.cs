@@ -47,6 +47,10 @@ public class SeriesTests
         Assert.True(Draw(c) > 20);
         Assert.True(c.X.Start <= -2 && c.X.Stop >= 5, c.X.Start + ".." + c.X.Stop);
         Assert.True(c.Y.Start <= 2 && c.Y.Stop >= 45, c.Y.Start + ".." + c.Y.Stop);
+        // An outlier in a deviation vector hides its point, upper bar included.
+        s.DeltaYPlus.AddOutlier(2);
+        Draw(c);
+        Assert.True(c.Y.Stop < 40, c.Y.Start + ".." + c.Y.Stop);
         c.Form.Free();
     }
 
@@ -75,6 +79,9 @@ public class SeriesTests
             Assert.Equal(2, Hit(c, top, 2.5, 6));
             c.Form.Free();
         }
+        // A bar series not yet joined to a graph turns horizontal all the same.
+        var loose = new TRtBars(null) { BarsHorizontal = true };
+        Assert.True(loose.BarsHorizontal);
     }
 
     [Fact]
