@@ -70,6 +70,15 @@ public class GraphTests
         n.X.Scaling = TRtAxisScaling.Log;
         Assert.True(System.Threading.Tasks.Task.Run(() => { n.Graph.Calculate(); n.Draw().Dispose(); }).Wait(10000));
         n.Form.Free();
+        // Two values without symbols still make a line.
+        var two = new Chart();
+        two.XData.AddRange(0, 4);
+        two.YData.AddRange(10, 40);
+        var short_ = new TRtLineSeries(two.Form) { XAxis = two.X, YAxis = two.Y, XData = two.XData, YData = two.YData };
+        short_.Line.Color = unchecked((int)0xFFFF0000);
+        two.Graph.Calculate();
+        using (var b = two.Draw()) Assert.True(Count(b, Color.Red) > 50);
+        two.Form.Free();
     }
 
     [Fact]
