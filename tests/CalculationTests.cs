@@ -55,7 +55,12 @@ public class CalculationTests
         Join(c2, f);
         Assert.Equal(3, f.Slope, 9);
         Assert.Equal(5, f.Offset, 9);
-        c.Form.Free(); c2.Form.Free();
+        // On a log X axis an X of 0 is left out of the range.
+        var c3 = Chart(x => x, 0, 100, 10);
+        c3.X.Scaling = RtAxis.TRtAxisScaling.Log;
+        Join(c3, new TRtLinearRegression(c3.Form));
+        Assert.True(c3.X.Start > 0, c3.X.Start.ToString());
+        c.Form.Free(); c2.Form.Free(); c3.Form.Free();
     }
 
     [Fact]
