@@ -137,6 +137,10 @@ public class SaveExportTests
         RoundTrip(a => { var d = new TXMLDocument("Root"); a.Graph.WriteTo(d.DocumentElement, true); xml = d.XML; },
                   // WriteTo adds a child named after the graph's class; ReadFrom is given that child.
                   b => b.Graph.ReadFrom(new TXMLDocument { XML = xml }.DocumentElement.GetChildNodes().GetNode(0)), true);
+        // A bars series' caption list of one item comes back too.
+        RoundTrip(a => { a.Get<RtBars.TRtBars>("Bars1").Captions.Add("Only"); var d = new TXMLDocument("Root"); a.Graph.WriteTo(d.DocumentElement, true); xml = d.XML; },
+                  b => { b.Graph.ReadFrom(new TXMLDocument { XML = xml }.DocumentElement.GetChildNodes().GetNode(0));
+                         var caps = b.Get<RtBars.TRtBars>("Bars1").Captions; Assert.Equal(1, caps.Count); Assert.Equal("Only", caps[0]); }, true);
     }
 
     [Fact]
