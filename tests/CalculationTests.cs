@@ -56,11 +56,19 @@ public class CalculationTests
         Assert.Equal(3, f.Slope, 9);
         Assert.Equal(5, f.Offset, 9);
         // On a log X axis an X of 0 is left out of the range.
-        var c3 = Chart(x => x, 0, 100, 10);
-        c3.X.Scaling = RtAxis.TRtAxisScaling.Log;
-        Join(c3, new TRtLinearRegression(c3.Form));
-        Assert.True(c3.X.Start > 0, c3.X.Start.ToString());
-        c.Form.Free(); c2.Form.Free(); c3.Form.Free();
+        var c5 = Chart(x => x, 0, 100, 10);
+        c5.X.Scaling = RtAxis.TRtAxisScaling.Log;
+        Join(c5, new TRtLinearRegression(c5.Form));
+        Assert.True(c5.X.Start > 0, c5.X.Start.ToString());
+        // A flat line fits perfectly; two points leave no spread for the uncertainties.
+        var c3 = Chart(x => 4, 0, 5, 1);
+        var flat = Join(c3, new TRtLinearRegression(c3.Form));
+        Assert.Equal(4, flat.Offset, 9);
+        Assert.Equal(1, flat.Probability);
+        var c4 = Chart(x => 2 * x + 1, 0, 1, 1);
+        var two = Join(c4, new TRtLinearRegression(c4.Form));
+        Assert.Equal(0, two.DeltaSlope);
+        c.Form.Free(); c2.Form.Free(); c3.Form.Free(); c4.Form.Free(); c5.Form.Free();
     }
 
     [Fact]
@@ -71,6 +79,11 @@ public class CalculationTests
         var r = new TRtLinearRegression(c.Form) { AutoStop = false, CalculationStop = 0.5 };
         Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(r, c));
         c.Form.Free();
+        // With a fixed offset, a range that holds no point at all.
+        var c2 = Chart(x => x, 0, 1, 1);
+        var f = new TRtLinearRegression(c2.Form) { FixedOffset = true, Offset = 0, AutoStop = false, CalculationStop = -1 };
+        Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(f, c2));
+        c2.Form.Free();
     }
 
     [Fact]
@@ -97,7 +110,39 @@ public class CalculationTests
         Assert.Equal(3, g[1], 6);
         var c2 = Chart(x => x, 0, 5, 1);
         Assert.Equal("RtLocalize:sNoBasisFnDefined", ErrorOf(new TRtGeneralLinearLeastSquares(c2.Form), c2));
-        c.Form.Free(); c2.Form.Free();
+        // A handler taken off again is gone, though each += and -= makes a delegate of its own.
+        TRtGeneralLinearFittingHandler basis = (s, a) => a.Index == 0 ? 1 : a.X;
+        var c3 = Chart(x => x, 0, 5, 1);
+        var gone = new TRtGeneralLinearLeastSquares(c3.Form) { Order = 1 };
+        gone.BasisFunction += new TRtGeneralLinearFittingHandler(basis);
+        gone.BasisFunction -= new TRtGeneralLinearFittingHandler(basis);
+        Assert.Equal("RtLocalize:sNoBasisFnDefined", ErrorOf(gone, c3));
+        // The handler is handed the series as sender, in the fit as in evaluation.
+        var c4 = Chart(x => x, 0, 5, 1);
+        var own = new TRtGeneralLinearLeastSquares(c4.Form) { Order = 1 };
+        bool otherSender = false;
+        own.BasisFunction += (s, a) => { otherSender |= s != own; return a.Index == 0 ? 1 : a.X; };
+        Join(c4, own);
+        Assert.False(otherSender);
+        Assert.Equal(1, own[1], 6);
+        c.Form.Free(); c2.Form.Free(); c3.Form.Free(); c4.Form.Free();
+    }
+
+    [Fact]
+    public void GeneralLinearLeastSquaresCalculationOnItsOwn()
+    {
+        var form = new Borland.Vcl.TForm(null);
+        RtVectors.TRtDoubleVector V(params double[] v) { var r = new RtVectors.TRtDoubleVector(form); r.AddRange(v); return r; }
+        // Order 0 fits the weighted mean.
+        var mean = new TRtGeneralLinearLeastSquaresCalculation { XData = V(0, 1, 2, 3), YData = V(1, 2, 4, 5) };
+        mean.Calculate();
+        Assert.Equal(3, mean.Coeffs[0], 9);
+        // Through two points; the first, of weight 0, shares its X with one of them and is left out.
+        var line = new TRtGeneralLinearLeastSquaresCalculation { Order = 1, XData = V(0, 0, 1), YData = V(7, 1, 3), Weight = V(0, 1, 1) };
+        line.Calculate();
+        Assert.Equal(1, line.Coeffs[0], 9);
+        Assert.Equal(2, line.Coeffs[1], 9);
+        form.Free();
     }
 
     [Fact]
@@ -121,7 +166,27 @@ public class CalculationTests
         var c4 = Chart(x => 5 / (1 + 0.5 * x) + 2, 0, 10, 0.5);
         var sp = Join(c4, new TRtFittedLine(c4.Form) { Expression = "A / (1 + B*X) + C", Coefficients = new double[] { 1, 1, 1 } });
         Assert.Equal(new[] { 5.0, 0.5, 2.0 }, sp.Coefficients.Select(k => Math.Round(k, 3)));
-        c.Form.Free(); c2.Form.Free(); c3.Form.Free(); c4.Form.Free();
+        // A point marked as an outlier takes no part in the fit nor in its statistics.
+        var c5 = Chart(x => 2 * x + 1, 0, 10, 1);
+        c5.YData[5] = 100;
+        c5.YData.AddOutlier(5);
+        var skip = Join(c5, new TRtFittedLine(c5.Form) { Expression = "A*X+B", Coefficients = new double[] { 1, 0 } });
+        Assert.Equal(2, skip.Coefficients[0], 3);
+        Assert.Equal(1, skip.Coefficients[1], 3);
+        var ys = Enumerable.Range(0, 11).Where(i => i != 5).Select(i => 2.0 * i + 1).ToArray();
+        Assert.Equal(ys.Sum(y => (y - ys.Average()) * (y - ys.Average())) / (ys.Length - 1), skip.VarianceY, 6);
+        // The caller's function taken off again: an expression set afterwards is the one fitted.
+        var c6 = Chart(x => 2 * x + 1, 0, 10, 1);
+        var back = new TRtFittedLine(c6.Form);
+        TRtFittingFunctionHandler square = (s, a) => a.Coefficients[0] * a.X * a.X;
+        back.FittingFunction += square;
+        back.FittingFunction -= square;
+        back.Expression = "A*X+B";
+        back.Coefficients = new double[] { 1, 0 };
+        Join(c6, back);
+        Assert.Equal(2, back.Coefficients[0], 3);
+        Assert.Equal(1, back.Coefficients[1], 3);
+        c.Form.Free(); c2.Form.Free(); c3.Form.Free(); c4.Form.Free(); c5.Form.Free(); c6.Form.Free();
     }
 
     [Fact]
@@ -137,6 +202,10 @@ public class CalculationTests
         var c2 = Chart(x => x, 0, 5, 1);
         Assert.Equal("RtLocalize:sNoFittingFktDefined", ErrorOf(new TRtFittedLine(c2.Form) { Coefficients = new double[] { 1 } }, c2));
         c2.Form.Free();
+        // A formula may read Coefficients[0] to [Order - 1]; the next index is out of range.
+        var two = new TRtFittedLine(c.Form) { Name = "Fit7", Expression = "A*X+B", Coefficients = new double[] { 3, 4 } };
+        Assert.Equal(4, new RtParseFkt.TRtFunctionParser { Expression = "Fit7.Coefficients[1]" }.Result);
+        Assert.Throws<Borland.Delphi.ERangeError>(() => new RtParseFkt.TRtFunctionParser { Expression = "Fit7.Coefficients[2]" }.Result);
         c.Form.Free();
     }
 
@@ -215,6 +284,10 @@ public class CalculationTests
         var f = Join(c, new TRtDiscreteFourier(c.Form));
         Assert.Equal(5, Enumerable.Range(0, 30).OrderByDescending(k => f.GetY(k)).First());
         Assert.Equal(3, f.GetY(5), 3);
+        // Recalculating the points replaces them rather than appending a second copy.
+        int n = f.Points.Count;
+        f.CalculatePoints();
+        Assert.Equal(n, f.Points.Count);
         // Unevenly spaced samples are resampled to 1024 points; over 1023/1024 these too are 1 Hz apart.
         var u = new GraphTests.Chart();
         for (int i = 0; i < 300; i++) { double x = 1023.0 / 1024 * Math.Pow(i / 299.0, 1.5); u.XData.Add(x); u.YData.Add(3 * Math.Sin(2 * Math.PI * 5 * x)); }
