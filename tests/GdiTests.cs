@@ -110,6 +110,15 @@ public class GdiTests
         Assert.Equal(15.0, RtMath.Units.RtMath.Polynom(2, new[] { 1.0, 3, 2 }));
     }
 
+    [Fact]
+    public void LogRoundingAndLastSignificantDigit()
+    {
+        // With MajorPart above 1 the bounds are powers of ten whose exponent is a multiple of three.
+        Assert.Equal(1e6, RtMath.Units.RtMath.RoundLogUp(2000, 10, 1));
+        Assert.Equal(1e-3, RtMath.Units.RtMath.RoundLogDown(0.5, 10, 1));
+        Assert.Equal(0, RtMath.Units.RtMath.LastSignificant(0));
+    }
+
     private sealed class Tolerance : System.Collections.Generic.IEqualityComparer<double>
     {
         private readonly double eps;
