@@ -96,4 +96,51 @@ public class GraphTests
         using (var b = c.Draw()) Assert.Equal(0, Count(b, Color.Red));
         c.Form.Free();
     }
+
+    [Fact]
+    public void DataVectorStatisticsFollowEdits()
+    {
+        var form = new TForm(null);
+        TRtDoubleVector V(params double[] v) { var r = new TRtDoubleVector(form); r.AddRange(v); return r; }
+        // Each case reads the statistics first, so the edit meets values already counted.
+        var v = V(1, 5, 3);
+        Assert.Equal(5, v.Maximum);
+        v[2] = 9;
+        Assert.Equal(9, v.Maximum);
+        v = V(1, 5, 3);
+        Assert.Equal(9, v.Sum);
+        v.Insert(1, 2);
+        Assert.Equal(11, v.Sum);
+        v = V(1, 5, 3);
+        Assert.Equal(1, v.MaximumIdx);
+        v.Delete(0);
+        Assert.Equal(0, v.MaximumIdx);
+        v = V(1, 5, 3);
+        Assert.Equal(9, v.Sum);
+        v.Delete(2);
+        v.Add(4);
+        Assert.Equal(10, v.Sum);
+        // Outlier marks stay on their values when an earlier value goes; taking one off leaves the rest.
+        v = V(1, 5, 3, 8);
+        v.AddOutlier(1);
+        v.AddOutlier(3);
+        v.Delete(0);
+        Assert.True(v.IsOutlier(0) && v.IsOutlier(2));
+        v.RemoveOutlier(0);
+        Assert.True(v.IsOutlier(2));
+        // OnlyAscending: outliers are skipped but the other values still compared, and Clear starts afresh.
+        v = V(3, 2, 1, 10);
+        v.AddOutlier(3);
+        Assert.False(v.OnlyAscending);
+        v.Clear();
+        v.AddRange(1, 2, 3);
+        Assert.True(v.OnlyAscending);
+        // A boolean vector filled to its capacity deletes an entry.
+        var b = new TRtBooleanVector(2);
+        b.Add(true); b.Add(false);
+        b.Delete(0);
+        Assert.Equal(1, b.Count);
+        Assert.False(b[0]);
+        form.Free();
+    }
 }
