@@ -78,6 +78,13 @@ public class DatasetLinkTests
             Assert.Equal(new double[] { 5, 9, 3, 4 }, Values(sales));
             Assert.Equal("Apr", x.Rubrics[3]);
             Assert.Equal("Apr", labels[3]);
+            // A last record without a value keeps its place, as 0 marked as an outlier.
+            table.Append();
+            table.FieldByName("Month").AsString = "May";
+            table.Post();
+            Paint(graph);
+            Assert.Equal(new double[] { 5, 9, 3, 4, 0 }, Values(sales));
+            Assert.True(sales.IsOutlier(4));
 
             // A dataset without records gives no rubrics.
             var empty = new TDataSet(form) { Name = "Empty" };
