@@ -149,6 +149,13 @@ public class SaveExportTests
         string text = null;
         RoundTrip(a => { var ini = new TMemIniFile(""); a.Graph.WriteTo(ini, "Graph", true); text = ini.GetText(); },
                   b => { var ini = new TMemIniFile(""); ini.SetText(text); b.Graph.ReadFrom(ini, "Graph"); }, true);
+        // A distance that does not fit a float stops the read, and the graph is not left loading.
+        var c = new Chart("BadIni", false);
+        var bad = new TMemIniFile("");
+        bad.WriteString("Graph", "DistanceBorderAxisTop", "1e39");
+        Assert.Throws<System.OverflowException>(() => c.Graph.ReadFrom(bad, "Graph"));
+        Assert.False(c.Graph.Loading);
+        c.Form.Free();
     }
 
     static int Reds(Bitmap B)
