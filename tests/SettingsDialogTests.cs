@@ -127,6 +127,11 @@ public class SettingsDialogTests
             Assert.Equal(old, frame.TitleEdit.Caption);              // the page follows the undo
             Press(s.Dialog.RedoBtn, 5);
             Assert.Equal("Squares", s.Graph.Caption);
+            // Switching designer mode on and off re-reads the graph twice; undo still runs once, not endlessly.
+            s.Dialog.AsDesigner = true;
+            s.Dialog.AsDesigner = false;
+            Press(s.Dialog.UndoBtn, 5);
+            Assert.Equal(old, s.Graph.Caption);
         }
     }
 
@@ -190,6 +195,12 @@ public class SettingsDialogTests
             Assert.Equal(unchecked((int)0xFFFF0000), s.Line.Line.Color);
             Pick(frame.SeriesDashStyles, (int)System.Drawing.Drawing2D.DashStyle.Dot);
             Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dot, s.Line.Line.DashStyle);
+            // Down and Bottom with no series selected leave the list as it is.
+            var list = s.Dialog.SeriesListBox;
+            list.ItemIndex = -1;
+            s.Dialog.DownButtonClick(s.Dialog.DownButton);
+            s.Dialog.BottomButtonClick(s.Dialog.BottomButton);
+            Assert.Same(s.Line, list.Items.get_Objects(0));
         }
     }
 
