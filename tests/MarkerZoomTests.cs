@@ -330,6 +330,17 @@ public class MarkerZoomTests
         u.Undo(0);
         Assert.Equal("time", c.X.Caption);
         Assert.Equal("squares", s.Caption);
+        // The legend copies an order list it is given into its own, as one undo step.
+        var order = new TStringList();
+        order.Add("Squares");
+        int steps = u.UndoList.Count;
+        lg.ItemsOrderList = order;
+        order.Add("other");
+        Assert.Equal(new[] { "Squares" }, lg.ItemsOrderList.ToArray());
+        Assert.Equal(steps + 1, u.UndoList.Count);
+        u.Undo(0);
+        Assert.Equal(0, lg.ItemsOrderList.Count);
+        Assert.Equal(2, order.Count);
         c.Form.Free();
     }
 
