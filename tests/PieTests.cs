@@ -82,6 +82,7 @@ public class PieTests
         var p = new Pie(30, 20, 15, 25, 10);
         p.Chart.StartAngle = 45;
         p.Chart.LabelPosition = TRtPieLabelPosition.Callouts;
+        p.Palette[0].ForeColor = RtGDI.Units.RtGDI.ColorToARGB("Purple");
         var doc = new TXMLDocument("Root");
         p.Chart.WriteTo(doc.DocumentElement, true);
         var q = new Pie();
@@ -91,6 +92,8 @@ public class PieTests
         Assert.Equal(Names, q.Chart.Captions.ToArray());
         Assert.Equal(45f, q.Chart.StartAngle);
         Assert.Equal(TRtPieLabelPosition.Callouts, q.Chart.LabelPosition);
+        // The palette is written where ReadFrom looks for it, so its colours come back.
+        Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("Purple"), q.Chart.PaletteItem(0).ForeColor);
         p.Form.Free(); q.Form.Free();
     }
 
