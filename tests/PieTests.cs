@@ -94,7 +94,30 @@ public class PieTests
         Assert.Equal(TRtPieLabelPosition.Callouts, q.Chart.LabelPosition);
         // The palette is written where ReadFrom looks for it, so its colours come back.
         Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("Purple"), q.Chart.PaletteItem(0).ForeColor);
+        // The binary stream gives back a title with umlauts as it was written.
+        p.Chart.Caption = "Umsätze Größe";
+        var stream = new TMemoryStream();
+        p.Chart.WriteTo(stream, true);
+        stream.Position = 0;
+        q.Chart.ReadFrom(stream);
+        Assert.Equal("Umsätze Größe", q.Chart.Caption);
         p.Form.Free(); q.Form.Free();
+    }
+
+    [Fact]
+    public void ExplodedSliceStaysInsideTheChart()
+    {
+        // The first slice runs from 100 to 360 degrees and is pulled out towards the upper left;
+        // in a narrow chart it still keeps off the left edge.
+        var p = new Pie(260, 100);
+        p.Chart.Width = 300; p.Chart.Height = 400;
+        p.Chart.LabelPosition = TRtPieLabelPosition.Invisible;
+        p.Chart.StartAngle = 100;
+        var explode = new TRtDoubleVector(p.Form);
+        explode.AddRange(50); explode.AddRange(0);
+        p.Chart.ExplodePercent = explode;
+        var b = p.Draw();
+        for (int y = 0; y < b.Height; y++) Assert.True(Near(b.GetPixel(0, y), Color.White), "left edge at y " + y);
     }
 
     [Fact]
@@ -139,6 +162,9 @@ public class PieTests
         Assert.True(Near(b.GetPixel(c.X, c.Y - 60), Named("Gold")));
         // Without a palette every slice gets the default fill.
         Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("LightGray"), new TRtPieChart(p.Form).PaletteItem(0).ForeColor);
+        var unset = new TRtPieChart(p.Form) { SegmentSettingsPalette = p.Palette };
+        unset.SegmentSettingsPalette = null;
+        Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("LightGray"), unset.PaletteItem(0).ForeColor);
         // In the designer an empty palette given to a chart gets the eight default fills.
         var designed = new TRtPieChart(p.Form);
         TComponentHelper.SetDesigning(designed, true, false);
@@ -147,6 +173,12 @@ public class PieTests
         Assert.Equal(8, defaults.Count);
         Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("CornflowerBlue"), defaults[0].ForeColor);
         Assert.Equal(RtGDI.Units.RtGDI.ColorToARGB("Lavender"), defaults[7].ForeColor);
+        // A chart first named in the designer takes the owner's palette and value vector.
+        var named = new TRtPieChart(p.Form);
+        TComponentHelper.SetDesigning(named, true, false);
+        named.Name = "Pie2";
+        Assert.Same(p.Palette, named.SegmentSettingsPalette);
+        Assert.Same(p.Values, named.Values);
     }
 
     [Fact]
@@ -173,6 +205,10 @@ public class PieTests
         Assert.Equal("30.0%", Items()[0]);
         leg.PieChart = null;
         Assert.Empty(Items());
+        // Without a chart the legend's settings still change and go on the undo stack.
+        leg.UndoStack = new RtUndoStack.TRtUndoStack(p.Form);
+        leg.Position = TRtPieLegendPosition.LeftBottom;
+        Assert.Equal(TRtPieLegendPosition.LeftBottom, leg.Position);
     }
 
     [Fact]
