@@ -132,6 +132,10 @@ public class SettingsDialogTests
             s.Dialog.AsDesigner = false;
             Press(s.Dialog.UndoBtn, 5);
             Assert.Equal(old, s.Graph.Caption);
+            s.Dialog.Hide();
+            Assert.Null(s.Graph.UndoStack.get_OnUndo());     // a hidden dialog is no longer called
+            s.Tool.Show();
+            Assert.NotNull(s.Graph.UndoStack.get_OnUndo());  // shown again, it follows the stack again
         }
     }
 
