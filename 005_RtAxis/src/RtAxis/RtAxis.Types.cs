@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 /*
  * Enums, the scale label event and the records of unit RtAxis that the unit's code uses but no
- * file declared. Enums follow the order given in RtAxis.2.cs (UnitTypes); the records after them
+ * file declared. Enums follow the order given in RtAxis.UnitClass.cs (UnitTypes); the records after them
  * are the unit's implementation-side frames, handed by reference to the static helpers.
  */
 namespace RtAxis
@@ -17,15 +17,15 @@ namespace RtAxis
 	public enum TRtAxisPosition : byte { Bottom, Left, Top, Right };
 
 	// Order from the switches on FScaling: Normal, Log, LogEE, Seconds, DateTime, Rubrics
-	// (TRtAxis.4.cs:489, :720); MajorIncrement/MinorIncrement (TRtAxis.5.cs) put ShortScaling and
+	// (TRtAxis.Calculation.cs:489, :720); MajorIncrement/MinorIncrement (TRtAxis.RangesAndPainting.cs) put ShortScaling and
 	// FullScaling after DateTime and before Rubrics. Stored as a byte and as AxScalingCombo.ItemIndex.
 	public enum TRtAxisScaling : byte { Normal, Log, LogEE, Seconds, DateTime, ShortScaling, FullScaling, Rubrics };
 
-	// Order from the switches in TRtAxis.5.cs (AutoRange, FirstSet, Fixed); MovingSlit, handled
+	// Order from the switches in TRtAxis.RangesAndPainting.cs (AutoRange, FirstSet, Fixed); MovingSlit, handled
 	// apart and only for the stop end, comes last, so the start combo can list the first three.
 	public enum TRtAxisEnd : byte { AutoRange, FirstSet, Fixed, MovingSlit };
 
-	// Order from the switch in TRtAxis.4.cs:531 (RndToMajorZoomToMinor first: also the default);
+	// Order from the switch in TRtAxis.Calculation.cs:531 (RndToMajorZoomToMinor first: also the default);
 	// RndNothing, which that switch leaves out, is put last.
 	public enum TRtAxisEndRounding : byte { RndToMajorZoomToMinor, RndToMajorZoomToNothing, RndToMajor, RndToMinorZoomToNothing, RndToMinor, RndNothing };
 
@@ -35,11 +35,11 @@ namespace RtAxis
 	/// </summary>
 	public delegate void TRtScaleLabelEventHandler(Object Sender, ref TRtScaleLabelEventArgs e);
 
-	// Coarse to fine: DateTimeRound (TRtAxis.3.cs) clears a field when MinorRgn < that field's
-	// region (MinorRgn Hour clears ms, s and min); the switches in TRtAxis.5.cs list this order.
+	// Coarse to fine: DateTimeRound (TRtAxis.RoundingAndOverrides.cs) clears a field when MinorRgn < that field's
+	// region (MinorRgn Hour clears ms, s and min); the switches in TRtAxis.RangesAndPainting.cs list this order.
 	public enum TRtDtRegion : byte { Year, Month, Day, Hour, Minute, Second, MilliSecond };
 
-	// Order from the three switches on DeltaMode in GetSecParameters (TRtAxis.2.cs:226, :253, :368).
+	// Order from the three switches on DeltaMode in GetSecParameters (TRtAxis.TickParameters.cs:226, :253, :368).
 	internal enum TRtDeltaMode : byte { Ten, HourMinute, DayHour, DayQarter, Sixty, Thirty, TwentyFour };
 
 	/// <summary>
@@ -65,8 +65,8 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Frame of Calculate (TRtAxis.4.cs), handed through its steps: PrepareAxes, the border helpers
-	/// in RtAxis.pas.cs, the axis placing helpers in TRtAxis.10.cs, ArrangeGraphLayout and
+	/// Frame of Calculate (TRtAxis.Calculation.cs), handed through its steps: PrepareAxes, the border helpers
+	/// in RtAxis.pas.cs, the axis placing helpers in TRtAxis.AxesLayout.cs, ArrangeGraphLayout and
 	/// AlignChildGraphs. TMetaFileSetParams, TRtGraphInfos and TCalcData name the same frame; the
 	/// code uses this one. Borders are whole pixels (they take Math.Ceil results).
 	/// </summary>
@@ -92,7 +92,7 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// The frame of Calculate seen from ArrangeGraphLayout and AlignChildGraphs (TRtAxis.11.cs); they
+	/// The frame of Calculate seen from ArrangeGraphLayout and AlignChildGraphs (TRtAxis.GraphLayout.cs); they
 	/// take it as ab.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
@@ -111,7 +111,7 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// The horizontal span shared by a graph and its child graphs (TRtAxis.11.cs); float, as the
+	/// The horizontal span shared by a graph and its child graphs (TRtAxis.GraphLayout.cs); float, as the
 	/// drawing area and FAxLeft/FAxLength are.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
@@ -122,7 +122,7 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// The frame of Calculate (TRtAxis.4.cs); Calculate and its steps use it as ab.
+	/// The frame of Calculate (TRtAxis.Calculation.cs); Calculate and its steps use it as ab.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TCalcData
@@ -146,7 +146,7 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Tick frame of CalculateTicks (TRtAxis.4.cs), handed to the Calculate*Ticks helpers,
+	/// Tick frame of CalculateTicks (TRtAxis.Calculation.cs), handed to the Calculate*Ticks helpers,
 	/// PlaceCaption and AddScaleLabel (TRtAxis.8/.9.cs).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
@@ -161,7 +161,7 @@ namespace RtAxis
 
 	/// <summary>
 	/// Label length and axis size for the date/time label count test (GetDtParameters in
-	/// TRtAxis.cs, LabelsExceedSize in TRtAxis.8.cs). The size is the axis' Width or Height.
+	/// TRtAxis.cs, LabelsExceedSize in TRtAxis.PropertiesAndLabels.cs). The size is the axis' Width or Height.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct s
@@ -181,8 +181,8 @@ namespace RtAxis
 	}
 
 	/// <summary>
-	/// Label length and axis size for the seconds label test in GetSecParameters (TRtAxis.2.cs),
-	/// handed to LabelsFitSize (TRtAxis.8.cs).
+	/// Label length and axis size for the seconds label test in GetSecParameters (TRtAxis.TickParameters.cs),
+	/// handed to LabelsFitSize (TRtAxis.PropertiesAndLabels.cs).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TRtCanvasParameters

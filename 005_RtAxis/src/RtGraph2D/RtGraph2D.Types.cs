@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
  */
 namespace RtGraph2D
 {
-	// Order from the switch on Format in TRtGraph2D.SaveImage (TRtGraph2D.7.cs:682: EMF, BMP, JPEG,
+	// Order from the switch on Format in TRtGraph2D.SaveImage (TRtGraph2D.ZoomAndPrint.cs:682: EMF, BMP, JPEG,
 	// PNG, GIF, TIFF), which also lists the empty EMF case in place.
 	public enum TRtImageFileFormat : byte { EMF, BMP, JPEG, PNG, GIF, TIFF };
 
@@ -25,7 +25,7 @@ namespace RtGraph2D
 	public enum TRtSmoothingMode : byte { None, HighSpeed, HighQuality, AntiAlias };
 
 	/// <summary>
-	/// Frame of PaintGr (TRtGraph2D.6.cs): the Graphics everything is painted on; PaintGr hands it
+	/// Frame of PaintGr (TRtGraph2D.Painting.cs): the Graphics everything is painted on; PaintGr hands it
 	/// to ir, which clips it to the data area.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
@@ -35,8 +35,8 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Frame of ImageGraphLeft (TRtGraph2D.4.cs): the widest visible vertical scrollbar found,
-	/// then lowered by ScanLeftAxes (TRtGraph2D.9.cs) to the smallest Left of the left axes.
+	/// Frame of ImageGraphLeft (TRtGraph2D.IniStorage.cs): the widest visible vertical scrollbar found,
+	/// then lowered by ScanLeftAxes (TRtGraph2D.ImageHelpers.cs) to the smallest Left of the left axes.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ImageGraphLeftFrame
@@ -45,7 +45,7 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Scroll frame of iq (TRtGraph2D.8.cs): the share of the scroll range to move by, and whether
+	/// Scroll frame of iq (TRtGraph2D.MouseAndProperties.cs): the share of the scroll range to move by, and whether
 	/// the new range is set as a zoom.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
@@ -56,7 +56,7 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Clip frame of ir (TRtGraph2D.8.cs): the Graphics clipped to the data area; ir takes PaintGr's
+	/// Clip frame of ir (TRtGraph2D.MouseAndProperties.cs): the Graphics clipped to the data area; ir takes PaintGr's
 	/// TGrInfo, which names the same frame.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
@@ -66,7 +66,7 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Frame of PaintMetaContents (TRtGraph2D.9.cs): the metafile Graphics a graph paints into.
+	/// Frame of PaintMetaContents (TRtGraph2D.ImageHelpers.cs): the metafile Graphics a graph paints into.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct PaintMetaRec
@@ -75,7 +75,7 @@ namespace RtGraph2D
 	}
 
 	/// <summary>
-	/// Frame of ScanLeftAxes (TRtGraph2D.9.cs): the smallest Left of the left axes found; ScanLeftAxes
+	/// Frame of ScanLeftAxes (TRtGraph2D.ImageHelpers.cs): the smallest Left of the left axes found; ScanLeftAxes
 	/// takes ImageGraphLeft's ImageGraphLeftFrame, which names the same frame.
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]

@@ -1,5 +1,5 @@
 // Unit class of RtPropertyTree (missing from the parts), written from its callers in
-// TRtPropertyTreeForm and RtDesign.840.cs: DoPropertyTree lists a component's public properties
+// TRtPropertyTreeForm and RtDesign.PropLinkAndTimeEditors.cs: DoPropertyTree lists a component's public properties
 // (recursing into sub-objects, and for a form into the components it owns) under a node, and marks
 // through StateIndex the branches that lead to a writable property of the wanted type (TypeFilter
 // by type name, else TypeKind), so that ClearEmptyForks drops the rest; FullPropertyFromTree gives
