@@ -229,8 +229,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public bool ShowPickList {
             get {
-                bool temp_0 = FDropPickList;
-                return temp_0;
+                return FDropPickList;
             }
             set {
                 SetDropPickList(value);
@@ -240,8 +239,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(8)]
         public int DropDownCount {
             get {
-                int temp_1 = FDropDownCount;
-                return temp_1;
+                return FDropDownCount;
             }
             [param: In()]
             set {
@@ -251,8 +249,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public RtGDI.TRtAreaStyle AreaStyle {
             get {
-                RtGDI.TRtAreaStyle temp_2 = FAreaStyle;
-                return temp_2;
+                return FAreaStyle;
             }
             set {
                 SetAreaStyle(value);
@@ -261,8 +258,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public RtPropertyLink.TRtPropertyLinks PropertyLinks {
             get {
-                RtPropertyLink.TRtPropertyLinks temp_3 = FLink;
-                return temp_3;
+                return FLink;
             }
             set {
                 if (value != null) FLink.Items = value.Items;
@@ -273,8 +269,7 @@ namespace RtAreaStylesCombo {
         public int AreaForeColor {
             [return: RtGDI.TRtColor()]
             get {
-                int temp_4 = FAreaForeColor;
-                return temp_4;
+                return FAreaForeColor;
             }
             [param: RtGDI.TRtColor()]
             set {
@@ -286,8 +281,7 @@ namespace RtAreaStylesCombo {
         public int AreaBackColor {
             [return: RtGDI.TRtColor()]
             get {
-                int temp_5 = FAreaBackColor;
-                return temp_5;
+                return FAreaBackColor;
             }
             [param: RtGDI.TRtColor()]
             set {
@@ -301,8 +295,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(((short)(15)))]
         public Borland.Vcl.TBevelEdges BevelEdges {
             get {
-                Borland.Vcl.TBevelEdges temp_6 = base.BevelEdges;
-                return temp_6;
+                return base.BevelEdges;
             }
             [param: In()]
             set {
@@ -313,8 +306,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(((short)(2)))]
         public Borland.Vcl.TBevelCut BevelInner {
             get {
-                Borland.Vcl.TBevelCut temp_7 = base.BevelInner;
-                return temp_7;
+                return base.BevelInner;
             }
             [param: In()]
             set {
@@ -325,8 +317,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TBevelKind BevelKind {
             get {
-                Borland.Vcl.TBevelKind temp_8 = base.BevelKind;
-                return temp_8;
+                return base.BevelKind;
             }
             [param: In()]
             set {
@@ -337,8 +328,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(((short)(1)))]
         public Borland.Vcl.TBevelCut BevelOuter {
             get {
-                Borland.Vcl.TBevelCut temp_9 = base.BevelOuter;
-                return temp_9;
+                return base.BevelOuter;
             }
             [param: In()]
             set {
@@ -349,8 +339,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TAlign Align {
             get {
-                Borland.Vcl.TAlign temp_10 = base.Align;
-                return temp_10;
+                return base.Align;
             }
             set {
                 base.Align = value;
@@ -360,8 +349,7 @@ namespace RtAreaStylesCombo {
         
         public Borland.Vcl.TAnchors Anchors {
             get {
-                Borland.Vcl.TAnchors temp_11 = base.Anchors;
-                return temp_11;
+                return base.Anchors;
             }
             set {
                 base.Anchors = value;
@@ -369,14 +357,12 @@ namespace RtAreaStylesCombo {
         }
         
         public bool stored_Anchors() {
-            bool temp_12 = base.stored_Anchors();
-            return temp_12;
+            return base.stored_Anchors();
         }
         
         public Borland.Vcl.TColor Color {
             get {
-                Borland.Vcl.TColor temp_13 = base.Color;
-                return temp_13;
+                return base.Color;
             }
             set {
                 base.Color = value;
@@ -384,14 +370,12 @@ namespace RtAreaStylesCombo {
         }
         
         public bool stored_Color() {
-            bool temp_14 = base.stored_Color();
-            return temp_14;
+            return base.stored_Color();
         }
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TSizeConstraints Constraints {
             get {
-                Borland.Vcl.TSizeConstraints temp_15 = base.Constraints;
-                return temp_15;
+                return base.Constraints;
             }
             [param: In()]
             set {
@@ -401,8 +385,7 @@ namespace RtAreaStylesCombo {
         
         public bool Ctl3D {
             get {
-                bool temp_16 = base.Ctl3D;
-                return temp_16;
+                return base.Ctl3D;
             }
             set {
                 base.Ctl3D = value;
@@ -410,15 +393,13 @@ namespace RtAreaStylesCombo {
         }
         
         public bool stored_Ctl3D() {
-            bool temp_17 = base.stored_Ctl3D();
-            return temp_17;
+            return base.stored_Ctl3D();
         }
         [System.ComponentModel.DefaultValue(((short)(-12)))]
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TCursor DragCursor {
             get {
-                Borland.Vcl.TCursor temp_18 = base.DragCursor;
-                return temp_18;
+                return base.DragCursor;
             }
             set {
                 base.DragCursor = value;
@@ -428,8 +409,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TDragKind DragKind {
             get {
-                Borland.Vcl.TDragKind temp_19 = base.DragKind;
-                return temp_19;
+                return base.DragKind;
             }
             set {
                 base.DragKind = value;
@@ -439,8 +419,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(((short)(0)))]
         public Borland.Vcl.TDragMode DragMode {
             get {
-                Borland.Vcl.TDragMode temp_20 = base.DragMode;
-                return temp_20;
+                return base.DragMode;
             }
             set {
                 base.DragMode = value;
@@ -449,8 +428,7 @@ namespace RtAreaStylesCombo {
         
         public bool Enabled {
             get {
-                bool temp_21 = base.Enabled;
-                return temp_21;
+                return base.Enabled;
             }
             set {
                 base.Enabled = value;
@@ -458,14 +436,12 @@ namespace RtAreaStylesCombo {
         }
         
         public bool stored_Enabled() {
-            bool temp_22 = base.stored_Enabled();
-            return temp_22;
+            return base.stored_Enabled();
         }
         [System.ComponentModel.Browsable(true)]
         public int ItemHeight {
             get {
-                int temp_23 = base.ItemHeight;
-                return temp_23;
+                return base.ItemHeight;
             }
             set {
                 base.ItemHeight = value;
@@ -475,8 +451,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(0)]
         public int MaxLength {
             get {
-                int temp_24 = base.MaxLength;
-                return temp_24;
+                return base.MaxLength;
             }
             set {
                 base.MaxLength = value;
@@ -486,8 +461,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.DefaultValue(((short)(0)))]
         public bool ParentColor {
             get {
-                bool temp_25 = base.ParentColor;
-                return temp_25;
+                return base.ParentColor;
             }
             set {
                 base.ParentColor = value;
@@ -497,8 +471,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public bool ParentCtl3D {
             get {
-                bool temp_26 = base.ParentCtl3D;
-                return temp_26;
+                return base.ParentCtl3D;
             }
             set {
                 base.ParentCtl3D = value;
@@ -508,8 +481,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public bool ParentShowHint {
             get {
-                bool temp_27 = base.ParentShowHint;
-                return temp_27;
+                return base.ParentShowHint;
             }
             set {
                 base.ParentShowHint = value;
@@ -518,8 +490,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TPopupMenu PopupMenu {
             get {
-                Borland.Vcl.TPopupMenu temp_28 = base.PopupMenu;
-                return temp_28;
+                return base.PopupMenu;
             }
             set {
                 base.PopupMenu = value;
@@ -528,8 +499,7 @@ namespace RtAreaStylesCombo {
         
         public bool ShowHint {
             get {
-                bool temp_29 = base.ShowHint;
-                return temp_29;
+                return base.ShowHint;
             }
             set {
                 base.ShowHint = value;
@@ -537,15 +507,13 @@ namespace RtAreaStylesCombo {
         }
         
         public bool stored_ShowHint() {
-            bool temp_30 = base.stored_ShowHint();
-            return temp_30;
+            return base.stored_ShowHint();
         }
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.DefaultValue(((short)(-1)))]
         public Borland.Vcl.TTabOrder TabOrder {
             get {
-                Borland.Vcl.TTabOrder temp_31 = base.TabOrder;
-                return temp_31;
+                return base.TabOrder;
             }
             set {
                 base.TabOrder = value;
@@ -555,8 +523,7 @@ namespace RtAreaStylesCombo {
         [System.ComponentModel.Browsable(true)]
         public bool TabStop {
             get {
-                bool temp_32 = base.TabStop;
-                return temp_32;
+                return base.TabStop;
             }
             set {
                 base.TabStop = value;
@@ -565,8 +532,7 @@ namespace RtAreaStylesCombo {
         
         public bool Visible {
             get {
-                bool temp_33 = base.Visible;
-                return temp_33;
+                return base.Visible;
             }
             set {
                 base.Visible = value;
@@ -574,8 +540,7 @@ namespace RtAreaStylesCombo {
         }
         
         public bool stored_Visible() {
-            bool temp_34 = base.stored_Visible();
-            return temp_34;
+            return base.stored_Visible();
         }
         
         /// <summary>
@@ -583,8 +548,7 @@ namespace RtAreaStylesCombo {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnValueChanged() {
-            Borland.Vcl.TNotifyEvent temp_35 = mValueChanged;
-            return temp_35;
+            return mValueChanged;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -611,8 +575,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnClick() {
-            Borland.Vcl.TNotifyEvent temp_36 = base.OnClick;
-            return temp_36;
+            return base.OnClick;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -622,14 +585,12 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bool stored_OnClick() {
-            bool temp_37 = base.stored_OnClick();
-            return temp_37;
+            return base.stored_OnClick();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TContextPopupEvent get_OnContextPopup() {
-            Borland.Vcl.TContextPopupEvent temp_38 = base.OnContextPopup;
-            return temp_38;
+            return base.OnContextPopup;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -639,8 +600,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnDblClick() {
-            Borland.Vcl.TNotifyEvent temp_39 = base.OnDblClick;
-            return temp_39;
+            return base.OnDblClick;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -650,8 +610,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TDragDropEvent get_OnDragDrop() {
-            Borland.Vcl.TDragDropEvent temp_40 = base.OnDragDrop;
-            return temp_40;
+            return base.OnDragDrop;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -661,8 +620,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TDragOverEvent get_OnDragOver() {
-            Borland.Vcl.TDragOverEvent temp_41 = base.OnDragOver;
-            return temp_41;
+            return base.OnDragOver;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -672,8 +630,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnDropDown() {
-            Borland.Vcl.TNotifyEvent temp_42 = base.OnDropDown;
-            return temp_42;
+            return base.OnDropDown;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -683,8 +640,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TEndDragEvent get_OnEndDock() {
-            Borland.Vcl.TEndDragEvent temp_43 = base.OnEndDock;
-            return temp_43;
+            return base.OnEndDock;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -694,8 +650,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TEndDragEvent get_OnEndDrag() {
-            Borland.Vcl.TEndDragEvent temp_44 = base.OnEndDrag;
-            return temp_44;
+            return base.OnEndDrag;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -705,8 +660,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnEnter() {
-            Borland.Vcl.TNotifyEvent temp_45 = base.OnEnter;
-            return temp_45;
+            return base.OnEnter;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -716,8 +670,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnExit() {
-            Borland.Vcl.TNotifyEvent temp_46 = base.OnExit;
-            return temp_46;
+            return base.OnExit;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -727,8 +680,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TKeyEvent get_OnKeyDown() {
-            Borland.Vcl.TKeyEvent temp_47 = base.OnKeyDown;
-            return temp_47;
+            return base.OnKeyDown;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -738,8 +690,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TKeyPressEvent get_OnKeyPress() {
-            Borland.Vcl.TKeyPressEvent temp_48 = base.OnKeyPress;
-            return temp_48;
+            return base.OnKeyPress;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -749,8 +700,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TKeyEvent get_OnKeyUp() {
-            Borland.Vcl.TKeyEvent temp_49 = base.OnKeyUp;
-            return temp_49;
+            return base.OnKeyUp;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -760,8 +710,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TStartDockEvent get_OnStartDock() {
-            Borland.Vcl.TStartDockEvent temp_50 = base.OnStartDock;
-            return temp_50;
+            return base.OnStartDock;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -771,8 +720,7 @@ namespace RtAreaStylesCombo {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TStartDragEvent get_OnStartDrag() {
-            Borland.Vcl.TStartDragEvent temp_51 = base.OnStartDrag;
-            return temp_51;
+            return base.OnStartDrag;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

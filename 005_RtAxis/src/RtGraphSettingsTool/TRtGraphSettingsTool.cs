@@ -180,9 +180,7 @@ public string Caption
 {
 get
 {
-string qb;
-qb = FCaption;
-return qb;
+return FCaption;
 }
 set
 {
@@ -196,9 +194,7 @@ public RtGraph2D.TRtGraph2D Graph
 {
 get
 {
-RtGraph2D.TRtGraph2D qb;
-qb = FGraph;
-return qb;
+return FGraph;
 }
 set
 {
@@ -212,9 +208,7 @@ public bool ExtendedAxisOptions
 {
 get
 {
-bool qb;
-qb = FExtendedAxisOptions;
-return qb;
+return FExtendedAxisOptions;
 }
 set
 {
@@ -229,9 +223,7 @@ public bool ExtendedBarLabelOptions
 {
 get
 {
-bool qb;
-qb = FExtendedBarLabelOptions;
-return qb;
+return FExtendedBarLabelOptions;
 }
 set
 {
@@ -244,9 +236,7 @@ public bool InteractiveCalculationRanges
 {
 get
 {
-bool qb;
-qb = FInteractiveCalculationRanges;
-return qb;
+return FInteractiveCalculationRanges;
 }
 set
 {
@@ -260,9 +250,7 @@ public bool ShowFitCovariance
 {
 get
 {
-bool qb;
-qb = FShowFitCovariance;
-return qb;
+return FShowFitCovariance;
 }
 set
 {
@@ -275,9 +263,7 @@ public bool ShowOutliersSupport
 {
 get
 {
-bool qb;
-qb = FShowOutliersSupport;
-return qb;
+return FShowOutliersSupport;
 }
 set
 {
@@ -291,9 +277,7 @@ public bool ZoomScrollPanningOptions
 {
 get
 {
-bool qb;
-qb = FZoomScrollPanningOptions;
-return qb;
+return FZoomScrollPanningOptions;
 }
 set
 {
@@ -306,17 +290,12 @@ this.SetZoomScrollPanningOptions(value);
 [return: Borland.Vcl.TComponentName]
 protected internal string GetName()
 {
-string qb;
-
-qb = Borland.Vcl.TComponentHelper.GetName(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetName(this);
 }
 [return: Borland.Vcl.TComponentName]
 public string get_Name()
 {
-string qb;
-qb = this.GetName();
-return qb;
+return this.GetName();
 }
 protected internal virtual void SetName([System.Runtime.InteropServices.In][Borland.Vcl.TComponentName] string NewName)
 {
@@ -341,17 +320,11 @@ this.SetName(NewName);
 /// </summary>
 public bool stored_Name()
 {
-bool qb;
-
-qb = Borland.Vcl.TComponentHelper.stored_Name(this);
-return qb;
+return Borland.Vcl.TComponentHelper.stored_Name(this);
 }
 protected internal object GetTag()
 {
-object qb;
-
-qb = Borland.Vcl.TComponentHelper.GetTag(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetTag(this);
 }
 /// <summary>
 /// The Tag value is kept by TComponentHelper through GetTag and SetTag, not by this class.
@@ -361,9 +334,7 @@ public object Tag
 {
 get
 {
-object qb;
-qb = this.GetTag();
-return qb;
+return this.GetTag();
 }
 set
 {
@@ -406,52 +377,31 @@ this.GetChildren(Proc, Root);
 /// </summary>
 protected internal virtual System.ComponentModel.Component GetChildOwner()
 {
-System.ComponentModel.Component qb;
-
-qb = Borland.Vcl.TComponentHelper.GetChildOwner(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetChildOwner(this);
 }
 System.ComponentModel.Component Borland.Vcl.__nee4b568280f14116b953c323.GetChildOwner()
 {
-System.ComponentModel.Component qb;
-
-qb = this.GetChildOwner();
-return qb;
+return this.GetChildOwner();
 }
 protected internal virtual System.ComponentModel.Component GetChildParent()
 {
-System.ComponentModel.Component qb;
-
-qb = Borland.Vcl.TComponentHelper.GetChildParent(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetChildParent(this);
 }
 System.ComponentModel.Component Borland.Vcl.__nee4b568280f14116b953c323.GetChildParent()
 {
-System.ComponentModel.Component qb;
-
-qb = this.GetChildParent();
-return qb;
+return this.GetChildParent();
 }
 protected internal virtual System.MarshalByRefObject GetOwner()
 {
-System.MarshalByRefObject qb;
-
-qb = Borland.Vcl.TComponentHelper.GetOwner(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetOwner(this);
 }
 System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
 {
-System.MarshalByRefObject qb;
-
-qb = this.GetOwner();
-return qb;
+return this.GetOwner();
 }
 protected internal Borland.Vcl.TComponentSite GetSiteObject()
 {
-Borland.Vcl.TComponentSite qb;
-
-qb = Borland.Vcl.TComponentHelper.GetSiteObject(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetSiteObject(this);
 }
 protected internal void HandleDisposed(System.Object Sender, System.EventArgs Args)
 {
@@ -585,17 +535,11 @@ Borland.Vcl.TComponentHelper.Destroying(this);
 }
 public virtual System.Boolean ExecuteAction(Borland.Vcl.TBasicAction Action)
 {
-System.Boolean qb;
-
-qb = Borland.Vcl.TComponentHelper.ExecuteAction(this, Action);
-return qb;
+return Borland.Vcl.TComponentHelper.ExecuteAction(this, Action);
 }
 public System.ComponentModel.Component FindComponent([System.Runtime.InteropServices.In] System.String AName)
 {
-System.ComponentModel.Component qb;
-
-qb = Borland.Vcl.TComponentHelper.FindComponent(this, AName);
-return qb;
+return Borland.Vcl.TComponentHelper.FindComponent(this, AName);
 }
 /// <summary>
 /// This is the same mechanism SetGraph calls on the chart, here for this component as the target.
@@ -610,31 +554,19 @@ Borland.Vcl.TComponentHelper.RemoveFreeNotification(this, AComponent);
 }
 public Borland.Vcl.TComponentEnumerator GetEnumerator()
 {
-Borland.Vcl.TComponentEnumerator qb;
-
-qb = Borland.Vcl.TComponentHelper.GetEnumerator(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetEnumerator(this);
 }
 public virtual System.ComponentModel.Component GetParentComponent()
 {
-System.ComponentModel.Component qb;
-
-qb = Borland.Vcl.TComponentHelper.GetParentComponent(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetParentComponent(this);
 }
 public virtual System.String GetNamePath()
 {
-System.String qb;
-
-qb = Borland.Vcl.TComponentHelper.GetNamePath(this);
-return qb;
+return Borland.Vcl.TComponentHelper.GetNamePath(this);
 }
 public virtual System.Boolean HasParent()
 {
-System.Boolean qb;
-
-qb = Borland.Vcl.TComponentHelper.HasParent(this);
-return qb;
+return Borland.Vcl.TComponentHelper.HasParent(this);
 }
 public void InsertComponent(System.ComponentModel.Component AComponent)
 {
@@ -654,27 +586,18 @@ Borland.Vcl.TComponentHelper.SetSubComponent(this, IsSubComponent);
 }
 public virtual System.Boolean UpdateAction(Borland.Vcl.TBasicAction Action)
 {
-System.Boolean qb;
-
-qb = Borland.Vcl.TComponentHelper.UpdateAction(this, Action);
-return qb;
+return Borland.Vcl.TComponentHelper.UpdateAction(this, Action);
 }
 public System.Boolean IsImplementorOf([System.Runtime.InteropServices.In] System.Object I)
 {
-System.Boolean qb;
-
-qb = Borland.Vcl.TComponentHelper.IsImplementorOf(this, I);
-return qb;
+return Borland.Vcl.TComponentHelper.IsImplementorOf(this, I);
 }
 /// <summary>
 /// The result is decided by TComponentHelper for the given interface reference and operation.
 /// </summary>
 public System.Boolean ReferenceInterface([System.Runtime.InteropServices.In] System.Object I, Borland.Vcl.TOperation Operation)
 {
-System.Boolean qb;
-
-qb = Borland.Vcl.TComponentHelper.ReferenceInterface(this, I, Operation);
-return qb;
+return Borland.Vcl.TComponentHelper.ReferenceInterface(this, I, Operation);
 }
 /// <summary>
 /// These static helpers act on any component passed in, not on this instance.
@@ -701,10 +624,7 @@ Borland.Vcl.TPersistentHelper.Assign(this, Source);
 }
 public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
 {
-Borland.Vcl.IDesignerNotify qb;
-
-qb = Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
-return qb;
+return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
 }
 /// <summary>
 /// Dispose calls Free on the dialog, not on this component.
@@ -715,10 +635,7 @@ Borland.Delphi.TObjectHelper.Free(this);
 }
 public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
 {
-Borland.Delphi.__na21253d601aa31a4612b438b qb;
-
-qb = Borland.Delphi.TObjectHelper.ClassType(this);
-return qb;
+return Borland.Delphi.TObjectHelper.ClassType(this);
 }
 /// <summary>
 /// The class-level methods below take a MetaClass as Self, since they describe the class rather
@@ -726,59 +643,35 @@ return qb;
 /// </summary>
 public static System.String ClassName(MetaClass Self)
 {
-System.String qb;
-
-qb = Borland.Delphi.TObjectHelper.ClassName(Self);
-return qb;
+return Borland.Delphi.TObjectHelper.ClassName(Self);
 }
 public static System.Boolean ClassNameIs(MetaClass Self, [System.Runtime.InteropServices.In] System.String Name)
 {
-System.Boolean qb;
-
-qb = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
-return qb;
+return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 {
-Borland.Delphi.__na21253d601aa31a4612b438b qb;
-
-qb = Borland.Delphi.TObjectHelper.ClassParent(Self);
-return qb;
+return Borland.Delphi.TObjectHelper.ClassParent(Self);
 }
 public static System.Type ClassInfo(MetaClass Self)
 {
-System.Type qb;
-
-qb = Borland.Delphi.TObjectHelper.ClassInfo(Self);
-return qb;
+return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 }
 public static System.Boolean InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 {
-System.Boolean qb;
-
-qb = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
-return qb;
+return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }
 public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [System.Runtime.InteropServices.In] System.String AName)
 {
-System.Reflection.MemberInfo qb;
-
-qb = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
-return qb;
+return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 }
 public static System.String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 {
-System.String qb;
-
-qb = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
-return qb;
+return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 }
 public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
 {
-System.Object qb;
-
-qb = Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
-return qb;
+return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 }
 /// <summary>
 /// Message is passed by reference, so the helper's handling can replace the object the caller
@@ -815,10 +708,7 @@ System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtGra
 /// </summary>
 public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 {
-object qb;
-
-qb = (new TRtGraphSettingsTool(AOwner));
-return qb;
+return (new TRtGraphSettingsTool(AOwner));
 }
 public MetaClass()
 {
