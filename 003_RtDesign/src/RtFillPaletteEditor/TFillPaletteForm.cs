@@ -54,9 +54,7 @@ namespace RtFillPaletteEditor
 		{
 			get
 			{
-				TRtFillPalette __result;
-				__result = GetFillPalette();
-				return __result;
+				return GetFillPalette();
 			}
 			set { SetFillPalette(value); }
 		}

@@ -44,9 +44,7 @@ namespace RtPointSymbolSettingsFm
 		{
 			get
 			{
-				RtStyles.TRtPointSymbolSettings __result;
-				__result = this.FSettings;
-				return __result;
+				return this.FSettings;
 			}
 			set { this.SetSettings(value); }
 		}

@@ -31,9 +31,7 @@ namespace RtPropertyTree
 		{
 			get
 			{
-				RtPropertyLink.TRtPropertyLinks __result;
-				__result = this.FPropertyLink;
-				return __result;
+				return this.FPropertyLink;
 			}
 			set { this.SetPropertyLink(value); }
 		}

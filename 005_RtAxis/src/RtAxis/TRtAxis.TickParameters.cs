@@ -56,9 +56,7 @@ namespace RtAxis
 		[return: RtGDI.TRtColor]
 		internal int GetNumbersColor()
 		{
-			int __result;
-			__result = FExtraExponentRec.Font.FillColor;
-			return __result;
+			return FExtraExponentRec.Font.FillColor;
 		}
 		internal void SetNumbersColor([RtGDI.TRtColor] int Value)
 		{

@@ -238,8 +238,7 @@ namespace RtColorPicker
 		{
 			get
 			{
-				bool _L_Result = this.FEnableAlpha;
-				return _L_Result;
+				return this.FEnableAlpha;
 			}
 			set
 			{
@@ -253,8 +252,7 @@ namespace RtColorPicker
 			[return:RtGDI.TRtColor()]
 			get
 			{
-				int _L_Result = this.FPickColor;
-				return _L_Result;
+				return this.FPickColor;
 			}
 			[param:RtGDI.TRtColor()]
 			set

@@ -469,121 +469,87 @@ namespace RtFitting
 		
 		internal System.Double _A()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[0];
-			return __result;
+			return FCurrentCorner[0];
 		}
 		
 		internal System.Double _B()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[1];
-			return __result;
+			return FCurrentCorner[1];
 		}
 		
 		internal System.Double _C()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[2];
-			return __result;
+			return FCurrentCorner[2];
 		}
 		
 		internal System.Double _D()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[3];
-			return __result;
+			return FCurrentCorner[3];
 		}
 		
 		internal System.Double _E()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[4];
-			return __result;
+			return FCurrentCorner[4];
 		}
 		
 		internal System.Double _F()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[5];
-			return __result;
+			return FCurrentCorner[5];
 		}
 		
 		internal System.Double _G()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[6];
-			return __result;
+			return FCurrentCorner[6];
 		}
 		
 		internal System.Double _H()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[7];
-			return __result;
+			return FCurrentCorner[7];
 		}
 		
 		internal System.Double _I()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[8];
-			return __result;
+			return FCurrentCorner[8];
 		}
 		
 		internal System.Double _J()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[9];
-			return __result;
+			return FCurrentCorner[9];
 		}
 		
 		internal System.Double _K()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[10];
-			return __result;
+			return FCurrentCorner[10];
 		}
 		
 		internal System.Double _L()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[11];
-			return __result;
+			return FCurrentCorner[11];
 		}
 		
 		internal System.Double _M()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[12];
-			return __result;
+			return FCurrentCorner[12];
 		}
 		
 		internal System.Double _N()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[13];
-			return __result;
+			return FCurrentCorner[13];
 		}
 		
 		internal System.Double _O()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[14];
-			return __result;
+			return FCurrentCorner[14];
 		}
 		
 		internal System.Double _P()
 		{
-			System.Double __result;
-			__result = FCurrentCorner[15];
-			return __result;
+			return FCurrentCorner[15];
 		}
 		
 		internal System.Double _X()
 		{
-			System.Double __result;
-			__result = FX;
-			return __result;
+			return FX;
 		}
 		
 		/// <summary>
@@ -600,9 +566,7 @@ namespace RtFitting
 		
 		public System.Boolean FromExpression()
 		{
-			System.Boolean __result;
-			__result = (FFittingFkt == null);
-			return __result;
+			return (FFittingFkt == null);
 		}
 		
 		public System.Double GetY(System.Double AtX)
@@ -760,9 +724,7 @@ namespace RtFitting
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TRtFittingFunctionHandler get_FittingFunction()
 		{
-			TRtFittingFunctionHandler __result;
-			__result = FFittingFkt;
-			return __result;
+			return FFittingFkt;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -792,9 +754,7 @@ namespace RtFitting
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnIteration()
 		{
-			TNotifyEvent __result;
-			__result = mDoDisplay;
-			return __result;
+			return mDoDisplay;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -824,9 +784,7 @@ namespace RtFitting
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TRtFittingCornerHandler get_OnNewCorner()
 		{
-			TRtFittingCornerHandler __result;
-			__result = mNewCorner;
-			return __result;
+			return mNewCorner;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -996,9 +954,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Boolean __result;
-				__result = FDoCovariance;
-				return __result;
+				return FDoCovariance;
 			}
 			set
 			{
@@ -1011,9 +967,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Int32 __result;
-				__result = FIterations;
-				return __result;
+				return FIterations;
 			}
 			set
 			{
@@ -1038,9 +992,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Int32 __result;
-				__result = FOrder;
-				return __result;
+				return FOrder;
 			}
 			set
 			{
@@ -1053,9 +1005,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Double __result;
-				__result = FCurrentChiSquare;
-				return __result;
+				return FCurrentChiSquare;
 			}
 		}
 		
@@ -1064,9 +1014,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Double __result;
-				__result = FAverageX;
-				return __result;
+				return FAverageX;
 			}
 		}
 		
@@ -1075,9 +1023,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Double __result;
-				__result = FAverageY;
-				return __result;
+				return FAverageY;
 			}
 		}
 		
@@ -1086,9 +1032,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Double __result;
-				__result = FVarianceX;
-				return __result;
+				return FVarianceX;
 			}
 		}
 		
@@ -1097,9 +1041,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Double __result;
-				__result = FVarianceY;
-				return __result;
+				return FVarianceY;
 			}
 		}
 		
@@ -1108,9 +1050,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.Double __result;
-				__result = FProbability;
-				return __result;
+				return FProbability;
 			}
 		}
 		
@@ -1119,9 +1059,7 @@ namespace RtFitting
 		{
 			get
 			{
-				System.String __result;
-				__result = FExpression;
-				return __result;
+				return FExpression;
 			}
 			set
 			{

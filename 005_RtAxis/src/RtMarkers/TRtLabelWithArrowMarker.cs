@@ -1365,8 +1365,7 @@ namespace RtMarkers
       [return: RtRichLabel.TRtRichCaption]
       get
       {
-        string _temp = base.Caption;
-        return _temp;
+        return base.Caption;
       }
       [param: RtRichLabel.TRtRichCaption]
       set
@@ -1380,8 +1379,7 @@ namespace RtMarkers
     {
       get
       {
-        bool _temp = base.CaptionVisible;
-        return _temp;
+        return base.CaptionVisible;
       }
       set
       {
@@ -1394,8 +1392,7 @@ namespace RtMarkers
     {
       get
       {
-        bool _temp = base.CaptionVertical;
-        return _temp;
+        return base.CaptionVertical;
       }
       set
       {
@@ -1408,8 +1405,7 @@ namespace RtMarkers
     {
       get
       {
-        int _temp = base.CaptionDeltaX;
-        return _temp;
+        return base.CaptionDeltaX;
       }
       set
       {
@@ -1422,8 +1418,7 @@ namespace RtMarkers
     {
       get
       {
-        int _temp = base.CaptionDeltaY;
-        return _temp;
+        return base.CaptionDeltaY;
       }
       set
       {
@@ -1450,8 +1445,7 @@ namespace RtMarkers
     {
       get
       {
-        float _temp = this.GetArrowAngle();
-        return _temp;
+        return this.GetArrowAngle();
       }
       set
       {
@@ -1464,8 +1458,7 @@ namespace RtMarkers
     {
       get
       {
-        float _temp = this.GetArrowLength();
-        return _temp;
+        return this.GetArrowLength();
       }
       set
       {
@@ -1478,8 +1471,7 @@ namespace RtMarkers
     {
       get
       {
-        int _temp = this.FArrowDeltaX;
-        return _temp;
+        return this.FArrowDeltaX;
       }
       set
       {
@@ -1492,8 +1484,7 @@ namespace RtMarkers
     {
       get
       {
-        int _temp = this.FArrowDeltaY;
-        return _temp;
+        return this.FArrowDeltaY;
       }
       set
       {
@@ -1506,8 +1497,7 @@ namespace RtMarkers
     {
       get
       {
-        int _temp = this.FBentLength;
-        return _temp;
+        return this.FBentLength;
       }
       set
       {
@@ -1520,8 +1510,7 @@ namespace RtMarkers
     {
       get
       {
-        TCursor _temp = this.GetArrowEndGripGripCursor();
-        return _temp;
+        return this.GetArrowEndGripGripCursor();
       }
       set
       {
@@ -1534,8 +1523,7 @@ namespace RtMarkers
     {
       get
       {
-        TCursor _temp = this.GetBentLengthGripCursor();
-        return _temp;
+        return this.GetBentLengthGripCursor();
       }
       set
       {
@@ -1548,8 +1536,7 @@ namespace RtMarkers
     {
       get
       {
-        TCursor _temp = this.GetCaptionGripCursor();
-        return _temp;
+        return this.GetCaptionGripCursor();
       }
       set
       {
@@ -1562,8 +1549,7 @@ namespace RtMarkers
     {
       get
       {
-        bool _temp = this.FHoverGrips;
-        return _temp;
+        return this.FHoverGrips;
       }
       set
       {
@@ -1576,8 +1562,7 @@ namespace RtMarkers
     {
       get
       {
-        RtAxis.TRtAxis _temp = base.XAxis;
-        return _temp;
+        return base.XAxis;
       }
       set
       {
@@ -1590,8 +1575,7 @@ namespace RtMarkers
     {
       get
       {
-        double _temp = base.X;
-        return _temp;
+        return base.X;
       }
       set
       {
@@ -1604,8 +1588,7 @@ namespace RtMarkers
     {
       get
       {
-        RtAxis.TRtAxis _temp = base.YAxis;
-        return _temp;
+        return base.YAxis;
       }
       set
       {
@@ -1618,8 +1601,7 @@ namespace RtMarkers
     {
       get
       {
-        double _temp = base.Y;
-        return _temp;
+        return base.Y;
       }
       set
       {
@@ -1632,8 +1614,7 @@ namespace RtMarkers
     {
       get
       {
-        RtSeries.TRtSeries _temp = base.SnappedSeries;
-        return _temp;
+        return base.SnappedSeries;
       }
       set
       {
@@ -1646,8 +1627,7 @@ namespace RtMarkers
     {
       get
       {
-        int _temp = base.SnappedIdx;
-        return _temp;
+        return base.SnappedIdx;
       }
       set
       {

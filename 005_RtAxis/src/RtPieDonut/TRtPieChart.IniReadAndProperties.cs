@@ -301,8 +301,7 @@ namespace RtPieDonut
             // The count comes from GetCount and has no setter. It is hidden from the designer.
             get
             {
-                int __result = GetCount();
-                return __result;
+                return GetCount();
             }
         }
         [System.ComponentModel.Browsable(true)]
@@ -310,8 +309,7 @@ namespace RtPieDonut
         {
             get
             {
-                string __result = GetDataField();
-                return __result;
+                return GetDataField();
             }
             set
             {
@@ -323,8 +321,7 @@ namespace RtPieDonut
         {
             get
             {
-                TDataSource __result = GetDataSource();
-                return __result;
+                return GetDataSource();
             }
             set
             {
@@ -336,8 +333,7 @@ namespace RtPieDonut
         {
             get
             {
-                TStrings __result = GetCaptionsList();
-                return __result;
+                return GetCaptionsList();
             }
             set
             {
@@ -349,8 +345,7 @@ namespace RtPieDonut
         {
             get
             {
-                TRtPieLabelPosition __result = FLabelPosition;
-                return __result;
+                return FLabelPosition;
             }
             set
             {
@@ -366,8 +361,7 @@ namespace RtPieDonut
             {
                 // LabelColor is served by GetLabelColor rather than a field, and marked with
                 // TRtColor so that it is handled as a colour.
-                int __result = GetLabelColor();
-                return __result;
+                return GetLabelColor();
             }
             [param: RtGDI.TRtColor]
             set
@@ -380,8 +374,7 @@ namespace RtPieDonut
         {
             get
             {
-                string __result = FLabelFormat;
-                return __result;
+                return FLabelFormat;
             }
             set
             {
@@ -393,8 +386,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtBars.TRtLabelStyle __result = FLabelFrom;
-                return __result;
+                return FLabelFrom;
             }
             set
             {
@@ -406,8 +398,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FLabelSize;
-                return __result;
+                return FLabelSize;
             }
             set
             {
@@ -419,8 +410,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FAutoUpdate;
-                return __result;
+                return FAutoUpdate;
             }
             // Unlike the other properties, AutoUpdate writes its field directly, with no setter
             // call.
@@ -434,8 +424,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FOutliersVisible;
-                return __result;
+                return FOutliersVisible;
             }
             set
             {
@@ -447,8 +436,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FOrderAscending;
-                return __result;
+                return FOrderAscending;
             }
             set
             {
@@ -466,8 +454,7 @@ namespace RtPieDonut
         /// </summary>
         public bool stored_Font()
         {
-            bool __result = GetStoreFont();
-            return __result;
+            return GetStoreFont();
         }
 
         [return: RtRichLabel.TRtRichCaption]
@@ -489,8 +476,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FDistanceAtTop;
-                return __result;
+                return FDistanceAtTop;
             }
             set
             {
@@ -502,8 +488,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FDistanceAtBottom;
-                return __result;
+                return FDistanceAtBottom;
             }
             set
             {
@@ -515,8 +500,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FDistanceAtLeft;
-                return __result;
+                return FDistanceAtLeft;
             }
             set
             {
@@ -528,8 +512,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FDistanceAtRight;
-                return __result;
+                return FDistanceAtRight;
             }
             set
             {
@@ -541,8 +524,7 @@ namespace RtPieDonut
         {
             get
             {
-                TRtPieChartType __result = FPieChartType;
-                return __result;
+                return FPieChartType;
             }
             set
             {
@@ -554,8 +536,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = F3DElevation;
-                return __result;
+                return F3DElevation;
             }
             set
             {
@@ -567,8 +548,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = F3DPieHeightPercent;
-                return __result;
+                return F3DPieHeightPercent;
             }
             set
             {
@@ -580,8 +560,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FDropShadow;
-                return __result;
+                return FDropShadow;
             }
             set
             {
@@ -593,8 +572,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FDonutHoleSize;
-                return __result;
+                return FDonutHoleSize;
             }
             set
             {
@@ -606,8 +584,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FStartAngle;
-                return __result;
+                return FStartAngle;
             }
             set
             {
@@ -619,8 +596,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FTotalAngle;
-                return __result;
+                return FTotalAngle;
             }
             set
             {
@@ -632,8 +608,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtVectors.TRtCustomDoubleVector __result = FValues;
-                return __result;
+                return FValues;
             }
             set
             {
@@ -645,8 +620,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtVectors.TRtCustomDoubleVector __result = FExplodePercent;
-                return __result;
+                return FExplodePercent;
             }
             set
             {
@@ -658,8 +632,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtStyles.TRtLineSettings __result = FSegmentBorder;
-                return __result;
+                return FSegmentBorder;
             }
             set
             {
@@ -671,8 +644,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtStyles.TRtArrowSettings __result = FCalloutArrow;
-                return __result;
+                return FCalloutArrow;
             }
             set
             {
@@ -684,8 +656,7 @@ namespace RtPieDonut
         {
             get
             {
-                TRtFillPalette __result = FSegmentSettingsPalette;
-                return __result;
+                return FSegmentSettingsPalette;
             }
             set
             {
@@ -697,8 +668,7 @@ namespace RtPieDonut
         {
             get
             {
-                TRtCalloutArrowVisibleMode __result = FCalloutArrowVisibleMode;
-                return __result;
+                return FCalloutArrowVisibleMode;
             }
             set
             {
@@ -712,8 +682,7 @@ namespace RtPieDonut
             [return: RtGDI.TRtColor]
             get
             {
-                int __result = FCalloutBackColor;
-                return __result;
+                return FCalloutBackColor;
             }
             [param: RtGDI.TRtColor]
             set
@@ -726,8 +695,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtStyles.TRtGradientSettings __result = FCalloutGradient;
-                return __result;
+                return FCalloutGradient;
             }
             set
             {
@@ -739,8 +707,7 @@ namespace RtPieDonut
         {
             get
             {
-                RtStyles.TRtLineSettings __result = FCalloutFrame;
-                return __result;
+                return FCalloutFrame;
             }
             set
             {
@@ -752,8 +719,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FCalloutRaised;
-                return __result;
+                return FCalloutRaised;
             }
             set
             {
@@ -765,8 +731,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FCalloutLowered;
-                return __result;
+                return FCalloutLowered;
             }
             set
             {
@@ -778,8 +743,7 @@ namespace RtPieDonut
         {
             get
             {
-                bool __result = FCalloutShadow;
-                return __result;
+                return FCalloutShadow;
             }
             set
             {
@@ -791,8 +755,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FCalloutDistanceToPie;
-                return __result;
+                return FCalloutDistanceToPie;
             }
             set
             {
@@ -804,8 +767,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FCalloutSpaceToBorder;
-                return __result;
+                return FCalloutSpaceToBorder;
             }
             set
             {
@@ -817,8 +779,7 @@ namespace RtPieDonut
         {
             get
             {
-                float __result = FCalloutRounding;
-                return __result;
+                return FCalloutRounding;
             }
             set
             {
@@ -832,8 +793,7 @@ namespace RtPieDonut
         [MethodImpl(MethodImplOptions.Synchronized)]
         public RtBars.TRtGetLabelEventHandler get_OnGetLabel()
         {
-            RtBars.TRtGetLabelEventHandler __result = mGetLabel;
-            return __result;
+            return mGetLabel;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -867,8 +827,7 @@ namespace RtPieDonut
         [MethodImpl(MethodImplOptions.Synchronized)]
         public RtSeries.TRtPenEventHandler get_OnGetPen()
         {
-            RtSeries.TRtPenEventHandler __result = mGetPen;
-            return __result;
+            return mGetPen;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -895,8 +854,7 @@ namespace RtPieDonut
         [MethodImpl(MethodImplOptions.Synchronized)]
         public RtSeries.TRtBrushEventHandler get_OnGetBrush()
         {
-            RtSeries.TRtBrushEventHandler __result = mGetBrush;
-            return __result;
+            return mGetBrush;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -924,8 +882,7 @@ namespace RtPieDonut
         [MethodImpl(MethodImplOptions.Synchronized)]
         public RtSeries.TRtValueTransformation get_ValueTransformation()
         {
-            RtSeries.TRtValueTransformation __result = mValueTransformation;
-            return __result;
+            return mValueTransformation;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -955,8 +912,7 @@ namespace RtPieDonut
         [MethodImpl(MethodImplOptions.Synchronized)]
         public RtSeries.TRtValueTransformation get_ExplodePercentTransformation()
         {
-            RtSeries.TRtValueTransformation __result = mExplodePercentTransformation;
-            return __result;
+            return mExplodePercentTransformation;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

@@ -114,8 +114,7 @@ namespace RtSelectSeriesFrm {
     internal bool GetStoreFont()
     {
       // The font is streamed only when it is not taken from the parent.
-      bool optResult = (base.ParentFont == false);
-      return optResult;
+      return (base.ParentFont == false);
     }
     
     internal void SetFont(TRtFont Value)
@@ -194,8 +193,7 @@ namespace RtSelectSeriesFrm {
     
     internal int GetItemHeight()
     {
-      int optResult = SeriesCheckListBox.ItemHeight;
-      return optResult;
+      return SeriesCheckListBox.ItemHeight;
     }
     
     protected internal override void Loaded()
@@ -226,8 +224,7 @@ namespace RtSelectSeriesFrm {
     [BrowsableAttribute(true)]
     public TRtGraph2D Graph {
       get {
-        TRtGraph2D optResult = FGraph;
-        return optResult;
+        return FGraph;
       }
       set {
         SetGraph(value);
@@ -237,8 +234,7 @@ namespace RtSelectSeriesFrm {
     [BrowsableAttribute(true)]
     public bool FromIncludeInLegend {
       get {
-        bool optResult = FFromIncludeInLegend;
-        return optResult;
+        return FFromIncludeInLegend;
       }
       set {
         SetFromIncludeInLegend(value);
@@ -247,8 +243,7 @@ namespace RtSelectSeriesFrm {
     
     public TRtFont get_Font()
     {
-      TRtFont optResult = FFont;
-      return optResult;
+      return FFont;
     }
     
     public void set_Font(TRtFont Value)
@@ -258,15 +253,13 @@ namespace RtSelectSeriesFrm {
     
     public bool stored_Font()
     {
-      bool optResult = GetStoreFont();
-      return optResult;
+      return GetStoreFont();
     }
     
     [BrowsableAttribute(true)]
     public int ItemWidth {
       get {
-        int optResult = FItemWidth;
-        return optResult;
+        return FItemWidth;
       }
       set {
         SetItemWidth(value);
@@ -276,8 +269,7 @@ namespace RtSelectSeriesFrm {
     [BrowsableAttribute(true)]
     public int ItemHeight {
       get {
-        int optResult = GetItemHeight();
-        return optResult;
+        return GetItemHeight();
       }
       set {
         SetItemHeight(value);
@@ -305,8 +297,7 @@ namespace RtSelectSeriesFrm {
       }
       public virtual object __n44d8890f883820620ec58307(Component AOwner)
       {
-        object optResult = new TRtSelectSeriesFrame(AOwner);
-        return optResult;
+        return new TRtSelectSeriesFrame(AOwner);
       }
     }
     
