@@ -56,7 +56,7 @@ namespace RtBubbles {
         internal void SetRadius(TRtCustomDoubleVector Value) {
             if (object.Equals(Value, this.FRadius) == false) {
                 if ((this.FRadius != null) 
-                            && ((((int)(TComponentHelper.get_ComponentState(this.FRadius))) & 8) == 0)) {
+                            && ((TComponentHelper.get_ComponentState(this.FRadius) & TComponentState.csDestroying) == 0)) {
                     this.FRadius.FRelatedSeries.Remove(this);
                 }
                 if ((this.FUndoStack != null)) {
@@ -170,7 +170,7 @@ namespace RtBubbles {
         /// </summary>
         protected internal override void Notification(Component AComponent, TOperation Operation) {
             base.Notification(AComponent, Operation);
-            if (((((int)(TComponentHelper.get_ComponentState(this))) & 8) == 0) 
+            if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0) 
                         && ((Operation == TOperation.opRemove) 
                         && object.Equals(AComponent, this.FRadius))) {
                 this.RadiusData = null;
@@ -206,7 +206,7 @@ namespace RtBubbles {
         public override void Dispose() {
             if ((this.Disposed_ == false)) {
                 if (((this.FGraph != null) 
-                            && ((((int)(TComponentHelper.get_ComponentState(this.FGraph))) & 8) == 0))) {
+                            && ((TComponentHelper.get_ComponentState(this.FGraph) & TComponentState.csDestroying) == 0))) {
                     this.XAxis = null;
                     this.YAxis = null;
                     this.XData = null;
@@ -375,8 +375,8 @@ namespace RtBubbles {
                         if ((this.FGraph.FRelatedSeries.IndexOf(this) < 0)) {
                             // FLayer is set to the graph's current series count only when bit 16
                             // of this series' ComponentState is set and bit 1 is clear.
-                            if (((((int)(TComponentHelper.get_ComponentState(this))) & 16) != 0) 
-                                        && ((((int)(TComponentHelper.get_ComponentState(this))) & 1) == 0)) {
+                            if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) 
+                                        && ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)) {
                                 this.FLayer = ((int)(this.FGraph.FRelatedSeries.Count));
                             }
                             this.FGraph.FRelatedSeries.Add(this);
@@ -389,7 +389,7 @@ namespace RtBubbles {
                     // The rest runs only when FGraph is non-null and bit 8 of its ComponentState
                     // is clear.
                     if (((((this.FGraph != null) 
-                                && ((((int)(TComponentHelper.get_ComponentState(this.FGraph))) & 8) != 0)) 
+                                && ((TComponentHelper.get_ComponentState(this.FGraph) & TComponentState.csDestroying) != 0)) 
                                 || (this.FGraph == null)) 
                                 == false)) {
                         // A missing vector is replaced by FIndexer, whose RefVector points at the
@@ -416,7 +416,7 @@ namespace RtBubbles {
                         // When bit 16 of this series' ComponentState is set, empty TRtDoubleVector
                         // inputs are seeded with sample data. The seeding runs between BeginUpdate
                         // and EndUpdate.
-                        if (((((int)(TComponentHelper.get_ComponentState(this))) & 16) != 0)) {
+                        if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)) {
                             this.FGraph.BeginUpdate();
                             if (((this.FRadius != null) 
                                         && ((this.FRadius is TRtDoubleVector) 

@@ -122,7 +122,7 @@ Borland.Vcl.TComponentHelper.Create(this, AOwner);
 FShowOutliersSupport = false;
 FInteractiveCalculationRanges = true;
 // 16 is the csDesigning flag of the component state
-if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) != 0 && AOwner != null)
+if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) != 0 && AOwner != null)
 {
 // At design time, every component of the owner is scanned, and each chart found is assigned
 // through Graph, so the last chart in the owner's list wins. For example, with charts at index 1

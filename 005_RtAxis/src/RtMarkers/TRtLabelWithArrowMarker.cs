@@ -305,7 +305,7 @@ namespace RtMarkers
 		[MessageMethod(45075)]
 		public virtual void CMMouseEnter(ref TMessage Msg)
 		{
-			if (((int)TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 16) == 0 && FHoverGrips && FMouseDrag && FArrowSettings.Visible)
+			if ((TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & TComponentState.csDesigning) == 0 && FHoverGrips && FMouseDrag && FArrowSettings.Visible)
 			{
 				if ((FDraggingOptions & TRtArrowMarkerDraggingOptions.ArrowEnd) != 0)
 				{
@@ -332,7 +332,7 @@ namespace RtMarkers
 		[MessageMethod(45076)]
 		public virtual void CMMouseLeave(ref TMessage Msg)
 		{
-			if (((int)TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 16) == 0 && FHoverGrips)
+			if ((TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & TComponentState.csDesigning) == 0 && FHoverGrips)
 			{
 				TPoint TempPoint = Parent.ScreenToClient(Borland.Vcl.Units.Controls.Mouse.CursorPos);
 				((TControl)FArrowGrip).Visible = RtMath.Units.RtMath.PointInRect(TempPoint, ((TControl)FArrowGrip).BoundsRect);
@@ -347,7 +347,7 @@ namespace RtMarkers
 			base.SetParent(AParent);
 			// The grips are sibling controls on the same parent, which is why their bounds add
 			// Left and Top. This is skipped while component state bit 8 or bit 16 is set.
-			if (((int)TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 8) == 0 && ((int)TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 16) == 0)
+			if ((TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & TComponentState.csDestroying) == 0 && (TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & TComponentState.csDesigning) == 0)
 			{
 				((TControl)FBentLengthGrip).Parent = AParent;
 				((TControl)FArrowGrip).Parent = AParent;

@@ -192,7 +192,7 @@ namespace RtPieDonut
             {
                 // When DataSourceFixed is set and component-state flag 1 is present, the link
                 // keeps its current source.
-                if (FDataLink.DataSourceFixed == false || ((int) TComponentHelper.get_ComponentState(this) & 1) == 0)
+                if (FDataLink.DataSourceFixed == false || (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
                 {
                     FDataLink.DataSource = Value;
                 }
@@ -222,7 +222,7 @@ namespace RtPieDonut
         /// </summary>
         internal void DBChanged(object Sender)
         {
-            if ((((int) TComponentHelper.get_ComponentState(this) & 8) == 0) && FDBData && (FDBModified == false) && FDataLink.DataSet != null)
+            if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0) && FDBData && (FDBModified == false) && FDataLink.DataSet != null)
             {
                 DBModified();
             }
@@ -597,7 +597,7 @@ namespace RtPieDonut
         /// </summary>
         internal void FontChanged(object Sender)
         {
-            if (((int) TComponentHelper.get_ComponentState(this) & 1) == 0 && FCanSet == false)
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && FCanSet == false)
             {
                 ParentFont = false;
                 DesktopFont = false;
@@ -682,7 +682,7 @@ namespace RtPieDonut
                 }
                 
                 // Unregistering is skipped when the old vector's component state has flag 8.
-                if (FValues != null && ((int) TComponentHelper.get_ComponentState(FValues) & 8) == 0)
+                if (FValues != null && (TComponentHelper.get_ComponentState(FValues) & TComponentState.csDestroying) == 0)
                 {
                     FValues.FRelatedSeries.Remove(this);
                 }
@@ -694,7 +694,7 @@ namespace RtPieDonut
                     FValues.FreeNotification(this);
                     // An empty vector assigned under component-state flag 16 is filled with six
                     // sample values, so the pie has segments to draw.
-                    if (((int) TComponentHelper.get_ComponentState(this) & 16) != 0 && FValues.Count == 0)
+                    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && FValues.Count == 0)
                     {
                         FValues.Add(10d);
                         FValues.Add(20d);
@@ -722,7 +722,7 @@ namespace RtPieDonut
                     UndoStack.PushProperty(this, Borland.Delphi.Units.System.LoadResString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sPieExplodePercent"), "ExplodePercent");
                 }
                 
-                if (FExplodePercent != null && ((int) TComponentHelper.get_ComponentState(FExplodePercent) & 8) == 0)
+                if (FExplodePercent != null && (TComponentHelper.get_ComponentState(FExplodePercent) & TComponentState.csDestroying) == 0)
                 {
                     FExplodePercent.FRelatedSeries.Remove(this);
                 }
@@ -732,7 +732,7 @@ namespace RtPieDonut
                 {
                     FExplodePercent.FRelatedSeries.Add(this);
                     FExplodePercent.FreeNotification(this);
-                    if (((int) TComponentHelper.get_ComponentState(this) & 16) != 0 && FExplodePercent.Count == 0)
+                    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && FExplodePercent.Count == 0)
                     {
                         FExplodePercent.Add(10d);
                     }
@@ -799,7 +799,7 @@ namespace RtPieDonut
                     
                     // Default fills are generated only under flag 16, outside flag 1, and when the
                     // palette is empty.
-                    if (((int) TComponentHelper.get_ComponentState(this) & 16) != 0 && ((int) TComponentHelper.get_ComponentState(this) & 1) == 0 && FSegmentSettingsPalette.Count == 0)
+                    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && FSegmentSettingsPalette.Count == 0)
                     {
                         FSegmentSettingsPalette.FillDefaults();
                     }

@@ -565,7 +565,7 @@ namespace RtPieLegendSettingsFrm {
             // Legends are searched only when component state bit 16 is set and there is an owner.
             // With several legends, each assignment replaces the last, so the last one found
             // stays.
-            if ((((int)(TComponentHelper.get_ComponentState(this))) & 16) != 0 && AOwner != null) {
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && AOwner != null) {
                 int I;
                 for (I = 0; (I <= (TComponentHelper.get_ComponentCount(TComponentHelper.get_Owner(this)) - 1)); I++) {
                     if (TComponentHelper.get_Components(TComponentHelper.get_Owner(this), I) is RtPieLegend.TRtPieLegend) {

@@ -117,7 +117,7 @@ namespace RtLegend
             // Only when a bit of ComponentState is clear and no parent-font copy is in progress
             // does an explicit font change stop the control from following the parent or desktop
             // font.
-            if (((int)Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 1) == 0 && !FSetting)
+            if ((Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & Borland.Vcl.TComponentState.csLoading) == 0 && !FSetting)
             {
                 base.ParentFont = false;
                 base.DesktopFont = false;
@@ -732,7 +732,7 @@ namespace RtLegend
         protected internal override void SetName([System.Runtime.InteropServices.In] [Borland.Vcl.TComponentName]
         string NewName)
         {
-            if (((int)Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & 16) != 0
+            if ((Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & Borland.Vcl.TComponentState.csDesigning) != 0
                  && !FCaptionSet)
             {
                 // This setter goes through SetCaption, which sets FCaptionSet to true. The flag is

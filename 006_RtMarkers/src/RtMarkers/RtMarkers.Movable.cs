@@ -90,7 +90,7 @@ namespace RtMarkers
         /// </summary>
         internal void FontChanged(object Sender)
         {
-            if (((int)TComponentHelper.get_ComponentState(this) & 1) == 0 && !FSetting)
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && !FSetting)
             {
                 ParentFont = false;
                 DesktopFont = false;
@@ -709,7 +709,7 @@ namespace RtMarkers
         protected internal override void SetParent(TWinControl AParent)
         {
             base.SetParent(AParent);
-            if (((int)TComponentHelper.get_ComponentState(this) & 16) == 0 || AParent == null || !(AParent is RtGraph2D.TRtGraph2D))
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 || AParent == null || !(AParent is RtGraph2D.TRtGraph2D))
                 return;
             bool flag = false;
             if (FXAxis == null)
@@ -822,7 +822,7 @@ namespace RtMarkers
         /// </summary>
         protected internal override void SetName([Borland.Vcl.TComponentName] string Value)
         {
-            if (((int)TComponentHelper.get_ComponentState(this) & 16) != 0 && !FCaptionSet)
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && !FCaptionSet)
             {
                 Caption = Value;
                 FCaptionSet = false;

@@ -47,7 +47,7 @@ namespace RtMarkers
 			Pen pen;
 			RectangleF rectangle = default;
 			// Draws when the crosshair is visible or when bit 16 of its component state is set.
-			if (FParentXHair.Visible || ((int)TComponentHelper.get_ComponentState(FParentXHair) & 16) != 0)
+			if (FParentXHair.Visible || (TComponentHelper.get_ComponentState(FParentXHair) & TComponentState.csDesigning) != 0)
 			{
 				// The line is skipped only when clipping is on, a Y axis exists and Y lies outside
 				// Start..Stop, both ends included.
@@ -120,7 +120,7 @@ namespace RtMarkers
 			Graphics graphics;
 			Pen pen;
 			RectangleF rectangle = default;
-			if (FParentXHair.Visible || ((int)TComponentHelper.get_ComponentState(FParentXHair) & 16) != 0)
+			if (FParentXHair.Visible || (TComponentHelper.get_ComponentState(FParentXHair) & TComponentState.csDesigning) != 0)
 			{
 				// Same clipping test as the horizontal helper, but checked against the X axis.
 				if (!FParentXHair.FClipToData || FParentXHair.FXAxis == null || (FParentXHair.X >= FParentXHair.XAxis.Start && FParentXHair.X <= FParentXHair.XAxis.Stop))
