@@ -48,7 +48,7 @@ namespace RtBubbles {
         
         /// <summary>
         /// Acts only when the vector actually changes. It first leaves the old vector's
-        /// FRelatedSeries unless bit 8 of that vector's ComponentState is set. It pushes an undo
+        /// FRelatedSeries unless that vector is being destroyed. It pushes an undo
         /// entry named "RadiusData" while FRadius still holds the old vector, then joins the new
         /// vector's FRelatedSeries. It also asks the new vector for free notification, so
         /// Notification can clear the reference when that vector is removed.

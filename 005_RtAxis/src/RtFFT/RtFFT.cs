@@ -279,13 +279,10 @@ namespace RtFFT
 
     public override void CalculatePoints()
     {
-      // Stored points are cleared when the previous pass saw no samples or when points remain.
-      if (FLastPointsCount == 0 || FPoints.Count > 0)
-      {
-        FPoints.Clear();
-        FPointIndex.Clear();
-        FPointCount = 0;
-      }  // 
+      // Every bin is added again below, so the stored points are always cleared.
+      FPoints.Clear();
+      FPointIndex.Clear();
+      FPointCount = 0;
       if (FCount > 1)
       {
         PointF P = new PointF();

@@ -554,16 +554,13 @@ namespace RtSeries
             int I;
             int K;
             double Value;
-            // FLastPointsCount is read before base.CalculatePoints runs; the FWd vectors are
-            // cleared on every run, since all bar ends are appended again from index 0.
-            int OldCount = FLastPointsCount;
             base.CalculatePoints();
-            {
-                FWdXPlus.Clear();
-                FWdXMinus.Clear();
-                FWdYPlus.Clear();
-                FWdYMinus.Clear();
-            }
+            // The FWd vectors are cleared on every run, since all bar ends are appended again
+            // from index 0.
+            FWdXPlus.Clear();
+            FWdXMinus.Clear();
+            FWdYPlus.Clear();
+            FWdYMinus.Clear();
             // No bar ends are computed when the series has no data or the bars are hidden.
             if (FCount != 0 && FErrorIndicator.Visible)
             {
