@@ -148,6 +148,24 @@ public class DesignTests
     }
 
     [Fact]
+    public void TheVectorsEditorDeletesTheSelectedRows()
+    {
+        Register();
+        var d = new Design();
+        var v = d.Add<TRtDoubleVector>();
+        for (int i = 0; i < 5; i++) v.Add(i);
+        WhenShown<RtVectorsEditor.TVectorsEditorForm>(f =>
+        {
+            f.DataGrid.Selection = new TGridRect { Left = 1, Top = 2, Right = 1, Bottom = 3 };
+            f.DeleteCellExecute(f.DelBtn);
+            Assert.Equal(new[] { "0", "3", "4", "" }, Enumerable.Range(1, 4).Select(r => f.DataGrid.get_Cells(1, r)));
+            f.CloseFormExecute(f.ExitBtn);
+        });
+        d.Designer.GetComponentEditor(v).ExecuteVerb(0);
+        Assert.Equal(new[] { 0.0, 3, 4 }, Enumerable.Range(0, v.Count).Select(i => v[i]));
+    }
+
+    [Fact]
     public void TheLegendOrderEditorReordersTheSeries()
     {
         Register();

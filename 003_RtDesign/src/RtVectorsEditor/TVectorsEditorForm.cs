@@ -94,9 +94,10 @@ namespace RtVectorsEditor
         {
           for (curRow = DataGrid.Selection.Top, TMP2 = (object)(DataGrid.Selection.Bottom); curRow <= (int)TMP2; curRow++)
           {
-            // Grid row r holds vector index r-1, so each selected grid row is deleted at index
-            // curRow-1; the grid text was already moved above.
-            FDataArray[curCol - 1].Delete(curRow - 1, true);
+            // Grid row r holds vector index r-1, and each delete moves the later values down one
+            // place, so every selected row is deleted at index Top-1; the grid text was already
+            // moved above.
+            FDataArray[curCol - 1].Delete(DataGrid.Selection.Top - 1, true);
           }
         }
         InvalidateParent();
