@@ -166,6 +166,25 @@ public class DesignTests
     }
 
     [Fact]
+    public void TheVectorsEditorMarksTheGraphOfTheVectorsSeriesModified()
+    {
+        Register();
+        var d = new Design().WithGraph();
+        var s = d.Series("a");
+        d.Series("b").YAxis = null;
+        d.Graph.Calculate();
+        WhenShown<RtVectorsEditor.TVectorsEditorForm>(f =>
+        {
+            Assert.False(d.Graph.NeedsRecalculate);
+            f.DataGrid.Selection = new TGridRect { Left = f.DataGrid.Col, Top = 1, Right = f.DataGrid.Col, Bottom = 1 };
+            f.DeleteCellExecute(f.DelBtn);
+            f.CloseFormExecute(f.ExitBtn);
+        });
+        d.Designer.GetComponentEditor(s.YData).ExecuteVerb(0);
+        Assert.True(d.Graph.NeedsRecalculate);
+    }
+
+    [Fact]
     public void TheLegendOrderEditorReordersTheSeries()
     {
         Register();

@@ -420,7 +420,7 @@ namespace RtVectorsEditor
             R = (TRtSeries)(TComponentHelper.get_Components(SourceOwner, cc));
             if ((R.XAxis != null) && (((Borland.Vcl.TControl)(R.XAxis)).Parent != null) && (((Borland.Vcl.TControl)(R.XAxis)).Parent is TRtGraph2D))
             {
-              if (System.Object.Equals(TComponentHelper.get_Components(SourceOwner, cc), FDataArray[Index1 - 1]))
+              if (System.Object.Equals(R.XData, FDataArray[Index1 - 1]) || System.Object.Equals(R.YData, FDataArray[Index1 - 1]))
               {
                 FParent = (TRtGraph2D)(((Borland.Vcl.TControl)(R.XAxis)).Parent);
               }
@@ -443,7 +443,7 @@ namespace RtVectorsEditor
                 TMP5 = (DateTimeCols != null ? DateTimeCols.Length : 0);
                 XCols[(int)(TMP5) - 1] = R.XData;
               }
-              if (R.YAxis.Scaling == TRtAxisScaling.DateTime)
+              if ((R.YAxis != null) && (R.YAxis.Scaling == TRtAxisScaling.DateTime))
               {
                 TRtCustomDoubleVector[] fxxx3 = DateTimeCols;
                 TRtCustomDoubleVector[] fx3 = DateTimeCols;
