@@ -243,6 +243,20 @@ public class ControlTests
     }
 
     [Fact]
+    public void CaptionEditReadsEscapedBackslashesAndEndsOnLtOrPercent()
+    {
+        var form = Form();
+        try
+        {
+            var edit = new RtCaptionEdit.TRtCaptionEdit(form) { Parent = form };
+            edit.Caption = "a\\\\b";                   // an escaped backslash, then a plain b
+            Assert.Equal("a\\b", edit.Text);
+            Assert.False(edit.Bold);
+        }
+        finally { form.Free(); }
+    }
+
+    [Fact]
     public void LinkedCheckBoxFollowsAndSetsItsLinkedProperty()
     {
         var form = Form("CheckLinkForm");

@@ -529,6 +529,12 @@ namespace RtCaptionEdit
 								ShiftVariables(this, 1 + I);
 								break;
 							
+							case '\\': 
+								SelText = "\\";
+								Borland.Delphi.Units.System.Delete(ref Temp, 1, 1);
+								ShiftVariables(this, 1);
+								break;
+							
 							default: 
 								SelText = "\\";
 								ShiftVariables(this, 1);
