@@ -252,6 +252,13 @@ public class ControlTests
             edit.Caption = "a\\\\b";                   // an escaped backslash, then a plain b
             Assert.Equal("a\\b", edit.Text);
             Assert.False(edit.Bold);
+            foreach (var last in new[] { "<", "%" })    // the last character: no look past the end
+            {
+                edit.Caption = "ab" + last;
+                edit.SelStart = 0; edit.SelLength = 1;
+                edit.Bold = true;
+                Assert.Contains("a\\bb" + last, edit.Caption);
+            }
         }
         finally { form.Free(); }
     }

@@ -352,14 +352,14 @@ namespace RtCaptionEdit
 						Result += "\\";
 					}
 					if (StrCmp(SelText, "<") == 0) {
-						if ((Text?.Length ?? 0) > I && Text[I + 2 - 1] == '%') {
+						if ((Text?.Length ?? 0) > I + 1 && Text[I + 2 - 1] == '%') {
 							Result += "<%<%";
 							I += 2;
 							continue;
 						}
 					}
 					if (StrCmp(SelText, "%") == 0) {
-						if ((Text?.Length ?? 0) > I && Text[I + 2 - 1] == '>') {
+						if ((Text?.Length ?? 0) > I + 1 && Text[I + 2 - 1] == '>') {
 							Result += "%>%>";
 							I += 2;
 							continue;
