@@ -264,6 +264,25 @@ public class ControlTests
     }
 
     [Fact]
+    public void CaptionEditPastesWhatItCopiedWithAVariable()
+    {
+        var form = Form();
+        try
+        {
+            var edit = new RtCaptionEdit.TRtCaptionEdit(form) { Parent = form };
+            edit.FNeedParse = true;
+            edit.Caption = "<%x%> 5\u00b0";                 // an unknown variable shows its name
+            edit.SelStart = 0; edit.SelLength = edit.Text.Length;
+            var msg = new TWMNoParams();
+            edit.WMCopy(ref msg);                         // the selection holds a variable: special copy
+            edit.SelStart = edit.Text.Length; edit.SelLength = 0;
+            edit.WMPaste(ref msg);
+            Assert.Equal("x 5\u00b0x 5\u00b0", edit.Text);
+        }
+        finally { form.Free(); }
+    }
+
+    [Fact]
     public void LinkedCheckBoxFollowsAndSetsItsLinkedProperty()
     {
         var form = Form("CheckLinkForm");

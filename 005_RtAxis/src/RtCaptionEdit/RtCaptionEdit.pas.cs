@@ -566,8 +566,8 @@ namespace RtCaptionEdit
 			int DataPointer;
 			string CaptData = GetSelectedCaption(SelStart, SelLength);
 			IntPtr GlobalPointer;
-			byte[] CaptBytes = Borland.Delphi.Units.System.BytesOf(CaptData + "\0");
-			DataPointer = Windows.GlobalAlloc(GMEM_MOVEABLE | GMEM_DDESHARE, (uint)((CaptData?.Length ?? 0) + 1));
+			byte[] CaptBytes = System.Text.Encoding.Unicode.GetBytes(CaptData + "\0");
+			DataPointer = Windows.GlobalAlloc(GMEM_MOVEABLE | GMEM_DDESHARE, (uint)CaptBytes.Length);
 			try {
 				GlobalPointer = Windows.GlobalLock(DataPointer);
 				try {
@@ -591,7 +591,7 @@ namespace RtCaptionEdit
 			string CaptData;
 			try {
 				if ((DataPointer != 0)) {
-					CaptData = Marshal.PtrToStringAnsi(Windows.GlobalLock(DataPointer));
+					CaptData = Marshal.PtrToStringUni(Windows.GlobalLock(DataPointer));
 				} else {
 					CaptData = "";
 				}
