@@ -143,4 +143,21 @@ public class GraphTests
         Assert.False(b[0]);
         form.Free();
     }
+
+    [Fact]
+    public void AxisKeepsEventTicksLogStartAndEndsItsUpdates()
+    {
+        var c = new Chart();
+        c.XData.AddRange(0, 1, 2, 3, 4);
+        c.YData.AddRange(-3, -1, 0, -2, -4);
+        new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        // A log axis with no positive value below its stop starts at 0.01, not at the stop.
+        c.Y.Scaling = TRtAxisScaling.Log;
+        c.Y.StopEnd = TRtAxisEnd.Fixed;
+        c.Y.Stop = 100;
+        c.Graph.Calculate();
+        c.Draw().Dispose();
+        Assert.True(c.Y.Start < 1 && c.Y.Stop == 100);
+        c.Form.Free();
+    }
 }

@@ -452,7 +452,7 @@ namespace RtAxis
                               lMinVal = t;
                         }
                     }
-                  if ( t < Borland.Vcl.Units.Math.MaxDouble)
+                  if ( lMinVal < AStop)
                               AStart = lMinVal;
                   }
               if ( AStart <= 0)
