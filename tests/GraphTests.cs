@@ -151,12 +151,16 @@ public class GraphTests
         c.XData.AddRange(0, 1, 2, 3, 4);
         c.YData.AddRange(-3, -1, 0, -2, -4);
         new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData };
+        // Ticks made by OnGetTicks are the ones the axis keeps.
+        c.X.OnGetTicks += s => { c.X.Ticks.Add(c.X.NumberToWorld(2.5)); c.X.MajoGridrTick.Add(true); };
         // A log axis with no positive value below its stop starts at 0.01, not at the stop.
         c.Y.Scaling = TRtAxisScaling.Log;
         c.Y.StopEnd = TRtAxisEnd.Fixed;
         c.Y.Stop = 100;
         c.Graph.Calculate();
         c.Draw().Dispose();
+        Assert.Equal(1, c.X.Ticks.Count);
+        Assert.Equal(c.X.NumberToWorld(2.5), c.X.Ticks[0]);
         Assert.True(c.Y.Start < 1 && c.Y.Stop == 100);
         c.Form.Free();
     }

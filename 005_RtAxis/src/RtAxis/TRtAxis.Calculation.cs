@@ -603,10 +603,6 @@ namespace RtAxis
 		public void  CalculateTicks( )
       {
         ac r = new ac();
-        // The event runs before the tick vectors are cleared below.
-        if ( mGetTicks != null)
-            mGetTicks(this);
-        // Use event to generate the Ticks
         if (FAxLength <= 0) FAxLength = 100;
   
         FTicks.Clear();
@@ -713,7 +709,11 @@ namespace RtAxis
             FRangeExponent = RtMath.Units.RtMath.Real10thExponent( ((  checked( FStop - FStart ))));
             }
           }
-        if (FHasLogScaling)
+        // Use event to generate the Ticks: it fills the cleared vectors in place of the built-in
+        // ticks, with FNormalizeConst already set for NumberToWorld.
+        if ( mGetTicks != null)
+            mGetTicks(this);
+        else if (FHasLogScaling)
             CalculateLogTicks(ref r, this);
         else
           {
