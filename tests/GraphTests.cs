@@ -162,6 +162,13 @@ public class GraphTests
         Assert.Equal(1, c.X.Ticks.Count);
         Assert.Equal(c.X.NumberToWorld(2.5), c.X.Ticks[0]);
         Assert.True(c.Y.Start < 1 && c.Y.Stop == 100);
+        // A rescale that overflows still ends the graph's update.
+        var big = new TRtDoubleVector(c.Form);
+        big.AddRange(double.MaxValue, 1);
+        new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = big };
+        new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = new TRtDoubleVector(c.Form) };
+        Assert.Throws<System.OverflowException>(() => c.Y.ShrinkOtherYs());
+        Assert.False(c.Graph.Updating());
         c.Form.Free();
     }
 }

@@ -251,8 +251,8 @@ namespace RtAxis
             {
             lData.Free();
             lDataIndex.Free();
+            (Parent as RtGraph2D.TRtGraph2D).EndUpdate();
             }
-          (Parent as RtGraph2D.TRtGraph2D).EndUpdate();
           }
       }
 		
