@@ -169,6 +169,10 @@ public class GraphTests
         new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = new TRtDoubleVector(c.Form) };
         Assert.Throws<System.OverflowException>(() => c.Y.ShrinkOtherYs());
         Assert.False(c.Graph.Updating());
+        c.Y.Start = c.Y.Stop;
+        var rescale = typeof(TRtAxis).GetMethod("DsgnRescaleSeriesVectors", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        Assert.ThrowsAny<System.Exception>(() => rescale.Invoke(c.Y, null));
+        Assert.False(c.Graph.Updating());
         c.Form.Free();
     }
 }

@@ -656,8 +656,8 @@ public partial class TRtAxis : Borland.Vcl.TGraphicControl
             {
                 Source.Free();
                 Deltas.Free();
+                ((RtGraph2D.TRtGraph2D)(object)base.Parent).EndUpdate();
             }
-            ((RtGraph2D.TRtGraph2D)(object)base.Parent).EndUpdate();
         }
     }
     internal int GetCurrentZoomStage()
