@@ -101,9 +101,9 @@ namespace RtGraph2D
                 // horizontal range. Y is flipped because screen Y grows downward.
                 int iDragXDist = (FDragStart.X - X);
                 int iDragYDist = -(FDragStart.Y - Y);
-                // A step is applied only when the cursor has moved on both axes since the press; a
-                // purely horizontal or purely vertical drag changes nothing.
-                if ((System.Math.Abs(iDragXDist) > 0) && (System.Math.Abs(iDragYDist) > 0))
+                // A step is applied when the cursor has moved on either axis since the press, so a
+                // purely horizontal or purely vertical drag pans too.
+                if ((System.Math.Abs(iDragXDist) > 0) || (System.Math.Abs(iDragYDist) > 0))
                 {
                     iDistX = iDragXDist * FPrimaryXAxis.NormalizeConst;
                     iDistY = iDragYDist * FPrimaryYAxis.NormalizeConst;
