@@ -288,12 +288,15 @@ public class MarkerZoomTests
         c.Graph.MouseUp(TMouseButton.mbRight, TShiftState.ssRight, 150, 140);
         Assert.True(c.X.Start > start);
         Assert.Equal(width, c.X.Stop - c.X.Start, 6);
-        // A purely sideways drag pans too.
+        // A purely sideways drag pans too, and the release reaches the graph's OnMouseUp.
+        bool up = false;
+        c.Graph.OnMouseUp = (s, b, sh, x, y) => up = true;
         start = c.X.Start;
         c.Graph.MouseDown(TMouseButton.mbRight, TShiftState.ssRight, 200, 150);
         c.Graph.MouseMove(TShiftState.ssRight, 150, 150);
         c.Graph.MouseUp(TMouseButton.mbRight, TShiftState.ssRight, 150, 150);
         Assert.True(c.X.Start > start);
+        Assert.True(up);
         c.Form.Free();
     }
 

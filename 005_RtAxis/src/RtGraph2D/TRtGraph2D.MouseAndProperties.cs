@@ -290,6 +290,7 @@ namespace RtGraph2D
                     mEndPanning(this);
                 }
             }
+            base.MouseUp(Button, Shift, X, Y);
 		}
 		
 		public override void Click()
