@@ -82,6 +82,26 @@ public class GraphTests
     }
 
     [Fact]
+    public void ZoomedTwistedVerticalAxisClipsTheSeriesToTheDataArea()
+    {
+        var c = new Chart();
+        c.XData.AddRange(0, 1, 2, 3, 4);
+        c.YData.AddRange(0, 100, 0, 100, 0);
+        new TRtLineSeries(c.Form) { XAxis = c.X, YAxis = c.Y, XData = c.XData, YData = c.YData }.Line.Color = unchecked((int)0xFFFF0000);
+        c.Y.Twisted = true; // Start at the top, so the values below 50 lie above the data area
+        c.Graph.Calculate();
+        c.Draw();
+        c.Y.ZoomIn(50, 100);
+        using (var b = c.Draw())
+        {
+            int top = (int)c.Graph.FDrawingArea.Y - 2, n = 0;
+            for (int x = 0; x < b.Width; x++) for (int y = 0; y < top; y++) if (b.GetPixel(x, y).R > 200 && b.GetPixel(x, y).G < 60) n++;
+            Assert.Equal(0, n);
+        }
+        c.Form.Free();
+    }
+
+    [Fact]
     public void SeriesMissingAnAxisOrDataDrawsNothing()
     {
         var c = new Chart();

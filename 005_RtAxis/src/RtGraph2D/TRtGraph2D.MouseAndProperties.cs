@@ -989,7 +989,8 @@ namespace RtGraph2D
                 {
                     executeClear = true;
                     // On a twisted horizontal axis Start hides values at the right edge and Stop
-                    // at the left, so the sides swap.
+                    // at the left, on a twisted vertical one Start at the top and Stop at the
+                    // bottom, so the sides swap.
                     if (xAxis.Twisted)
                     {
                         if (xAxis.Horizontal)
@@ -1007,11 +1008,11 @@ namespace RtGraph2D
                         {
                             if (xAxis.Start > xAxis.ValuesStart)
                             {
-                                b = Self.FDrawingArea.Y + Self.FDrawingArea.Height;
+                                w = Self.FDrawingArea.Y;
                             }
                             if (xAxis.Stop < xAxis.ValuesStop)
                             {
-                                w = Self.FDrawingArea.Y;
+                                b = Self.FDrawingArea.Y + Self.FDrawingArea.Height;
                             }
                         }
                     }
