@@ -84,6 +84,11 @@ public class CalculationTests
         var f = new TRtLinearRegression(c2.Form) { FixedOffset = true, Offset = 0, AutoStop = false, CalculationStop = -1 };
         Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(f, c2));
         c2.Form.Free();
+        // Showing outliers keeps the calculation range.
+        var c3 = Chart(x => x, 0, 1, 1);
+        var o = new TRtLinearRegression(c3.Form) { OutliersVisible = true, AutoStop = false, CalculationStop = 0.5 };
+        Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(o, c3));
+        c3.Form.Free();
     }
 
     [Fact]

@@ -75,11 +75,10 @@ namespace RtFunctionSeries
 		public bool IsValid(int Idx)
 		{
 			bool Result = default(bool);
-			// With OutliersVisible set, every index is valid, and even the Start/Stop range is
-			// skipped.
+			// With OutliersVisible set, every index within the Start/Stop range is valid.
 			if (OutliersVisible)
 			{
-				Result = true;
+				Result = XData[Idx] >= Start && XData[Idx] <= Stop;
 			}
 			else
 			{
