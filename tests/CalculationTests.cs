@@ -260,6 +260,12 @@ public class CalculationTests
         var sm = Join(z, new TRtInterpolation(z.Form) { SmoothPoints = true, SmoothingRange = 3 });
         Assert.InRange(sm.GetY(10) - 20, -0.5, 0.5);
         z.Form.Free();
+        // Points given out of order, as measured.
+        var u = new GraphTests.Chart();
+        foreach (var x in new[] { 3.0, 0, 5, 1, 4, 2, 6 }) { u.XData.Add(x); u.YData.Add(Math.Sin(x)); }
+        var us = Join(u, new TRtInterpolation(u.Form));
+        for (double x = 0; x <= 6; x += 1) Assert.Equal(Math.Sin(x), us.GetY(x), 6);
+        u.Form.Free();
     }
 
     [Fact]

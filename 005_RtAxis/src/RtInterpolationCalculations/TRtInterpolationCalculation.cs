@@ -1118,35 +1118,6 @@ public class TRtInterpolationCalculation : TRtCalculation
         if (!XData.OnlyAscending)
         {
             
-            MaxIT = 1;
-            FX[0] = XHK[0];
-            FA[0] = NHK[0];
-            if ((WGK?.Length ?? 0) > 0)
-                FW[0] = WGK[0];
-            
-            for (I = 1; I <= FIntCount - 1; I++)
-            {
-                
-                // Only equal X values next to each other are merged; each merge averages the
-                // running Y with the next one, so Y = 1, 2, 3 at one X end up as 2.25.
-                if (XHK[I - 1] == XHK[I])
-                {
-                    
-                    NHK[I] = CheckFinite((NHK[I - 1] + NHK[I]) / 2d);
-                    FA[MaxIT - 1] = NHK[I];
-                    if ((WGK?.Length ?? 0) > 0)
-                        FW[MaxIT - 1] = CheckFinite((WGK[I - 1] + WGK[I]) / 2d);
-                }
-                else {
-                    
-                    FX[MaxIT] = XHK[I];
-                    FA[MaxIT] = NHK[I];
-                    if ((WGK?.Length ?? 0) > 0)
-                        FW[MaxIT] = WGK[I];
-                    MaxIT = MaxIT + 1;
-                }
-            }
-            FIntCount = MaxIT;
             // Are the arrays reverse (descending)?
             if (XHK[0] > XHK[FIntCount - 1])
             {
@@ -1178,6 +1149,35 @@ public class TRtInterpolationCalculation : TRtCalculation
                 RtMath.Units.RtMath.QuickSortYWtoX(0, FIntCount - 1, ref XHK, ref NHK, ref WGK);
             else
                 RtMath.Units.RtMath.QuickSortYtoX(0, FIntCount - 1, ref XHK, ref NHK);
+            MaxIT = 1;
+            FX[0] = XHK[0];
+            FA[0] = NHK[0];
+            if ((WGK?.Length ?? 0) > 0)
+                FW[0] = WGK[0];
+            
+            for (I = 1; I <= FIntCount - 1; I++)
+            {
+                
+                // Only equal X values next to each other are merged; each merge averages the
+                // running Y with the next one, so Y = 1, 2, 3 at one X end up as 2.25.
+                if (XHK[I - 1] == XHK[I])
+                {
+                    
+                    NHK[I] = CheckFinite((NHK[I - 1] + NHK[I]) / 2d);
+                    FA[MaxIT - 1] = NHK[I];
+                    if ((WGK?.Length ?? 0) > 0)
+                        FW[MaxIT - 1] = CheckFinite((WGK[I - 1] + WGK[I]) / 2d);
+                }
+                else {
+                    
+                    FX[MaxIT] = XHK[I];
+                    FA[MaxIT] = NHK[I];
+                    if ((WGK?.Length ?? 0) > 0)
+                        FW[MaxIT] = WGK[I];
+                    MaxIT = MaxIT + 1;
+                }
+            }
+            FIntCount = MaxIT;
         }
         else {
             // Data is already ascending
