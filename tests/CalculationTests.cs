@@ -191,6 +191,14 @@ public class CalculationTests
         Join(c6, back);
         Assert.Equal(2, back.Coefficients[0], 3);
         Assert.Equal(1, back.Coefficients[1], 3);
+        // A covariance fit on data measured twice at two X.
+        var c7 = Chart(x => 2 * x + 1, 0, 10, 1);
+        c7.XData.AddRange(new double[] { 4, 5 }); c7.YData.AddRange(new double[] { 9, 11 });
+        var cov = new TRtFittedLine(c7.Form) { Expression = "A*X+B", Coefficients = new double[] { 1, 0 }, DoCovariance = true };
+        Assert.Null(ErrorOf(cov, c7));
+        Assert.Equal(2, cov.Coefficients[0], 3);
+        Assert.Equal(1, cov.Coefficients[1], 3);
+        c7.Form.Free();
         c.Form.Free(); c2.Form.Free(); c3.Form.Free(); c4.Form.Free(); c5.Form.Free(); c6.Form.Free();
     }
 

@@ -215,8 +215,7 @@ namespace RtFitting
 				spline.YData = xs;
 				spline.Calculate();
 				dSplines.Add(spline);
-				// dRangeIdx[k] is the exclusive end of the run that spline k covers. SplineX picks
-				// the first entry that is not below the index.
+				// dRangeIdx[k] is the exclusive end of the run that spline k covers.
 				dRangeIdx.Add(l);
 				ascending = !ascending;
 				start = l;
@@ -695,7 +694,9 @@ namespace RtFitting
 		{
 			System.Double __result;
 			System.Int32 i = 0;
-			while (Self.dRangeIdx[i] < Idx)
+			// Idx is a raw data index, and the runs lie in sorted X order, so the point's X picks
+			// the last spline whose run starts at or below it.
+			while (i < Self.dSplines.Count - 1 && (Self.dSplines[i + 1] as TRtInterpolationCalculation).YData[0] <= Self.XData[Idx])
 			{
 				i++;
 			}
