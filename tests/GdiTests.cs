@@ -119,6 +119,16 @@ public class GdiTests
         Assert.Equal(0, RtMath.Units.RtMath.LastSignificant(0));
     }
 
+    [Fact]
+    public void RectanglesOverlapWhicheverIsLarger()
+    {
+        var big = new RectangleF(0, 0, 100, 20);
+        var small = new RectangleF(40, 5, 10, 10);
+        Assert.True(RtDrawing.Units.RtDrawing.RectanglesOverlaping(small, big));
+        Assert.True(RtDrawing.Units.RtDrawing.RectanglesOverlaping(big, small));
+        Assert.False(RtDrawing.Units.RtDrawing.RectanglesOverlaping(big, new RectangleF(101, 5, 10, 10)));
+    }
+
     private sealed class Tolerance : System.Collections.Generic.IEqualityComparer<double>
     {
         private readonly double eps;

@@ -1348,13 +1348,13 @@ namespace RtDrawing.Units
         }
 
         /// <summary>
-        /// On each axis, a hit occurs when either edge of One falls within Two's span, edges
+        /// On each axis, a hit occurs when One's span and Two's span share a point, edges
         /// included. The result is true only when both axes hit.
         /// </summary>
         public static bool RectanglesOverlaping(System.Drawing.RectangleF One, System.Drawing.RectangleF Two)
         {
             int i = 0;
-            if ((One.X >= Two.X && One.X <= Two.X + Two.Width) || (One.X + One.Width >= Two.X && One.X + One.Width <= Two.X + Two.Width))
+            if (One.X <= Two.X + Two.Width && One.X + One.Width >= Two.X)
             {
                 i = 1;
             }
@@ -1365,7 +1365,7 @@ namespace RtDrawing.Units
             bool Result = i != 0;
             bool fpOrResult = false;
             int j = 0;
-            if ((One.Y >= Two.Y && One.Y <= Two.Y + Two.Height) || (One.Y + One.Height >= Two.Y && One.Y + One.Height <= Two.Y + Two.Height))
+            if (One.Y <= Two.Y + Two.Height && One.Y + One.Height >= Two.Y)
             {
                 j = 1;
             }
