@@ -270,6 +270,7 @@ namespace RtMarkers
         /// </summary>
         protected internal override void Loaded()
         {
+            base.Loaded();
             this.FLastHMoving = this.FHHelper.get_OnMarkerMoving();
             this.FHHelper.set_OnMarkerMoving(new Borland.Vcl.TNotifyEvent(this.HMoving));
             this.FLastVMoving = this.FVHelper.get_OnMarkerMoving();
