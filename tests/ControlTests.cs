@@ -174,6 +174,8 @@ public class ControlTests
             Assert.Equal((RtGDI.TRtAreaStyle)12, ac.AreaStyle);
 
             var pl = new RtPointSymbolsList.TRtPointSymbolsList(form) { Parent = form };
+            pl.Symbol = RtDrawing.TRtPointSymbol.Circle;   // row 5, which a new list already shows selected
+            Assert.Equal(RtDrawing.TRtPointSymbol.Circle, pl.Symbol);
             pl.Symbol = RtDrawing.TRtPointSymbol.Star;
             Assert.Equal((int)RtDrawing.TRtPointSymbol.Star, pl.ItemIndex);
             Hosted<WF.ListBox>(pl).SelectedIndex = (int)RtDrawing.TRtPointSymbol.Diamond;

@@ -36,14 +36,15 @@ namespace RtPointSymbolsList
         internal TRtPointSymbol FPointSymbol;
 
         /// <summary>
-        /// The test is against ItemIndex rather than FPointSymbol, so field, selection and repaint
-        /// all change only when the list does not already show this symbol selected.
+        /// The field always takes the symbol. The test is against ItemIndex rather than
+        /// FPointSymbol, so selection and repaint change only when the list does not already show
+        /// this symbol selected.
         /// </summary>
         internal void SetPointSymbol(TRtPointSymbol Value)
         {
+            FPointSymbol = Value;
             if ((byte)Value != ItemIndex)
             {
-                FPointSymbol = Value;
                 // The symbol's byte value doubles as the row index, which works because DrawItem
                 // draws row N as symbol N.
                 ItemIndex = (byte)Value;

@@ -52,16 +52,16 @@ namespace RtPointSymbolsList
         internal TRtPointSymbol FPointSymbol;
 
         /// <summary>
-        /// Keeps the field and the list selection in step. The enum is narrowed to a byte and
-        /// compared with ItemIndex, so a symbol whose index is already selected causes no
-        /// assignment and no repaint. Otherwise, for a value whose byte is 3, the symbol is stored,
-        /// entry 3 is selected and the control is invalidated so the selection frame moves.
+        /// Keeps the field and the list selection in step. The symbol is always stored; the enum
+        /// is narrowed to a byte and compared with ItemIndex, so a symbol whose index is already
+        /// selected causes no selection change and no repaint. Otherwise, for a value whose byte
+        /// is 3, entry 3 is selected and the control is invalidated so the selection frame moves.
         /// </summary>
         internal void SetPointSymbol(TRtPointSymbol Value)
         {
+            FPointSymbol = Value;
             if ((byte)Value != ItemIndex)
             {
-                FPointSymbol = Value;
                 ItemIndex = (int)(byte)Value;
                 Invalidate();
             }
