@@ -227,6 +227,21 @@ public class SettingsDialogTests
     }
 
     [Fact]
+    public void FitOptimizeRadiosSetTheFitAsTheyShowIt()
+    {
+        using (var s = new Setup())
+        {
+            var fit = new RtFitting.TRtFittedLine(s.Form) { XAxis = s.X, YAxis = s.Y, XData = s.Line.XData, YData = s.Line.YData, Expression = "A*X+B", Coefficients = new double[] { 1, 0 } };
+            var f = s.Dialog.SeriesSettingsFrame;
+            f.SelectedSeries = fit;
+            f.OptimizeCovarianceRadio.Checked = true;
+            Assert.True(fit.DoCovariance);
+            f.OptimizeVarianceRadio.Checked = true;
+            Assert.False(fit.DoCovariance);
+        }
+    }
+
+    [Fact]
     public void SeriesStylesShowInTheirGroupAndApply()
     {
         using (var s = new Setup())

@@ -1281,7 +1281,7 @@ namespace RtSeriesSettingsFrm
 			if (FCanSet)
 			{
 				RtFitting.TRtFittedLine rr = (RtFitting.TRtFittedLine)FSelectedSeries;
-				rr.DoCovariance = OptimizeVarianceRadio.Checked;
+				rr.DoCovariance = !OptimizeVarianceRadio.Checked;
 			}
 		}
 
