@@ -242,6 +242,20 @@ public class SettingsDialogTests
     }
 
     [Fact]
+    public void ErrorBarsOfAPointSeriesMergedWithALineApply()
+    {
+        using (var s = new Setup())
+        {
+            var pe = new TRtPointWithErrorSeries(s.Form) { XAxis = s.X, YAxis = s.Y, XData = s.Line.XData, YData = s.Line.YData };
+            var line = new TRtLineSeries(s.Form) { MergeLegendItemWith = pe, XAxis = s.X, YAxis = s.Y, XData = s.Line.XData, YData = s.Line.YData };
+            var f = s.Dialog.SeriesSettingsFrame;
+            f.SelectedSeries = line;                 // the line is edited with its point partner's symbols and error bars
+            f.ErrorsColorPick.ActiveColor = unchecked((int)0xFF00FF00);
+            Assert.Equal(unchecked((int)0xFF00FF00), pe.ErrorIndicator.Color);
+        }
+    }
+
+    [Fact]
     public void SeriesStylesShowInTheirGroupAndApply()
     {
         using (var s = new Setup())

@@ -596,7 +596,7 @@ namespace RtSeriesSettingsFrm
 		{
 			if (FCanSet)
 			{
-				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FSelectedSeries;
+				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FPointSeries;
 				rr.ErrorIndicator.Visible = SeriesErrorsCheck.Checked;
 			}
 		}
@@ -605,7 +605,7 @@ namespace RtSeriesSettingsFrm
 		{
 			if (FCanSet)
 			{
-				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FSelectedSeries;
+				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FPointSeries;
 				rr.ErrorIndicator.DashStyle = ErrorsDashStyles.DashStyle;
 			}
 		}
@@ -614,7 +614,7 @@ namespace RtSeriesSettingsFrm
 		{
 			if (FCanSet)
 			{
-				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FSelectedSeries;
+				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FPointSeries;
 				rr.ErrorIndicator.Width = checked((float)ErrorsLineWidthUpDown.Value);
 				ErrorsDashStyles.LineWidth = rr.ErrorIndicator.Width;
 			}
@@ -624,7 +624,7 @@ namespace RtSeriesSettingsFrm
 		{
 			if (FCanSet)
 			{
-				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FSelectedSeries;
+				RtSeries.TRtPointWithErrorSeries rr = (RtSeries.TRtPointWithErrorSeries)FPointSeries;
 				rr.ErrorIndicator.Color = ErrorsColorPick.ActiveColor;
 				ErrorsDashStyles.LineColor = rr.ErrorIndicator.Color;
 				ErrorsDashStyles.Color = RtGDI.Units.RtGDI.ARGBToTColor(RtGDI.Units.RtGDI.ContrastBackGroundARGB(rr.ErrorIndicator.Color));
