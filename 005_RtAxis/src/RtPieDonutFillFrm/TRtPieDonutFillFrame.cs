@@ -158,7 +158,8 @@ namespace RtPieDonutFillFrm
 		}
 
 		public void UpdateControls() {
-			// FCanSet is restored even when no chart is assigned.
+			// FCanSet is set again only when a chart is assigned, so with none the handlers do
+			// nothing.
 			FCanSet = false;
 			if (FPieChart != null)
 			{
@@ -177,7 +178,7 @@ namespace RtPieDonutFillFrm
 				BorderWidthUpDown.Value = FPieChart.SegmentBorder.Width;
 				BorderColorPick.ActiveColor = FPieChart.SegmentBorder.Color;
 			}
-			FCanSet = true;
+			FCanSet = FPieChart != null;
 		}
 
 		public TRtPieDonutFillFrame(Component AOwner) : base(AOwner)
