@@ -267,9 +267,11 @@ public class PieTests
             form.SmoothingModeCombo.ItemIndex = (int)RtGraph2D.TRtSmoothingMode.AntiAlias;
             form.SmoothingModeComboSelect(form.SmoothingModeCombo);
             Assert.Equal(RtGraph2D.TRtSmoothingMode.AntiAlias, p.Chart.SmoothingMode);
-            // With its chart taken away, a click on the fill page changes nothing and does not throw.
+            // With their chart taken away, a click on the fill or labels page changes nothing and does not throw.
             fill.PieChart = null;
             fill.DropShadowCheck.Checked = !fill.DropShadowCheck.Checked;
+            labels.PieChart = null;
+            labels.CalloutShadowCheck.Checked = !labels.CalloutShadowCheck.Checked;
         }
         finally { tool.Dispose(); }
     }

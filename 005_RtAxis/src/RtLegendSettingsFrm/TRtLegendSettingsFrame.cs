@@ -768,6 +768,7 @@ namespace RtLegendSettingsFrm
     /// </summary>
     protected internal override void Loaded()
     {
+      base.Loaded();
       int LocIndex = 0;
       int LocFirst;
       int LocLast = TComponentHelper.get_ComponentCount(this) - 1;

@@ -147,6 +147,7 @@ namespace RtPieDonutFillFrm
 		/// Sets every numeric spinner to the colour picker's height so the rows line up.
 		/// </summary>
 		protected internal override void Loaded() {
+			base.Loaded();
 			int I;
 			for (I = 0; I <= TComponentHelper.get_ComponentCount(this) - 1; I++)
 			{

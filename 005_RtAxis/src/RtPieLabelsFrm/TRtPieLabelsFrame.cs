@@ -443,6 +443,7 @@ namespace RtPieLabelsFrm
         /// </summary>
         protected internal override void Loaded()
         {
+            base.Loaded();
             int i = 0;
             int iTo = TComponentHelper.get_ComponentCount(this) - 1;
             {
@@ -529,7 +530,7 @@ namespace RtPieLabelsFrm
                 CalloutShadowCheck.Checked = FPieChart.CalloutShadow;
             }
 
-            FCanSet = true;
+            FCanSet = FPieChart != null;
         }
 
         /// <summary>

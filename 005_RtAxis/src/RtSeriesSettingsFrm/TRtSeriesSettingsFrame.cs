@@ -2379,6 +2379,7 @@ namespace RtSeriesSettingsFrm
 
 		protected internal override void Loaded()
 		{
+			base.Loaded();
 			// Runs after streaming. It shifts the embedded frame's gradient radios and routes
 			// their clicks here, so NormalRadio is kept in sync.
 			AreaGradientFrame.LinearRadio.Left = AreaGradientFrame.LinearRadio.Left+40;
