@@ -12,7 +12,8 @@ namespace RtAxis
 	// before "with major ticks"; a stream without the block keeps ordinal 0 (AtLabel), tried first.
 	public enum TRtMajorGridMode : byte { AtLabel, AtMajorTick };
 
-	// Order from the switches on FPosition (TRtAxis.4/.8/.9/.10.cs list Bottom, Left, Top, Right);
+	// Order from the switches on FPosition (TRtAxis.Calculation, .PropertiesAndLabels,
+	// .TickCalculation and .AxesLayout list Bottom, Left, Top, Right);
 	// TRtBars.ExtraSpaceAt skips default(TRtAxisPosition) and Left, i.e. Bottom is ordinal 0.
 	public enum TRtAxisPosition : byte { Bottom, Left, Top, Right };
 
@@ -147,7 +148,8 @@ namespace RtAxis
 
 	/// <summary>
 	/// Tick frame of CalculateTicks (TRtAxis.Calculation.cs), handed to the Calculate*Ticks helpers,
-	/// PlaceCaption and AddScaleLabel (TRtAxis.8/.9.cs).
+	/// PlaceCaption and AddScaleLabel (TRtAxis.PropertiesAndLabels.cs, called from
+	/// TRtAxis.TickCalculation.cs).
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ac

@@ -164,8 +164,8 @@ namespace RtBubbles {
         }
         
         /// <summary>
-        /// Fires only when the radius vector is being removed and bit 8 of this series'
-        /// ComponentState is clear. It goes through the RadiusData setter rather than the field, so
+        /// Fires only when the radius vector is being removed and this series is not
+        /// being destroyed. It goes through the RadiusData setter rather than the field, so
         /// the undo entry, the unregistering and TestAllAssigned all run.
         /// </summary>
         protected internal override void Notification(Component AComponent, TOperation Operation) {
@@ -200,7 +200,7 @@ namespace RtBubbles {
         
         /// <summary>
         /// Disposed_ makes a second call a no-op. References are cleared only while the graph
-        /// exists and bit 8 of its ComponentState is clear. FRadius is nulled directly rather than
+        /// exists and is not being destroyed. FRadius is nulled directly rather than
         /// through SetRadius, so no undo entry or TestAllAssigned run happens here.
         /// </summary>
         public override void Dispose() {
@@ -373,8 +373,8 @@ namespace RtBubbles {
                                 && (this.YAxis.Parent is TRtGraph2D))) {
                         this.FGraph = ((TRtGraph2D)(this.YAxis.Parent));
                         if ((this.FGraph.FRelatedSeries.IndexOf(this) < 0)) {
-                            // FLayer is set to the graph's current series count only when bit 16
-                            // of this series' ComponentState is set and bit 1 is clear.
+                            // FLayer is set to the graph's current series count only at design
+                            // time and not while loading.
                             if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) 
                                         && ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)) {
                                 this.FLayer = ((int)(this.FGraph.FRelatedSeries.Count));
@@ -386,8 +386,8 @@ namespace RtBubbles {
                             }
                         }
                     }
-                    // The rest runs only when FGraph is non-null and bit 8 of its ComponentState
-                    // is clear.
+                    // The rest runs only when FGraph is non-null and not being
+                    // destroyed.
                     if (((((this.FGraph != null) 
                                 && ((TComponentHelper.get_ComponentState(this.FGraph) & TComponentState.csDestroying) != 0)) 
                                 || (this.FGraph == null)) 
@@ -413,7 +413,7 @@ namespace RtBubbles {
                         if ((this.YAxis.FRelatedSeries.IndexOf(this) < 0)) {
                             this.YAxis.FRelatedSeries.Add(this);
                         }
-                        // When bit 16 of this series' ComponentState is set, empty TRtDoubleVector
+                        // At design time, empty TRtDoubleVector
                         // inputs are seeded with sample data. The seeding runs between BeginUpdate
                         // and EndUpdate.
                         if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)) {

@@ -121,7 +121,6 @@ public TRtGraphSettingsTool(System.ComponentModel.Component AOwner)
 Borland.Vcl.TComponentHelper.Create(this, AOwner);
 FShowOutliersSupport = false;
 FInteractiveCalculationRanges = true;
-// 16 is the csDesigning flag of the component state
 if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) != 0 && AOwner != null)
 {
 // At design time, every component of the owner is scanned, and each chart found is assigned

@@ -299,7 +299,7 @@ namespace RtMarkers
 		
 		/// <summary>
 		/// Shows the grips whose dragging option is set. This happens only while HoverGrips,
-		/// FMouseDrag and Arrow.Visible hold and component state bit 16 is clear. The caption grip
+		/// FMouseDrag and Arrow.Visible hold, outside design time. The caption grip
 		/// also needs a visible, non-empty caption.
 		/// </summary>
 		[MessageMethod(45075)]
@@ -346,7 +346,7 @@ namespace RtMarkers
 		{
 			base.SetParent(AParent);
 			// The grips are sibling controls on the same parent, which is why their bounds add
-			// Left and Top. This is skipped while component state bit 8 or bit 16 is set.
+			// Left and Top. This is skipped while destroying or at design time.
 			if ((TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & TComponentState.csDestroying) == 0 && (TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & TComponentState.csDesigning) == 0)
 			{
 				((TControl)FBentLengthGrip).Parent = AParent;

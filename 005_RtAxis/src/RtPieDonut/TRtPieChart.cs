@@ -190,7 +190,7 @@ namespace RtPieDonut
         {
             try
             {
-                // When DataSourceFixed is set and component-state flag 1 is present, the link
+                // When DataSourceFixed is set and the chart is loading, the link
                 // keeps its current source.
                 if (FDataLink.DataSourceFixed == false || (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
                 {
@@ -217,7 +217,7 @@ namespace RtPieDonut
 
         /// <summary>
         /// Marks the captions stale only once. Later changes are ignored until UpdateDB clears
-        /// FDBModified. Nothing happens under component-state flag 8, when database mode is off, or
+        /// FDBModified. Nothing happens while destroying, when database mode is off, or
         /// when the link has no dataset.
         /// </summary>
         internal void DBChanged(object Sender)
@@ -592,7 +592,7 @@ namespace RtPieDonut
         }
         
         /// <summary>
-        /// Any font change made outside component-state flag 1, and while FCanSet is clear, is
+        /// Any font change made outside loading, and while FCanSet is clear, is
         /// treated as a user edit and detaches the font from the parent and desktop fonts.
         /// </summary>
         internal void FontChanged(object Sender)
@@ -681,7 +681,7 @@ namespace RtPieDonut
                     UndoStack.PushProperty(this, Borland.Delphi.Units.System.LoadResString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sPieValues"), "Values");
                 }
                 
-                // Unregistering is skipped when the old vector's component state has flag 8.
+                // Unregistering is skipped when the old vector is being destroyed.
                 if (FValues != null && (TComponentHelper.get_ComponentState(FValues) & TComponentState.csDestroying) == 0)
                 {
                     FValues.FRelatedSeries.Remove(this);
@@ -692,7 +692,7 @@ namespace RtPieDonut
                 {
                     FValues.FRelatedSeries.Add(this);
                     FValues.FreeNotification(this);
-                    // An empty vector assigned under component-state flag 16 is filled with six
+                    // An empty vector assigned at design time is filled with six
                     // sample values, so the pie has segments to draw.
                     if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && FValues.Count == 0)
                     {
@@ -710,7 +710,7 @@ namespace RtPieDonut
         }
 
         /// <summary>
-        /// Same registration rules as SetValues. Under flag 16, an empty vector gets a single
+        /// Same registration rules as SetValues. At design time, an empty vector gets a single
         /// sample entry.
         /// </summary>
         internal void SetExplodePercent(RtVectors.TRtCustomDoubleVector Value)
@@ -797,7 +797,7 @@ namespace RtPieDonut
                     FSegmentSettingsPalette.FRelatedControls.Add(this);
                     FSegmentSettingsPalette.UndoStack = FUndoStack;
                     
-                    // Default fills are generated only under flag 16, outside flag 1, and when the
+                    // Default fills are generated only at design time, outside loading, and when the
                     // palette is empty.
                     if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && FSegmentSettingsPalette.Count == 0)
                     {

@@ -562,7 +562,7 @@ namespace RtPieLegendSettingsFrm {
         
         public TRtPieLegendSettingsFrame(System.ComponentModel.Component AOwner) : 
                 base(AOwner) {
-            // Legends are searched only when component state bit 16 is set and there is an owner.
+            // Legends are searched only at design time and when there is an owner.
             // With several legends, each assignment replaces the last, so the last one found
             // stays.
             if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && AOwner != null) {

@@ -114,7 +114,7 @@ namespace RtLegend
         /// </summary>
         internal void FontChanged(object Sender)
         {
-            // Only when a bit of ComponentState is clear and no parent-font copy is in progress
+            // Only outside loading and when no parent-font copy is in progress
             // does an explicit font change stop the control from following the parent or desktop
             // font.
             if ((Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & Borland.Vcl.TComponentState.csLoading) == 0 && !FSetting)

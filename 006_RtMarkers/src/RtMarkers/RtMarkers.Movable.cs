@@ -701,7 +701,7 @@ namespace RtMarkers
         }
 
         /// <summary>
-        /// The axis and undo-stack defaults apply only when ComponentState has bit 16 set and the
+        /// The axis and undo-stack defaults apply only at design time and when the
         /// new parent is a TRtGraph2D. Missing axes take the graph's primary axes. The fields are
         /// assigned directly, so no undo entry is made. The data coordinates are then recomputed
         /// from the current pixel position.
@@ -816,7 +816,7 @@ namespace RtMarkers
         }
 
         /// <summary>
-        /// While ComponentState has bit 16 set and no caption was set explicitly, the caption
+        /// At design time, while no caption was set explicitly, the caption
         /// follows the component name. FCaptionSet is reset afterwards because the Caption setter
         /// marks it as set.
         /// </summary>

@@ -46,7 +46,7 @@ namespace RtMarkers
 			Graphics graphics;
 			Pen pen;
 			RectangleF rectangle = default;
-			// Draws when the crosshair is visible or when bit 16 of its component state is set.
+			// Draws when the crosshair is visible or at design time.
 			if (FParentXHair.Visible || (TComponentHelper.get_ComponentState(FParentXHair) & TComponentState.csDesigning) != 0)
 			{
 				// The line is skipped only when clipping is on, a Y axis exists and Y lies outside
