@@ -163,6 +163,12 @@ public class DesignTests
         });
         d.Designer.GetComponentEditor(v).ExecuteVerb(0);
         Assert.Equal(new[] { 0.0, 3, 4 }, Enumerable.Range(0, v.Count).Select(i => v[i]));
+        // Opening the editor shows whether any vector keeps its values, and changes none of them.
+        var kept = d.Add<TRtDoubleVector>();
+        kept.PersistentValues = true;
+        WhenShown<RtVectorsEditor.TVectorsEditorForm>(f => { Assert.True(f.PersistentCheck.Checked); f.CloseFormExecute(f.ExitBtn); });
+        d.Designer.GetComponentEditor(v).ExecuteVerb(0);
+        Assert.False(v.PersistentValues);
     }
 
     [Fact]

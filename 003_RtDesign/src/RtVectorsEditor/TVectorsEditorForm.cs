@@ -155,9 +155,11 @@ namespace RtVectorsEditor
       int w;
       object TMP;
 
-      // The checkbox applies to all columns at once, not just the current one.
-      for (w = 0, TMP = (object)(FColumnsAvailable - 1); w <= (int)TMP; w++)
-        FDataArray[w].PersistentValues = PersistentCheck.Checked;
+      // The checkbox applies to all columns at once, not just the current one; setting it while
+      // the editor opens changes none.
+      if (FCanSet)
+        for (w = 0, TMP = (object)(FColumnsAvailable - 1); w <= (int)TMP; w++)
+          FDataArray[w].PersistentValues = PersistentCheck.Checked;
     }
 
     public void CalcFnExecute(System.Object Sender)
