@@ -248,6 +248,7 @@ public class CalculationTests
     [Fact]
     public void InterpolationPassesThroughThePoints()
     {
+        double approximatedPast = 0;
         foreach (var method in new[] { TRtInterpolationMethod.Akima, TRtInterpolationMethod.CubicSpline, TRtInterpolationMethod.ApproximativeSpline })
         {
             var c = Chart(Math.Sin, 0, 6, 0.5);
@@ -255,8 +256,16 @@ public class CalculationTests
             var s = Join(c, new TRtInterpolation(c.Form) { InterpolationMethod = method, ElasticityFactor = 1e6 });
             for (double x = 0; x <= 6; x += 0.5) Assert.Equal(Math.Sin(x), s.GetY(x), 3);
             Assert.Equal(Math.Sin(1.25), s.GetY(1.25), 0.01);
+            approximatedPast = s.GetY(8);
             c.Form.Free();
         }
+        // A spline switched to another method goes on past the last point as one made with it.
+        var m = Chart(Math.Sin, 0, 6, 0.5);
+        var ms = Join(m, new TRtInterpolation(m.Form) { ElasticityFactor = 1e6 });
+        Assert.Equal(Math.Sin(1), ms.GetY(1), 3);
+        ms.InterpolationMethod = TRtInterpolationMethod.ApproximativeSpline;
+        Assert.Equal(approximatedPast, ms.GetY(8), 6);
+        m.Form.Free();
         // A spline wants three points, the approximative one six.
         var few = Chart(Math.Sin, 0, 1, 1);
         Assert.Equal("RtLocalize:sNotEnoughData", ErrorOf(new TRtInterpolation(few.Form), few));
@@ -288,6 +297,9 @@ public class CalculationTests
         d.XData = c.XData; d.YData = c.YData;
         c.Graph.Calculate(); c.Draw().Dispose();
         foreach (var x in new[] { 2.0, 5.0, 7.25 }) Assert.Equal(2 * x, d.GetY(x), 0.05);
+        // A cubic spline's slope at and past the last point goes on along its last cubic.
+        d.InterpolationMethod = TRtInterpolationMethod.CubicSpline;
+        foreach (var x in new[] { 10.0, 11.0 }) Assert.Equal(2 * x, d.GetY(x), 0.05);
         c.Form.Free();
         var c2 = Chart(x => 2 * x, 0, 10, 0.5);
         var i = Join(c2, new TRtIntegral(c2.Form));

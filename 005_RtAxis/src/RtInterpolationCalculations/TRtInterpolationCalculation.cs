@@ -558,6 +558,9 @@ public class TRtInterpolationCalculation : TRtCalculation
             FB[I] = CheckFinite((XHK[I + 1] - XHK[I]) / NHK[I] - NHK[I] * (FC[I + 1] + 2d * FC[I]) / 3d);
             FD[I] = CheckFinite((FC[I + 1] - FC[I]) / (3d * NHK[I]));
         }
+        // FindIndex returns FIntCount - 1 at or past the last point, where the last cubic goes on.
+        FB[FIntCount - 1] = DSlopeAtK(FIntCount - 2, NHK[FIntCount - 2]);
+        FD[FIntCount - 1] = FD[FIntCount - 2];
         
         // Must come last, since FA held the right-hand side and the solution until here.
         for (I = 0; I <= FIntCount - 1; I++)
@@ -692,8 +695,9 @@ public class TRtInterpolationCalculation : TRtCalculation
         FA[FIntCount] = FA[FIntCount - 1];
         // FindIndex returns FIntCount - 1 for any X at or past the last point, so this index has
         // to carry usable coefficients; its slope is copied from the preceding interval while FC
-        // keeps the zero end moment.
+        // keeps the zero end moment and FD has no cubic term.
         FB[FIntCount - 1] = FB[FIntCount - 2];
+        FD[FIntCount - 1] = 0d;
         FB[FIntCount] = FB[FIntCount - 1];
         FC[FIntCount] = FC[FIntCount - 1];
         FD[FIntCount] = FD[FIntCount - 1];
