@@ -928,7 +928,7 @@ namespace RtCaptionEdit
 			TCanvas Can;
 			int H;
 			TPoint Loc = default(TPoint);
-			IntPtr pLoc;
+			IntPtr pLoc, DC;
 			if (HandleAllocated() && !FSetting) {
 				pLoc = Marshal.AllocHGlobal(Marshal.SizeOf(Loc));
 				Marshal.StructureToPtr(Loc, pLoc, false);
@@ -938,7 +938,8 @@ namespace RtCaptionEdit
 				Marshal.FreeHGlobal(pLoc);
 				H = DefAttributes.Height;
 				Can = new TCanvas();
-				Can.Handle = Windows.GetDC(Handle);
+				DC = Windows.GetDC(Handle);
+				Can.Handle = DC;
 				Can.Pen.Color = RtGDI.Units.RtGDI.ARGBToTColor(RtGDI.Units.RtGDI.ContrastForeColorARGB(RtGDI.Units.RtGDI.TColorToARGB(Color)));
 				Can.MoveTo(Loc.X - 1, Loc.Y);
 				Can.LineTo(Loc.X - 3, Loc.Y);
@@ -951,6 +952,7 @@ namespace RtCaptionEdit
 				Can.MoveTo(Loc.X + 1, Loc.Y + H);
 				Can.LineTo(Loc.X + 3, Loc.Y + H);
 				Can.Free();
+				Windows.ReleaseDC(Handle, DC);
 			}
 		}
 		

@@ -45,6 +45,15 @@ namespace Borland.Vcl.Units
             var canvas = new TCanvas(c.CreateGraphics());
             return canvas.Handle;
         }
+        /// <summary>Gives back a device context from GetDC: its drawing surface is let go.</summary>
+        public static int ReleaseDC(IntPtr hWnd, IntPtr hDC)
+        {
+            var canvas = TCanvas.FromHandle(hDC);
+            if (canvas == null) return 0;
+            canvas.ReleaseHandle();
+            canvas.Graphics?.Dispose();
+            return 1;
+        }
     }
 
     public sealed partial class Messages
