@@ -240,6 +240,10 @@ public class ControlTests
             edit.SelStart = 3; edit.SelLength = 4;
             edit.Bold = true;
             Assert.Contains("a\\+2\\+ \\bbold\\b", edit.Caption);   // read while the bold text is selected
+            ushort typed = 0;                                // a key typed in reaches the OnKeyDown handler
+            edit.OnKeyDown += (object s, ref ushort k, TShiftState sh) => typed = k;
+            typeof(WF.Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(WF.Control.FromHandle(edit.Handle), new object[] { new WF.KeyEventArgs(WF.Keys.A) });
+            Assert.Equal(65, typed);
         }
         finally { form.Free(); }
     }

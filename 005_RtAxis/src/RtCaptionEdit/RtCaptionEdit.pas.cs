@@ -1187,6 +1187,7 @@ namespace RtCaptionEdit
 					PushEditState(RtLocalize.Units.RtLocalize.sCaptEditEnter);
 				}
 			}
+			base.KeyDown(ref Key, Shift);
 			FLastCode = Key;
 		}
 		
