@@ -256,7 +256,7 @@ public class CalculationTests
             var s = Join(c, new TRtInterpolation(c.Form) { InterpolationMethod = method, ElasticityFactor = 1e6 });
             for (double x = 0; x <= 6; x += 0.5) Assert.Equal(Math.Sin(x), s.GetY(x), 3);
             Assert.Equal(Math.Sin(1.25), s.GetY(1.25), 0.01);
-            approximatedPast = s.GetY(8);
+            if (method == TRtInterpolationMethod.ApproximativeSpline) approximatedPast = s.GetY(8);
             c.Form.Free();
         }
         // A spline switched to another method goes on past the last point as one made with it.
